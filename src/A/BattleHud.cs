@@ -1,0 +1,104 @@
+using TS;
+using TS.SS.BL.AL;
+using TS.SS.QS;
+
+namespace A
+{
+	public sealed class BattleHud : YE
+	{
+		protected JE topPanel;
+
+		protected CH statusPanel;
+
+		protected HF infoPanel;
+
+		protected FI firstGauge;
+
+		protected FI secondGauge;
+
+		protected DH markerPanel;
+
+		public JE TopPanel
+		{
+			get
+			{
+				return this.topPanel;
+			}
+		}
+
+		public CH StatusPanel
+		{
+			get
+			{
+				return this.statusPanel;
+			}
+		}
+
+		public HF InfoPanel
+		{
+			get
+			{
+				return this.infoPanel;
+			}
+		}
+
+		public FI FirstGauge
+		{
+			get
+			{
+				return this.firstGauge;
+			}
+		}
+
+		public FI SecondGauge
+		{
+			get
+			{
+				return this.secondGauge;
+			}
+		}
+
+		public DH MarkerPanel
+		{
+			get
+			{
+				return this.markerPanel;
+			}
+		}
+
+		public override void A(float deltaTime)
+		{
+			base.A(deltaTime);
+			float d = base.B.Game.World.A.D;
+			this.topPanel.D = d;
+			this.markerPanel.B(d);
+			this.firstGauge.D = d;
+			this.secondGauge.D = d;
+			this.statusPanel.A(d);
+			this.topPanel.B(deltaTime);
+			this.markerPanel.C(deltaTime);
+			this.infoPanel.A(deltaTime);
+			this.firstGauge.B(deltaTime);
+			this.secondGauge.B(deltaTime);
+			this.statusPanel.B(deltaTime);
+		}
+
+		public BattleHud(Battle battle, AC context, Z layout)
+			: base(battle, context, layout, NR.bqj * Stage.FixNoStretch)
+		{
+			this.topPanel = new JE(this);
+			this.topPanel.H = NR.E * Stage.FixNoStretch;
+			this.infoPanel = new HF(this);
+			this.firstGauge = new FI(this);
+			this.firstGauge.C = OR.bqk;
+			this.firstGauge.F = OR.A;
+			this.firstGauge.E = OR.B;
+			this.secondGauge = new FI(this);
+			this.secondGauge.C = PR.bql;
+			this.secondGauge.F = PR.A;
+			this.secondGauge.E = PR.B;
+			this.statusPanel = new CH(this);
+			this.markerPanel = new DH(this);
+		}
+	}
+}

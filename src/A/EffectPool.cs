@@ -1,0 +1,19 @@
+namespace A {
+    public sealed partial class EffectPool : ObjectPool<NB> {
+        protected AC context;
+        public EffectPool(AC context, int capacity) : base(capacity) {
+            this.context = context;
+        }
+        /// <summary>
+        /// Each effect is bound to context once, at creation. C runs on every release.
+        /// </summary>
+        public override NB Create() {
+            NB item = new NB();
+            ((K)item).set_B(context);
+            return item;
+        }
+        public override void OnRelease(NB item) {
+            item.C();
+        }
+    }
+}

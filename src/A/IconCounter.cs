@@ -1,0 +1,85 @@
+using TS;
+using TS.SS.BL.AL;
+using UnityEngine;
+
+namespace A
+{
+	public sealed class IconCounter
+	{
+		protected TB icon;
+
+		protected VB label;
+
+		private bool active;
+
+		protected Vector2 position;
+
+		protected int count;
+
+		public bool Active
+		{
+			get
+			{
+				return this.active;
+			}
+			set
+			{
+				this.active = value;
+				float f = (!this.active ? 1.5f : 1.1f);
+				this.icon.F = f;
+				this.label.F = f;
+			}
+		}
+
+		public Vector2 Position
+		{
+			get
+			{
+				return this.position;
+			}
+			set
+			{
+				this.position = value;
+				float num = ((L) this.icon).B * this.icon.D;
+				float num2 = 65f * Stage.FixNoStretch;
+				float num3 = ((L) this.label).B * this.label.D;
+				float num4 = num + num2 + num3;
+				((L) this.icon).B = this.position + new Vector2((num - num4) / 2f, 75f * Stage.FixNoStretch);
+				((L) this.label).B = this.position + new Vector2((num4 - num3) / 2f, -55f * Stage.FixNoStretch);
+			}
+		}
+
+		public int Count
+		{
+			get
+			{
+				return this.count;
+			}
+			set
+			{
+				this.count = value;
+				this.label.B = this.count.ToString();
+				this.label.G();
+				this.Position = this.position;
+			}
+		}
+
+		public IconCounter(AC context, FastTexture iconTexture, FV font, FastTexture fontTexture, int count, Color color, float scale, int layer)
+		{
+			this.active = true;
+			this.icon = context.A.A();
+			this.icon.B = iconTexture;
+			this.icon.D();
+			this.icon.C = layer;
+			this.icon.D = scale * 0.7f;
+			this.label = context.A.A();
+			this.label.B = font;
+			this.label.B = fontTexture;
+			this.label.C = layer;
+			this.label.D = scale;
+			((L) this.label).B = color;
+			this.position = new Vector2(Stage.ScreenWidth / 3, Stage.ScreenHeight / 3);
+			this.Count = count;
+		}
+	}
+}

@@ -1,0 +1,90 @@
+using UnityEngine;
+
+namespace A
+{
+    public sealed class LD
+	{
+		protected Battle	battle;
+		protected TB	primary,	secondary,	overlay;
+
+		public LD(AC	factory,	Battle	battleState)
+		{
+			battle =	battleState;
+
+			primary =	factory.A.A();
+			primary.B =	this.GetPrimaryTexture(battle.BattleTime);
+			primary.D();
+			primary.C =	EW.A(6737);
+
+			secondary =	factory.A.A();
+			secondary.B =	this.GetSecondaryTexture(battle.BattleTime);
+			secondary.D();
+			secondary.C =	EW.A(6741);
+
+			this.overlay =	factory.A.A();
+			// The overlay texture is set only here and never refreshed.
+			this.overlay.B =	((int)battle.Game.SharedState.Side != EW.A(6745)) ? battle.m_texAllGUIPics[EW.A(6753)] : battle.m_texAllGUIPics[EW.A(6749)];
+			this.overlay.D();
+			this.overlay.C =	EW.A(6757);
+		}
+		
+		protected FastTexture GetPrimaryTexture(HG	time)
+		{
+			EDayTime		dayTime =	time.A;
+			// At or below the threshold the day-time is shifted, with one value mapped to a fixed
+			// result instead; above it the current day-time is kept. GetSecondaryTexture applies
+			// the opposite rule.
+			dayTime =	(EDayTime)((time.A.A > EW.cgr(6641)) ? ((int)dayTime) : 
+				(((int)dayTime != EW.A(6645)) ? 
+				((int)dayTime - EW.A(6653)) : (EW.A(6649))));
+			return	this.GetTexture(dayTime);
+		}
+		protected FastTexture GetSecondaryTexture(HG	time)
+		{
+			EDayTime		dayTime =	time.A;
+			dayTime = (EDayTime)(
+				(time.A.A > EW.cgr(6657)) ?
+				(((int)dayTime != EW.A(6661)) ? 
+				((int)dayTime + EW.A(6669)) : (EW.A(6665))) :
+				(int)dayTime);
+			return	this.GetTexture(dayTime);
+		}
+
+		protected FastTexture GetTexture(EDayTime	dayTime)
+		{
+			ESide		side =	battle.Game.SharedState.Side;
+			int		index = ((int)side != EW.A(6673)) ?
+                EW.A(6681) :
+                EW.A(6677);
+			FastTexture		texture =	battle.m_texAllGUIPics[index];
+			return	texture;
+		}
+
+		public void A(Vector2	position)
+		{
+			// Textures are chosen again on every call because battle time moves on, so those set
+			// in the constructor would go stale.
+			primary.B =	this.GetPrimaryTexture(battle.BattleTime);
+			primary.C();
+			secondary.B =	this.GetSecondaryTexture(battle.BattleTime);
+			secondary.C();
+			((L)primary).B	=	position;
+			((L)secondary).B	=	position;
+			((L)this.overlay).B	=	position;
+
+			float		progress = battle.BattleTime.A.A;
+			bool		isLate =	progress >	EW.cgr(6705);
+			if(isLate) {
+				primary.F =	EW.cgr(6709);
+				secondary.F =	EW.cgr(6713);
+			}else{
+				primary.F =	EW.cgr(6717);
+				secondary.F =	EW.cgr(6721);
+			}
+			float		scale =	(battle.BattleTime.cji().A +	EW.cgr(6725)) * EW.cgr(6729) * EW.cgr(6733);
+			// Both layers take one scale so they stay the same size.
+			primary.E	=	scale;
+			secondary.E	=	scale;
+		}
+	}
+}

@@ -1,0 +1,55 @@
+using System;
+using I;
+using J;
+using TS;
+using UnityEngine;
+
+namespace A
+{
+	public sealed class ShopHint
+	{
+		public ShopHint()
+		{
+		}
+
+		protected static bool HasActiveItem(SharedState state)
+		{
+			foreach (ZG item in state.ItemManager.A)
+			{
+				DJ dJ = item as DJ;
+				if (dJ != null && dJ.C() != 0)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public static OF Create(Stage stage, SharedState state, FastTexture background, FV font, FastTexture fontTexture, int layer)
+		{
+			OF hint = null;
+			string text = null;
+			if ((int) state.Side == 0 && state.WonOrderMaps > 0 && state.ShowClickOnShopFirstTime && ShopHint.HasActiveItem(state))
+			{
+				text = state.Texts.A("SHOP CLICK FIRST");
+			}
+			else
+			{
+				OB offer = state.ShopOffers.A(state.Side);
+				if (offer != null)
+				{
+					text = state.Texts.A("X COINS LEFT").Replace("%N", offer.A.ToString());
+					state.ShowClickOnShopOffer = true;
+				}
+			}
+			if (text != null)
+			{
+				hint = new OF(stage, background, font, fontTexture, text, layer);
+				hint.A();
+				hint.A(new Vector2(175f * Stage.FixX, 71f * Stage.FixY));
+				hint.A(5f);
+			}
+			return hint;
+		}
+	}
+}

@@ -1,0 +1,19 @@
+namespace A {
+    public sealed partial class TextLinePool : ObjectPool<VB> {
+        protected AC context;
+        public TextLinePool(AC context, int capacity) : base(capacity) {
+            this.context = context;
+        }
+        /// <summary>
+        /// Each line is bound to context at creation. C runs on every release.
+        /// </summary>
+        public override VB Create() {
+            VB item = new VB();
+            ((K)item).set_B(context);
+            return item;
+        }
+        public override void OnRelease(VB item) {
+            ((L)item).C();
+        }
+    }
+}

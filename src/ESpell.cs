@@ -1,0 +1,15 @@
+/// <summary>
+/// Heal is 1 and MAX is 9; Invisibility comes before Reanimate, the reverse of EMarketplaceItem.
+/// </summary>
+public enum ESpell {
+	Unknown,
+	Heal,
+	Sprint,
+	Might,
+	Duplicate,
+	Berserker,
+	StoneSkin,
+	Invisibility,
+	Reanimate,
+	MAX
+}
