@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NativeBridge;
 using UnityEngine;
 
 public partial class BattleIntro

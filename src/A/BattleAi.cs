@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using A;
-using A.AI;
 
 namespace A
 {

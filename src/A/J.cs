@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using P31.ActMinigame;
-using P31.EntryAct;
 using TS;
 using TS.KD;
 using TS.SS;

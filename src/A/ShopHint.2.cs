@@ -1,6 +1,4 @@
 using System;
-using I;
-using J;
 using TS;
 using UnityEngine;
 

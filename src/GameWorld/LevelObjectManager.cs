@@ -2,7 +2,7 @@ namespace GameWorld
 {
 	using System;
 	using System.Collections.Generic;
-	using Core;
+	using NativeBridge;
 	using UnityEngine;
 
 	/// <summary>

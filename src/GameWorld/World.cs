@@ -1,6 +1,7 @@
 namespace GameWorld
 {
 	using System.Collections.Generic;
+	using NativeBridge;
 	using UnityEngine;
 
 	/// <summary>

@@ -1,4 +1,7 @@
-namespace Marketplace
+/// <summary>
+/// The battle's marketplace; its entries are nested here, so Marketplace.MarketplaceEntry keeps its name.
+/// </summary>
+public partial class Marketplace
 {
 	public abstract class MarketplaceEntry
 	{

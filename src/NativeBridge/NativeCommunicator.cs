@@ -678,6 +678,10 @@ namespace NativeBridge
             return System.BitConverter.ToInt64(table, offset);
         }
 
+        internal static int Int(int offset) { return GetInt32(offset); }
+
+        internal static float Float(int offset) { return GetSingle(offset); }
+
         internal static float GetSingle(int offset)
         {
             return System.BitConverter.ToSingle(table, offset);
