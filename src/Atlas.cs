@@ -36,7 +36,7 @@ public class Atlas : MonoBehaviour
 
     public void A(FastTexture texture)
     {
-        if ((this.m_texAtlasRU != null) && ((int) TS.XJ.A() == EW.A(0xad35)))
+        if ((this.m_texAtlasRU != null) && ((int) global::A.TS.XJ.A() == EW.A(0xad35)))
         {
             this.LoadLocalized();
         }

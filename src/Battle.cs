@@ -563,7 +563,7 @@ public partial class Battle: Stage
 				{
 					applied = true;
 					
-					if (b == EEnchantment.Ambush || b == EEnchantment.Rage)
+					if (b == EEnchantment.Repair || b == EEnchantment.PatchUp)
 					{
 						// Counted once per affected target, not once per cast.
 						BattleStatistics.PB += 1;
@@ -859,18 +859,18 @@ public partial class Battle: Stage
 						{
 							this.Game.SharedState.Difficulty = Mathf.Clamp01(this.Game.SharedState.Difficulty + A.TS.SS.VP.GM.N);
 						}
-						btr.B(EBattleResource.Ore, settings[0].m_nOrderFood);
-						btr.B(EBattleResource.Wood, settings[0].m_nFaith);
-						btr.B(EBattleResource.Coal, settings[0].m_nChaosFood);
-						btr.B(EBattleResource.Diamond, settings[0].m_nBlood);
-						A.W orderCastle = a.get_A().chj(ELevelObj.Order);
+						btr.B(EBattleResource.OrderFood, settings[0].m_nOrderFood);
+						btr.B(EBattleResource.Faith, settings[0].m_nFaith);
+						btr.B(EBattleResource.ChaosFood, settings[0].m_nChaosFood);
+						btr.B(EBattleResource.Rage, settings[0].m_nBlood);
+						A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
 						if (orderCastle != null)
 						{
 							E(orderCastle, EWarrior.Mercenary, settings[0].m_nMercenaries);
 							E(orderCastle, EWarrior.Knight, settings[0].m_nKnights);
 							E(orderCastle, EWarrior.Paladin, settings[0].m_nPaladins);
 						}
-						A.W chaosCastle = a.get_A().chj(ELevelObj.Chaos);
+						A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
 						if (chaosCastle != null)
 						{
 							E(chaosCastle, EWarrior.Goblin, settings[0].m_nGoblins);
@@ -883,13 +883,13 @@ public partial class Battle: Stage
 							{
 								// Start-type resources are applied through D after the settings
 								// values were set through B.
-								btr.D(EBattleResource.Ore, A.TS.SS.VP.KM.HM.B);
-								btr.D(EBattleResource.Wood, A.TS.SS.VP.KM.HM.C);
+								btr.D(EBattleResource.OrderFood, A.TS.SS.VP.KM.HM.B);
+								btr.D(EBattleResource.Faith, A.TS.SS.VP.KM.HM.C);
 							}
 							else if ((int)this.Game.SharedState.BattleStartType == 1)
 							{
-								btr.D(EBattleResource.Ore, A.TS.SS.VP.KM.IM.B);
-								btr.D(EBattleResource.Wood, A.TS.SS.VP.KM.IM.C);
+								btr.D(EBattleResource.OrderFood, A.TS.SS.VP.KM.IM.B);
+								btr.D(EBattleResource.Faith, A.TS.SS.VP.KM.IM.C);
 								if (orderCastle != null)
 								{
 									E(orderCastle, EWarrior.Mercenary, A.TS.SS.VP.KM.IM.D);
@@ -900,21 +900,21 @@ public partial class Battle: Stage
 								E(chaosCastle, EWarrior.Goblin, A.TS.SS.VP.KM.JM.A);
 								int enemyFood = A.TS.SS.VP.KM.JM.G + (A.TS.SS.VP.KM.JM.H * this.Game.SharedState.MapNumber);
 								int enemyBlood = A.TS.SS.VP.KM.JM.I + (A.TS.SS.VP.KM.JM.J * this.Game.SharedState.MapNumber);
-								btr.D(EBattleResource.Coal, enemyFood);
-								btr.D(EBattleResource.Diamond, enemyBlood);
+								btr.D(EBattleResource.ChaosFood, enemyFood);
+								btr.D(EBattleResource.Rage, enemyBlood);
 							}
 						}
 						else
 						{
 							if ((int)this.Game.SharedState.BattleStartType == 0)
 							{
-								btr.D(EBattleResource.Coal, A.TS.SS.VP.KM.HM.D);
-								btr.D(EBattleResource.Diamond, A.TS.SS.VP.KM.HM.E);
+								btr.D(EBattleResource.ChaosFood, A.TS.SS.VP.KM.HM.D);
+								btr.D(EBattleResource.Rage, A.TS.SS.VP.KM.HM.E);
 							}
 							else if ((int)this.Game.SharedState.BattleStartType == 1)
 							{
-								btr.D(EBattleResource.Coal, A.TS.SS.VP.KM.IM.E);
-								btr.D(EBattleResource.Diamond, A.TS.SS.VP.KM.IM.F);
+								btr.D(EBattleResource.ChaosFood, A.TS.SS.VP.KM.IM.E);
+								btr.D(EBattleResource.Rage, A.TS.SS.VP.KM.IM.F);
 								if (chaosCastle != null)
 								{
 									E(chaosCastle, EWarrior.Goblin, A.TS.SS.VP.KM.IM.G);
@@ -925,8 +925,8 @@ public partial class Battle: Stage
 								E(orderCastle, EWarrior.Mercenary, A.TS.SS.VP.KM.JM.B);
 								int enemyFood = A.TS.SS.VP.KM.JM.C + (A.TS.SS.VP.KM.JM.D * this.Game.SharedState.MapNumber);
 								int enemyFaith = A.TS.SS.VP.KM.JM.E + (A.TS.SS.VP.KM.JM.F * this.Game.SharedState.MapNumber);
-								btr.D(EBattleResource.Ore, enemyFood);
-								btr.D(EBattleResource.Wood, enemyFaith);
+								btr.D(EBattleResource.OrderFood, enemyFood);
+								btr.D(EBattleResource.Faith, enemyFaith);
 							}
 						}
 					}
@@ -958,14 +958,14 @@ public partial class Battle: Stage
 							t = (difficulty - firstDifficulty) / (secondDifficulty - firstDifficulty);
 						}
 						int orderFood = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nOrderFood, settings[1].m_nOrderFood, t));
-						btr.B(EBattleResource.Ore, orderFood);
+						btr.B(EBattleResource.OrderFood, orderFood);
 						int faith = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nFaith, settings[1].m_nFaith, t));
-						btr.B(EBattleResource.Wood, faith);
+						btr.B(EBattleResource.Faith, faith);
 						int chaosFood = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nChaosFood, settings[1].m_nChaosFood, t));
-						btr.B(EBattleResource.Coal, chaosFood);
+						btr.B(EBattleResource.ChaosFood, chaosFood);
 						int blood = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nBlood, settings[1].m_nBlood, t));
-						btr.B(EBattleResource.Diamond, blood);
-						A.W orderCastle = a.get_A().chj(ELevelObj.Order);
+						btr.B(EBattleResource.Rage, blood);
+						A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
 						if (orderCastle != null)
 						{
 							int mercenaries = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nMercenaries, settings[1].m_nMercenaries, t));
@@ -975,7 +975,7 @@ public partial class Battle: Stage
 							int paladins = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nPaladins, settings[1].m_nPaladins, t));
 							E(orderCastle, EWarrior.Paladin, paladins);
 						}
-						A.W chaosCastle = a.get_A().chj(ELevelObj.Chaos);
+						A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
 						if (chaosCastle != null)
 						{
 							int goblins = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nGoblins, settings[1].m_nGoblins, t));
@@ -995,11 +995,11 @@ public partial class Battle: Stage
 	{
 		if ((int)a == 1)
 		{
-			E(ref buh, b, ESide.A);
+			E(ref buh, b, ESide.Order);
 		}
 		else
 		{
-			E(ref bui, b, ESide.B);
+			E(ref bui, b, ESide.Chaos);
 		}
 	}
 	protected void J()
@@ -1190,7 +1190,7 @@ public partial class Battle: Stage
 				}
 				else if (this.E())
 				{
-					F(ESide.A);
+					F(ESide.Order);
 				}
 				else
 				{
@@ -2131,12 +2131,12 @@ public partial class Battle: Stage
 	{
 		if (bwh.cnd(b, A.TS.SS.VP.TO.PB))
 		{
-			A.W orderCastle = a.get_A().chj(ELevelObj.Order);
+			A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
 			if (orderCastle != null)
 			{
 				K(orderCastle);
 			}
-			A.W chaosCastle = a.get_A().chj(ELevelObj.Chaos);
+			A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
 			if (chaosCastle != null)
 			{
 				K(chaosCastle);
@@ -2355,7 +2355,7 @@ public partial class Battle: Stage
 				{
 					if ((int)bty.get_A() == 0 && bwi)
 					{
-						A.W orderCastle = this.Game.World.get_A().chj(ELevelObj.Order);
+						A.W orderCastle = this.Game.World.get_A().chj(ELevelObj.Castle);
 						if (orderCastle != null)
 						{
 							// The number of warriors grows with real time: 23 seconds gives
@@ -2364,7 +2364,7 @@ public partial class Battle: Stage
 							E(orderCastle, EWarrior.Mercenary, count);
 						}
 						bwi = false;
-						E(ESide.A, true);
+						E(ESide.Order, true);
 					}
 					else if ((int)bty.get_A() == 1)
 					{
@@ -2373,14 +2373,14 @@ public partial class Battle: Stage
 				}
 				else if ((int)bty.get_A() == 1 && bwi)
 				{
-					A.W chaosCastle = this.Game.World.get_A().chj(ELevelObj.Chaos);
+					A.W chaosCastle = this.Game.World.get_A().chj(ELevelObj.MainCamp);
 					if (chaosCastle != null)
 					{
 						int count = Mathf.CeilToInt(Time.realtimeSinceStartup / 5f);
 						E(chaosCastle, EWarrior.Goblin, count);
 					}
 					bwi = false;
-					E(ESide.B, true);
+					E(ESide.Chaos, true);
 				}
 				else if ((int)bty.get_A() == 0)
 				{
@@ -2419,8 +2419,8 @@ public partial class Battle: Stage
 	
 	public void L(A.W a)
 	{
-		// Type 10 frees warriors of its own side; otherwise ESide.A is used.
-		ESide freedSide = (int)a.get_B() == 10 || (int)a.get_B() == 10 ? ((A.Z)a).get_B() : ESide.A;
+		// Type 10 frees warriors of its own side; otherwise ESide.Order is used.
+		ESide freedSide = (int)a.get_B() == 10 || (int)a.get_B() == 10 ? ((A.Z)a).get_B() : ESide.Order;
 		foreach (A.YB warrior in this.Game.World.get_A().get_A())
 		{
 			A.OJ soul = warrior.get_B();
@@ -2477,18 +2477,18 @@ public partial class Battle: Stage
 		// Ore income is scaled by VO.A and rounded. For example, 7 × 1.5 gives 10.5, which rounds
 		// to 10 because Mathf.RoundToInt rounds halves to even.
 		a = Mathf.RoundToInt(a * A.TS.SS.VP.VO.A);
-		GameResourcesCurrent.cja(EBattleResource.Ore, a);
+		GameResourcesCurrent.cja(EBattleResource.OrderFood, a);
 	}
 	
 	public void F(int a)
 	{
-		int added = GameResourcesCurrent.cja(EBattleResource.Wood, a);
+		int added = GameResourcesCurrent.cja(EBattleResource.Faith, a);
 		J((float)added);
 	}
 	
 	public void G(int a)
 	{
-		GameResourcesCurrent.cja(EBattleResource.Coal, a);
+		GameResourcesCurrent.cja(EBattleResource.ChaosFood, a);
 	}
 	
 	public void cox(EWarrior a)
@@ -2533,12 +2533,12 @@ public partial class Battle: Stage
 	{
 		switch (a)
 		{
-			case ESide.A:
+			case ESide.Order:
 				return buh;
-			case ESide.B:
+			case ESide.Chaos:
 				return bui;
 		}
-		// Only ESide.A and ESide.B can be spawning.
+		// Only ESide.Order and ESide.Chaos can be spawning.
 		return false;
 	}
 	

@@ -4,5 +4,6 @@
 public enum ELastGame {
 	Unknown,
 	Defeat,
-	Victory
+	Victory,
+	Multiplayer = 3
 }

@@ -11,5 +11,9 @@ public enum ESpell {
 	StoneSkin,
 	Invisibility,
 	Reanimate,
-	MAX
+	MAX,
+	TeleportTo = 10,
+	Armagedon = 11,
+	S = 12,
+	T = 13
 }

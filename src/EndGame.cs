@@ -237,7 +237,7 @@ public partial class EndGame : Stage
 		float numberOfSeconds = Mathf.Clamp(Mathf.Pow(Mathf.Max(0f, (num - 0.25f) * 0.7f), 2f) / 48f, 0f, 1f);
 		Game.SharedState.ShopOffers.A(Game.SharedState.ItemManager, Game.SharedState.Side, numberOfSeconds);
 		ESide side = Game.SharedState.Side;
-		if (side == ESide.A)
+		if (side == ESide.Order)
 		{
 			// The Chaos trial is offered only after more than two Order wins, no Chaos win and no
 			// earlier trial.
@@ -248,7 +248,7 @@ public partial class EndGame : Stage
 				Game.SharedState.ShowTryChaosMap = true;
 			}
 		}
-		else if (side == ESide.B && Game.SharedState.ChaosTrialActive)
+		else if (side == ESide.Chaos && Game.SharedState.ChaosTrialActive)
 		{
 			// When Chaos is played with the trial active, the trial is spent, and the flag blocks
 			// the offer above from returning.
@@ -299,7 +299,7 @@ public partial class EndGame : Stage
 		bool flag = Game.SharedState.GameType == EServerCommand.A && Game.SharedState.LastGame == EGameType.A;
 		if (flag && Game.SharedState.MapNumber == global::A.TS.SS.VL.KL.A)
 		{
-			if (Game.SharedState.Side == ESide.A)
+			if (Game.SharedState.Side == ESide.Order)
 			{
 				m_completedLastBattle = true;
 				if (!Game.SharedState.CompletedLastOrderBattle)
@@ -324,7 +324,7 @@ public partial class EndGame : Stage
 		m_spriteBackground.H();
 		m_spriteBackground.C = global::A.EW.A(56874);
 		m_panelResults = new A.IE(this, m_missionsPanelElements, m_commonElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, null, global::A.EW.A(56878));
-		if (Game.SharedState.Side == ESide.A)
+		if (Game.SharedState.Side == ESide.Order)
 		{
 			m_panelResults.C = (Game.SharedState.LastGame != EGameType.A) ? Game.SharedState.Texts.A(global::A.DW.A(32366)) : Game.SharedState.Texts.A(global::A.DW.A(32335));
 		}
@@ -348,7 +348,7 @@ public partial class EndGame : Stage
 		}
 		((A.AF)m_panelResults).C.A = m_sndMenuClick;
 		m_tapHere = global::A.RE.A((Stage)this, Game.SharedState, m_texTapHere, m_frpSmall, m_texFontSmall, 3);
-		if (Game.SharedState.Side == ESide.A)
+		if (Game.SharedState.Side == ESide.Order)
 		{
 			m_note = new A.OF(this, m_texTapHere, m_frpSmall, m_texFontSmall, Game.SharedState.Texts.A(global::A.DW.A(31765)), 0);
 			m_note.B();
@@ -409,7 +409,7 @@ public partial class EndGame : Stage
 		if (Game.SharedState.GameType == EServerCommand.B && Game.SharedState.LastGame == EGameType.A)
 		{
 			bool flag2 = false;
-			if (Game.SharedState.Side == ESide.A)
+			if (Game.SharedState.Side == ESide.Order)
 			{
 				// Order counts a map as newly won when its index plus one reaches WonOrderMaps.
 				// For example, WonOrderMaps 3 and map 2 gives 3 >= 3, so the count goes to 4,
@@ -441,7 +441,7 @@ public partial class EndGame : Stage
 		}
 		m_sharedPanels.A.A = false;
 		Game.SharedState.GoldSpentOnPowerups = 0;
-		Game.SharedState.BattleStartType = EBattleStartType.A;
+		Game.SharedState.BattleStartType = EBattleStartType.Unknown;
 		// This runs while stars are still pending, which the star total below depends on.
 		UpdateMissionProgress();
 		global::Game.AndroidWrappers.B(global::A.DW.A(32571));
@@ -678,7 +678,7 @@ public partial class EndGame : Stage
 		A.WD item = args.A();
 		// Order of checks: the Chaos ad, then the login panel, then the shop. Order map 0 takes H
 		// instead of the shop panel.
-		if (Game.SharedState.Side == ESide.B && Game.SharedState.ChaosLocked && !Game.SharedState.ChaosTrialActive)
+		if (Game.SharedState.Side == ESide.Chaos && Game.SharedState.ChaosLocked && !Game.SharedState.ChaosTrialActive)
 		{
 			m_panelChaosAd.C(Game.SharedState.PlayerStars.cpm());
 			m_transition.A((A.AF)m_panelChaosAd);
@@ -691,7 +691,7 @@ public partial class EndGame : Stage
 		else
 		{
 			m_sharedPanels.A.D();
-			if (Game.SharedState.Side == ESide.A && Game.SharedState.MapNumber == 0)
+			if (Game.SharedState.Side == ESide.Order && Game.SharedState.MapNumber == 0)
 			{
 				m_sharedPanels.H(this, null);
 			}
@@ -814,7 +814,7 @@ public partial class EndGame : Stage
 		string text = m_panelResults.C();
 		// For example, map index 5 with C = 10 gives round(6 * 33.333336 / 10) = 20.
 		int know = Mathf.RoundToInt((float)value * 33.333336f / (float)global::A.TS.SS.VL.KL.C);
-		bool flag = Game.SharedState.Side == ESide.A;
+		bool flag = Game.SharedState.Side == ESide.Order;
 		string text2 = Game.SharedState.Texts.A((!flag) ? global::A.DW.A(33092) : global::A.DW.A(33053)).Replace("[team_name]", text);
 		string text3 = Game.SharedState.Texts.A((!flag) ? global::A.DW.A(33199) : global::A.DW.A(33154)).Replace("[number_other_maps]", know.ToString());
 		return text2 + global::A.DW.A(8547) + text3;
@@ -824,7 +824,7 @@ public partial class EndGame : Stage
 	{
 		int value = Game.SharedState.MapNumber + 1;
 		int know = Mathf.RoundToInt((float)value * 33.333336f / (float)global::A.TS.SS.VL.KL.C);
-		bool flag = Game.SharedState.Side == ESide.A;
+		bool flag = Game.SharedState.Side == ESide.Order;
 		string text = Game.SharedState.Texts.A(global::A.DW.A(33261)).Replace("[team_name]", m_panelResults.C());
 		string text2 = Game.SharedState.Texts.A((!flag) ? global::A.DW.A(33327) : global::A.DW.A(33290)).Replace("[number_other_maps]", know.ToString());
 		string text3 = global::A.DW.A(33364);
@@ -847,7 +847,7 @@ public partial class EndGame : Stage
 				dictionary.Add("link", "http://play.studio.example/");
 				dictionary.Add("caption", Game.SharedState.Texts.A(global::A.DW.A(33611)));
 				dictionary.Add("message", BuildFacebookMessage());
-				if (Game.SharedState.Side == ESide.A)
+				if (Game.SharedState.Side == ESide.Order)
 				{
 					dictionary.Add("picture", "http://dashboard.studio.example/images/victories/facebook-10.png");
 				}
@@ -875,11 +875,11 @@ public partial class EndGame : Stage
 	{
 		// MapNumber must be a valid index into both sides' arrays. Each map is flagged at most
 		// once per side.
-		if (Game.SharedState.Side == ESide.A && !Game.SharedState.OrderFacebookRewardedMapsArray[Game.SharedState.MapNumber])
+		if (Game.SharedState.Side == ESide.Order && !Game.SharedState.OrderFacebookRewardedMapsArray[Game.SharedState.MapNumber])
 		{
 			Game.SharedState.OrderFacebookRewardedMapsArray[Game.SharedState.MapNumber] = true;
 		}
-		else if (Game.SharedState.Side == ESide.B && !Game.SharedState.ChaosFacebookRewardedMapsArray[Game.SharedState.MapNumber])
+		else if (Game.SharedState.Side == ESide.Chaos && !Game.SharedState.ChaosFacebookRewardedMapsArray[Game.SharedState.MapNumber])
 		{
 			Game.SharedState.ChaosFacebookRewardedMapsArray[Game.SharedState.MapNumber] = true;
 		}
@@ -887,11 +887,11 @@ public partial class EndGame : Stage
 
 	protected void MarkTwitterReward()
 	{
-		if (Game.SharedState.Side == ESide.A && !Game.SharedState.OrderTwitterRewardedMapsArray[Game.SharedState.MapNumber])
+		if (Game.SharedState.Side == ESide.Order && !Game.SharedState.OrderTwitterRewardedMapsArray[Game.SharedState.MapNumber])
 		{
 			Game.SharedState.OrderTwitterRewardedMapsArray[Game.SharedState.MapNumber] = true;
 		}
-		else if (Game.SharedState.Side == ESide.B && !Game.SharedState.ChaosTwitterRewardedMapsArray[Game.SharedState.MapNumber])
+		else if (Game.SharedState.Side == ESide.Chaos && !Game.SharedState.ChaosTwitterRewardedMapsArray[Game.SharedState.MapNumber])
 		{
 			Game.SharedState.ChaosTwitterRewardedMapsArray[Game.SharedState.MapNumber] = true;
 		}
@@ -1020,7 +1020,7 @@ public partial class EndGame : Stage
 		{
 			m_transition.D();
 			m_sharedPanels.A.D();
-			if (Game.SharedState.Side == ESide.A && Game.SharedState.MapNumber == 0)
+			if (Game.SharedState.Side == ESide.Order && Game.SharedState.MapNumber == 0)
 			{
 				m_sharedPanels.H(this, null);
 			}
@@ -1110,7 +1110,7 @@ public partial class EndGame : Stage
 		// stay equal.
 		int collectedMissionIndex = sharedState.CompletedMissionsList[0];
 		sharedState.CompletedMissionsList.Remove(collectedMissionIndex);
-		A.LH missionList = (sharedState.Side != ESide.A) ? sharedState.ChaosMissionLists[mapNumber] : sharedState.OrderMissionLists[mapNumber];
+		A.LH missionList = (sharedState.Side != ESide.Order) ? sharedState.ChaosMissionLists[mapNumber] : sharedState.OrderMissionLists[mapNumber];
 		missionList.A[collectedMissionIndex].A = true;
 		((A.XE)m_panelResults).C.A(collectedMissionIndex);
 		Game.SoundPlayer.PlayOneShot(m_sndStarReward);
@@ -1126,62 +1126,62 @@ public partial class EndGame : Stage
 	protected void UnlockSpellsForStars()
 	{
 		EMarketplaceItem[] array;
-		if (Game.SharedState.Side == ESide.A)
+		if (Game.SharedState.Side == ESide.Order)
 		{
 			array = new EMarketplaceItem[]
 			{
-				EMarketplaceItem.B,
-				EMarketplaceItem.C,
-				EMarketplaceItem.D,
-				EMarketplaceItem.E,
-				EMarketplaceItem.F,
-				EMarketplaceItem.G,
-				EMarketplaceItem.H,
-				EMarketplaceItem.I
+				EMarketplaceItem.Enchantment_Armour,
+				EMarketplaceItem.Enchantment_Repair,
+				EMarketplaceItem.Enchantment_Explosives,
+				EMarketplaceItem.Enchantment_DoubleEffort,
+				EMarketplaceItem.Spell_Heal,
+				EMarketplaceItem.Spell_Sprint,
+				EMarketplaceItem.Spell_Might,
+				EMarketplaceItem.Spell_Duplicate
 			};
 		}
 		else
 		{
 			array = new EMarketplaceItem[]
 			{
-				EMarketplaceItem.B,
-				EMarketplaceItem.C,
-				EMarketplaceItem.D,
-				EMarketplaceItem.E,
-				EMarketplaceItem.F,
-				EMarketplaceItem.G,
-				EMarketplaceItem.H,
-				EMarketplaceItem.I
+				EMarketplaceItem.Enchantment_PatchUp,
+				EMarketplaceItem.Enchantment_Fear,
+				EMarketplaceItem.Enchantment_Overwork,
+				EMarketplaceItem.Enchantment_Spikes,
+				EMarketplaceItem.Spell_Berserker,
+				EMarketplaceItem.Spell_StoneSkin,
+				EMarketplaceItem.Spell_Reanimate,
+				EMarketplaceItem.Spell_Invisibility
 			};
 		}
 		EMarketplaceItem[] array2 = array;
 		EMarketplaceItem[] array3;
-		if (Game.SharedState.Side == ESide.A)
+		if (Game.SharedState.Side == ESide.Order)
 		{
 			array3 = new EMarketplaceItem[]
 			{
-				EMarketplaceItem.B,
-				EMarketplaceItem.C,
-				EMarketplaceItem.D,
-				EMarketplaceItem.E,
-				EMarketplaceItem.F,
-				EMarketplaceItem.G,
-				EMarketplaceItem.H,
-				EMarketplaceItem.I
+				EMarketplaceItem.Enchantment_PatchUp,
+				EMarketplaceItem.Enchantment_Fear,
+				EMarketplaceItem.Enchantment_Overwork,
+				EMarketplaceItem.Enchantment_Spikes,
+				EMarketplaceItem.Spell_Berserker,
+				EMarketplaceItem.Spell_StoneSkin,
+				EMarketplaceItem.Spell_Reanimate,
+				EMarketplaceItem.Spell_Invisibility
 			};
 		}
 		else
 		{
 			array3 = new EMarketplaceItem[]
 			{
-				EMarketplaceItem.B,
-				EMarketplaceItem.C,
-				EMarketplaceItem.D,
-				EMarketplaceItem.E,
-				EMarketplaceItem.F,
-				EMarketplaceItem.G,
-				EMarketplaceItem.H,
-				EMarketplaceItem.I
+				EMarketplaceItem.Enchantment_Armour,
+				EMarketplaceItem.Enchantment_Repair,
+				EMarketplaceItem.Enchantment_Explosives,
+				EMarketplaceItem.Enchantment_DoubleEffort,
+				EMarketplaceItem.Spell_Heal,
+				EMarketplaceItem.Spell_Sprint,
+				EMarketplaceItem.Spell_Might,
+				EMarketplaceItem.Spell_Duplicate
 			};
 		}
 		EMarketplaceItem[] array4 = array3;

@@ -533,9 +533,9 @@ public class Game : MonoBehaviour
 				if (pEntry.IsUnlocked && pCoolDown != null)
 				{
 					ESide eSide = Marketplace.GetSide(eItem);
-					if (eSide == ESide.Leaf)
+					if (eSide == ESide.Order)
 						++nLeafCount;
-					if (eSide == ESide.Fungus)
+					if (eSide == ESide.Chaos)
 						++nFungusCount;
 
 					TimeSpan timeSpan = DateTime.Now - pCoolDown.CDStart;
@@ -1054,7 +1054,7 @@ public class Game : MonoBehaviour
 
 			// Both cases of the platinum flag count; any other first character means coins.
 			bool bIsPlatinum = strPostPurchaseMessage[0] == Settings.PurchaseFlagPlat || strPostPurchaseMessage[0] == Settings.PurchaseFlagPlatLower;
-            lPendingNotif.Currency = (bIsPlatinum) ? ECurrency.PLATINUM : ECurrency.COIN;
+            lPendingNotif.Currency = (bIsPlatinum) ? ECurrency.Diamonds : ECurrency.Gold;
 			lPendingNotif.Message = string.Empty;
 		}
 
@@ -1074,7 +1074,7 @@ public class Game : MonoBehaviour
 			lPendingNotif.Amount = Int32.Parse(splitData[Settings.PurchaseRecordCountIndex]);
 			// Only the exact Settings.PurchaseFlagPlat character selects platinum here; anything
 			// else is coins.
-			lPendingNotif.Currency = (splitData[Settings.PurchaseRecordCurrencyIndex] == Settings.PurchaseFlagPlat.ToString()) ? ECurrency.PLATINUM : ECurrency.COIN;
+			lPendingNotif.Currency = (splitData[Settings.PurchaseRecordCurrencyIndex] == Settings.PurchaseFlagPlat.ToString()) ? ECurrency.Diamonds : ECurrency.Gold;
 			lPendingNotif.Message = string.Empty;
 		} 
 
@@ -1088,7 +1088,7 @@ public class Game : MonoBehaviour
 			string[] splits = mainServerCommunications.GetGiftData().Split(Settings.GiftMessageDelimSplitsOn, StringSplitOptions.RemoveEmptyEntries);
 			int nCount = pSplitsSeen.Length;
 			string strInstructions = splits[nCount];
-			ECurrency eCurrency = (strInstructions[Settings.GiftMessageCurrencyCharIndex] == Settings.GiftMessageCurrencyPlatCharMatch) ? ECurrency.PLATINUM : ECurrency.COIN;
+			ECurrency eCurrency = (strInstructions[Settings.GiftMessageCurrencyCharIndex] == Settings.GiftMessageCurrencyPlatCharMatch) ? ECurrency.Diamonds : ECurrency.Gold;
 			int coins = Int32.Parse(strInstructions.Substring(Settings.GiftMessageSizeRelIndex));
 
 			lPendingNotif = new PurchaseNotification();

@@ -39,7 +39,7 @@ public class OSLogo : Stage
 			if (m_type == global::A.OG.NG.E) {
 					fadeOverlay.F = 500.0f;
 					m_fFadeDuration = global::A.TS.SS.CQ.WP.B;
-					m_fader.A (ESide.Right, global::A.OG.NG.A, m_fFadeDuration);
+					m_fader.A (ESide.Order, global::A.OG.NG.A, m_fFadeDuration);
 			} else {
 					fadeOverlay.F = 1100.0f;
 					m_bWaitToFade = true;
@@ -78,7 +78,7 @@ public class OSLogo : Stage
 			}
 			if (m_bWaitToFade && m_fElapsed > m_fMinDisplayTime) {
 					m_fader.cjm ();
-					m_fader.A (ESide.Right, global::A.OG.NG.A, m_fFadeDuration);
+					m_fader.A (ESide.Order, global::A.OG.NG.A, m_fFadeDuration);
 					// Setting type A makes OnFadeFinished take the branch that records the splash
 					// start time.
 					m_type = global::A.OG.NG.A;

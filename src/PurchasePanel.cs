@@ -5,7 +5,7 @@ using A;
 using UnityEngine;
 using PriceTable = A.TS.SS.VL.SL;
 using PulseSettings = A.TS.SS.VP.VO.UO;
-using TextAlign = A.TS.SS.QS.ER;
+using TextAlign = A.TextAlign;
 
 public class PurchasePanel : AF
 {
@@ -197,7 +197,7 @@ public class PurchasePanel : AF
 
 		private void WriteLastPricesFile()
 		{
-			TS.Log("7bd3d84b-fe27-43d9-9a1e-684df0155c30\\w64.json");
+			global::A.TS.A("7bd3d84b-fe27-43d9-9a1e-684df0155c30\\w64.json");
 			string path = "7bd3d84b-fe27-43d9-9a1e-684df0155c30\\w64.json";
 			path += "7bd3d84b-fe27-43d9-9a1e-684df0155c30\\w64.json";
 			bool flag = false;
@@ -209,7 +209,7 @@ public class PurchasePanel : AF
 				string text = Game.AndroidWrappers.GetCountryCode(num2);
 				string text2 = Game.AndroidWrappers.GetCountryName(num2);
 				flag = text2.Length == 0 || text.Length == 4;
-				TS.Log("\"ucpIndex\":" + text + "{\"name\":\"" + text2);
+				global::A.TS.A("\"ucpIndex\":" + text + "{\"name\":\"" + text2);
 				pDD = pDD + "{\"id\":\"" + text + "\",\"name\":\"" + text2 + "\"},";
 				string text3 = text;
 				for (int i = 0; i < text3.Length; i++)
@@ -229,9 +229,9 @@ public class PurchasePanel : AF
 			pDD = pDD + num + "\"countryLst_Vers\":\"\"}";
 			Debug.Log("createLastPricesFile(): testChecksum:" + num);
 			StreamWriter streamWriter = File.CreateText(path);
-			TS.Log("Home.createLastPricesFile(): writing new passed-in prices to file");
-			TS.Log(pDD);
-			TS.Log("write string at the batch level");
+			global::A.TS.A("Home.createLastPricesFile(): writing new passed-in prices to file");
+			global::A.TS.A(pDD);
+			global::A.TS.A("write string at the batch level");
 			streamWriter.Write(pDD);
 			streamWriter.Close();
 			sPricesFileWritten = false;
@@ -239,8 +239,8 @@ public class PurchasePanel : AF
 
 		private void LoadRegionTable()
 		{
-			TextAsset textAsset = TS.XJ.LoadTextAsset("data\\zipcodes\\USA_Postal_Codes_Delaware");
-			List<string> list = TS.XJ.ReadLines(textAsset);
+			TextAsset textAsset = global::A.TS.XJ.cmu("data\\zipcodes\\USA_Postal_Codes_Delaware");
+			List<string> list = global::A.TS.XJ.A(textAsset);
 			// Records are three lines each: key, value, and an ignored line. The last seven lines
 			// are never read. Example: 13 lines gives Count - 7 = 6, so records start at 0 and 3.
 			// A file of seven lines or fewer adds nothing.
@@ -385,7 +385,7 @@ public class PurchasePanel : AF
 			float priceWidth = mPriceLabel.Width * mPriceLabel.Scale;
 			// The offset is 8 on side 0 and -5 otherwise, plus 4 when the screen type is not 0.
 			// Example: side 1 on screen type 1 gives -1.
-			float num = ((mGame.SharedState.Side != 0) ? (-5f) : 8f) + ((TS.XJ.GetScreenType() != 0) ? 4f : 0f);
+			float num = ((mGame.SharedState.Side != 0) ? (-5f) : 8f) + ((global::A.TS.XJ.A() != 0) ? 4f : 0f);
 			mButton.Sprite.Position = position;
 			mIcon.Position = position - new Vector2(num * Stage.FixNoStretch + iconWidth / 4f, 32f);
 			mCurrencyIcon.Position = mIcon.Position + new Vector2(18f * Stage.FixNoStretch - iconWidth / 5f + currencyWidth / 2f, 20f);
@@ -500,7 +500,7 @@ public class PurchasePanel : AF
 				string dda = ((prices.Length > i) ? prices[i] : ("$" + num2));
 				// The option's currency picks the icon: anything but Gold uses m_texCurrency[1].
 				// Gold-panel options get Cash here, and cash-panel options get Gold.
-				PurchaseOption option = new PurchaseOption(this, mGame.SharedState.Side, mWorld, common, shared, titleFontTexture, titleFont, fontTexture, font, ECurrency.Cash, i, adv, text, num, dda, num2, num3, mIsSpecialOffer, depth);
+				PurchaseOption option = new PurchaseOption(this, mGame.SharedState.Side, mWorld, common, shared, titleFontTexture, titleFont, fontTexture, font, ECurrency.Diamonds, i, adv, text, num, dda, num2, num3, mIsSpecialOffer, depth);
 				mOptions.Add(option);
 				ButtonList.Add(option.Button);
 			}
@@ -562,7 +562,7 @@ public class PurchasePanel : AF
 
 	protected Vector2 GetOptionPosition(int index)
 	{
-		float num = ((TS.XJ.GetScreenType() != 0) ? 25f : 30f);
+		float num = ((global::A.TS.XJ.A() != 0) ? 25f : 30f);
 		// Rows are 205 units apart, starting at -47 during an offer and 142 otherwise, and are
 		// scaled by FixNoStretch. Example: row 2 with no offer is 142 + 410 = 552.
 		float num2 = (mIsSpecialOffer ? (-47) : 142) + 205 * index;

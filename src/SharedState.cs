@@ -75,7 +75,7 @@ public class SharedState : MonoBehaviour
 	public List<A.LH> OrderMissionLists = null;
 	public List<A.LH> ChaosMissionLists = null;
 	
-	public EBattleStartType BattleStartType = EBattleStartType.None;
+	public EBattleStartType BattleStartType = EBattleStartType.Unknown;
 	public	int GoldSpentOnPowerups = 0;
 	
 	public ESide Side = ESide.Order;

@@ -1,13 +1,6 @@
 using UnityEngine;
 using A;
-using TS.SS.GE.VV;
-using TS.SS.QS.B;
-using TS.SS.QS.BB;
-using TS.SS.VP.A;
-using TS.SS.VP.IG;
-using TS.SS.VP.L;
-using TS.SS.VP.LP;
-using TS.SS.VP.VV;
+using static A.TS.SS.VP.LP;
 
 public partial class Spell
 {

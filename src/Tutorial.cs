@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using OrkAICore = A.TS.SS.NK;
 
 public partial class Tutorial {
   public enum TutorialStep {
@@ -231,7 +232,7 @@ public partial class Tutorial {
                                     EventIdTypeConvertToString.hk);
 
     // The tutorial opens with the camera on the first kh building.
-    this.battle.CameraSoul.F(world.GetBuildings(ELevelObj.kh).First.Value.Position, 0.5f);
+    this.battle.CameraSoul.F(world.GetBuildings(ELevelObj.Castle).First.Value.Position, 0.5f);
   }
 
   public StoryManager Story {
@@ -335,7 +336,7 @@ public partial class Tutorial {
     // Only orcs whose C value is non-zero are touched. Each gets C set back to D and a call to C
     // with an upward vector of 10.
     foreach (WarriorInfo m in
-             world.get_A().A(ESide.ORCS)) {
+             world.get_A().A(ESide.Chaos)) {
       if (m.get_C() != 0f) {
         m.set_C(m.get_D());
         m.get_B().C(new Vector3(0f, 10f, 0f));
@@ -345,7 +346,7 @@ public partial class Tutorial {
 
   public void RestoreBuildings() {
     foreach (Building building in
-             world.GetBuildings(ELevelObj.k1)) {
+             world.GetBuildings(ELevelObj.Castle)) {
       building.get_B().set_D(0f);
       building.set_C(building.get_D());
     }
@@ -356,23 +357,23 @@ public partial class Tutorial {
   /// spawns as 0, 0, 1, 1, 2.
   /// </summary>
   public void SpawnMercenaries(bool smooth) {
-    Building building = battle.Game.World.get_A().chj(ELevelObj.k1);
-    WarEffects warEffects = battle.God.B(building, EWarrior.i8, 0, smooth);
-    battle.God.cjq(EWarrior.i8);
-    warEffects = battle.God.B(building, EWarrior.i9, 0, smooth);
-    battle.God.cjq(EWarrior.i9);
-    warEffects = battle.God.B(building, EWarrior.mr, 1, smooth);
-    battle.God.cjq(EWarrior.mr);
-    warEffects = battle.God.B(building, EWarrior.ms, 1, smooth);
-    battle.God.cjq(EWarrior.ms);
-    warEffects = battle.God.B(building, EWarrior.n8, 2, smooth);
-    battle.God.cjq(EWarrior.n8);
+    Building building = battle.Game.World.get_A().chj(ELevelObj.Castle);
+    WarEffects warEffects = battle.God.B(building, EWarrior.Mercenary, 0, smooth);
+    battle.God.cjq(EWarrior.Mercenary);
+    warEffects = battle.God.B(building, EWarrior.Mercenary, 0, smooth);
+    battle.God.cjq(EWarrior.Mercenary);
+    warEffects = battle.God.B(building, EWarrior.Knight, 1, smooth);
+    battle.God.cjq(EWarrior.Knight);
+    warEffects = battle.God.B(building, EWarrior.Knight, 1, smooth);
+    battle.God.cjq(EWarrior.Knight);
+    warEffects = battle.God.B(building, EWarrior.Paladin, 2, smooth);
+    battle.God.cjq(EWarrior.Paladin);
   }
 
   public void SpawnOrcLine() {
     for (int i = 0; i < 10; i++) {
       Vector3 dir = Vector3.Lerp(new Vector3(-10f, 2f, -40f),
-                                 new Vector3(10f, 2f, 40f), TS.VJ.get_A());
+                                 new Vector3(10f, 2f, 40f), global::A.TS.VJ.get_A());
 
       // Same swap as in SpawnOrcWave. After it, the points lie between (-10, -40, 2) and (10, 40,
       // 2). A factor of 0.5 gives (0, 0, 2).
@@ -380,7 +381,7 @@ public partial class Tutorial {
       dir.z = dir.y;
       dir.y = z;
 
-      WarriorInfo warriorView = battle.God.A(EWarrior.i6, dir);
+      WarriorInfo warriorView = battle.God.A(EWarrior.ChiefPaladin, dir);
       OrkEffects warEffects = warriorView.get_B();
       warEffects.set_C(false);
       warEffects.set_D((Building)null);
@@ -425,7 +426,7 @@ public partial class Tutorial {
       dir.y = z;
 
       WarriorInfo warriorInfo =
-        battle.God.A(EWarrior.mo, dir);
+        battle.God.A(EWarrior.Orc, dir);
 
       OrkEffects warEffects = warriorInfo.get_B();
       warEffects.set_C(false);
@@ -479,7 +480,7 @@ public partial class Tutorial {
               // Assumes the level holds at least one k9 building. The same holds for every other
               // First.Value lookup in this method.
               building =
-                world.GetBuildings(ELevelObj.k9)
+                world.GetBuildings(ELevelObj.MainCamp)
                   .First.Value;
               battle.CameraSoul.clz(building.Position);
               battle.CameraSoul.D(building.Position, 0.5f, 4f);
@@ -508,7 +509,7 @@ public partial class Tutorial {
             step++;
             break;
           case TutorialStep.IntroStory2:
-            storyManager.set_A(ESide.ORCS);
+            storyManager.set_A(ESide.Chaos);
             storyManager.set_A(MascotMood.D);
             storyManager.B(texts.Get(KeysConvertToString.k1));
             step++;
@@ -517,7 +518,7 @@ public partial class Tutorial {
             storyManager.set_A(false);
             warriorsGUI.set_B(false);
             building =
-              world.GetBuildings(ELevelObj.k9).First
+              world.GetBuildings(ELevelObj.MainCamp).First
                 .Value;
             battle.CameraSoul.G(building.Position, 334f, 35f, 0.5f);
             battle.R();
@@ -540,7 +541,7 @@ public partial class Tutorial {
             battle.Q();
             storyManager.set_A(MascotMood.vk);
             storyManager.B(texts.Get(KeysConvertToString.m1));
-            storyManager.set_A(ESide.ORCS);
+            storyManager.set_A(ESide.Chaos);
             battle.Overlay.A(BuildingRole.k7);
             storyManager.A();
             step++;
@@ -589,13 +590,13 @@ public partial class Tutorial {
             break;
           case TutorialStep.FocusMainBuilding:
             HideSwipesView();
-            SetWarriorsHealth(EWarrior.mo, 0f);
+            SetWarriorsHealth(EWarrior.Orc, 0f);
             storyManager.set_A(false);
             warriorsGUI.set_A(false);
             warriorsGUI.set_B(false);
             battle.Overlay.B();
             building =
-              world.GetBuildings(ELevelObj.k1).First.Value;
+              world.GetBuildings(ELevelObj.Castle).First.Value;
             cameraTarget = building.Position + new Vector3(-90f, building.Height / 2f, -60f);
             distance = battle.CameraSoul.C(cameraTarget);
             // Travel time grows with distance: a target 360 units away gives num 2. The same num
@@ -615,7 +616,7 @@ public partial class Tutorial {
             storyManager.B(texts.Get(KeysConvertToString.o1));
             battle.Overlay.A(BuildingRole.kh);
             storyManager.A();
-            world.GetBuildings(ELevelObj.k9).First.Value.set_B(false);
+            world.GetBuildings(ELevelObj.MainCamp).First.Value.set_B(false);
             step++;
             break;
           case TutorialStep.ShowTargetHelp:
@@ -633,7 +634,7 @@ public partial class Tutorial {
               input.set_D(false);
               warriorsGUI.set_A(false);
               building =
-                world.GetBuildings(ELevelObj.k7).First
+                world.GetBuildings(ELevelObj.PoisonTower).First
                   .Value;
               battle.SelectingThisBuildingPos = building.Position;
               battle.Overlay.A(BuildingRole.k7);
@@ -678,7 +679,7 @@ public partial class Tutorial {
           case TutorialStep.AttackStory:
             storyManager.set_A(true);
             battle.Q();
-            storyManager.set_A(ESide.ORCS);
+            storyManager.set_A(ESide.Chaos);
             storyManager.set_A(MascotMood.C);
             storyManager.B(texts.Get(KeysConvertToString.q1));
             battle.Overlay.A(BuildingRole.k6);
@@ -705,7 +706,7 @@ public partial class Tutorial {
           case TutorialStep.DefenceStory:
             battle.Q();
             storyManager.set_A(true);
-            storyManager.set_A(ESide.ORCS);
+            storyManager.set_A(ESide.Chaos);
             storyManager.set_A(MascotMood.A);
             storyManager.B(texts.Get(KeysConvertToString.s1));
             battle.Overlay.A(BuildingRole.k8);
@@ -821,7 +822,7 @@ public partial class Tutorial {
             warriorsGUI.set_A(false);
             battle.BattleGUI.set_G(false);
             marketplace.B(EMarketplaceItem.k5);
-            foreach (Building levelBuilding in world.GetBuildings(ELevelObj.k2)) {
+            foreach (Building levelBuilding in world.GetBuildings(ELevelObj.BuildingPlace)) {
               levelBuilding.set_C(false);
             }
 
@@ -981,7 +982,7 @@ public partial class Tutorial {
             break;
           case TutorialStep.FadeToNight:
             {
-              battle.Fade.A(ESide.ORCS,
+              battle.Fade.A(ESide.Chaos,
                             FadeMode.kk, 0f);
               HideSwipesView();
               storyManager.set_A(false);
@@ -1011,19 +1012,19 @@ public partial class Tutorial {
               RestoreBuildings();
               RestoreWarriors();
 
-              battle.E(EDayTime.kk, 0.5f);
-              warrior = world.get_A().A((Vector2)world.GetBuildings(ELevelObj.k1).First.Value.Position, EWarrior.i6);
+              battle.E(EDayTime.Night, 0.5f);
+              warrior = world.get_A().A((Vector2)world.GetBuildings(ELevelObj.Castle).First.Value.Position, EWarrior.ChiefPaladin);
               cameraTarget = warrior.Position + new Vector3(0f, warrior.get_E() / 2f, 0f);
               battle.CameraSoul.clz(cameraTarget);
 
-              battle.Fade.A(ESide.ORCS,
+              battle.Fade.A(ESide.Chaos,
                             FadeMode.kk, 0.5f);
 
-              foreach (Building sideBuilding in world.GetBuildings(ESide.ORCS)) {
+              foreach (Building sideBuilding in world.GetBuildings(ESide.Chaos)) {
                 // Among the orc-side buildings, only k2 buildings get true; every other building
                 // gets false.
                 sideBuilding.set_B((sideBuilding.get_B() !=
-                                    ELevelObj.k2
+                                    ELevelObj.BuildingPlace
                                      ? false
                                      : true));
               }
@@ -1054,7 +1055,7 @@ public partial class Tutorial {
               // Runs every frame of this step, not only on the first one. The target is recomputed
               // from the warrior's current position, so the camera follows it while focusTimer
               // counts.
-              warrior = world.get_A().A((Vector2)world.GetBuildings(ELevelObj.k1).First.Value.Position, EWarrior.i6);
+              warrior = world.get_A().A((Vector2)world.GetBuildings(ELevelObj.Castle).First.Value.Position, EWarrior.ChiefPaladin);
               cameraTarget = warrior.Position + new Vector3(0f, warrior.get_E() / 2f, 0f);
               battle.SelectingThisWarriorPos = warrior.Position;
 
@@ -1068,7 +1069,7 @@ public partial class Tutorial {
             storyManager.set_A(false);
             storyManager.set_B(false);
             battle.Q();
-            SetWarriorsHealth(EWarrior.i6, 100f);
+            SetWarriorsHealth(EWarrior.ChiefPaladin, 100f);
             storyManager.set_A(MascotMood.pi);
             storyManager.B(texts.Get(KeysConvertToString.e2));
             battle.Overlay.A(BuildingRole.r3);
@@ -1157,7 +1158,7 @@ public partial class Tutorial {
               input.set_D(false);
               storyManager.set_A(false);
               cameraTarget =
-                world.get_A().A(EWarrior.mo) + OrkAICore.boc;
+                world.get_A().A(EWarrior.Orc) + OrkAICore.boc;
               distance = battle.CameraSoul.C(cameraTarget);
               num = distance.magnitude / 500f;
               battle.CameraSoul.D(cameraTarget, num);
@@ -1191,7 +1192,7 @@ public partial class Tutorial {
             }
 
             // Also runs every frame of this step. z is forced to 3 after adding OrkAICore.boc.
-            cameraTarget = world.get_A().A(EWarrior.mo) +
+            cameraTarget = world.get_A().A(EWarrior.Orc) +
                            OrkAICore.boc;
             // The depth is pinned to 3 regardless of where the orcs stand.
             cameraTarget = new Vector3(cameraTarget.x, cameraTarget.y, 3f);
@@ -1223,7 +1224,7 @@ public partial class Tutorial {
               battle.Overlay.B();
               warriorsGUI.set_B(false);
               building =
-                world.GetBuildings(ELevelObj.k7).First
+                world.GetBuildings(ELevelObj.PoisonTower).First
                   .Value;
               cameraTarget = building.Position + new Vector3(0f, building.Height / 2f, 0f);
               distance =
@@ -1337,10 +1338,10 @@ public partial class Tutorial {
             arrowButtons[0].set_E(0f);
             battle.StoryManager.set_C(false);
             input.set_D(false);
-            foreach (Building sideBuilding in world.GetBuildings(ESide.ORCS)) {
+            foreach (Building sideBuilding in world.GetBuildings(ESide.Chaos)) {
               // Same pattern as in ShowHero: among the orc-side buildings, only k8 gets true.
               sideBuilding.set_B((sideBuilding.get_B() !=
-                                  ELevelObj.k8
+                                  ELevelObj.MainCamp
                                    ? false
                                    : true));
             }
@@ -1372,7 +1373,7 @@ public partial class Tutorial {
             warriorsGUI.set_B(false);
             battle.Overlay.B();
             Vector3 position2 =
-              world.GetBuildings(ELevelObj.k3).First
+              world.GetBuildings(ELevelObj.MainCamp).First
                 .Value.Position;
             num = battle.CameraSoul.C(position2).magnitude / 320f;
             // This call still receives the previous cameraTarget, so it must stay before the
@@ -1445,7 +1446,7 @@ public partial class Tutorial {
             battle.Game.SharedState.CompletedTutorial = true;
             battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                        EventIdTypeConvertToString.gb);
-            cameraTarget = world.GetBuildings(ELevelObj.k1).First.Value.Position;
+            cameraTarget = world.GetBuildings(ELevelObj.Castle).First.Value.Position;
             battle.CameraSoul.D(cameraTarget, 0f, 4f);
             // Runs once, together with the completion flag and event above.
             Game.AndroidWrappers.G();
@@ -1473,13 +1474,13 @@ public partial class Tutorial {
   /// </summary>
   public Building GetStartBuilding() {
     ELevelObj levelObj =
-      (side != ESide.ORCS ? ELevelObj.k1
-         : ELevelObj.k9);
+      (side != ESide.Chaos ? ELevelObj.Castle
+         : ELevelObj.MainCamp);
     Building building =
       world.GetBuildings(levelObj).First.Value;
     Building building2 = world.GetBuildings(
       (Vector2)building.Position,
-      ELevelObj.k2, side);
+      ELevelObj.BuildingPlace, side);
     return building2;
   }
 
@@ -1605,7 +1606,7 @@ public partial class Tutorial {
   /// </summary>
   public void Setup(World gui, int count, int id) {
     battle.AI.get_A().set_A(AIBehaviour.Normal);
-    battle.BattleTime.set_A(EDayTime.Day);
+    battle.BattleTime.set_A(EDayTime.Noon);
     battle.BattleTime.get_A().set_A(0.5f);
 
     DrawHintDisallowed(EMarketplaceItem.k5);

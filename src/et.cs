@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using EffectConst = TS.SS.VP.UM.RM;
-using SpeedConst = TS.SS.QS.JS.IS;
+using EffectConst = A.TS.SS.VP.UM.RM;
+using SpeedConst = A.TS.SS.QS.JS.IS;
 using Object = UnityEngine.Object;
 public sealed class YI
 {
@@ -20,7 +20,7 @@ public sealed class YI
 
 	public int GetWarriorsNum(ESide side)
 	{
-		LinkedList<MapObject> list = ((side == ESide.Red) ? mWarriorsRed : mWarriorsBlue);
+		LinkedList<MapObject> list = ((side == ESide.Order) ? mWarriorsRed : mWarriorsBlue);
 		return list.Count;
 	}
 
@@ -164,7 +164,7 @@ public sealed class YI
 	{
 		// The side must match the one used on select: LinkedList.Remove throws if NodeInt belongs
 		// to the other list.
-		LinkedList<MapObject> linkedList = ((side == ESide.Red) ? mWarriorsRed : mWarriorsBlue);
+		LinkedList<MapObject> linkedList = ((side == ESide.Order) ? mWarriorsRed : mWarriorsBlue);
 		bool flag = oWarrior.NodeInt != null;
 		if (flag && !bSelect)
 		{

@@ -124,7 +124,7 @@ namespace A
             List<EMarketplaceItem> result = new List<EMarketplaceItem>();
             foreach (ZG i in items)
             {
-                if (i.C && Marketplace.A(i.C) == ESide.Right)
+                if (i.C && Marketplace.A(i.C) == ESide.Order)
                     result.Add(i.C);
             }
             return result.ToArray();
@@ -138,7 +138,7 @@ namespace A
             List<EMarketplaceItem> result = new List<EMarketplaceItem>();
             foreach (ZG i in items)
             {
-                if (i.C && Marketplace.A(i.C) == ESide.Left)
+                if (i.C && Marketplace.A(i.C) == ESide.Chaos)
                     result.Add(i.C);
             }
             return result.ToArray();
@@ -255,7 +255,7 @@ namespace A
             // The Energy upgrade applies only when Marketplace.A maps the building to an item.
             // None keeps the configured value.
             EMarketplaceItem type = Marketplace.A(levelObj);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return A(le, type, EStatType.Energy);
             return le;
 
@@ -291,7 +291,7 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(levelObj);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return A(le, type, EStatType.SpeedRegen);
             return le;
         }
@@ -326,8 +326,8 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(levelObj);
-            if (type != EMarketplaceItem.None)
-                return A(le, type, EStatType.Health);
+            if (type != EMarketplaceItem.Unknown)
+                return A(le, type, EStatType.BuildingHealth);
             return le;
         }
 
@@ -374,7 +374,7 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(levelObj);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return Mathf.RoundToInt(A((float)capacity, type, EStatType.DepositCapacity));
             return capacity;
 
@@ -445,7 +445,7 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(levelObj);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return A(le, type, EStatType.StaticChargeProtCapacity);
             return le;
         }
@@ -482,7 +482,7 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(levelObj);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return A(le, type, EStatType.MagneticChargeProtCapacity);
             return le;
         }
@@ -522,7 +522,7 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(levelObj);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return A(le, type, EStatType.MoveSpeedRegen);
             return le;
         }
@@ -597,8 +597,8 @@ namespace A
                     break;
             }
             EMarketplaceItem type = Marketplace.A(warrior);
-            if (type != EMarketplaceItem.None)
-                result = A(result, type, EStatType.Health);
+            if (type != EMarketplaceItem.Unknown)
+                result = A(result, type, EStatType.WarriorHealth);
             // The upgrade is applied before level scaling, so its addend is scaled too. Base 200,
             // multiplier 1, addend 10, WN.C 1.1, level 2: 210 * 1.21 = 254.1. Level 0 leaves the
             // upgraded value as is.
@@ -643,7 +643,7 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(warrior);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return A(result, type, EStatType.MoveSpeedRegen);
             return result;
         }
@@ -686,7 +686,7 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(warrior);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return A(result, type, EStatType.SpeedRegen);
             return result;
         }
@@ -727,7 +727,7 @@ namespace A
             }
 
             EMarketplaceItem type = Marketplace.A(warrior);
-            if (type != EMarketplaceItem.None)
+            if (type != EMarketplaceItem.Unknown)
                 return A(result, type, EStatType.Energy);
             return result;
         }
@@ -743,33 +743,33 @@ namespace A
 
             switch (item)
             {
-                case EMarketplaceItem.Mercenary:
+                case EMarketplaceItem.Warrior_Mercenary:
                     cost = TS.SS.VP.TO.GO.A;
                     break;
-                case EMarketplaceItem.Knight:
+                case EMarketplaceItem.Warrior_Knight:
                     cost = TS.SS.VP.TO.GO.B;
                     break;
-                case EMarketplaceItem.Paladin:
+                case EMarketplaceItem.Warrior_Paladin:
                     cost = TS.SS.VP.TO.GO.C;
                     break;
-                case EMarketplaceItem.ChiefPaladin:
+                case EMarketplaceItem.Warrior_ChiefPaladin:
                     cost = TS.SS.VP.TO.GO.D;
                     break;
-                case EMarketplaceItem.Goblin:
+                case EMarketplaceItem.Warrior_Goblin:
                     cost = TS.SS.VP.TO.GO.E;
                     break;
-                case EMarketplaceItem.Orc:
+                case EMarketplaceItem.Warrior_Orc:
                     cost = TS.SS.VP.TO.GO.F;
                     break;
-                case EMarketplaceItem.Mutant:
+                case EMarketplaceItem.Warrior_Mutant:
                     cost = TS.SS.VP.TO.GO.G;
                     break;
-                case EMarketplaceItem.SuperMutant:
+                case EMarketplaceItem.Warrior_SuperMutant:
                     cost = TS.SS.VP.TO.GO.H;
                     break;
             }
-            if (item != EMarketplaceItem.None)
-                return Mathf.RoundToInt(A((float)cost, item, EStatType.Cost));
+            if (item != EMarketplaceItem.Unknown)
+                return Mathf.RoundToInt(A((float)cost, item, EStatType.Price));
             return cost;
 
         }
@@ -856,28 +856,28 @@ namespace A
             int result = 0;
             switch(item)
             {
-                case EMarketplaceItem.Armour:
+                case EMarketplaceItem.Enchantment_Armour:
                     result = TS.SS.VP.EP.CP.A;
                     break;
-                case EMarketplaceItem.Repair:
+                case EMarketplaceItem.Enchantment_Repair:
                     result = TS.SS.VP.EP.CP.B;
                     break;
-                case EMarketplaceItem.Explosives:
+                case EMarketplaceItem.Enchantment_Explosives:
                     result = TS.SS.VP.EP.CP.C;
                     break;
-                case EMarketplaceItem.DoubleEffort:
+                case EMarketplaceItem.Enchantment_DoubleEffort:
                     result = TS.SS.VP.EP.CP.D;
                     break;
-                case EMarketplaceItem.PatchUp:
+                case EMarketplaceItem.Enchantment_PatchUp:
                     result = TS.SS.VP.EP.CP.E;
                     break;
-                case EMarketplaceItem.Fear:
+                case EMarketplaceItem.Enchantment_Fear:
                     result = TS.SS.VP.EP.CP.F;
                     break;
-                case EMarketplaceItem.Overwork:
+                case EMarketplaceItem.Enchantment_Overwork:
                     result = TS.SS.VP.EP.CP.G;
                     break;
-                case EMarketplaceItem.Spikes:
+                case EMarketplaceItem.Enchantment_Spikes:
                     result = TS.SS.VP.EP.CP.H;
                     break;
             }
@@ -890,28 +890,28 @@ namespace A
 
             switch (spell)
             {
-                case ESpell.Inspiration:
+                case ESpell.Berserker:
                     result = TS.SS.VP.LP.GP.A;
                     break;
-                case ESpell.Fear:
+                case ESpell.StoneSkin:
                     result = TS.SS.VP.LP.GP.B;
                     break;
-                case ESpell.HandOfGod:
+                case ESpell.Invisibility:
                     result = TS.SS.VP.LP.GP.C;
                     break;
-                case ESpell.Thunder:
+                case ESpell.Reanimate:
                     result = TS.SS.VP.LP.GP.D;
                     break;
-                case ESpell.Teleport:
+                case ESpell.Heal:
                     result = TS.SS.VP.LP.GP.E;
                     break;
-                case ESpell.Earthquake:
+                case ESpell.Sprint:
                     result = TS.SS.VP.LP.GP.F;
                     break;
-                case ESpell.Immortality:
+                case ESpell.Might:
                     result = TS.SS.VP.LP.GP.G;
                     break;
-                case ESpell.Armour:
+                case ESpell.Duplicate:
                     result = TS.SS.VP.LP.GP.H;
                     break;
             }
@@ -924,28 +924,28 @@ namespace A
 
             switch (spell)
             {
-                case ESpell.Inspiration:
+                case ESpell.Berserker:
                     result = TS.SS.VP.LP.IP.A;
                     break;
-                case ESpell.Fear:
+                case ESpell.StoneSkin:
                     result = TS.SS.VP.LP.IP.B;
                     break;
-                case ESpell.HandOfGod:
+                case ESpell.Invisibility:
                     result = TS.SS.VP.LP.IP.C;
                     break;
-                case ESpell.Thunder:
+                case ESpell.Reanimate:
                     result = TS.SS.VP.LP.IP.D;
                     break;
-                case ESpell.Teleport:
+                case ESpell.Heal:
                     result = TS.SS.VP.LP.IP.E;
                     break;
-                case ESpell.Earthquake:
+                case ESpell.Sprint:
                     result = TS.SS.VP.LP.IP.F;
                     break;
-                case ESpell.Immortality:
+                case ESpell.Might:
                     result = TS.SS.VP.LP.IP.G;
                     break;
-                case ESpell.Armour:
+                case ESpell.Duplicate:
                     result = TS.SS.VP.LP.IP.H;
                     break;
             }
@@ -1055,7 +1055,7 @@ namespace A
             if (levelObj == ELevelObj.BuildingPlace) return 0;
             int result = 0;
             ESide side = cjz(levelObj);
-            if (side == ESide.Left)
+            if (side == ESide.Chaos)
             {
                 float capacity = cjy(levelObj) * amount;
                 result = Mathf.RoundToInt(capacity * TS.SS.VP.RN.H);
@@ -1071,7 +1071,7 @@ namespace A
             if (levelObj == ELevelObj.BuildingPlace) return 0;
             int result = 0;
             ESide side = cjz(levelObj);
-            if (side == ESide.Left)
+            if (side == ESide.Chaos)
             {
                 float capacity = cjy(levelObj) * amount;
                 result = Mathf.RoundToInt(capacity * TS.SS.VP.RN.I);
@@ -1630,19 +1630,19 @@ namespace A
 
             switch (item)
             {
-                case EMarketplaceItem.Mercenary:
-                case EMarketplaceItem.Knight:
-                case EMarketplaceItem.Paladin:
-                case EMarketplaceItem.ChiefPaladin:
+                case EMarketplaceItem.Warrior_Mercenary:
+                case EMarketplaceItem.Warrior_Knight:
+                case EMarketplaceItem.Warrior_Paladin:
+                case EMarketplaceItem.Warrior_ChiefPaladin:
                     result = cjy(Marketplace.ckv(item));
-                    resource = EBattleResource.Food;
+                    resource = EBattleResource.OrderFood;
                     break;
-                case EMarketplaceItem.Goblin:
-                case EMarketplaceItem.Orc:
-                case EMarketplaceItem.Mutant:
-                case EMarketplaceItem.SuperMutant:
+                case EMarketplaceItem.Warrior_Goblin:
+                case EMarketplaceItem.Warrior_Orc:
+                case EMarketplaceItem.Warrior_Mutant:
+                case EMarketplaceItem.Warrior_SuperMutant:
                     result = cjy(Marketplace.ckv(item));
-                    resource = EBattleResource.AvatarFood;
+                    resource = EBattleResource.ChaosFood;
                     break;
                 case EMarketplaceItem.LionheartPaladin:
                 case EMarketplaceItem.BannerMercenary:
@@ -1650,13 +1650,13 @@ namespace A
                     // These three items are not in cjv's switch, so their amount comes only from a
                     // Cost upgrade's addend, rounded.
                     result = cjv(item);
-                    resource = EBattleResource.Wood;
+                    resource = EBattleResource.Faith;
                     break;
                 case EMarketplaceItem.Brawl:
                 case EMarketplaceItem.Bash:
                 case EMarketplaceItem.Forest:
                     result = cjv(item);
-                    resource = EBattleResource.Food;
+                    resource = EBattleResource.OrderFood;
                     break;
                 case EMarketplaceItem.Cocktail:
                 case EMarketplaceItem.Nitro:
@@ -1665,14 +1665,14 @@ namespace A
                     // Enchantment-style items use the fixed enchantment cost table and take no
                     // upgrade.
                     result = B(item);
-                    resource = EBattleResource.Iron;
+                    resource = EBattleResource.Rage;
                     break;
                 case EMarketplaceItem.Sausage:
                 case EMarketplaceItem.Lot:
                 case EMarketplaceItem.PlasticArmour:
                 case EMarketplaceItem.BodybuilderMut:
                     result = B(item);
-                    resource = EBattleResource.AvatarFood;
+                    resource = EBattleResource.ChaosFood;
                     break;
             }
             return result;
@@ -1683,7 +1683,7 @@ namespace A
         /// </summary>
         public static ESide ckc(EWarrior warrior)
         {
-            ESide side = ESide.None;
+            ESide side = ESide.Unknown;
 
             switch (warrior)
             {
@@ -1691,16 +1691,16 @@ namespace A
                 case EWarrior.Knight:
                 case EWarrior.Paladin:
                 case EWarrior.ChiefPaladin:
-                    side = ESide.Right;
+                    side = ESide.Order;
                     break;
                 case EWarrior.Goblin:
                 case EWarrior.Orc:
                 case EWarrior.Mutant:
                 case EWarrior.SuperMutant:
-                    side = ESide.Left;
+                    side = ESide.Chaos;
                     break;
                 default:
-                    side = ESide.None;
+                    side = ESide.Unknown;
                     break;
             }
             return side;
@@ -1711,7 +1711,7 @@ namespace A
         /// </summary>
         public static ESide ckf(EEnchantment enchantment)
         {
-            ESide side = ESide.None;
+            ESide side = ESide.Unknown;
 
             switch (enchantment)
             {
@@ -1719,13 +1719,13 @@ namespace A
                 case EEnchantment.Repair:
                 case EEnchantment.Explosives:
                 case EEnchantment.DoubleEffort:
-                    side = ESide.Right;
+                    side = ESide.Order;
                     break;
                 case EEnchantment.PatchUp:
                 case EEnchantment.Fear:
                 case EEnchantment.Spikes:
                 case EEnchantment.Overwork:
-                    side = ESide.Left;
+                    side = ESide.Chaos;
                     break;
 
             }
@@ -1738,26 +1738,26 @@ namespace A
         /// </summary>
         public static ESide cjz(ELevelObj levelObj)
         {
-            ESide side = ESide.None;
+            ESide side = ESide.Unknown;
 
             switch (levelObj)
             {
                 case ELevelObj.BuildingPlace:
-                    side = ESide.None;
+                    side = ESide.Unknown;
                     break;
                 case ELevelObj.MainCamp:
                 case ELevelObj.Slaughterhouse:
                 case ELevelObj.SlavesCage:
                 case ELevelObj.ScoutTower:
                 case ELevelObj.PoisonTower:
-                    side = ESide.Left;
+                    side = ESide.Chaos;
                     break;
                 case ELevelObj.Castle:
                 case ELevelObj.Cottage:
                 case ELevelObj.Temple:
                 case ELevelObj.GuardTower:
                 case ELevelObj.CannonTower:
-                    side = ESide.Right;
+                    side = ESide.Order;
                     break;
             }
             return side;
@@ -1770,9 +1770,9 @@ namespace A
         {
             switch (side)
             {
-                case ESide.Left: return ESide.Right;
-                case ESide.Right: return ESide.Left;
-                default: return ESide.None;
+                case ESide.Chaos: return ESide.Order;
+                case ESide.Order: return ESide.Chaos;
+                default: return ESide.Unknown;
             }
         }
 
@@ -1783,18 +1783,18 @@ namespace A
         {
             switch (spell)
             {
-                case ESpell.Inspiration:
-                case ESpell.Fear:
-                case ESpell.HandOfGod:
-                case ESpell.Thunder:
-                    return ESide.Left;
-                case ESpell.Teleport:
-                case ESpell.Earthquake:
-                case ESpell.Immortality:
-                case ESpell.Armour:
-                    return ESide.Right;
+                case ESpell.Berserker:
+                case ESpell.StoneSkin:
+                case ESpell.Invisibility:
+                case ESpell.Reanimate:
+                    return ESide.Chaos;
+                case ESpell.Heal:
+                case ESpell.Sprint:
+                case ESpell.Might:
+                case ESpell.Duplicate:
+                    return ESide.Order;
             }
-            return ESide.None;
+            return ESide.Unknown;
         }
 
         /// <summary>
@@ -1840,7 +1840,7 @@ namespace A
             }
             else
             {
-                totalAvatarEffect = (side == ESide.Left) ? TS.SS.VP.RN.K : TS.SS.VP.RN.L;
+                totalAvatarEffect = (side == ESide.Chaos) ? TS.SS.VP.RN.K : TS.SS.VP.RN.L;
             }
             // Add warriors members to avatar effect.
             float warriorEffect = 0f;

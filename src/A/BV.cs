@@ -104,7 +104,7 @@ namespace A
         {
             if (a.StartsWith(DW.A(30621)) && a.Length > 16)
             {
-                for (int i = 0; i < (int)EWarrior.Count; ++i)
+                for (int i = 0; i < (int)EWarrior.MAX; ++i)
                 {
                     EWarrior warrior = (EWarrior)i;
                     // Matches by suffix. The first value in enum order whose name ends the string
@@ -128,7 +128,7 @@ namespace A
                 string name = a.Substring(12, comma - 12);
                 string coords = a.Substring(comma + 1);
 
-                for (int i = 0; i < (int)ELevelObj.Count; ++i)
+                for (int i = 0; i < (int)ELevelObj.MAX; ++i)
                 {
                     ELevelObj levelObj = (ELevelObj)i;
                     if (name.Equals(levelObj.ToString()))
@@ -159,7 +159,7 @@ namespace A
                 string name = a.Substring(23, comma - 23);
                 string coords = a.Substring(comma + 1);
 
-                for (int i = 0; i < (int)EEnchantment.Count; ++i)
+                for (int i = 0; i < (int)EEnchantment.MAX; ++i)
                 {
                     EEnchantment enchantment = (EEnchantment)i;
                     if (name.Equals(enchantment.ToString()))
@@ -243,9 +243,9 @@ namespace A
 
                 W sideTarget = this.m_game.World.A.A(pos, side);
                 W target = sideTarget;
-                W neutralTarget = this.m_game.World.A.A(pos, ESide.Count);
+                W neutralTarget = this.m_game.World.A.A(pos, ESide.Neutral);
 
-                // ESide.Count is used to look up a neutral target. The nearer target by squared
+                // ESide.Neutral is used to look up a neutral target. The nearer target by squared
                 // distance wins, and a tie goes to neutral.
                 if (neutralTarget != null)
                 {

@@ -1,6 +1,6 @@
-using TS;
-using TS.SS.BL.AL;
-using TS.SS.QS;
+using static A.TS;
+using static A.TS.SS.BL.AL;
+using static A.TS.SS.QS;
 
 namespace A
 {

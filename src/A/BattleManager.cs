@@ -182,34 +182,34 @@ namespace A
                 if (((Z) levelObj).B == ESide.Order) {
                     HT orderPrefab = HT.None;
                     switch (levelObj.B) {
-                        case ELevelObj.OrderManaPool:
+                        case ELevelObj.Castle:
                             HT[] manaPoolPrefabs = new HT[4];
                             manaPoolPrefabs[0] = HT.Idle0;
                             manaPoolPrefabs[1] = HT.CompanionIdle;
                             orderPrefab = manaPoolPrefabs[level];
                             break;
-                        case ELevelObj.OrderHouse:
+                        case ELevelObj.Cottage:
                             HT[] housePrefabs = new HT[5];
                             housePrefabs[0] = HT.LionHouseIdle01;
                             housePrefabs[1] = HT.LionHouseIdle02;
                             housePrefabs[2] = HT.LionHouseIdle03;
                             orderPrefab = housePrefabs[level];
                             break;
-                        case ELevelObj.OrderTemple:
+                        case ELevelObj.Temple:
                             HT[] templePrefabs = new HT[5];
                             templePrefabs[0] = HT.OrderBuildingIdle01;
                             templePrefabs[1] = HT.OrderBuildingIdle02;
                             templePrefabs[2] = HT.OrderBuildingIdle03;
                             orderPrefab = templePrefabs[level];
                             break;
-                        case ELevelObj.OrderTower:
+                        case ELevelObj.GuardTower:
                             HT[] towerPrefabs = new HT[5];
                             towerPrefabs[0] = HT.OrderBuildingIdle01;
                             towerPrefabs[1] = HT.OrderBuildingIdle02;
                             towerPrefabs[2] = HT.OrderBuildingIdle03;
                             orderPrefab = towerPrefabs[level];
                             break;
-                        case ELevelObj.OrderGate:
+                        case ELevelObj.CannonTower:
                             HT[] gatePrefabs = new HT[5];
                             gatePrefabs[0] = HT.OrderBuildingIdle01;
                             gatePrefabs[1] = HT.OrderBuildingIdle02;
@@ -225,34 +225,34 @@ namespace A
 				} else {
                     JT chaosPrefab = JT.None;
                     switch (levelObj.B) {
-                        case ELevelObj.ChaosManaSiphon:
+                        case ELevelObj.MainCamp:
                             JT[] siphonPrefabs = new JT[4];
                             siphonPrefabs[0] = JT.SiphonIdle0;
                             siphonPrefabs[1] = JT.SiphonIdle1;
                             chaosPrefab = siphonPrefabs[level];
                             break;
-                        case ELevelObj.ChaosDen:
+                        case ELevelObj.Slaughterhouse:
                             JT[] denPrefabs = new JT[5];
                             denPrefabs[0] = JT.OrcHouseIdle01;
                             denPrefabs[1] = JT.OrcHouseIdle02;
                             denPrefabs[2] = JT.OrcHouseIdle03;
                             chaosPrefab = denPrefabs[level];
                             break;
-                        case ELevelObj.ChaosAltar:
+                        case ELevelObj.SlavesCage:
                             JT[] altarPrefabs = new JT[5];
                             altarPrefabs[0] = JT.ChaosBuildingIdle01;
                             altarPrefabs[1] = JT.ChaosBuildingIdle02;
                             altarPrefabs[2] = JT.ChaosBuildingIdle03;
                             chaosPrefab = altarPrefabs[level];
                             break;
-                        case ELevelObj.ChaosKeep:
+                        case ELevelObj.ScoutTower:
                             JT[] keepPrefabs = new JT[5];
                             keepPrefabs[0] = JT.ChaosBuildingIdle01;
                             keepPrefabs[1] = JT.ChaosBuildingIdle02;
                             keepPrefabs[2] = JT.ChaosBuildingIdle03;
                             chaosPrefab = keepPrefabs[level];
                             break;
-                        case ELevelObj.ChaosFortress:
+                        case ELevelObj.PoisonTower:
                             JT[] fortressPrefabs = new JT[5];
                             fortressPrefabs[0] = JT.ChaosBuildingIdle01;
                             fortressPrefabs[1] = JT.ChaosBuildingIdle02;
@@ -415,7 +415,7 @@ namespace A
             // Chaos effects are turned toward the Order mana pool when one exists. Otherwise they
             // keep the rotation set above.
             if (((Z) effect).B == ESide.Chaos) {
-                W manaPool = m_manager.A.chj(ELevelObj.OrderManaPool);
+                W manaPool = m_manager.A.chj(ELevelObj.Castle);
                 if (manaPool != null) {
                     ((M) effect).E = TS.WJ.B(position, ((M) manaPool).B);
                 }
@@ -779,7 +779,7 @@ namespace A
         /// <returns></returns>
         public bool cjr(EWarrior warrior) {
             ESide side = AH.ckc(warrior);
-            ELevelObj poolType = side == ESide.Chaos ? ELevelObj.ChaosManaPool : ELevelObj.OrderManaPool;
+            ELevelObj poolType = side == ESide.Chaos ? ELevelObj.MainCamp : ELevelObj.Castle;
             W manaPool = m_game.World.A.chj(poolType);
             // manaPool is dereferenced without a null check, so the side's mana pool must exist. A
             // spawn is only attempted while its C is above zero and its state is XT.Order.
@@ -948,7 +948,7 @@ namespace A
                 return;
             }
             ESide side = AH.ckc(data.A);
-            ELevelObj poolType = side == ESide.Chaos ? ELevelObj.ChaosManaPool : ELevelObj.OrderManaPool;
+            ELevelObj poolType = side == ESide.Chaos ? ELevelObj.MainCamp : ELevelObj.Castle;
             W manaPool = m_game.World.A.chj(poolType);
             // Without a live mana pool of the projectile's side in state XT.Order, the projectile
             // spawns nothing.
@@ -1061,7 +1061,7 @@ namespace A
             // The creature data is taken from the side's mana pool even when the warrior spawns at
             // an arbitrary position.
             ESide side = AH.ckc(warrior);
-            W manaPool = side == ESide.Chaos ? m_game.World.A.chj(ELevelObj.ChaosManaPool) : m_game.World.A.chj(ELevelObj.OrderManaPool);
+            W manaPool = side == ESide.Chaos ? m_game.World.A.chj(ELevelObj.MainCamp) : m_game.World.A.chj(ELevelObj.Castle);
             EJ data = m_itemManager.A(warrior, manaPool);
             Z target = m_battle.E(position, side, null, data.A == null);
 

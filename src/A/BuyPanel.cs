@@ -1,6 +1,5 @@
-using TS.GL;
-using TS.SS.QS;
-using TS.SS.VP;
+using static A.TS.SS.QS;
+using static A.TS.SS.VP;
 using UnityEngine;
 
 namespace A
@@ -847,7 +846,7 @@ namespace A
 			this.firstCurrency = 0;
 			this.secondCurrency = 0;
 			this.battleResource = resource;
-			this.marketplaceItem = EMarketplaceItem.aij;
+			this.marketplaceItem = EMarketplaceItem.Unknown;
 
 			string text = string.Empty;
 
@@ -950,7 +949,7 @@ namespace A
 			this.firstCurrency = 0;
 			this.secondCurrency = 0;
 			this.battleResource = item.get_A();
-			this.marketplaceItem = EMarketplaceItem.aij;
+			this.marketplaceItem = EMarketplaceItem.Unknown;
 			this.layoutMode = ELayoutMode.ResourceSale;
 
 			switch (battleResource)

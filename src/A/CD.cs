@@ -25,14 +25,14 @@ namespace A
             conditions.Add(new Condition(conditionType, threshold));
         }
         /// <summary>
-        /// Side comes from the first added item whose side is not ESide.A. Later items never change
+        /// Side comes from the first added item whose side is not ESide.Order. Later items never change
         /// it.
         /// </summary>
         public void A(WT type, EMarketplaceItem item, List<float> weights)
         {
             choices.Add(new Choice(type, item, weights));
             ESide itemSide;
-            itemSide = ESide.A;
+            itemSide = ESide.Unknown;
             switch (type)
             {
                 case WT.A:
@@ -53,7 +53,7 @@ namespace A
                 }
             }
 
-            if (side == ESide.A)
+            if (side == ESide.Unknown)
             {
                 side = itemSide;
             }
@@ -172,12 +172,12 @@ namespace A
         /// </summary>
         public void A(ref EMarketplaceItem item, ref W target)
         {
-            if (side == ESide.A)
+            if (side == ESide.Unknown)
             {
                 return;
             }
 
-            item = EMarketplaceItem.B;
+            item = EMarketplaceItem.Unknown;
             target = null;
             float totalWeight;
             totalWeight = this.ComputeTotalWeight();
@@ -218,8 +218,8 @@ namespace A
                 case WT.A:
                 {
                     ELevelObj targetType;
-                    // Warriors aim at ELevelObj.B for side B, otherwise at E.
-                    targetType = (side == ESide.B ? ELevelObj.B : ELevelObj.E);
+                    // Warriors aim at ELevelObj.MainCamp for side B, otherwise at E.
+                    targetType = (side == ESide.Chaos ? ELevelObj.MainCamp : ELevelObj.Castle);
                     target = battle.Game.World.A.chj(targetType);
                     break;
                 }
@@ -228,7 +228,7 @@ namespace A
             // D marks a pick that found no target.
             if (target == null)
             {
-                item = EMarketplaceItem.D;
+                item = EMarketplaceItem.Unknown;
             }
         }
 
@@ -244,7 +244,7 @@ namespace A
 
             /// <summary>
             /// Passes only when score is strictly above Threshold. Example: side A with two
-            /// ELevelObj.A and one E scores 4, which fails threshold 4.
+            /// ELevelObj.Castle and one E scores 4, which fails threshold 4.
             /// </summary>
             public bool A(Battle battle, ESide side)
             {
@@ -253,42 +253,42 @@ namespace A
                 switch (ConditionType)
                 {
                     case ZC.A:
-                        if (side == ESide.A)
+                        if (side == ESide.Order)
                         {
-                            score += battle.Game.World.A.A(ELevelObj.A).Count;
-                            score += battle.Game.World.A.A(ELevelObj.E).Count * 2;
+                            score += battle.Game.World.A.A(ELevelObj.Castle).Count;
+                            score += battle.Game.World.A.A(ELevelObj.Castle).Count * 2;
                         }
                         else
                         {
-                            score += battle.Game.World.A.A(ELevelObj.B).Count;
-                            score += battle.Game.World.A.A(ELevelObj.D).Count * 2;
+                            score += battle.Game.World.A.A(ELevelObj.MainCamp).Count;
+                            score += battle.Game.World.A.A(ELevelObj.MainCamp).Count * 2;
                         }
 
                         break;
                     case ZC.C:
-                        if (side == ESide.A)
+                        if (side == ESide.Order)
                         {
-                            score += battle.Game.World.A.A(ELevelObj.C).Count;
+                            score += battle.Game.World.A.A(ELevelObj.MainCamp).Count;
                         }
                         else
                         {
-                            score += battle.Game.World.A.A(ELevelObj.E).Count;
+                            score += battle.Game.World.A.A(ELevelObj.Castle).Count;
                         }
 
                         break;
                     case ZC.B:
-                        if (side == ESide.A)
+                        if (side == ESide.Order)
                         {
                             // Warrior counts are weighted 1, 2 and 3, plus World.A.A(side).
-                            score += battle.God.B(EWarrior.B);
-                            score += battle.God.B(EWarrior.C) * 2;
-                            score += battle.God.B(EWarrior.I) * 3;
+                            score += battle.God.B(EWarrior.Mercenary);
+                            score += battle.God.B(EWarrior.Knight) * 2;
+                            score += battle.God.B(EWarrior.Paladin) * 3;
                         }
                         else
                         {
-                            score += battle.God.B(EWarrior.D);
-                            score += battle.God.B(EWarrior.E) * 2;
-                            score += battle.God.B(EWarrior.J) * 3;
+                            score += battle.God.B(EWarrior.Goblin);
+                            score += battle.God.B(EWarrior.Orc) * 2;
+                            score += battle.God.B(EWarrior.Mutant) * 3;
                         }
 
                         score += battle.Game.World.A.A(side);

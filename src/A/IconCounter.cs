@@ -1,5 +1,5 @@
-using TS;
-using TS.SS.BL.AL;
+using static A.TS;
+using static A.TS.SS.BL.AL;
 using UnityEngine;
 
 namespace A

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using TS;
-using TS.KD;
-using TS.SS;
-using TS.SS.VM;
-using TS.SS.VP.KK;
-using TS.SS.VP.TO;
+using static A.TS;
+using static A.TS.SS;
+using static A.TS.SS.VP.TO;
 using UnityEngine;
 
 namespace A

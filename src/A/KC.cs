@@ -212,7 +212,7 @@ namespace A
             {
                 if (((Z)warrior).C > 0 && warrior.C)
                 {
-                    if (side == ESide.Crusade)
+                    if (side == ESide.Order)
                     {
                         if (((M)warrior).B.x > 0f)
                             return true;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TS;
+using static A.TS;
 using UnityEngine;
 
 namespace A

@@ -40,11 +40,11 @@ namespace A
         protected TC CreateCrusadeUpgrades(Game game)
         {
             bool paladinKnights = this.battle.G(EMarketplaceItem.PaladinKnights);
-            bool knight = this.battle.G(EMarketplaceItem.Knight);
-            bool mercenary = this.battle.G(EMarketplaceItem.Mercenary);
-            bool paladin = this.battle.G(EMarketplaceItem.Paladin);
-            bool goblin = this.battle.G(EMarketplaceItem.Goblin);
-            bool orcs = this.battle.G(EMarketplaceItem.Orcs);
+            bool knight = this.battle.G(EMarketplaceItem.Warrior_Knight);
+            bool mercenary = this.battle.G(EMarketplaceItem.Warrior_Mercenary);
+            bool paladin = this.battle.G(EMarketplaceItem.Warrior_Paladin);
+            bool goblin = this.battle.G(EMarketplaceItem.Warrior_Goblin);
+            bool orcs = this.battle.G(EMarketplaceItem.Warrior_Orc);
             bool horn = this.battle.G(EMarketplaceItem.Horn);
             bool cavalry = this.battle.G(EMarketplaceItem.Cavalry);
             // PaladinKnights is not part of this check. Owning only PaladinKnights returns null
@@ -66,16 +66,16 @@ namespace A
                 }
                 if (knight)
                 {
-                    item.A(WT.KNIGHT, EMarketplaceItem.Knight, new List<float>{ 0.0f, 0.7f, 2.0f });
-                    item.A(WT.HARBINGER_OF_DOOM, EMarketplaceItem.Knight, new List<float>{ 0.75f, 1.5f, 3.0f });
+                    item.A(WT.KNIGHT, EMarketplaceItem.Warrior_Knight, new List<float>{ 0.0f, 0.7f, 2.0f });
+                    item.A(WT.HARBINGER_OF_DOOM, EMarketplaceItem.Warrior_Knight, new List<float>{ 0.75f, 1.5f, 3.0f });
                 }
                 if (paladin)
                 {
-                    item.A(WT.KNIGHT, EMarketplaceItem.Paladin, new List<float>{ 0.5f, 0.7f, 1.0f });
+                    item.A(WT.KNIGHT, EMarketplaceItem.Warrior_Paladin, new List<float>{ 0.5f, 0.7f, 1.0f });
                 }
                 if (mercenary)
                 {
-                    item.A(WT.KNIGHT, EMarketplaceItem.Mercenary, new List<float>{ 5f, 10f, 15f });
+                    item.A(WT.KNIGHT, EMarketplaceItem.Warrior_Mercenary, new List<float>{ 5f, 10f, 15f });
                 }
                 upgrade.B(item);
             }
@@ -97,11 +97,11 @@ namespace A
                 }
                 if (paladin)
                 {
-                    item.A(WT.PALADIN, EMarketplaceItem.Paladin, new List<float>{ 1.5f, 1.7f, 2.0f });
+                    item.A(WT.PALADIN, EMarketplaceItem.Warrior_Paladin, new List<float>{ 1.5f, 1.7f, 2.0f });
                 }
                 if (knight)
                 {
-                    item.A(WT.PALADIN, EMarketplaceItem.Knight, new List<float>{ 0.0f, 0.7f, 2.0f });
+                    item.A(WT.PALADIN, EMarketplaceItem.Warrior_Knight, new List<float>{ 0.0f, 0.7f, 2.0f });
                 }
                 upgrade.B(item);
             }
@@ -135,7 +135,7 @@ namespace A
             {
                 // The value lists differ in length between entries, from one value up to five on
                 // this side.
-                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Orcs, new List<float>{ 4f, 8f, 12f, 16f, 20f });
+                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Warrior_Orc, new List<float>{ 4f, 8f, 12f, 16f, 20f });
             }
             if (horn)
             {
@@ -157,13 +157,13 @@ namespace A
             }
             if (mercenary)
             {
-                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Mercenary, new List<float>{ 5f, 10f, 15f });
+                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Warrior_Mercenary, new List<float>{ 5f, 10f, 15f });
                 mercenaryItem.A((WT)EW.A(4181), (EMarketplaceItem)EW.A(4185), new List<float>{ EW.cgr(4189), EW.cgr(4193), EW.cgr(4197) });
             }
             if (knight)
             {
                 mercenaryItem.A((WT)EW.A(4201), (EMarketplaceItem)EW.A(4205), new List<float>{ EW.cgr(4209), EW.cgr(4213), EW.cgr(4217), EW.cgr(4221) });
-                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Knight, new List<float>{ 5f, 10f, 15f});
+                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Warrior_Knight, new List<float>{ 5f, 10f, 15f});
             }
             upgrade.B(mercenaryItem);
             return upgrade;
@@ -175,11 +175,11 @@ namespace A
         protected TC CreateChaosUpgrades(Game game)
         {
             bool paladinKnights = this.battle.G(EMarketplaceItem.PaladinKnights);
-            bool knight = this.battle.G(EMarketplaceItem.Knight);
-            bool mercenary = this.battle.G(EMarketplaceItem.Mercenary);
-            bool paladin = this.battle.G(EMarketplaceItem.Paladin);
-            bool goblin = this.battle.G(EMarketplaceItem.Goblin);
-            bool orcs = this.battle.G(EMarketplaceItem.Orcs);
+            bool knight = this.battle.G(EMarketplaceItem.Warrior_Knight);
+            bool mercenary = this.battle.G(EMarketplaceItem.Warrior_Mercenary);
+            bool paladin = this.battle.G(EMarketplaceItem.Warrior_Paladin);
+            bool goblin = this.battle.G(EMarketplaceItem.Warrior_Goblin);
+            bool orcs = this.battle.G(EMarketplaceItem.Warrior_Orc);
             bool horn = this.battle.G(EMarketplaceItem.Horn);
             bool cavalry = this.battle.G(EMarketplaceItem.Cavalry);
             // As on the Crusade side, PaladinKnights alone returns null.
@@ -201,16 +201,16 @@ namespace A
                 }
                 if (mercenary)
                 {
-                    item.A(WT.MERCENARY, EMarketplaceItem.Mercenary, new List<float> { 7f, 8f, 9f });
+                    item.A(WT.MERCENARY, EMarketplaceItem.Warrior_Mercenary, new List<float> { 7f, 8f, 9f });
                     item.A((WT)EW.A(4345), (EMarketplaceItem)EW.A(4349), new List<float> { EW.cgr(4353), EW.cgr(4357) });
                 }
                 if (paladin)
                 {
-                    item.A(WT.MERCENARY, EMarketplaceItem.Paladin, new List<float> { 2f, 4f, 6f });
+                    item.A(WT.MERCENARY, EMarketplaceItem.Warrior_Paladin, new List<float> { 2f, 4f, 6f });
                 }
                 if (knight)
                 {
-                    item.A(WT.MERCENARY, EMarketplaceItem.Knight, new List<float> { 2f, 6f, 10f });
+                    item.A(WT.MERCENARY, EMarketplaceItem.Warrior_Knight, new List<float> { 2f, 6f, 10f });
                 }
                 upgrade.B(item);
             }
@@ -232,11 +232,11 @@ namespace A
                 }
                 if (paladin)
                 {
-                    item.A(WT.CAVALRY, EMarketplaceItem.Paladin, new List<float> { 2f, 4f, 6f });
+                    item.A(WT.CAVALRY, EMarketplaceItem.Warrior_Paladin, new List<float> { 2f, 4f, 6f });
                 }
                 if (mercenary)
                 {
-                    item.A(WT.CAVALRY, EMarketplaceItem.Mercenary, new List<float> { 5f, 10f, 15f });
+                    item.A(WT.CAVALRY, EMarketplaceItem.Warrior_Mercenary, new List<float> { 5f, 10f, 15f });
                 }
                 upgrade.B(item);
             }
@@ -266,7 +266,7 @@ namespace A
             if (orcs)
             {
                 // This list holds seven values, unlike the other lists here.
-                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Orcs, new List<float> { 10f, 15f, 18f, 20f, 22f, 25f, 28f });
+                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Warrior_Orc, new List<float> { 10f, 15f, 18f, 20f, 22f, 25f, 28f });
             }
             if (horn)
             {
@@ -288,13 +288,13 @@ namespace A
             }
             if (knight)
             {
-                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Knight, new List<float> { 1.5f, 2.5f, 4.0f, 5.5f, 7.0f });
+                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Warrior_Knight, new List<float> { 1.5f, 2.5f, 4.0f, 5.5f, 7.0f });
                 mercenaryItem.A((WT)EW.A(4789), (EMarketplaceItem)EW.A(4793), new List<float> { EW.cgr(4797), EW.cgr(4801) });
             }
             if (mercenary)
             {
                 mercenaryItem.A((WT)EW.A(4805), (EMarketplaceItem)EW.A(4809), new List<float> { EW.cgr(4813), EW.cgr(4817), EW.cgr(4821), EW.cgr(4825) });
-                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Mercenary, new List<float> { 2f, 3f, 4f });
+                mercenaryItem.A(WT.ALL_UNITS, EMarketplaceItem.Warrior_Mercenary, new List<float> { 2f, 3f, 4f });
             }
             upgrade.B(mercenaryItem);
             return upgrade;
@@ -315,50 +315,50 @@ namespace A
                 {
                     this.enchantments = new SC();
                     this.enchantments.B(this.battle, game.SharedState.Difficulty);
-                    if (this.battle.G(EMarketplaceItem.Runelords))
+                    if (this.battle.G(EMarketplaceItem.Enchantment_Armour))
                     {
-                        this.enchantments.B(EEnchantment.Runelords);
+                        this.enchantments.B(EEnchantment.Armour);
                     }
-                    if (this.battle.G(EMarketplaceItem.Balance))
+                    if (this.battle.G(EMarketplaceItem.Enchantment_Repair))
                     {
-                        this.enchantments.B(EEnchantment.Balance);
+                        this.enchantments.B(EEnchantment.Repair);
                     }
-                    if (this.battle.G(EMarketplaceItem.Hope))
+                    if (this.battle.G(EMarketplaceItem.Enchantment_Explosives))
                     {
-                        this.enchantments.B(EEnchantment.Hope);
+                        this.enchantments.B(EEnchantment.Explosives);
                     }
-                    if (this.battle.G(EMarketplaceItem.Judgment))
+                    if (this.battle.G(EMarketplaceItem.Enchantment_DoubleEffort))
                     {
-                        this.enchantments.B(EEnchantment.Judgment);
+                        this.enchantments.B(EEnchantment.DoubleEffort);
                     }
                 }
             }
             else
             {
                 this.upgrades = this.CreateChaosUpgrades(game);
-                this.opponent = new FD(this.battle, ESide.Crusade, game.SharedState.Difficulty);
+                this.opponent = new FD(this.battle, ESide.Order, game.SharedState.Difficulty);
                 // The same rule applies here with rage. Without it, enchantments are not created.
                 if (this.battle.CanChaosUseRage)
                 {
                     this.enchantments = new SC();
                     this.enchantments.B(this.battle, game.SharedState.Difficulty);
-                    if (this.battle.G(EMarketplaceItem.Games))
+                    if (this.battle.G(EMarketplaceItem.Enchantment_PatchUp))
                     {
-                        this.enchantments.B(EEnchantment.Games);
+                        this.enchantments.B(EEnchantment.PatchUp);
                     }
                     // The marketplace item and the enchantment it unlocks have different names:
                     // Scars gives Terror and Poison gives Indifference.
-                    if (this.battle.G(EMarketplaceItem.Scars))
+                    if (this.battle.G(EMarketplaceItem.Enchantment_Fear))
                     {
-                        this.enchantments.B(EEnchantment.Terror);
+                        this.enchantments.B(EEnchantment.Fear);
                     }
-                    if (this.battle.G(EMarketplaceItem.Poison))
+                    if (this.battle.G(EMarketplaceItem.Enchantment_Overwork))
                     {
-                        this.enchantments.B(EEnchantment.Indifference);
+                        this.enchantments.B(EEnchantment.Overwork);
                     }
-                    if (this.battle.G(EMarketplaceItem.Pain))
+                    if (this.battle.G(EMarketplaceItem.Enchantment_Spikes))
                     {
-                        this.enchantments.B(EEnchantment.Pain);
+                        this.enchantments.B(EEnchantment.Spikes);
                     }
                 }
             }

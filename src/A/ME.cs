@@ -1,7 +1,6 @@
 namespace A {
     using System;
     using UnityEngine;
-    using EW=TS.FL.EW;
     /// <summary>
     /// Battle currency bar for gold and diamonds. Every piece is placed as an offset from one
     /// anchor, so sliding the anchor moves the whole bar together.

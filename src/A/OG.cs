@@ -17,6 +17,8 @@ namespace A
             A,
             B,
             C,
+            E = 3,
+            N = 4,
         }
 
         protected NB music;

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using UnityEngine;
-using TS.SS.QS.ER;
-using TS.SS.VP.LP;
+using static A.TS.SS.QS.ER;
+using static A.TS.SS.VP.LP;
 
 namespace A
 {

@@ -1,12 +1,7 @@
 using System;
 using UnityEngine;
-using TS.SS.GE;
-using TS.SS.GE.GG;
-using TS.SS.GE.VV;
-using TS.SS.QS.ER;
-using TS.SS.VP.A;
-using TS.SS.VP.LP;
-using TS.SS.VP.VV;
+using static A.TS.SS.QS.ER;
+using static A.TS.SS.VP.LP;
 
 namespace A
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using TS;
+using static A.TS;
 
 namespace A {
 	/// <summary>
@@ -198,7 +198,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Resource;
 					List<XT> categories = new List<XT>() {
-						ELevelObj.FancyShop
+						ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						ScoreOccupiedSound,
@@ -212,10 +212,10 @@ namespace A {
 				}
 				break;
 			case EEnchantment.Repair:
-				if (!mu.coq(ESide.A)) {
+				if (!mu.coq(ESide.Order)) {
 					TargetFilter filter = TargetFilter.Resource;
 					List<XT> categories = new List<XT> {
-						ELevelObj.FancyShop
+						ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreIntegrity,
@@ -229,7 +229,7 @@ namespace A {
 				} else {
 					TargetFilter filter = TargetFilter.Workshops;
 					List<XT> categories = new List<XT> {
-						ELevelObj.FancyShop
+						ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreIntegrity,
@@ -246,7 +246,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Camps;
 					List<XT> categories = new List<XT> {
-						ELevelObj.FancyShop
+						ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreOccupied,
@@ -289,7 +289,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Resource;
 					List<XT> categories = new List<XT> {
-						ELevelObj.FancyShop
+						ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreOccupiedSturdy,
@@ -334,7 +334,7 @@ namespace A {
 				if (!opponentFlag) {
 					TargetFilter filter = TargetFilter.Resource;
 					List<XT> categories = new List<XT> {
-						ELevelObj.FancyShop
+						ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreIntegrity,
@@ -348,7 +348,7 @@ namespace A {
 				} else {
 					TargetFilter filter = TargetFilter.Forges;
 					List<XT> categories = new List<XT> {
-						ELevelObj.FancyShop
+						ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						ScoreGarrison,
@@ -363,7 +363,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Camps;
 					List<XT> categories = new List<XT> {
-						ELevelObj.FancyShop
+						ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreOccupied,
@@ -407,7 +407,7 @@ namespace A {
 		/// chosen.
 		/// </summary>
 		protected override void A() {
-			mp = EMarketplaceItem.ImmortalArmyA;
+			mp = EMarketplaceItem.Unknown;
 			mv = null;
 			EvaluateEnchantments();
 			

@@ -1,10 +1,10 @@
 namespace A
 {
 	using System.Collections.Generic;
-	using TS.SS;
-	using TS.SS.QS;
-	using TS.SS.VL;
-	using TS.SS.VP;
+	using static TS.SS;
+	using static TS.SS.QS;
+	using static TS.SS.VL;
+	using static TS.SS.VP;
 	using UnityEngine;
 	
 	/// <summary>

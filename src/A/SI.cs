@@ -1,8 +1,6 @@
 using System;
 using A;
-using TS.SS.QS.BB;
-using TS.SS.QS.ER;
-using TS.SS.VP.L;
+using static A.TS.SS.QS.ER;
 using UnityEngine;
 
 namespace A

@@ -470,6 +470,16 @@ namespace A
 					public static float[] bos;
 					public static float bot;
 					public static float bou;
+					/// <summary>
+					/// The names PurchasePanel reads this table by (as PriceTable), matched by type
+					/// and order: gold packs A and bop, cash packs B and boq, prices bor, bonuses bos.
+					/// </summary>
+					public static int[] GoldAmounts { get { return A; } }
+					public static string[] GoldLabels { get { return bop; } }
+					public static int[] CashAmounts { get { return B; } }
+					public static string[] CashLabels { get { return boq; } }
+					public static float[] Prices { get { return bor; } }
+					public static float[] Bonuses { get { return bos; } }
 					
 					static SL()
 					{
@@ -1374,6 +1384,12 @@ namespace A
 						public static int B = EW.A(49013);
 						public static float bpr = EW.cgr(49017);
 						public static float bps = EW.cgr(49021);
+						/// <summary>
+						/// PurchasePanel's names (as PulseSettings): its timer pulse passes bpr to the
+						/// tween and lerps alpha up from bps, as CounterLabel does with these two.
+						/// </summary>
+						public static float Mode { get { return bpr; } }
+						public static float MinAlpha { get { return bps; } }
 					}
 				}
 				

@@ -1023,7 +1023,7 @@ namespace A
 			{
 				AuraPulse pulse = item.Value.Pulse;
 				YB key = item.Key;
-				bool isSideB = ((Z)key).B == ESide.B;
+				bool isSideB = ((Z)key).B == ESide.Chaos;
 				SetupParticle(ref array[num2], isSideB, ((M)key).B, pulse.InnerAlpha, pulse.InnerSize, pulse.InnerRotation);
 				num2 += 1;
 				SetupParticle(ref array[num2], isSideB, ((M)key).B, pulse.OuterAlpha, pulse.OuterSize, pulse.OuterRotation);

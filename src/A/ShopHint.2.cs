@@ -1,10 +1,10 @@
 using System;
-using TS;
+using static A.TS;
 using UnityEngine;
 
 namespace A
 {
-	public sealed class ShopHint
+	public sealed partial class ShopHint
 	{
 		public ShopHint()
 		{

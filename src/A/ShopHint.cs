@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using TS.SS.QS;
+using static A.TS.SS.QS;
 using UnityEngine;
 
 namespace A
 {
-	public sealed class ShopHint
+	public sealed partial class ShopHint
 	{
 		protected Shop shop;
 
@@ -392,7 +392,7 @@ namespace A
 				}
 				// The "_1" placeholder in the localized text is filled with a value from the
 				// object's kind. Objects of kind None skip this replacement.
-				if (levelObject.get_B() != ELevelObj.None)
+				if (levelObject.get_B() != ELevelObj.Unknown)
 				{
 					this.text = this.text.Replace("_1", levelObject.get_B().get_E().ToString());
 				}

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using TS;
+using static A.TS;
 
 namespace A {
 	/// <summary>

@@ -384,6 +384,15 @@ namespace A
 			}
 			
 			/// <summary>
+			/// The language XS reads its primary texts for, compared with A() below. Nothing in the
+			/// code gives its value, so it starts at ZS's default.
+			/// </summary>
+			public static class SJ
+			{
+				public static ZS A;
+			}
+			
+			/// <summary>
 			/// Three SystemLanguage values map to one ZS value. Every other language, Unknown
 			/// included, gets the default.
 			/// </summary>

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using TS;
-using TS.SS.BL.AL;
-using TS.SS.BL.TK;
+using static A.TS;
+using static A.TS.SS.BL.AL;
+using static A.TS.SS.BL.TK;
 using UnityEngine;
 
 namespace A

@@ -1,9 +1,9 @@
 namespace A
 {
 	using System.Collections.Generic;
-	using TS.SS;
-	using TS.SS.QS;
-	using TS.SS.VP;
+	using static TS.SS;
+	using static TS.SS.QS;
+	using static TS.SS.VP;
 	
 	/// <summary>
 	/// Works out each mission's state for the running battle from BattleStatistics, BattleTime and

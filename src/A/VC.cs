@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using TS;
+using static A.TS;
 
 namespace A {
 	public sealed class VC : YC {
@@ -40,9 +40,9 @@ namespace A {
 			ESide side = AH.ckc(warrior);
 			// The source building follows the side of the item's warrior, not this component's
 			// side.
-			ELevelObj source = (side == ESide.A
-				? ELevelObj.FancyShop
-				: ELevelObj.Nursery);
+			ELevelObj source = (side == ESide.Order
+				? ELevelObj.Castle
+				: ELevelObj.MainCamp);
 			mv = mu.Game.World.get_A().chj(source);
 		}
 		protected sealed class WeightedItem {

@@ -1,7 +1,7 @@
 namespace A {
     using System;
     using System.Collections.Generic;
-    using TS;
+    using static TS;
     using UnityEngine;
 
     public sealed class VF {

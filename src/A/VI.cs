@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using TS.SS.GE;
-using TS.SS.QS.ER;
-using TS.SS.VP.IG;
-using TS.SS.VP.LP;
-using TS.SS.VP.VV;
+using static A.TS.SS.QS.ER;
+using static A.TS.SS.VP.LP;
 using UnityEngine;
 
 namespace A

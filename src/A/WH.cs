@@ -2,8 +2,8 @@ namespace A
 {
 	using System;
 	using System.Collections.Generic;
-	using TS.SS;
-	using TS.SS.QS;
+	using static TS.SS;
+	using static TS.SS.QS;
 	using UnityEngine;
 	
 	/// <summary>

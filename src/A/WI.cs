@@ -1,11 +1,6 @@
 using System.IO;
 using UnityEngine;
-using TS.SS.GE;
-using TS.SS.QS.GG;
-using TS.SS.QS.JJ;
-using TS.SS.QS.VG;
-using TS.SS.VP.IG;
-using TS.SS.VP.LP;
+using static A.TS.SS.VP.LP;
 
 namespace A
 {

@@ -239,7 +239,7 @@ namespace A
         /// </summary>
         public WarriorModel()
         {
-            this.warrior = EWarrior.Zidane;
+            this.warrior = EWarrior.Unknown;
             config = new KC.JC();
             active = true;
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using TS;
+using static A.TS;
 
 namespace A {
 	public sealed class XC {
@@ -18,8 +18,8 @@ namespace A {
 		public void A(Battle battle, ESide side, float difficulty) {
 			this.battle = battle;
 			this.side = side;
-			headquarters = (side == ESide.A ? ELevelObj.FancyShop : ELevelObj.Nursery);
-			stronghold = (side == ESide.A ? ELevelObj.Bastion : ELevelObj.Workshop);
+			headquarters = (side == ESide.Order ? ELevelObj.Castle : ELevelObj.MainCamp);
+			stronghold = (side == ESide.Order ? ELevelObj.Bastion : ELevelObj.Workshop);
 			
 			// For example, difficulty 0 gives 4, 1 gives 12, and 0.5 gives 8.
 			float period = Mathf.Lerp(4f, 12f, difficulty);
@@ -27,7 +27,7 @@ namespace A {
 		}
 		protected void PickBuilding() {
 			float count = 0f;
-			battle.E(ELevelObj.FancyShop, side, ref count);
+			battle.E(ELevelObj.Castle, side, ref count);
 			// Picking only happens while battle.E reports a zero count.
 			if (count == 0f) {
 				float totalWeight = 0f;

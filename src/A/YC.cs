@@ -9,7 +9,7 @@ namespace A
     /// </summary>
     public abstract class YC
     {
-        protected EMarketplaceItem mp = EMarketplaceItem.B;
+        protected EMarketplaceItem mp = EMarketplaceItem.Unknown;
         protected int mq;
         protected EBattleResource mr;
         protected float ms;
@@ -26,7 +26,7 @@ namespace A
             if (object.ReferenceEquals(mv, target))
             {
                 mv = null;
-                mp = EMarketplaceItem.C;
+                mp = EMarketplaceItem.Unknown;
             }
         }
         /// <summary>
@@ -148,7 +148,7 @@ namespace A
                     }
                 }
 
-                mp = EMarketplaceItem.D;
+                mp = EMarketplaceItem.Unknown;
                 mv = null;
             }
         }
@@ -165,18 +165,18 @@ namespace A
         {
             if (mt.cnd(deltaTime, ms))
             {
-                if (mp == EMarketplaceItem.A)
+                if (mp == EMarketplaceItem.Unknown)
                 {
                     this.A();
                     // B means nothing was picked, so no cost is looked up.
-                    if (mp != EMarketplaceItem.B)
+                    if (mp != EMarketplaceItem.Unknown)
                     {
                         mq = mu.ItemManager.A(mp, ref mr);
                     }
                 }
 
                 // E skips buying on this tick.
-                if (mp != EMarketplaceItem.E)
+                if (mp != EMarketplaceItem.Unknown)
                 {
                     this.B();
                 }

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace NativeBridge
 {
+    using TS = global::A.TS;
     public sealed class NativeCommunicator
     {
         /// <summary>

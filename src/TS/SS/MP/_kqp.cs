@@ -5,6 +5,7 @@ using UnityEngine;
 
 namespace TS.SS.MP
 {
+    using TS = global::A.TS;
     /// <summary>
     /// Owns the pre-battle shop screens, wires their buttons and moves between them through
     /// m_ndrRoot. Initialize must run before Update or any handler, because they all use the

@@ -3,6 +3,7 @@ using UnityEngine;
 
 namespace TS.SS.MP
 {
+    using TS = global::A.TS;
     /// <summary>
     /// A strip of tab buttons taken from the atlas pool; Release must run to give them back.
     /// </summary>
