@@ -56,7 +56,7 @@ public class CampaignMap : Stage
 	}
 
 	protected CampaignMap.ETransitionTarget m_transitionTarget;
-	protected global::A.PD m_battleMap;
+	protected global::A.CampaignPath m_battleMap;
 	protected global::A.OF m_hintClickChaos;
 	protected global::A.OF m_hintSelectDifficulty;
 	protected global::A.OF m_hintShop;
@@ -104,17 +104,17 @@ public class CampaignMap : Stage
 	protected global::A.OG m_fader;
 	protected global::A.VB m_loadingText;
 	protected global::A.BE m_missionPanel;
-	protected global::A.KG m_dailyRewardPanel;
+	protected global::A.DailyRewardPanel m_dailyRewardPanel;
 	protected DailyRewardPanelElements m_dailyRewardElements;
 	protected global::A.RI m_specialOfferPanel;
-	protected global::A.YH m_optionsPanel;
+	protected global::A.OptionsPanel m_optionsPanel;
 	protected global::A.R m_helper;
 	protected Vector2 m_touchStart;
 	protected float m_touchTime;
 	protected MissionsPanelElements m_missionsElements;
 	protected CommonElements m_commonElements;
 	protected LoginPanelElements m_loginElements;
-	protected global::A.KF m_sharedPanels;
+	protected global::TS.SS.MP.ShopPanels m_sharedPanels;
 	protected global::A.WE m_specialStagePanel;
 	protected global::A.WE m_updatePanel;
 	protected global::A.CE m_exitPanel;
@@ -136,7 +136,7 @@ public class CampaignMap : Stage
 		m_touchStart = Vector2.zero;
 	}
 
-	public global::A.PD BattleMap
+	public global::A.CampaignPath BattleMap
 	{
 		get
 		{
@@ -168,7 +168,7 @@ public class CampaignMap : Stage
 		}
 	}
 
-	public global::A.KF SharedPanels
+	public global::TS.SS.MP.ShopPanels SharedPanels
 	{
 		get
 		{
@@ -275,7 +275,7 @@ public class CampaignMap : Stage
 
 	/// <summary>
 	/// Setup order matters. m_sharedPanels must exist before any panel wires its close button to
-	/// m_sharedPanels.O, and m_missionPanel must exist before ValidateDifficulty.
+	/// m_sharedPanels.OnBack, and m_missionPanel must exist before ValidateDifficulty.
 	/// </summary>
 	public override void A(global::A.AC ac)
 	{
@@ -328,11 +328,11 @@ public class CampaignMap : Stage
 		global::A.JD.A(m_dailyRewardElements);
 		m_loginElements = global::A.JD.A<LoginPanelElements>(global::A.DW.A(31338), Game.SharedState.Side);
 		global::A.JD.A(m_loginElements);
-		m_sharedPanels = new global::A.KF(this, m_panels, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, m_sndMenuClick, global::A.EW.A(55681));
-		m_sharedPanels.A += OnPanelOpened;
-		m_sharedPanels.B += OnExitClick;
-		m_sharedPanels.C += OnPlayClick;
-		m_sharedPanels.A(m_commonElements);
+		m_sharedPanels = new global::TS.SS.MP.ShopPanels(this, m_panels, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, m_sndMenuClick, global::A.EW.A(55681));
+		m_sharedPanels.FrontMenuRequested += OnPanelOpened;
+		m_sharedPanels.NewOffersRequested += OnExitClick;
+		m_sharedPanels.GoOnRequested += OnPlayClick;
+		m_sharedPanels.Initialize(m_commonElements);
 		m_topButtons = new global::A.AE(this, m_texBtnChangeSide, m_texBtnChangeSideLock, m_texBtnOptions, m_fontSmall, m_texFontSmall, global::A.EW.A(55685));
 		m_topButtons.A.A += OnChangeSideClick;
 		m_topButtons.A.A = m_sndMenuClick;
@@ -343,14 +343,14 @@ public class CampaignMap : Stage
 		if (Game.SharedState.Side == (ESide)global::A.EW.A(55689) && Game.SharedState.ChaosLocked)
 		{
 			m_chaosUnlockPanel = new global::A.PF(this, m_texChaosAdd, m_texChaosAddTitle, m_commonElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55693));
-			((global::A.AF)m_chaosUnlockPanel).C.A += m_sharedPanels.O;
+			((global::A.AF)m_chaosUnlockPanel).C.A += m_sharedPanels.OnBack;
 			((global::A.AF)m_chaosUnlockPanel).C.A = m_sndMenuClick;
 			((global::A.CE)m_chaosUnlockPanel).C.A += OnChaosUnlockClick;
 			m_chaosUnlockPanel.D.A += OnChaosTrialClick;
 		}
 
 		m_specialStagePanel = new global::A.WE(this, m_commonElements.m_texPanelBackground, global::A.EW.cgr(55697) * Stage.FixX, global::A.EW.cgr(55701) * Stage.FixY, m_commonElements.m_texTitleBackground, m_commonElements.m_texBtnPay, m_commonElements.m_texBtnX, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55705), Game.SharedState.Texts.A(global::A.DW.A(9404)), Game.SharedState.Texts.A(global::A.DW.A(31669)), Game.SharedState.Texts.A(global::A.DW.A(31704)));
-		((global::A.AF)m_specialStagePanel).C.A += m_sharedPanels.O;
+		((global::A.AF)m_specialStagePanel).C.A += m_sharedPanels.OnBack;
 		((global::A.AF)m_specialStagePanel).C.A = m_sndMenuClick;
 		m_specialStagePanel.C.A += OnSpecialStageClick;
 		m_specialStagePanel.C.A = m_sndMenuClick;
@@ -358,9 +358,9 @@ public class CampaignMap : Stage
 		m_missionPanel = new global::A.BE(this, m_missionsElements, m_commonElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, m_commonElements.m_texBtnX, global::A.EW.A(55729));
 		m_missionPanel.D.A += OnDifficultyClick;
 		((global::A.XE)m_missionPanel).C.A += OnMissionAccept;
-		((global::A.AF)m_missionPanel).C.A += m_sharedPanels.O;
+		((global::A.AF)m_missionPanel).C.A += m_sharedPanels.OnBack;
 		((global::A.AF)m_missionPanel).C.A = m_sndMenuClick;
-		m_hintShop = global::A.RE.A(this, Game.SharedState, m_texBattleMarkerPics[global::A.EW.A(55733)], m_fontSmall, m_texFontSmall, global::A.EW.A(55737));
+		m_hintShop = global::A.ShopHint.Create(this, Game.SharedState, m_texBattleMarkerPics[global::A.EW.A(55733)], m_fontSmall, m_texFontSmall, global::A.EW.A(55737));
 
 		if (Game.SharedState.Side == (ESide)global::A.EW.A(55741) && Game.SharedState.ShowSelectDifficulty && Game.SharedState.WonOrderMaps < global::A.EW.A(55745))
 		{
@@ -391,23 +391,23 @@ public class CampaignMap : Stage
 		m_exitPanel = new global::A.CE(this, m_commonElements.m_texPanelBackground, global::A.EW.cgr(55817) * Stage.FixX, global::A.EW.cgr(55821) * Stage.FixY, m_commonElements.m_texTitleBackground, m_commonElements.m_texBtnPay, m_commonElements.m_texBtnX, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55825), Game.SharedState.Texts.A(global::A.DW.A(31869)), Game.SharedState.Texts.A(global::A.DW.A(31880)), Game.SharedState.Texts.A(global::A.DW.A(31923)), Game.SharedState.Texts.A(global::A.DW.A(31930)));
 		((global::A.AF)m_exitPanel).C.D(global::A.EW.cgr(55829));
 		m_exitPanel.C.A += OnExitConfirm;
-		m_exitPanel.D.A += m_sharedPanels.O;
+		m_exitPanel.D.A += m_sharedPanels.OnBack;
 		((global::A.AF)m_exitPanel).C.A = m_sndMenuClick;
 		((global::A.AF)m_exitPanel).C = global::A.EW.A(55833) != 0;
-		m_optionsPanel = new global::A.YH(this, m_commonElements, m_loginElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55837));
-		((global::A.AF)m_optionsPanel).C.A += m_sharedPanels.O;
+		m_optionsPanel = new global::A.OptionsPanel(this, m_commonElements, m_loginElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55837));
+		((global::A.AF)m_optionsPanel).C.A += m_sharedPanels.OnBack;
 		((global::A.AF)m_optionsPanel).C.A = m_sndMenuClick;
-		m_optionsPanel.C.A.A += OnNotificationsClick;
-		m_optionsPanel.D.A.A += OnMusicClick;
-		m_optionsPanel.E.A.A += OnSoundClick;
-		m_optionsPanel.C.A += OnFacebookClick;
-		m_optionsPanel.D.A += OnTwitterClick;
-		m_optionsPanel.C.A = m_sndMenuClick;
+		m_optionsPanel.NotificationsOption.Button.A += OnNotificationsClick;
+		m_optionsPanel.MusicOption.Button.A += OnMusicClick;
+		m_optionsPanel.SoundOption.Button.A += OnSoundClick;
+		m_optionsPanel.FacebookButton.A += OnFacebookClick;
+		m_optionsPanel.TwitterButton.A += OnTwitterClick;
+		m_optionsPanel.FacebookButton.A = m_sndMenuClick;
 		// These static event subscriptions must stay paired with the removals in B.
 		TwitterManager.loginSucceededEvent += OnTwitterLoginSucceeded;
 		TwitterManager.loginFailedEvent += OnTwitterLoginFailed;
-		m_battleMap = new global::A.PD(this, m_sharedPanels.A.A, m_topButtons.A, m_fontSmall, m_texFontSmall, m_sndMenuClick, m_texBattleMap, m_texBattleMarkerPics, global::A.EW.A(55841));
-		m_battleMap.A.A += OnBattleMarkerClick;
+		m_battleMap = new global::A.CampaignPath(this, m_sharedPanels.NewOffers.A, m_topButtons.A, m_fontSmall, m_texFontSmall, m_sndMenuClick, m_texBattleMap, m_texBattleMarkerPics, global::A.EW.A(55841));
+		m_battleMap.Buttons.A += OnBattleMarkerClick;
 		LoadSpecialOffer();
 		m_helper = new global::A.R(ac, this, m_commonElements.m_texContextHelp, m_sndContextHelpPopup, m_fontSmall, m_texFontSmall, global::A.EW.A(55845));
 
@@ -517,7 +517,7 @@ public class CampaignMap : Stage
 		if (Game.MainServerCommunications.cnw() && flag)
 		{
 			m_updatePanel = new global::A.WE(this, m_commonElements.m_texPanelBackground, global::A.EW.cgr(55953) * Stage.FixX, global::A.EW.cgr(55957) * Stage.FixY, m_commonElements.m_texTitleBackground, m_commonElements.m_texBtnPay, m_commonElements.m_texBtnX, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55961), Game.SharedState.Texts.A(global::A.DW.A(31985)), Game.SharedState.Texts.A(global::A.DW.A(32006)), Game.SharedState.Texts.A(global::A.DW.A(32049)));
-			((global::A.AF)m_updatePanel).C.A += m_sharedPanels.O;
+			((global::A.AF)m_updatePanel).C.A += m_sharedPanels.OnBack;
 			((global::A.AF)m_updatePanel).C.A = m_sndMenuClick;
 			m_updatePanel.C.A += OnUpdateClick;
 			m_updatePanel.C.A = m_sndMenuClick;
@@ -531,11 +531,11 @@ public class CampaignMap : Stage
 
 	protected void ShowDailyReward(int num)
 	{
-		m_dailyRewardPanel = new global::A.KG(this, m_commonElements, m_dailyRewardElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55965), num);
-		((global::A.AF)m_dailyRewardPanel).C.A += m_sharedPanels.O;
+		m_dailyRewardPanel = new global::A.DailyRewardPanel(this, m_commonElements, m_dailyRewardElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55965), num);
+		((global::A.AF)m_dailyRewardPanel).C.A += m_sharedPanels.OnBack;
 		((global::A.AF)m_dailyRewardPanel).C.A = m_sndMenuClick;
-		m_dailyRewardPanel.C.A += OnDailyRewardCollect;
-		m_dailyRewardPanel.C.A = m_sharedPanels.A.m_sndGoldReward;
+		m_dailyRewardPanel.Button.A += OnDailyRewardCollect;
+		m_dailyRewardPanel.Button.A = m_sharedPanels.PurchasePanelElements.m_sndGoldReward;
 		m_panels.A(m_dailyRewardPanel);
 		OnPanelOpened(this, null);
 	}
@@ -645,7 +645,7 @@ public class CampaignMap : Stage
 	{
 		// Runs once per set of the shared flag, after the fade is done and only with no panel
 		// open. The update check comes before the daily reward.
-		if (Game.SharedState.CheckForRewardsAndUpdates && m_fader.A() && m_panels.A == null)
+		if (Game.SharedState.CheckForRewardsAndUpdates && m_fader.A() && m_panels.Current == null)
 		{
 			CheckForUpdate();
 			CheckDailyReward();
@@ -657,15 +657,15 @@ public class CampaignMap : Stage
 	{
 		// The mission result is opened once. The check skips it when the shared panel is already
 		// on top.
-		if (m_fader.A() && m_panels.A != m_sharedPanels.A)
+		if (m_fader.A() && m_panels.Current != m_sharedPanels.Sure)
 		{
 			global::A.YG missionData = Game.cms();
 
 			if (missionData != null)
 			{
-				m_sharedPanels.A.C(missionData);
+				m_sharedPanels.Sure.SetReward(missionData);
 				OnPanelOpened(this, null);
-				m_panels.A(m_sharedPanels.A);
+				m_panels.A(m_sharedPanels.Sure);
 			}
 		}
 	}
@@ -690,7 +690,7 @@ public class CampaignMap : Stage
 
 		// Shows at most once per visit, at least TS.SS.C seconds after the last showing, and only
 		// when the fader reports done and no panel is open.
-		if (!m_specialOfferDone && totalSeconds > (double)global::A.TS.SS.C && m_fader.A() && m_panels.A == null)
+		if (!m_specialOfferDone && totalSeconds > (double)global::A.TS.SS.C && m_fader.A() && m_panels.Current == null)
 		{
 			// A failed download ends the offer for this visit without counting a showing.
 			if (m_specialOfferImage.error != null)
@@ -702,7 +702,7 @@ public class CampaignMap : Stage
 			FastTexture fastTexture = new FastTexture(m_specialOfferImage.texture);
 			fastTexture.Name = global::A.DW.A(32062);
 			m_specialOfferPanel = new global::A.RI(this, m_commonElements, fastTexture, m_specialOffer, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(56037));
-			((global::A.AF)m_specialOfferPanel).C.A += m_sharedPanels.O;
+			((global::A.AF)m_specialOfferPanel).C.A += m_sharedPanels.OnBack;
 			((global::A.AF)m_specialOfferPanel).C.A = m_sndMenuClick;
 			m_specialOfferPanel.C.A += OnSpecialOfferClick;
 			m_specialOfferPanel.C.A = m_sndMenuClick;
@@ -729,10 +729,10 @@ public class CampaignMap : Stage
 		{
 			Vector2 position = l.B + new Vector2(global::A.EW.cgr(56057), global::A.EW.cgr(56061) * FixY);
 			Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, index), position, global::A.EW.A(56065) != 0);
-			m_sharedPanels.A.A.A();
-			m_sharedPanels.A.A.A = global::A.EW.A(56069) != 0;
-			m_battleMap.A.A();
-			m_battleMap.A.A = global::A.EW.A(56073) != 0;
+			m_sharedPanels.NewOffers.A.A();
+			m_sharedPanels.NewOffers.A.A = global::A.EW.A(56069) != 0;
+			m_battleMap.Buttons.A();
+			m_battleMap.Buttons.A = global::A.EW.A(56073) != 0;
 		}
 	}
 
@@ -743,7 +743,7 @@ public class CampaignMap : Stage
 			// The first frame of a press closes any open help and records where the press started.
 			if (m_touchTime == global::A.EW.cgr(56077))
 			{
-				if (Helper.A)
+				if (Helper.Visible)
 				{
 					Helper.A();
 				}
@@ -767,22 +767,22 @@ public class CampaignMap : Stage
 				// drags do not count as long presses.
 				if (magnitude < global::A.TS.SS.QS.OQ.A * Stage.FixNoStretch)
 				{
-					if (m_sharedPanels.A.B && !m_sharedPanels.A.C.A)
+					if (m_sharedPanels.SelectSpells.B && !m_sharedPanels.SelectSpells.C.A)
 					{
-						global::A.WD wD = m_sharedPanels.A.C.B(Game.Stylus.A, Game.Stylus.B);
+						global::A.WD wD = m_sharedPanels.SelectSpells.C.B(Game.Stylus.A, Game.Stylus.B);
 
 						if (wD != null)
 						{
-							global::A.DI dI = m_sharedPanels.A.C[(int)wD.A];
+							global::A.DI dI = m_sharedPanels.SelectSpells.C[(int)wD.A];
 							Vector2 position = wD.A.B + new Vector2(global::A.EW.cgr(56081), global::A.EW.cgr(56085) * FixY);
 							Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.A), position, global::A.EW.A(56089) != 0);
-							m_sharedPanels.A.C.A();
-							m_sharedPanels.A.C.A = global::A.EW.A(56093) != 0;
+							m_sharedPanels.SelectSpells.C.A();
+							m_sharedPanels.SelectSpells.C.A = global::A.EW.A(56093) != 0;
 						}
 					}
 
-					ShowHelpIfTouched((global::A.L)m_sharedPanels.A.A, (global::A.DU)global::A.EW.A(56097));
-					ShowHelpIfTouched((global::A.L)m_sharedPanels.A.B, (global::A.DU)global::A.EW.A(56101));
+					ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.A, (global::A.DU)global::A.EW.A(56097));
+					ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.B, (global::A.DU)global::A.EW.A(56101));
 				}
 			}
 		}
@@ -792,7 +792,7 @@ public class CampaignMap : Stage
 			// reset so the next press starts fresh.
 			if (m_touchTime != global::A.EW.cgr(56105))
 			{
-				ShowHelpIfTouched((global::A.L)m_sharedPanels.A.C, (global::A.DU)global::A.EW.A(56109));
+				ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.C, (global::A.DU)global::A.EW.A(56109));
 			}
 
 			m_touchTime = global::A.EW.cgr(56113);
@@ -869,11 +869,11 @@ public class CampaignMap : Stage
 			Game.MainServerCommunications.A(global::A.DW.A(31937), global::A.DW.A(9192), global::A.DW.A(9205), global::A.DW.A(9038), global::A.TS.SS.AK.D, global::A.DW.A(2185));
 			Game.MainServerCommunications.A(global::A.DW.A(31937), global::A.DW.A(9192), global::A.DW.A(9205), global::A.DW.A(9038), global::A.TS.SS.AK.C, global::A.DW.A(2194));
 			Game.SharedState.FacebookLoginRewarded = global::A.EW.A(56141) != 0;
-			Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndGoldReward);
+			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndGoldReward);
 		}
 
-		m_optionsPanel.D = global::A.EW.A(56145) != 0;
-		m_optionsPanel.C();
+		m_optionsPanel.FacebookLoggedIn = global::A.EW.A(56145) != 0;
+		m_optionsPanel.RefreshLoginState();
 		Game.MainServerCommunications.L();
 		global::Game.AndroidWrappers.K();
 	}
@@ -893,11 +893,11 @@ public class CampaignMap : Stage
 			Game.MainServerCommunications.A(global::A.DW.A(31937), global::A.DW.A(9192), global::A.DW.A(9205), global::A.DW.A(9216), global::A.TS.SS.AK.F, global::A.DW.A(2185));
 			Game.MainServerCommunications.A(global::A.DW.A(31937), global::A.DW.A(9192), global::A.DW.A(9205), global::A.DW.A(9216), global::A.TS.SS.AK.E, global::A.DW.A(2194));
 			Game.SharedState.TwitterLoginRewarded = global::A.EW.A(56157) != 0;
-			Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndGoldReward);
+			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndGoldReward);
 		}
 
-		m_optionsPanel.C = global::A.EW.A(56161) != 0;
-		m_optionsPanel.C();
+		m_optionsPanel.TwitterLoggedIn = global::A.EW.A(56161) != 0;
+		m_optionsPanel.RefreshLoginState();
 		global::Game.AndroidWrappers.L();
 	}
 
@@ -940,7 +940,7 @@ public class CampaignMap : Stage
 	{
 		// The checkbox and the saved setting are given the same value, so the two never disagree.
 		bool flag = (Game.SharedState.NotificationsEnabled ? 1 : 0) == global::A.EW.A(56165);
-		m_optionsPanel.C.A = flag;
+		m_optionsPanel.NotificationsOption.Checked = flag;
 		Game.SharedState.NotificationsEnabled = flag;
 
 		if (flag)
@@ -955,15 +955,15 @@ public class CampaignMap : Stage
 
 	protected void OnMusicClick(object sender, System.EventArgs e)
 	{
-		m_optionsPanel.D.A = (Game.SharedState.MusicEnabled ? global::A.EW.A(56169) : global::A.EW.A(56173)) != 0;
-		Game.SharedState.MusicEnabled = m_optionsPanel.D.A;
+		m_optionsPanel.MusicOption.Checked = (Game.SharedState.MusicEnabled ? global::A.EW.A(56169) : global::A.EW.A(56173)) != 0;
+		Game.SharedState.MusicEnabled = m_optionsPanel.MusicOption.Checked;
 		Game.MusicPlayer.volume = (Game.SharedState.MusicEnabled == false ? global::A.EW.cgr(56177) : global::A.TS.SS.bnu);
 	}
 
 	protected void OnSoundClick(object sender, System.EventArgs e)
 	{
-		m_optionsPanel.E.A = (Game.SharedState.SoundEnabled ? global::A.EW.A(56181) : global::A.EW.A(56185)) != 0;
-		Game.SharedState.SoundEnabled = m_optionsPanel.E.A;
+		m_optionsPanel.SoundOption.Checked = (Game.SharedState.SoundEnabled ? global::A.EW.A(56181) : global::A.EW.A(56185)) != 0;
+		Game.SharedState.SoundEnabled = m_optionsPanel.SoundOption.Checked;
 		Game.SoundPlayer.volume = (Game.SharedState.SoundEnabled == false ? global::A.EW.cgr(56189) : global::A.TS.SS.bnt);
 	}
 
@@ -976,7 +976,7 @@ public class CampaignMap : Stage
 
 	protected void OnDailyRewardCollect(object sender, System.EventArgs e)
 	{
-		GiveDailyReward(m_dailyRewardPanel.C);
+		GiveDailyReward(m_dailyRewardPanel.CurrentDay);
 		m_panels.D();
 	}
 
@@ -1016,13 +1016,13 @@ public class CampaignMap : Stage
 	{
 		m_panels.A();
 		m_fader.A(Game.SharedState.Side, (global::A.OG.NG)global::A.EW.A(56229));
-		m_sharedPanels.A = global::A.EW.A(56233) != 0;
+		m_sharedPanels.IsTouchBlocked = global::A.EW.A(56233) != 0;
 		Game.N();
 	}
 
-	public void P()
+	public void HandleBack()
 	{
-		m_sharedPanels.O(this, null);
+		m_sharedPanels.OnBack(this, null);
 	}
 
 	protected void StartLoading(ESide side)
@@ -1043,16 +1043,16 @@ public class CampaignMap : Stage
 
 	protected void OnMissionAccept(object sender, System.EventArgs e)
 	{
-		m_sharedPanels.A.D();
+		m_sharedPanels.SelectSpells.D();
 
 		// This side's first map goes straight to H instead of opening the shared panel.
 		if (Game.SharedState.Side == (ESide)global::A.EW.A(56281) && Game.SharedState.MapNumber == 0)
 		{
-			m_sharedPanels.H(this, null);
+			m_sharedPanels.OnNormalStartClicked(this, null);
 		}
 		else
 		{
-			m_panels.A(m_sharedPanels.A);
+			m_panels.A(m_sharedPanels.SelectSpells);
 		}
 	}
 
@@ -1109,9 +1109,9 @@ public class CampaignMap : Stage
 			global::Game.AndroidWrappers.B(num, global::A.EW.A(56321) != 0);
 			// A spend is reported to the server as a negative amount.
 			Game.MainServerCommunications.A(global::A.DW.A(31937), global::A.DW.A(32160), global::A.DW.A(32167), global::A.DW.A(5613), -num, global::A.DW.A(2194));
-			Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndUnlock);
+			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndUnlock);
 			m_topButtons.B();
-			m_panels.A.C = global::A.EW.A(56325) != 0;
+			m_panels.Current.C = global::A.EW.A(56325) != 0;
 			m_panels.A(m_missionPanel);
 			// ChaosLocked stays unchanged. ChaosTrialActive is what stops OnBattleMarkerClick from
 			// showing the unlock panel again.
@@ -1119,7 +1119,7 @@ public class CampaignMap : Stage
 		}
 		else
 		{
-			m_sharedPanels.J(this, null);
+			m_sharedPanels.ShowTripleOffer(this, null);
 			Game.SoundPlayer.PlayOneShot(m_sndMenuClick);
 		}
 	}
@@ -1139,14 +1139,14 @@ public class CampaignMap : Stage
 			Game.MainServerCommunications.A(global::A.DW.A(31937), global::A.DW.A(9253), global::A.DW.A(32167), global::A.DW.A(5613), -num, global::A.DW.A(2194));
 			// Clears the lock, so this panel is not created on later visits.
 			Game.SharedState.ChaosLocked = global::A.EW.A(56341) != 0;
-			Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndUnlock);
+			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndUnlock);
 			m_topButtons.B();
-			m_panels.A.C = global::A.EW.A(56345) != 0;
+			m_panels.Current.C = global::A.EW.A(56345) != 0;
 			m_panels.A(m_missionPanel);
 		}
 		else
 		{
-			m_sharedPanels.J(this, null);
+			m_sharedPanels.ShowTripleOffer(this, null);
 			Game.SoundPlayer.PlayOneShot(m_sndMenuClick);
 		}
 	}
@@ -1223,7 +1223,7 @@ public class CampaignMap : Stage
 		if (Game.SharedState.ShowTryChaosMap)
 		{
 			Game.SharedState.ShowTryChaosMap = global::A.EW.A(56397) != 0;
-			BattleMap.B();
+			BattleMap.HideHint();
 		}
 
 		if (Game.SharedState.Side == (ESide)global::A.EW.A(56401) && (Game.SharedState.ShowTryChaosMap || (Game.SharedState.ChaosLocked && !Game.SharedState.ChaosTrialActive)))
@@ -1248,14 +1248,14 @@ public class CampaignMap : Stage
 		// Locks the top buttons, map and zoom while a panel is open. Update reverses this through
 		// OnPanelsClosed.
 		m_topButtons.A = global::A.EW.A(56405) != 0;
-		m_battleMap.A = global::A.EW.A(56409) != 0;
+		m_battleMap.Dimmed = global::A.EW.A(56409) != 0;
 		m_zoomEnabled = global::A.EW.A(56413) != 0;
 	}
 
 	protected void OnPanelsClosed(object sender, System.EventArgs e)
 	{
 		m_topButtons.A = global::A.EW.A(56417) != 0;
-		m_battleMap.A = global::A.EW.A(56421) != 0;
+		m_battleMap.Dimmed = global::A.EW.A(56421) != 0;
 		m_zoomEnabled = global::A.EW.A(56425) != 0;
 	}
 
@@ -1269,7 +1269,7 @@ public class CampaignMap : Stage
 
 	public override void C(global::A.AC ac, float num)
 	{
-		m_battleMap.C(num);
+		m_battleMap.UpdateScroll(num);
 		base.C(ac, num);
 		CheckMissionComplete();
 		CheckRewardsAndUpdates();
@@ -1279,7 +1279,7 @@ public class CampaignMap : Stage
 			UpdateSpecialOffer();
 		}
 
-		m_sharedPanels.A(num);
+		m_sharedPanels.Update(num);
 		m_topButtons.A(num);
 		m_missionPanel.A(num);
 
@@ -1297,7 +1297,7 @@ public class CampaignMap : Stage
 			if (Game.SharedState.ShowClickOnShopFirstTime || Game.SharedState.ShowClickOnShopOffer)
 			{
 				// Hints show only when no visible panel is on top and the fader's B.B() holds.
-				m_hintShop.A = ((m_panels.A == null || !m_panels.A.B) && m_fader.B.B() ? global::A.EW.A(56437) : global::A.EW.A(56433)) != 0;
+				m_hintShop.A = ((m_panels.Current == null || !m_panels.Current.B) && m_fader.B.B() ? global::A.EW.A(56437) : global::A.EW.A(56433)) != 0;
 				m_hintShop.A(num);
 			}
 			else
@@ -1323,7 +1323,7 @@ public class CampaignMap : Stage
 		{
 			if (Game.SharedState.Side == (ESide)global::A.EW.A(56449) && Game.SharedState.ShowClickOnChaos)
 			{
-				m_hintClickChaos.A = ((m_panels.A == null || !m_panels.A.B) && m_fader.B.B() ? global::A.EW.A(56457) : global::A.EW.A(56453)) != 0;
+				m_hintClickChaos.A = ((m_panels.Current == null || !m_panels.Current.B) && m_fader.B.B() ? global::A.EW.A(56457) : global::A.EW.A(56453)) != 0;
 				m_hintClickChaos.A(num);
 			}
 			else
@@ -1334,11 +1334,11 @@ public class CampaignMap : Stage
 
 		if (m_hintTutorialFirst != null)
 		{
-			if (Game.SharedState.MapNumber == global::A.EW.A(56461) && ((global::A.AF)m_sharedPanels.A).C.B())
+			if (Game.SharedState.MapNumber == global::A.EW.A(56461) && ((global::A.AF)m_sharedPanels.SelectSpells).C.B())
 			{
 				// The first tutorial hint shows until cll() holds. Then the other three replace
 				// it.
-				if (!m_sharedPanels.A.cll())
+				if (!m_sharedPanels.SelectSpells.cll())
 				{
 					m_hintTutorialFirst.A(new Vector2(global::A.EW.cgr(56465) * FixX, global::A.EW.cgr(56469) * FixY));
 					m_hintTutorialFirst.A(num);
@@ -1381,7 +1381,7 @@ public class CampaignMap : Stage
 			m_specialOfferPanel.A(num);
 		}
 
-		m_battleMap.D(num);
+		m_battleMap.Update(num);
 
 		if (m_loadingText != null)
 		{
@@ -1399,7 +1399,7 @@ public class CampaignMap : Stage
 		// calls change nothing.
 		if (m_panels.cio() == 0)
 		{
-			if (m_panels.A == null || !m_panels.A.B)
+			if (m_panels.Current == null || !m_panels.Current.B)
 			{
 				OnPanelsClosed(this, null);
 			}
@@ -1413,25 +1413,25 @@ public class CampaignMap : Stage
 		{
 			if (Time.timeSinceLevelLoad > global::A.EW.cgr(56501))
 			{
-				if (m_sharedPanels.A.B)
+				if (m_sharedPanels.SelectSpells.B)
 				{
-					m_sharedPanels.A.C.A();
+					m_sharedPanels.SelectSpells.C.A();
 					Game.SharedState.DebugStabilityTimer += global::A.EW.cgr(56505);
 				}
 				else if (m_missionPanel.B)
 				{
 					((global::A.XE)m_missionPanel).C.A();
 				}
-				else if (m_panels.A != null)
+				else if (m_panels.Current != null)
 				{
-					m_sharedPanels.O(null, null);
+					m_sharedPanels.OnBack(null, null);
 				}
 				else
 				{
 					global::A.WD best = null;
 
 					// With nothing open, it taps the marker with the largest A.
-					foreach (global::A.WD current in m_battleMap.A.A)
+					foreach (global::A.WD current in m_battleMap.Buttons.A)
 					{
 						if (best == null || best.A < current.A)
 						{
@@ -1441,17 +1441,17 @@ public class CampaignMap : Stage
 
 					if (best != null)
 					{
-						m_battleMap.A.D(best);
+						m_battleMap.Buttons.D(best);
 					}
 				}
 			}
-			else if (m_panels.A != null)
+			else if (m_panels.Current != null)
 			{
-				m_sharedPanels.O(null, null);
+				m_sharedPanels.OnBack(null, null);
 			}
 			else
 			{
-				m_sharedPanels.B(null, null);
+				m_sharedPanels.OnShopClicked(null, null);
 			}
 
 			// The timer moves forward after every action. Closing C adds an extra delay first.

@@ -138,9 +138,9 @@ public partial class EndGame : Stage
 
 	private A.TB m_logoSprite;
 
-	protected A.IE m_panelResults;
+	protected A.EndGameRewardsPanel m_panelResults;
 
-	protected A.KH m_loginPanel;
+	protected A.SocialLoginPanel m_loginPanel;
 
 	protected A.R m_helper;
 
@@ -152,7 +152,7 @@ public partial class EndGame : Stage
 
 	protected LoginPanelElements m_loginPanelElements;
 
-	protected A.KF m_sharedPanels;
+	protected global::TS.SS.MP.ShopPanels m_sharedPanels;
 
 	protected A.CE m_panelRate;
 
@@ -190,7 +190,7 @@ public partial class EndGame : Stage
 
 	public LoginPanelElements LoginPanelElements => m_loginPanelElements;
 
-	public A.KF SharedPanels
+	public global::TS.SS.MP.ShopPanels SharedPanels
 	{
 		get
 		{
@@ -241,7 +241,7 @@ public partial class EndGame : Stage
 		{
 			// The Chaos trial is offered only after more than two Order wins, no Chaos win and no
 			// earlier trial.
-			if (Game.SharedState.LastGame == EGameType.A && !Game.SharedState.ChaosFreeTrialUsed && Game.SharedState.WonOrderMaps > 2 && Game.SharedState.WonChaosMaps == 0)
+			if (Game.SharedState.LastGame == ELastGame.Victory && !Game.SharedState.ChaosFreeTrialUsed && Game.SharedState.WonOrderMaps > 2 && Game.SharedState.WonChaosMaps == 0)
 			{
 				Game.SharedState.ChaosTrialActive = true;
 				Game.SharedState.ShowClickOnChaos = true;
@@ -292,11 +292,11 @@ public partial class EndGame : Stage
 			spellInformation.C = DateTime.Now;
 		}
 		Game.SharedState.SelectedSpells.Clear();
-		m_sharedPanels = new A.KF(this, m_transition, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, m_sndMenuClick, 1);
-		m_sharedPanels.C += OnPlayAgain;
-		m_sharedPanels.A(m_commonElements);
-		m_sharedPanels.A.G = new Vector2(-Stage.ScreenWidth / 2, ((A.AF)m_sharedPanels.A).E.y);
-		bool flag = Game.SharedState.GameType == EServerCommand.A && Game.SharedState.LastGame == EGameType.A;
+		m_sharedPanels = new global::TS.SS.MP.ShopPanels(this, m_transition, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, m_sndMenuClick, 1);
+		m_sharedPanels.GoOnRequested += OnPlayAgain;
+		m_sharedPanels.Initialize(m_commonElements);
+		m_sharedPanels.SelectSpells.G = new Vector2(-Stage.ScreenWidth / 2, ((A.AF)m_sharedPanels.SelectSpells).E.y);
+		bool flag = Game.SharedState.GameType == EServerCommand.A && Game.SharedState.LastGame == ELastGame.Victory;
 		if (flag && Game.SharedState.MapNumber == global::A.TS.SS.VL.KL.A)
 		{
 			if (Game.SharedState.Side == ESide.Order)
@@ -323,20 +323,20 @@ public partial class EndGame : Stage
 		m_spriteBackground.B = m_texBackground;
 		m_spriteBackground.H();
 		m_spriteBackground.C = global::A.EW.A(56874);
-		m_panelResults = new A.IE(this, m_missionsPanelElements, m_commonElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, null, global::A.EW.A(56878));
+		m_panelResults = new A.EndGameRewardsPanel(this, m_missionsPanelElements, m_commonElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, null, global::A.EW.A(56878));
 		if (Game.SharedState.Side == ESide.Order)
 		{
-			m_panelResults.C = (Game.SharedState.LastGame != EGameType.A) ? Game.SharedState.Texts.A(global::A.DW.A(32366)) : Game.SharedState.Texts.A(global::A.DW.A(32335));
+			m_panelResults.C = (Game.SharedState.LastGame != ELastGame.Victory) ? Game.SharedState.Texts.A(global::A.DW.A(32366)) : Game.SharedState.Texts.A(global::A.DW.A(32335));
 		}
 		else
 		{
-			m_panelResults.C = (Game.SharedState.LastGame != EGameType.A) ? Game.SharedState.Texts.A(global::A.DW.A(32434)) : Game.SharedState.Texts.A(global::A.DW.A(32403));
+			m_panelResults.C = (Game.SharedState.LastGame != ELastGame.Victory) ? Game.SharedState.Texts.A(global::A.DW.A(32434)) : Game.SharedState.Texts.A(global::A.DW.A(32403));
 		}
 		m_panelResults.E = new Vector2(Stage.ScreenWidth - ((A.L)((A.AF)m_panelResults).C).B / global::A.EW.cgr(56894) - global::A.EW.cgr(56898) * Stage.FixNoStretch, ((A.AF)m_panelResults).E.y);
 		m_panelResults.G = new Vector2(((A.AF)m_panelResults).E.x, -200f * Stage.FixY);
 		// The two result buttons are wired the other way round for each game type. Whichever
 		// button is wired, OnRateOrContinue is the one G() and the stability test press.
-		if (Game.SharedState.LastGame == EGameType.A)
+		if (Game.SharedState.LastGame == ELastGame.Victory)
 		{
 			((A.XE)m_panelResults).D.A += OnContinue;
 			((A.XE)m_panelResults).C.A += OnRateOrContinue;
@@ -347,7 +347,7 @@ public partial class EndGame : Stage
 			((A.XE)m_panelResults).C.A += OnContinue;
 		}
 		((A.AF)m_panelResults).C.A = m_sndMenuClick;
-		m_tapHere = global::A.RE.A((Stage)this, Game.SharedState, m_texTapHere, m_frpSmall, m_texFontSmall, 3);
+		m_tapHere = global::A.ShopHint.Create((Stage)this, Game.SharedState, m_texTapHere, m_frpSmall, m_texFontSmall, 3);
 		if (Game.SharedState.Side == ESide.Order)
 		{
 			m_note = new A.OF(this, m_texTapHere, m_frpSmall, m_texFontSmall, Game.SharedState.Texts.A(global::A.DW.A(31765)), 0);
@@ -360,7 +360,7 @@ public partial class EndGame : Stage
 			m_note4.B();
 		}
 		m_panelChaosAd = new A.PF(this, m_texChaosAd, m_texChaosAdTitle, m_commonElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, 15);
-		((A.AF)m_panelChaosAd).C.A += m_sharedPanels.O;
+		((A.AF)m_panelChaosAd).C.A += m_sharedPanels.OnBack;
 		((A.AF)m_panelChaosAd).C.A = m_sndMenuClick;
 		((A.CE)m_panelChaosAd).C.A += OnUnlockChaos;
 		m_panelChaosAd.D.A += OnBuyChaosTrial;
@@ -386,15 +386,15 @@ public partial class EndGame : Stage
 		}
 		// The login panel and the Twitter handlers exist only for type B. B() removes the handlers
 		// under the same condition, and the two must stay in step.
-		if (Game.SharedState.LastGame == EGameType.B)
+		if (Game.SharedState.LastGame == ELastGame.Defeat)
 		{
-			m_loginPanel = new A.KH(this, CommonElements, m_loginPanelElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, 2);
+			m_loginPanel = new A.SocialLoginPanel(this, CommonElements, m_loginPanelElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, 2);
 			((A.AF)m_loginPanel).C.A += S;
 			((A.AF)m_loginPanel).C.A = m_sndMenuClick;
-			m_loginPanel.C.A += OnFacebookLogin;
-			m_loginPanel.C.A = m_sndMenuClick;
-			m_loginPanel.D.A += OnTwitterLogin;
-			m_loginPanel.D.A = m_sndMenuClick;
+			m_loginPanel.FacebookButton.A += OnFacebookLogin;
+			m_loginPanel.FacebookButton.A = m_sndMenuClick;
+			m_loginPanel.TwitterButton.A += OnTwitterLogin;
+			m_loginPanel.TwitterButton.A = m_sndMenuClick;
 			TwitterManager.loginSucceededEvent += OnTwitterLoginSucceeded;
 			TwitterManager.loginFailedEvent += OnTwitterLoginFailed;
 		}
@@ -406,7 +406,7 @@ public partial class EndGame : Stage
 		m_fader = new A.OG(sprite);
 		m_fader.A += OnFadeFinished;
 		E += m_fader.A;
-		if (Game.SharedState.GameType == EServerCommand.B && Game.SharedState.LastGame == EGameType.A)
+		if (Game.SharedState.GameType == EServerCommand.B && Game.SharedState.LastGame == ELastGame.Victory)
 		{
 			bool flag2 = false;
 			if (Game.SharedState.Side == ESide.Order)
@@ -439,7 +439,7 @@ public partial class EndGame : Stage
 				global::Game.AndroidWrappers.ap(num4);
 			}
 		}
-		m_sharedPanels.A.A = false;
+		m_sharedPanels.NewOffers.A = false;
 		Game.SharedState.GoldSpentOnPowerups = 0;
 		Game.SharedState.BattleStartType = EBattleStartType.Unknown;
 		// This runs while stars are still pending, which the star total below depends on.
@@ -463,8 +463,8 @@ public partial class EndGame : Stage
 			Game.SharedState.PlayerDiamonds.D(num);
 			global::Game.AndroidWrappers.B(num, false);
 			Game.MainServerCommunications.A(global::A.DW.A(31937), "ChaosTrial", "battle", global::A.DW.A(5613), -num, global::A.DW.A(2194));
-			Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndUnlock);
-			m_transition.A.C = false;
+			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndUnlock);
+			m_transition.Current.C = false;
 			// The trial must be active before OnContinue runs. Otherwise its first branch (Side B,
 			// locked, no trial) would show the Chaos ad again.
 			Game.SharedState.ChaosTrialActive = true;
@@ -472,7 +472,7 @@ public partial class EndGame : Stage
 		}
 		else
 		{
-			m_sharedPanels.J(this, null);
+			m_sharedPanels.ShowTripleOffer(this, null);
 			Game.SoundPlayer.PlayOneShot(m_sndMenuClick);
 		}
 	}
@@ -490,13 +490,13 @@ public partial class EndGame : Stage
 			// ChaosLocked is cleared before OnContinue so that OnContinue does not reopen the
 			// Chaos ad.
 			Game.SharedState.ChaosLocked = false;
-			Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndUnlock);
-			m_transition.A.C = false;
+			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndUnlock);
+			m_transition.Current.C = false;
 			OnContinue(a, b);
 		}
 		else
 		{
-			m_sharedPanels.J(this, null);
+			m_sharedPanels.ShowTripleOffer(this, null);
 			Game.SoundPlayer.PlayOneShot(m_sndMenuClick);
 		}
 	}
@@ -505,7 +505,7 @@ public partial class EndGame : Stage
 	{
 		// Mirrors the subscription made in A(). Both depend on LastGame staying the same while
 		// this stage is active.
-		if (Game.SharedState.LastGame == EGameType.B)
+		if (Game.SharedState.LastGame == ELastGame.Defeat)
 		{
 			TwitterManager.loginSucceededEvent -= OnTwitterLoginSucceeded;
 			TwitterManager.loginFailedEvent -= OnTwitterLoginFailed;
@@ -570,8 +570,8 @@ public partial class EndGame : Stage
 		{
 			Vector2 vector3 = a.B + new Vector2(0f, 85f * Stage.FixNoStretch);
 			Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, b), vector3, false);
-			m_sharedPanels.A.A.A();
-			m_sharedPanels.A.A.A = true;
+			m_sharedPanels.NewOffers.A.A();
+			m_sharedPanels.NewOffers.A.A = true;
 		}
 	}
 
@@ -585,7 +585,7 @@ public partial class EndGame : Stage
 		// to the first such pair on this screen.
 		if (m_mouseDownInPanel && !a.B)
 		{
-			if (m_transition.A == null)
+			if (m_transition.Current == null)
 			{
 				ShowResultsPanel();
 			}
@@ -604,7 +604,7 @@ public partial class EndGame : Stage
 	{
 		if (Game.Stylus.B)
 		{
-			if (m_helperTimer == 0f && Helper.A)
+			if (m_helperTimer == 0f && Helper.Visible)
 			{
 				Helper.A();
 			}
@@ -615,27 +615,27 @@ public partial class EndGame : Stage
 			bool flag = m_helperTimer > global::A.TS.SS.QS.JQ.A;
 			if (!num && flag)
 			{
-				if (m_sharedPanels.A.B && !m_sharedPanels.A.C.A)
+				if (m_sharedPanels.SelectSpells.B && !m_sharedPanels.SelectSpells.C.A)
 				{
-					A.WD item = m_sharedPanels.A.C.B(Game.Stylus.A, Game.Stylus.B);
+					A.WD item = m_sharedPanels.SelectSpells.C.B(Game.Stylus.A, Game.Stylus.B);
 					if (item != null)
 					{
-						A.DI dI = m_sharedPanels.A.C[(int)item.A];
+						A.DI dI = m_sharedPanels.SelectSpells.C[(int)item.A];
 						Vector2 vector = item.A.B + new Vector2(0f, 85f * Stage.FixNoStretch);
 						Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.A), vector, false);
-						m_sharedPanels.A.C.A();
-						m_sharedPanels.A.C.A = true;
+						m_sharedPanels.SelectSpells.C.A();
+						m_sharedPanels.SelectSpells.C.A = true;
 					}
 				}
-				ShowHelpIfTouched((A.L)m_sharedPanels.A.A, global::A.DU.V);
-				ShowHelpIfTouched((A.L)m_sharedPanels.A.B, global::A.DU.E);
+				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.A, global::A.DU.V);
+				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.B, global::A.DU.E);
 			}
 		}
 		else
 		{
 			if (m_helperTimer != 14f)
 			{
-				ShowHelpIfTouched((A.L)m_sharedPanels.A.C, global::A.DU.Q);
+				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.C, global::A.DU.Q);
 			}
 			// Releasing always clears the hold time, so the next press starts again from zero.
 			m_helperTimer = 0f;
@@ -643,17 +643,17 @@ public partial class EndGame : Stage
 		m_helper.A(a);
 	}
 
-	public void G()
+	public void HandleBack()
 	{
-		if (m_transition == null || m_transition.A == null || !m_transition.A.B)
+		if (m_transition == null || m_transition.Current == null || !m_transition.Current.B)
 		{
 			return;
 		}
-		if ((object)m_transition.A == (object)m_panelResults)
+		if ((object)m_transition.Current == (object)m_panelResults)
 		{
 			// For type A, C is wired to OnRateOrContinue, and for other types D is. Either way
 			// this press reaches OnRateOrContinue.
-			if (Game.SharedState.LastGame == EGameType.A)
+			if (Game.SharedState.LastGame == ELastGame.Victory)
 			{
 				((A.XE)m_panelResults).C.A();
 			}
@@ -662,13 +662,13 @@ public partial class EndGame : Stage
 				((A.XE)m_panelResults).D.A();
 			}
 		}
-		else if ((object)m_transition.A == (object)m_loginPanel)
+		else if ((object)m_transition.Current == (object)m_loginPanel)
 		{
 			((A.AF)m_loginPanel).C.A();
 		}
 		else
 		{
-			m_sharedPanels.O(this, null);
+			m_sharedPanels.OnBack(this, null);
 		}
 	}
 
@@ -685,19 +685,19 @@ public partial class EndGame : Stage
 		}
 		else if (cpg())
 		{
-			m_loginPanel.E = item;
+			m_loginPanel.ActiveButton = item;
 			m_transition.A((A.AF)m_loginPanel);
 		}
 		else
 		{
-			m_sharedPanels.A.D();
+			m_sharedPanels.SelectSpells.D();
 			if (Game.SharedState.Side == ESide.Order && Game.SharedState.MapNumber == 0)
 			{
-				m_sharedPanels.H(this, null);
+				m_sharedPanels.OnNormalStartClicked(this, null);
 			}
 			else
 			{
-				m_transition.A((A.AF)m_sharedPanels.A);
+				m_transition.A((A.AF)m_sharedPanels.SelectSpells);
 			}
 		}
 	}
@@ -707,7 +707,7 @@ public partial class EndGame : Stage
 		// Gold is the larger damage halved, then raised to 1.5. For example, 200 damage gives
 		// 100^1.5 = 1000, and type A multiplies that by 1.35 to give 1350.
 		int num = Mathf.RoundToInt(Mathf.Pow(Mathf.Max(Game.SharedState.DamageDoneByPlayerWarriors, Game.SharedState.DamageDoneByPlayerBuildings) * 0.5f, 1.5f));
-		if (Game.SharedState.LastGame == EGameType.A)
+		if (Game.SharedState.LastGame == ELastGame.Victory)
 		{
 			num = Mathf.RoundToInt((float)num * 1.35f);
 		}
@@ -774,7 +774,7 @@ public partial class EndGame : Stage
 	{
 		// This is checked during setup, where it decides whether to build the rating panels, and
 		// again when the button is pressed.
-		return m_showAskToRate && !Game.SharedState.DontAskToRateAgain && Game.SharedState.LastGame == EGameType.A && Game.SharedState.MapNumber < global::A.TS.SS.QS.DS.bqp;
+		return m_showAskToRate && !Game.SharedState.DontAskToRateAgain && Game.SharedState.LastGame == ELastGame.Victory && Game.SharedState.MapNumber < global::A.TS.SS.QS.DS.bqp;
 	}
 
 	protected void OnRateOrContinue(object a, EventArgs b)
@@ -797,7 +797,7 @@ public partial class EndGame : Stage
 		// the login panel closes.
 		if (cpg())
 		{
-			m_loginPanel.E = item;
+			m_loginPanel.ActiveButton = item;
 			m_transition.A((A.AF)m_loginPanel);
 			return;
 		}
@@ -811,7 +811,7 @@ public partial class EndGame : Stage
 	{
 		// A 1-based map number.
 		int value = Game.SharedState.MapNumber + 1;
-		string text = m_panelResults.C();
+		string text = m_panelResults.GetMapDescription();
 		// For example, map index 5 with C = 10 gives round(6 * 33.333336 / 10) = 20.
 		int know = Mathf.RoundToInt((float)value * 33.333336f / (float)global::A.TS.SS.VL.KL.C);
 		bool flag = Game.SharedState.Side == ESide.Order;
@@ -825,7 +825,7 @@ public partial class EndGame : Stage
 		int value = Game.SharedState.MapNumber + 1;
 		int know = Mathf.RoundToInt((float)value * 33.333336f / (float)global::A.TS.SS.VL.KL.C);
 		bool flag = Game.SharedState.Side == ESide.Order;
-		string text = Game.SharedState.Texts.A(global::A.DW.A(33261)).Replace("[team_name]", m_panelResults.C());
+		string text = Game.SharedState.Texts.A(global::A.DW.A(33261)).Replace("[team_name]", m_panelResults.GetMapDescription());
 		string text2 = Game.SharedState.Texts.A((!flag) ? global::A.DW.A(33327) : global::A.DW.A(33290)).Replace("[number_other_maps]", know.ToString());
 		string text3 = global::A.DW.A(33364);
 		return text + global::A.DW.A(8547) + text2 + global::A.DW.A(8547) + text3;
@@ -838,9 +838,9 @@ public partial class EndGame : Stage
 		m_logoSprite = global::A.TS.XJ.A(m_context, m_texBattleTowersLogo, Game.SharedState.Side, 730f, 1);
 		// Posting happens only for type B, and only when the share toggle is on and the player is
 		// logged in.
-		if (Game.SharedState.LastGame == EGameType.B)
+		if (Game.SharedState.LastGame == ELastGame.Defeat)
 		{
-			if (m_panelResults.C.A && Game.MainServerCommunications.cnp())
+			if (m_panelResults.FacebookButton.IsChecked && Game.MainServerCommunications.cnp())
 			{
 				Dictionary<string, object> dictionary = new Dictionary<string, object>();
 				dictionary.Add("name", Game.SharedState.Texts.A(global::A.DW.A(33489)));
@@ -860,7 +860,7 @@ public partial class EndGame : Stage
 				global::Game.AndroidWrappers.N();
 				global::Game.AndroidWrappers.A("FacebookPostButton: " + Game.SharedState.MapNumber);
 			}
-			if (m_panelResults.D.A && TwitterAndroid.isLoggedIn())
+			if (m_panelResults.TwitterButton.IsChecked && TwitterAndroid.isLoggedIn())
 			{
 				TwitterAndroid.postStatusUpdate(BuildTwitterMessage());
 				MarkTwitterReward();
@@ -920,10 +920,10 @@ public partial class EndGame : Stage
 			Game.MainServerCommunications.A(global::A.DW.A(32571), "invade_game", global::A.DW.A(9205), global::A.DW.A(9038), global::A.TS.SS.AK.D, global::A.DW.A(2185));
 			Game.MainServerCommunications.A(global::A.DW.A(32571), "invade_game", global::A.DW.A(9205), global::A.DW.A(9038), global::A.TS.SS.AK.C, global::A.DW.A(2194));
 			Game.SharedState.FacebookLoginRewarded = true;
-			Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndGoldReward);
+			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndGoldReward);
 		}
-		m_loginPanel.D = true;
-		m_loginPanel.C();
+		m_loginPanel.FacebookLoggedIn = true;
+		m_loginPanel.RefreshLoginState();
 		m_loginPanel.D();
 		Game.MainServerCommunications.L();
 		global::Game.AndroidWrappers.K();
@@ -942,10 +942,10 @@ public partial class EndGame : Stage
 			Game.MainServerCommunications.A(global::A.DW.A(32571), "invade_game", global::A.DW.A(9205), global::A.DW.A(9216), global::A.TS.SS.AK.F, global::A.DW.A(2185));
 			Game.MainServerCommunications.A(global::A.DW.A(32571), "invade_game", global::A.DW.A(9205), global::A.DW.A(9216), global::A.TS.SS.AK.E, global::A.DW.A(2194));
 			Game.SharedState.TwitterLoginRewarded = true;
-			Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndGoldReward);
+			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndGoldReward);
 		}
-		m_loginPanel.C = true;
-		m_loginPanel.C();
+		m_loginPanel.TwitterLoggedIn = true;
+		m_loginPanel.RefreshLoginState();
 		m_loginPanel.D();
 		global::Game.AndroidWrappers.L();
 	}
@@ -985,7 +985,7 @@ public partial class EndGame : Stage
 	/// </summary>
 	public void N()
 	{
-		if (m_transition.A == null)
+		if (m_transition.Current == null)
 		{
 			ShowResultsPanel();
 		}
@@ -997,7 +997,7 @@ public partial class EndGame : Stage
 		}
 		int num2 = 0;
 		// Type B never collects stars, which matches the state machine ending at C for that type.
-		if (Game.SharedState.LastGame != EGameType.B)
+		if (Game.SharedState.LastGame != ELastGame.Defeat)
 		{
 			// The loop ends only because each CollectMissionStar call lowers RewardDiamonds by
 			// one. It runs as many times as there are pending stars.
@@ -1016,17 +1016,17 @@ public partial class EndGame : Stage
 	public void S(object a, EventArgs b)
 	{
 		// The path is chosen by comparing the stored button with the results panel's D.
-		if ((object)m_loginPanel.E == (object)((A.XE)m_panelResults).D)
+		if ((object)m_loginPanel.ActiveButton == (object)((A.XE)m_panelResults).D)
 		{
 			m_transition.D();
-			m_sharedPanels.A.D();
+			m_sharedPanels.SelectSpells.D();
 			if (Game.SharedState.Side == ESide.Order && Game.SharedState.MapNumber == 0)
 			{
-				m_sharedPanels.H(this, null);
+				m_sharedPanels.OnNormalStartClicked(this, null);
 			}
 			else
 			{
-				m_transition.A((A.AF)m_sharedPanels.A);
+				m_transition.A((A.AF)m_sharedPanels.SelectSpells);
 			}
 		}
 		else
@@ -1036,8 +1036,8 @@ public partial class EndGame : Stage
 			m_transition.B();
 		}
 		// The share checkboxes are saved whichever path is taken.
-		Game.SharedState.LastFacebookBoxChecked = m_loginPanel.D;
-		Game.SharedState.LastTwitterBoxChecked = m_loginPanel.C;
+		Game.SharedState.LastFacebookBoxChecked = m_loginPanel.FacebookLoggedIn;
+		Game.SharedState.LastTwitterBoxChecked = m_loginPanel.TwitterLoggedIn;
 		Game.SharedState.ShowShareWithFriends = true;
 	}
 
@@ -1101,9 +1101,9 @@ public partial class EndGame : Stage
 		sharedState.PlayerDiamonds.C(1);
 		global::Game.AndroidWrappers.A(1, false);
 		// The star counter on the results panel goes up one for each collected star.
-		A.SE diamondsCounter = m_panelResults.D;
-		diamondsCounter.A = diamondsCounter.A + 1;
-		m_sharedPanels.A.B.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerDiamonds.cpm());
+		A.IconCounter diamondsCounter = m_panelResults.DiamondsReward;
+		diamondsCounter.Count = diamondsCounter.Count + 1;
+		m_sharedPanels.NewOffers.B.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerDiamonds.cpm());
 		int mapNumber = sharedState.MapNumber;
 		// This needs CompletedMissionsList to be non-empty. GrantBattleRewards takes the star
 		// reward from this list's count, and each collection removes one entry, so the two must
@@ -1115,10 +1115,10 @@ public partial class EndGame : Stage
 		((A.XE)m_panelResults).C.A(collectedMissionIndex);
 		Game.SoundPlayer.PlayOneShot(m_sndStarReward);
 		sharedState.PlayerStars.C(1);
-		m_sharedPanels.A.C.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerStars.cpm());
-		m_sharedPanels.A.I();
-		m_sharedPanels.B.I();
-		m_sharedPanels.C.I();
+		m_sharedPanels.NewOffers.C.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerStars.cpm());
+		m_sharedPanels.StartShops.I();
+		m_sharedPanels.StartShopsNoOrder.I();
+		m_sharedPanels.StartShopsNoChaos.I();
 		// Spell unlocks read PlayerStars, so this call must stay after the star is added.
 		UnlockSpellsForStars();
 	}
@@ -1195,9 +1195,9 @@ public partial class EndGame : Stage
 			if (Game.SharedState.PlayerStars.cpm() >= starsNeeded)
 			{
 				Game.SharedState.ItemManager.A(key).C = false;
-				m_sharedPanels.A.C[i].C();
+				m_sharedPanels.SelectSpells.C[i].C();
 			}
-			m_sharedPanels.A.C[i].D = (!Game.SharedState.ItemManager.A(key).C) ? starsNeeded : 1;
+			m_sharedPanels.SelectSpells.C[i].D = (!Game.SharedState.ItemManager.A(key).C) ? starsNeeded : 1;
 			key = array4[i];
 			spellInformation = Game.SharedState.ItemManager.A(key) as A.SI;
 			starsNeeded = spellInformation.E;
@@ -1213,15 +1213,15 @@ public partial class EndGame : Stage
 	/// </summary>
 	protected void AddRewardGold(int a)
 	{
-		A.SE sE = m_panelResults.C;
-		sE.A = sE.A + a;
+		A.IconCounter sE = m_panelResults.GoldReward;
+		sE.Count = sE.Count + a;
 		Game.SharedState.PlayerGold.C(a);
 		global::Game.AndroidWrappers.A(a, false);
 		Game.SharedState.RewardGold.D(a);
-		m_sharedPanels.A.A.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerGold.cpm());
-		m_sharedPanels.A.I();
-		m_sharedPanels.B.I();
-		m_sharedPanels.C.I();
+		m_sharedPanels.NewOffers.A.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerGold.cpm());
+		m_sharedPanels.StartShops.I();
+		m_sharedPanels.StartShopsNoOrder.I();
+		m_sharedPanels.StartShopsNoChaos.I();
 	}
 
 	protected void ShowResultsPanel()
@@ -1231,7 +1231,7 @@ public partial class EndGame : Stage
 		if (!m_panelResults.B)
 		{
 			m_transition.A((A.AF)m_panelResults);
-			m_sharedPanels.A.A = false;
+			m_sharedPanels.NewOffers.A = false;
 		}
 	}
 
@@ -1251,7 +1251,7 @@ public partial class EndGame : Stage
 			}
 			break;
 		case OV.C:
-			if (Game.SharedState.LastGame == EGameType.B)
+			if (Game.SharedState.LastGame == ELastGame.Defeat)
 			{
 				m_starRewardState = OV.H;
 			}
@@ -1279,7 +1279,7 @@ public partial class EndGame : Stage
 				m_starRewardGoldTarget = Game.SharedState.RewardGold.cpm();
 				if (Game.SharedState.RewardGold.cpm() != 0)
 				{
-					Game.SoundPlayer.PlayOneShot(m_sharedPanels.A.m_sndGoldReward);
+					Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndGoldReward);
 				}
 			}
 			break;
@@ -1310,13 +1310,13 @@ public partial class EndGame : Stage
 	{
 		// Runs only while the state is A, once the fader is done and a panel other than the
 		// message panel is showing.
-		if (m_fader.A() && (object)m_transition.A != (object)m_sharedPanels.A && m_transition.A != null && m_transition.A.C.B())
+		if (m_fader.A() && (object)m_transition.Current != (object)m_sharedPanels.Sure && m_transition.Current != null && m_transition.Current.C.B())
 		{
 			A.YG message = Game.cms();
 			if (message != null)
 			{
-				m_sharedPanels.A.C(message);
-				m_transition.A((A.AF)m_sharedPanels.A);
+				m_sharedPanels.Sure.SetReward(message);
+				m_transition.A((A.AF)m_sharedPanels.Sure);
 			}
 		}
 	}
@@ -1335,7 +1335,7 @@ public partial class EndGame : Stage
 		{
 			m_loginPanel.A(gi);
 		}
-		m_sharedPanels.A(gi);
+		m_sharedPanels.Update(gi);
 		if (m_tapHere != null)
 		{
 			if (Game.SharedState.ShowClickOnShopFirstTime || Game.SharedState.ShowClickOnShopOffer)
@@ -1350,9 +1350,9 @@ public partial class EndGame : Stage
 		}
 		if (m_note != null)
 		{
-			if (Game.SharedState.MapNumber == 0 && ((A.AF)m_sharedPanels.A).C.B())
+			if (Game.SharedState.MapNumber == 0 && ((A.AF)m_sharedPanels.SelectSpells).C.B())
 			{
-				if (!m_sharedPanels.A.cll())
+				if (!m_sharedPanels.SelectSpells.cll())
 				{
 					m_note.A(new Vector2(222f * Stage.FixX, 241f * Stage.FixY));
 					m_note.A(gi);
@@ -1402,7 +1402,7 @@ public partial class EndGame : Stage
 			{
 				if (m_panelResults.B)
 				{
-					if (Game.SharedState.LastGame == EGameType.A)
+					if (Game.SharedState.LastGame == ELastGame.Victory)
 					{
 						((A.XE)m_panelResults).C.A();
 					}
@@ -1413,16 +1413,16 @@ public partial class EndGame : Stage
 				}
 				else
 				{
-					m_sharedPanels.O(null, null);
+					m_sharedPanels.OnBack(null, null);
 				}
 			}
-			else if ((object)m_transition.A == (object)m_sharedPanels.A)
+			else if ((object)m_transition.Current == (object)m_sharedPanels.SelectSpells)
 			{
-				m_sharedPanels.O(null, null);
+				m_sharedPanels.OnBack(null, null);
 			}
 			else
 			{
-				m_sharedPanels.B((object)null, (EventArgs)null);
+				m_sharedPanels.OnShopClicked((object)null, (EventArgs)null);
 			}
 			// Each automatic step moves the trigger 2 seconds on. With the timer at 10, the first
 			// step comes after 14 seconds and the next after 16.

@@ -12,7 +12,7 @@ public class GUICam : MonoBehaviour
     {
         GameObject gameObject = GameObject.Find(A.DW.A(0x240f));
         Game game = gameObject.GetComponent<Game>();
-        game.V();
+        game.RenderAtlases();
     }
 
     public void Start()

@@ -2,6 +2,11 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using AtlasRenderer = A.SJ;
+using PurchaseNotification = A.YG;
+using SerialItemManagerEntry = A.ZG;
+using SharedStateManager = A.WS;
+using Strings = A.XS;
 
 /// <summary>
 /// This is the global Game class
@@ -265,7 +270,7 @@ public class Game : MonoBehaviour
 	/// </summary>
 	protected void loadSharedState ()
 	{
-		this.sharedstatemgr.Load();
+		this.sharedstatemgr.B();
 	}
 
 	/// <summary>
@@ -318,7 +323,7 @@ public class Game : MonoBehaviour
 	/// </summary>
 	public void SaveSharedState ()
 	{
-		this.sharedstatemgr.Save();
+		this.sharedstatemgr.cnh();
 	}
 
 	/// <summary>
@@ -526,11 +531,11 @@ public class Game : MonoBehaviour
 			EMarketplaceItemType eItemType = Marketplace.GetItemType(eItem);
 			if (eItemType == EMarketplaceItemType.Weapon || eItemType == EMarketplaceItemType.Ability)
 			{
-				SerialItemManagerEntry pEntry = sharedState.ItemManager.GetEntry(eItem);
+				SerialItemManagerEntry pEntry = sharedState.ItemManager.A(eItem);
 				SerialCooledDownItemManagerEntry pCoolDown = pEntry as SerialCooledDownItemManagerEntry;
 				// GetEntry's result is used without a null check, so every weapon and ability
 				// value needs an entry in the item manager.
-				if (pEntry.IsUnlocked && pCoolDown != null)
+				if (pEntry.C && pCoolDown != null)
 				{
 					ESide eSide = Marketplace.GetSide(eItem);
 					if (eSide == ESide.Order)
@@ -642,7 +647,7 @@ public class Game : MonoBehaviour
 			this.LastGameplaySceneName = Application.loadedLevelName;
 
 		// Prepare the atlas renderer
-		this.atlasRenderer.Init();
+		this.atlasRenderer.cmm();
 
 		// Create the SM
 		this.stgmgr = new StageManager(this);
@@ -653,6 +658,8 @@ public class Game : MonoBehaviour
 			GameObject gameObject = gameObjects[i];
 			Stage stage = gameObject.GetComponent<Stage>();
 		}
+		// Activate the stage the shared state names on the first update
+		this.bLoadStageNextCycle = true;
 		yield return null;
 	}
 	
@@ -673,6 +680,24 @@ public class Game : MonoBehaviour
 		// Let the screen initialize before processing logic
 		bForceQuitForInit = true;
 	}
+
+	/// <summary>
+	/// The names the other files call these methods by: A loads a scene (LoadLevel, also
+	/// RequestStageLoad) or adds a purchase message, C activates a stage of this scene, F saves
+	/// the shared state before a scene change (also FetchPreloader), N quits, R tweets, W and cms
+	/// deliver and check notifications, cmo gives the device identifier.
+	/// </summary>
+	public void A (string levelName) { this.LoadLevel(levelName); }
+	public void A (char eOffer, int nAwardAmount) { this.AddPurchaseMessage(eOffer, nAwardAmount); }
+	public void C (string strStageName) { this.ActivateStage(strStageName); }
+	public void F () { this.SaveSharedState(); }
+	public void FetchPreloader () { this.SaveSharedState(); }
+	public void RequestStageLoad (string levelName) { this.LoadLevel(levelName); }
+	public void N () { this.StartQuitCoroutine(); }
+	public void R () { this.LaunchAppropriatePromoTweet(); }
+	public void W () { this.CheckForNotificationToDisplay(); }
+	public PurchaseNotification cms () { return this.CheckForNotificationType(); }
+	public string cmo () { return this.getDeviceInfo(); }
 	
 	/// <summary>
 	/// Raises the application quit event.
@@ -1023,7 +1048,7 @@ public class Game : MonoBehaviour
 		{
 			// Same Repaint filter as RenderStage.
 			if (Event.current == null || Event.current.type == EventType.Repaint)
-				atlasRenderer.Render(world);	
+				atlasRenderer.A(world);
 		}
 	}
 
@@ -1046,16 +1071,16 @@ public class Game : MonoBehaviour
 		{
 			// Create the notification (A# is the format we expect to see it in)
 			lPendingNotif = new PurchaseNotification();
-			lPendingNotif.Reason = PurchaseNotification.EReason.SpecialOffer;
+			lPendingNotif.A = PurchaseNotification.EReason.SpecialOffer;
             // The first character is the currency flag and the rest is the decimal amount, e.g. a
             // flag followed by "250" gives Amount 250. Int32.Parse throws if the rest is not a
             // number.
-            lPendingNotif.Amount = Int32.Parse(strPostPurchaseMessage.Substring(1));
+            lPendingNotif.arw = Int32.Parse(strPostPurchaseMessage.Substring(1));
 
 			// Both cases of the platinum flag count; any other first character means coins.
 			bool bIsPlatinum = strPostPurchaseMessage[0] == Settings.PurchaseFlagPlat || strPostPurchaseMessage[0] == Settings.PurchaseFlagPlatLower;
-            lPendingNotif.Currency = (bIsPlatinum) ? ECurrency.Diamonds : ECurrency.Gold;
-			lPendingNotif.Message = string.Empty;
+            lPendingNotif.arx = (bIsPlatinum) ? ECurrency.Diamonds : ECurrency.Gold;
+			lPendingNotif.ary = string.Empty;
 		}
 
 		// Only the first stored record is shown. It stays in the string until delivery removes it,
@@ -1070,12 +1095,12 @@ public class Game : MonoBehaviour
 
 			// Create the notification (A|# is the format we expect to see it in)
 			lPendingNotif = new PurchaseNotification();
-			lPendingNotif.Reason = PurchaseNotification.EReason.Purchase;
-			lPendingNotif.Amount = Int32.Parse(splitData[Settings.PurchaseRecordCountIndex]);
+			lPendingNotif.A = PurchaseNotification.EReason.Purchase;
+			lPendingNotif.arw = Int32.Parse(splitData[Settings.PurchaseRecordCountIndex]);
 			// Only the exact Settings.PurchaseFlagPlat character selects platinum here; anything
 			// else is coins.
-			lPendingNotif.Currency = (splitData[Settings.PurchaseRecordCurrencyIndex] == Settings.PurchaseFlagPlat.ToString()) ? ECurrency.Diamonds : ECurrency.Gold;
-			lPendingNotif.Message = string.Empty;
+			lPendingNotif.arx = (splitData[Settings.PurchaseRecordCurrencyIndex] == Settings.PurchaseFlagPlat.ToString()) ? ECurrency.Diamonds : ECurrency.Gold;
+			lPendingNotif.ary = string.Empty;
 		} 
 
 		// Gifts already shown are kept in order in ReceivedGifts, so the next unseen gift sits at
@@ -1092,10 +1117,10 @@ public class Game : MonoBehaviour
 			int coins = Int32.Parse(strInstructions.Substring(Settings.GiftMessageSizeRelIndex));
 
 			lPendingNotif = new PurchaseNotification();
-			lPendingNotif.Reason = PurchaseNotification.EReason.Gift;
-			lPendingNotif.Amount = coins;
-			lPendingNotif.Currency = eCurrency;
-			lPendingNotif.Message = sharedState.Texts.get(Strings.ID_GIFT_RECEIVED_MSG);
+			lPendingNotif.A = PurchaseNotification.EReason.Gift;
+			lPendingNotif.arw = coins;
+			lPendingNotif.arx = eCurrency;
+			lPendingNotif.ary = sharedState.Texts.A(Strings.ID_GIFT_RECEIVED_MSG);
 		}
 
 		return lPendingNotif;
@@ -1109,7 +1134,7 @@ public class Game : MonoBehaviour
 		if (lPendingNotif == null)
 			return;
 		
-		switch (lPendingNotif.Reason)
+		switch (lPendingNotif.A)
         {
 			case PurchaseNotification.EReason.SpecialOffer:
                 // Clear the post-purchase message so it is not re-delivered next session

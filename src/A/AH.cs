@@ -86,6 +86,15 @@ namespace A
         }
 
         /// <summary>
+        /// The entry of the level object's marketplace item, which holds its purchased upgrades;
+        /// null when the object maps to no listed item.
+        /// </summary>
+        public ZG GetStats(ELevelObj levelObj)
+        {
+            return A(Marketplace.A(levelObj));
+        }
+
+        /// <summary>
         /// Applies the purchased upgrade for item to one stat of a base value. Items that are not
         /// DJ, are missing from the list, or have no entry for stat return value unchanged.
         /// </summary>
@@ -1538,19 +1547,19 @@ namespace A
         public EJ A(EWarrior warrior, W owner)
         {
             EJ info = new EJ();
-            info.A = warrior;
-            info.C = 1;
-            info.A = 5;
-            info.B = ckd(warrior, info.C);
-            info.B = A(warrior, info.C);
-            info.A = info.B;
-            info.A = owner;
-            info.C = 1f;
-            info.A = false;
-            info.E = 25f;
-            info.F = 0f;
-            info.D = 100f;
-            info.G = TS.SS.VP.TO.OB;
+            info.Warrior = warrior;
+            info.Level = 1;
+            info.Index = 5;
+            info.Count = ckd(warrior, info.Level);
+            info.MaxHealth = A(warrior, info.Level);
+            info.Health = info.MaxHealth;
+            info.Owner = owner;
+            info.Carried = 1f;
+            info.Flag = false;
+            info.DamageMult = 25f;
+            info.HealthMult = 0f;
+            info.ScaleMult = 100f;
+            info.HealAtHome = TS.SS.VP.TO.OB;
             return info;
         }
 
@@ -1561,39 +1570,39 @@ namespace A
         public EJ A(EWarrior warrior, W owner, int level)
         {
             EJ info = new EJ();
-            info.A = warrior;
-            info.C = level;
-            info.A = 5;
-            info.B = ckd(warrior, info.C - 1);
-            info.B = A(warrior, info.C - 1);
-            info.A = info.B;
-            info.A = owner;
-            info.C = 1f;
-            info.A = false;
-            info.E = 25f;
-            info.F = 0f;
-            info.D = 100f;
-            info.G = TS.SS.VP.TO.OB;
+            info.Warrior = warrior;
+            info.Level = level;
+            info.Index = 5;
+            info.Count = ckd(warrior, info.Level - 1);
+            info.MaxHealth = A(warrior, info.Level - 1);
+            info.Health = info.MaxHealth;
+            info.Owner = owner;
+            info.Carried = 1f;
+            info.Flag = false;
+            info.DamageMult = 25f;
+            info.HealthMult = 0f;
+            info.ScaleMult = 100f;
+            info.HealAtHome = TS.SS.VP.TO.OB;
             return info;
         }
 
         public EJ A(EWarrior warrior, W owner, int level, bool scaled)
         {
             EJ info = new EJ();
-            info.A = warrior;
-            info.C = level;
+            info.Warrior = warrior;
+            info.Level = level;
             // When scaled is true, A is one less than the scaled ckd value instead of the fixed 5.
-            info.A = (scaled) ? ckd(warrior, info.C - 1) - 1 : 5;
-            info.B = ckd(warrior, info.C - 1);
-            info.B = A(warrior, info.C - 1);
-            info.A = info.B;
-            info.A = owner;
-            info.C = 1f;
-            info.A = false;
-            info.E = 25f;
-            info.F = 0f;
-            info.D = 100f;
-            info.G = TS.SS.VP.TO.OB;
+            info.Index = (scaled) ? ckd(warrior, info.Level - 1) - 1 : 5;
+            info.Count = ckd(warrior, info.Level - 1);
+            info.MaxHealth = A(warrior, info.Level - 1);
+            info.Health = info.MaxHealth;
+            info.Owner = owner;
+            info.Carried = 1f;
+            info.Flag = false;
+            info.DamageMult = 25f;
+            info.HealthMult = 0f;
+            info.ScaleMult = 100f;
+            info.HealAtHome = TS.SS.VP.TO.OB;
             return info;
         }
 
@@ -1603,19 +1612,19 @@ namespace A
         public EJ A(YB unit)
         {
             EJ info = new EJ();
-            info.A = unit.B;
-            info.C = ((MJ)unit.B).E;
-            info.A = ((MJ)unit.B).C;
-            info.B = ((MJ)unit.B).D;
-            info.B = ((Z)unit).D;
-            info.A = ((Z)unit).C;
-            info.A = unit.B.D;
-            info.C = unit.B.I;
-            info.A = unit.B;
-            info.E = (unit.B == null) ? 1f : unit.B.G;
-            info.F = (unit.B == null) ? 100f : unit.B.F;
-            info.D = (unit.B == null) ? 100f : unit.B.E;
-            info.G = (unit.B == null) ? TS.SS.VP.TO.OB : unit.B.H;
+            info.Warrior = unit.B;
+            info.Level = ((MJ)unit.B).E;
+            info.Index = ((MJ)unit.B).C;
+            info.Count = ((MJ)unit.B).D;
+            info.MaxHealth = ((Z)unit).D;
+            info.Health = ((Z)unit).C;
+            info.Owner = unit.B.D;
+            info.Carried = unit.B.I;
+            info.Flag = unit.B;
+            info.DamageMult = (unit.B == null) ? 1f : unit.B.G;
+            info.HealthMult = (unit.B == null) ? 100f : unit.B.F;
+            info.ScaleMult = (unit.B == null) ? 100f : unit.B.E;
+            info.HealAtHome = (unit.B == null) ? TS.SS.VP.TO.OB : unit.B.H;
             return info;
         }
 

@@ -759,5 +759,65 @@ namespace A
 		{
 			return serverNotice;
 		}
+		
+		/*
+		 * The names Game and Shop call these by (as ServerCommunications).
+		 */
+		/// <summary>
+		/// Completion of L()'s graph request for the player's profile: keeps its id and email, then
+		/// queues the Facebook message. An error or a result that is no profile changes nothing.
+		/// </summary>
+		public void A(string error, object result)
+		{
+			var profile = result as Dictionary<string, object>;
+			if (error != null || profile == null)
+				return;
+			
+			object value;
+			if (profile.TryGetValue("id", out value))
+				game.SharedState.FacebookID = value.ToString();
+			if (profile.TryGetValue("email", out value))
+				game.SharedState.FacebookEmail = value.ToString();
+			
+			QueueFacebookMessage();
+		}
+		
+		/// <summary>A log line for the server: the one-value message cob queues.</summary>
+		public void CreateLogMessage(string details)
+		{
+			cob(details);
+		}
+		
+		public void LogEvent(string value1, string value2, string value3, string value4, int amount, string value6)
+		{
+			A(value1, value2, value3, value4, amount, value6);
+		}
+		
+		/// <summary>True while Facebook publishing is granted (cnp), which posting stories needs.</summary>
+		public bool IsActive()
+		{
+			return cnp();
+		}
+		
+		/// <summary>On pause or quit the server gets the current state (G).</summary>
+		public void HandlePause()
+		{
+			G();
+		}
+		
+		/// <summary>
+		/// Ends the server loop on quit (A). Messages not yet confirmed stay in SharedState's queue,
+		/// which is saved, and go out next session.
+		/// </summary>
+		public static void Flush()
+		{
+			A();
+		}
+		
+		/// <summary>The gifts the server sent, as its details line holds them (cnm).</summary>
+		public string GetGiftData()
+		{
+			return cnm();
+		}
 	}
 }

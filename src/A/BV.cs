@@ -92,7 +92,7 @@ namespace A
         /// </summary>
         public bool A()
         {
-            return m_game.ActionServer.A && m_receivedTurn > m_currentTurn && m_paused == false;
+            return m_game.ActionServer.B && m_receivedTurn > m_currentTurn && m_paused == false;
         }
 
         /// <summary>

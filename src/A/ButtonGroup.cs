@@ -9,7 +9,7 @@ using System.Collections.Generic;
 					/// animation value. Remove clears every reference to a button, so no state
 					/// points at a button that has left the group.
 					/// </summary>
-					public sealed class ButtonGroup
+					public class ButtonGroup
 					{
 						protected float showSpeed = TS.SS.QS.YQ.QQ.A;
 						protected float focusSpeed = TS.SS.QS.YQ.RQ.A;

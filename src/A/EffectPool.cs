@@ -9,8 +9,13 @@ namespace A {
         /// </summary>
         public override NB Create() {
             NB item = new NB();
-            ((K)item).set_B(context);
+            ((K)item).B = context;
             return item;
+        }
+        /// <summary>
+        /// A taken NB is handed out as it was released.
+        /// </summary>
+        public override void OnTake(NB item) {
         }
         public override void OnRelease(NB item) {
             item.C();

@@ -10,15 +10,15 @@ namespace A
 
 		protected VB rewardsLabel;
 
-		protected SE goldReward;
+		protected IconCounter goldReward;
 
-		protected SE diamondsReward;
+		protected IconCounter diamondsReward;
 
-		protected NF facebookButton;
+		protected global::TS.SS.MP.ShareCheckBox facebookButton;
 
-		protected NF twitterButton;
+		protected global::TS.SS.MP.ShareCheckBox twitterButton;
 
-		protected IF shareWithFriends;
+		protected EndGameWaveProgress shareWithFriends;
 
 		protected QU state;
 
@@ -43,17 +43,17 @@ namespace A
 			this.rewardsLabel.G();
 			this.rewardsLabel.set_D(TS.SS.VL.PL.F);
 			this.rewardsLabel.set_B(TS.SS.QS.ER.W);
-			this.goldReward = new SE(world, commonElements.m_texCurrency[EW.A(11365)], font, fontTexture, EW.A(11369), TS.SS.QS.ER.W, TS.SS.VL.PL.F, layer + EW.A(11373));
-			this.diamondsReward = new SE(world, commonElements.m_texCurrency[EW.A(11377)], font, fontTexture, EW.A(11381), TS.SS.QS.ER.AB, TS.SS.VL.PL.F, layer + EW.A(11385));
+			this.goldReward = new IconCounter(world, commonElements.m_texCurrency[EW.A(11365)], font, fontTexture, EW.A(11369), TS.SS.QS.ER.W, TS.SS.VL.PL.F, layer + EW.A(11373));
+			this.diamondsReward = new IconCounter(world, commonElements.m_texCurrency[EW.A(11377)], font, fontTexture, EW.A(11381), TS.SS.QS.ER.AB, TS.SS.VL.PL.F, layer + EW.A(11385));
 			// The diamond reward is shown only when RewardDiamonds is above a threshold.
-			this.diamondsReward.set_A(this.abr.SharedState.RewardDiamonds.cpm() > EW.A(11389));
+			this.diamondsReward.Active = (this.abr.SharedState.RewardDiamonds.cpm() > EW.A(11389));
 			this.set_E(new UnityEngine.Vector2((float)(Stage.ScreenWidth / EW.A(11393)), EW.cgr(11397) * Stage.FixY));
 			// The social buttons are built only for this LastGame value. Otherwise FacebookButton
 			// and TwitterButton return null, so callers must check.
 			if ((int)this.abr.SharedState.LastGame == EW.A(11401))
 			{
-				this.facebookButton = new NF(this.abr, world, this, endGame.m_texVirality, commonElements.m_texCurrency[EW.A(11405)], font, fontTexture, (NF.MF)EW.A(11409), new UnityEngine.Vector2(this.acd.get_B() * EW.cgr(11413), this.acd.get_C() * EW.cgr(11417)), EW.A(11421) != 0, layer);
-				this.twitterButton = new NF(this.abr, world, this, endGame.m_texVirality, commonElements.m_texCurrency[EW.A(11425)], font, fontTexture, (NF.MF)EW.A(11429), new UnityEngine.Vector2(this.acd.get_B() * EW.cgr(11433), this.acd.get_C() * EW.cgr(11437)), EW.A(11441) != 0, layer);
+				this.facebookButton = new global::TS.SS.MP.ShareCheckBox(this.abr, world, this, endGame.m_texVirality, commonElements.m_texCurrency[EW.A(11405)], font, fontTexture, (global::TS.SS.MP.ShareCheckBox.ShareTarget)EW.A(11409), new UnityEngine.Vector2(this.acd.get_B() * EW.cgr(11413), this.acd.get_C() * EW.cgr(11417)), EW.A(11421) != 0, layer);
+				this.twitterButton = new global::TS.SS.MP.ShareCheckBox(this.abr, world, this, endGame.m_texVirality, commonElements.m_texCurrency[EW.A(11425)], font, fontTexture, (global::TS.SS.MP.ShareCheckBox.ShareTarget)EW.A(11429), new UnityEngine.Vector2(this.acd.get_B() * EW.cgr(11433), this.acd.get_C() * EW.cgr(11437)), EW.A(11441) != 0, layer);
 				SharedState sharedState = this.abr.SharedState;
 				// Reward status is kept per side and per map. Side picks the Order or Chaos array,
 				// and MapNumber must be a valid index into both.
@@ -63,27 +63,27 @@ namespace A
 				bool showFacebookBonus = ((int)this.abr.SharedState.LastGame != EW.A(11457)) ? (EW.A(11461) != 0) : facebookRewarded;
 				if (showFacebookBonus)
 				{
-					this.facebookButton.A(EW.cgr(11465));
+					this.facebookButton.Show(EW.cgr(11465));
 				}
 				bool twitterRewarded = ((int)sharedState.Side != EW.A(11469)) ? ((sharedState.ChaosTwitterRewardedMapsArray[sharedState.MapNumber] ? 1 : 0) == EW.A(11477)) : ((sharedState.OrderTwitterRewardedMapsArray[sharedState.MapNumber] ? 1 : 0) == EW.A(11473));
 				bool showTwitterBonus = ((int)this.abr.SharedState.LastGame != EW.A(11481)) ? (EW.A(11485) != 0) : twitterRewarded;
 				if (showTwitterBonus)
 				{
-					this.twitterButton.A(EW.cgr(11489));
+					this.twitterButton.Show(EW.cgr(11489));
 				}
 				if (this.abr.SharedState.ShowShareWithFriends)
 				{
 					// shareWithFriends stays null unless ShowShareWithFriends is set.
-					this.shareWithFriends = new IF(endGame, new UnityEngine.Vector2(EW.cgr(11493) * Stage.FixX, EW.cgr(11497) * Stage.FixY), endGame.m_texShareWithFriends, font, fontTexture, layer);
-					this.shareWithFriends.set_A(EW.A(11501) != 0);
-					this.shareWithFriends.A(EW.cgr(11505));
+					this.shareWithFriends = new EndGameWaveProgress(endGame, new UnityEngine.Vector2(EW.cgr(11493) * Stage.FixX, EW.cgr(11497) * Stage.FixY), endGame.m_texShareWithFriends, font, fontTexture, layer);
+					this.shareWithFriends.Shown = EW.A(11501) != 0;
+					this.shareWithFriends.Update(EW.cgr(11505));
 				}
 			}
 			// cin() runs last, after every child element has been built.
 			this.cin();
 		}
 
-		public SE GoldReward
+		public IconCounter GoldReward
 		{
 			get
 			{
@@ -91,7 +91,7 @@ namespace A
 			}
 		}
 
-		public SE DiamondsReward
+		public IconCounter DiamondsReward
 		{
 			get
 			{
@@ -99,7 +99,7 @@ namespace A
 			}
 		}
 
-		public NF FacebookButton
+		public global::TS.SS.MP.ShareCheckBox FacebookButton
 		{
 			get
 			{
@@ -107,11 +107,29 @@ namespace A
 			}
 		}
 
-		public NF TwitterButton
+		public global::TS.SS.MP.ShareCheckBox TwitterButton
 		{
 			get
 			{
 				return this.twitterButton;
+			}
+		}
+
+		/// <summary>
+		/// The share boxes and the share banner exist only for one LastGame value; they follow the
+		/// panel every frame.
+		/// </summary>
+		public override void A(float deltaTime)
+		{
+			base.A(deltaTime);
+			if (this.facebookButton != null)
+			{
+				this.facebookButton.Update(deltaTime);
+				this.twitterButton.Update(deltaTime);
+			}
+			if (this.shareWithFriends != null)
+			{
+				this.shareWithFriends.Update(deltaTime);
 			}
 		}
 	}

@@ -13,6 +13,14 @@ namespace A
 			}
 		}
 
+		/// <summary>
+		/// The target, as J reads it.
+		/// </summary>
+		public EJ get_A()
+		{
+			return this.target;
+		}
+
 		public Vector3 Position
 		{
 			get
@@ -85,7 +93,7 @@ namespace A
 			// travelTime is recomputed whenever the speed factor changes. For example, a distance
 			// of 10 at speed 5 gives 2 seconds.
 			this.travelTime = (this.endPosition - this.startPosition).magnitude / this.speed;
-			this.orbitSpeed = this.speed / (EW.cgr(592) * ((Z)this.Target.get_A()).get_B()) * EW.cgr(596) * EW.cgr(600);
+			this.orbitSpeed = this.speed / (EW.cgr(592) * ((Z)this.Target.get_A()).Radius) * EW.cgr(596) * EW.cgr(600);
 			this.orbitSpeed *= this.orbitDirection;
 		}
 
@@ -99,7 +107,7 @@ namespace A
 			this.direction = (this.endPosition - this.startPosition).normalized;
 			// The end point stops short of the target along the travel direction. orbitAxisA below
 			// is measured from this adjusted point.
-			this.endPosition -= this.direction * ((Z)b.get_A()).get_B();
+			this.endPosition -= this.direction * ((Z)b.get_A()).Radius;
 			float num = (b.get_C() - EW.A(604) + b.get_A() / b.get_B()) / TS.SS.VP.TO.bpp;
 			this.arcHeight = Mathf.Lerp(TS.SS.VP.TO.TN.C, TS.SS.VP.TO.TN.D, num * num);
 			this.orbitAngle = EW.cgr(608);

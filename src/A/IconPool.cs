@@ -9,8 +9,13 @@ namespace A {
         /// </summary>
         public override TB Create() {
             TB item = new TB();
-            ((K)item).set_B(context);
+            ((K)item).B = context;
             return item;
+        }
+        /// <summary>
+        /// A taken TB is handed out as it was released.
+        /// </summary>
+        public override void OnTake(TB item) {
         }
         public override void OnRelease(TB item) {
             ((L)item).C();

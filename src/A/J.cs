@@ -63,7 +63,7 @@ namespace A
 			}
 			if (found != null)
 			{
-				return found.get_A();
+				return found.Position;
 			}
 			return Vector3.zero;
 		}
@@ -291,12 +291,12 @@ namespace A
 			foreach (H h2 in this.warriors)
 			{
 				// Swaps y and z, the same mapping M.Position uses.
-				array[num].position = new Vector3(h2.get_A().x, h2.get_A().z, h2.get_A().y);
+				array[num].position = new Vector3(h2.Position.x, h2.Position.z, h2.Position.y);
 				array[num].lifetime = EW.cgr(876);
 				ESide side2 = AH.ckc(h2.get_A().get_A());
 				// One side gets start and every other side gets color.
 				array[num].color = ((int)side2 != EW.A(880)) ? color : start;
-				array[num].size = h2.get_A();
+				array[num].size = h2.Intensity;
 				num += EW.A(884);
 			}
 			this.particleEffect.SetParticles(array, this.warriors.Count);

@@ -31,5 +31,14 @@ namespace A
 				}
 			}
 		}
+
+		/// <summary>
+		/// Manager under the name its callers use.
+		/// </summary>
+		public AC B
+		{
+			get { return this.Manager; }
+			set { this.Manager = value; }
+		}
 	}
 }

@@ -347,6 +347,66 @@ namespace A
 			return result;
 		}
 
+		/// <summary>
+		/// The properties under the accessor names their callers use: B the position (also the
+		/// colour and the width when set), C the height (the order when set from an int), D the
+		/// scale, F the alpha.
+		/// </summary>
+		public Vector2 get_B()
+		{
+			return this.Position;
+		}
+
+		public void set_B(Vector2 value)
+		{
+			this.Position = value;
+		}
+
+		public void set_B(UnityEngine.Color value)
+		{
+			this.Color = value;
+		}
+
+		public void set_B(float value)
+		{
+			this.Width = value;
+		}
+
+		public float get_C()
+		{
+			return this.Height;
+		}
+
+		public void set_C(int value)
+		{
+			this.Order = value;
+		}
+
+		public void set_C(float value)
+		{
+			this.Height = value;
+		}
+
+		public float get_D()
+		{
+			return this.Scale;
+		}
+
+		public void set_D(float value)
+		{
+			this.Scale = value;
+		}
+
+		public float get_F()
+		{
+			return this.Alpha;
+		}
+
+		public void set_F(float value)
+		{
+			this.Alpha = value;
+		}
+
 		public KB Batch
 		{
 			get

@@ -11,7 +11,7 @@ namespace A
         protected Battle battle;
         protected TC upgrades;
         protected SC enchantments;
-        protected FD opponent;
+        protected BattleAi opponent;
         public TC Upgrades
         {
             get
@@ -26,7 +26,7 @@ namespace A
                 return this.enchantments;
             }
         }
-        public FD Opponent
+        public BattleAi Opponent
         {
             get
             {
@@ -308,7 +308,7 @@ namespace A
             if (game.SharedState.Side != ESide.Chaos)
             {
                 this.upgrades = this.CreateCrusadeUpgrades(game);
-                this.opponent = new FD(this.battle, ESide.Chaos, game.SharedState.Difficulty);
+                this.opponent = new BattleAi(this.battle, ESide.Chaos, game.SharedState.Difficulty);
                 // Enchantments exist only when the battle allows faith. Otherwise the field stays
                 // null and Update skips it.
                 if (this.battle.CanOrderUseFaith)
@@ -336,7 +336,7 @@ namespace A
             else
             {
                 this.upgrades = this.CreateChaosUpgrades(game);
-                this.opponent = new FD(this.battle, ESide.Order, game.SharedState.Difficulty);
+                this.opponent = new BattleAi(this.battle, ESide.Order, game.SharedState.Difficulty);
                 // The same rule applies here with rage. Without it, enchantments are not created.
                 if (this.battle.CanChaosUseRage)
                 {

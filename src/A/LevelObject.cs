@@ -3,8 +3,9 @@ namespace A {
     /// Picks shader and tint from Flash, Highlight and Tint. Each of those setters recomputes only
     /// when its value changes.
     /// </summary>
-    public sealed class LevelObject : SceneObject {
+    public class LevelObject : Z {
         protected ELevelObj objectType;
+        protected LJ ev;
         protected GC.DC state;
         protected bool marked;
         protected float amount;
@@ -26,6 +27,12 @@ namespace A {
         public LJ Controller {
             get { return ev; }
             set { ev = value; }
+        }
+        /// <summary>
+        /// The controller, as the battle files read it.
+        /// </summary>
+        public new LJ get_B() {
+            return ev;
         }
         public GC.DC State {
             get { return state; }

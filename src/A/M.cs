@@ -38,6 +38,40 @@ namespace A
 			}
 		}
 
+		/// <summary>
+		/// Root under the names SceneObject overrides.
+		/// </summary>
+		public virtual GameObject get_A()
+		{
+			return this.Root;
+		}
+
+		public virtual void set_A(GameObject a)
+		{
+			this.Root = a;
+		}
+
+		/// <summary>
+		/// Position, Rotation and Scale under the names their callers use (get_B, set_B and set_E
+		/// are in MCalls).
+		/// </summary>
+		public Vector3 B
+		{
+			get { return this.Position; }
+			set { this.Position = value; }
+		}
+
+		public float E
+		{
+			get { return this.Rotation; }
+			set { this.Rotation = value; }
+		}
+
+		public void set_B(float a)
+		{
+			this.Scale = a;
+		}
+
 		public Vector3 Position
 		{
 			get
@@ -107,6 +141,27 @@ namespace A
 					this.de = value;
 				}
 			}
+		}
+	}
+
+	/// <summary>
+	/// The accessor calls on M beside its properties B and E.
+	/// </summary>
+	public static class MCalls
+	{
+		public static Vector3 get_B(this M a)
+		{
+			return a.Position;
+		}
+
+		public static void set_B(this M a, Vector3 b)
+		{
+			a.Position = b;
+		}
+
+		public static void set_E(this M a, float b)
+		{
+			a.Rotation = b;
 		}
 	}
 }

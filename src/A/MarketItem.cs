@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace A
 {
-    public sealed class MarketItem : BaseMapObject
+    public sealed class MarketItem : Marketplace.MarketplaceEntry
     {
         #region Protected members
         protected List<StatDetail> _stats;

@@ -16,12 +16,12 @@ namespace A
 		protected TB rightHudPanel;
 		protected TB leftHudPanel;
 		protected BF panelManager;
-		protected CI missionPanel;
-		protected KH loginPanel;
+		protected BattleMissionsPanel missionPanel;
+		protected SocialLoginPanel loginPanel;
 		protected SuperchargedOfferPanel offerPanel;
 		protected WE confirmationPanel;
 		protected CE sharePanel;
-		protected PE marketPanel;
+		protected BuyPanel marketPanel;
 		protected bool menuOpen;
 		protected US bounceTimer;
 		protected US secondaryTimer;
@@ -36,12 +36,12 @@ namespace A
 		protected bool bounceActive;
 		protected bool hudHidden;
 		protected EMarketplaceItem offerItem;
-		protected IG primaryResourceIndicator;
+		protected CounterLabel primaryResourceIndicator;
 		protected LD resourceBar;
-		protected IG secondaryResourceIndicator;
-		protected IG firstWarriorIndicator;
-		protected IG secondWarriorIndicator;
-		protected IG thirdWarriorIndicator;
+		protected CounterLabel secondaryResourceIndicator;
+		protected CounterLabel firstWarriorIndicator;
+		protected CounterLabel secondWarriorIndicator;
+		protected CounterLabel thirdWarriorIndicator;
 		protected TB pauseButtonSprite;
 		protected TB spawnButtonSprite;
 		protected CG marketplace;
@@ -54,7 +54,7 @@ namespace A
 		protected TB objectivePanel;
 		protected VB objectiveText;
 		protected int displayedObjectiveValue;
-		protected FG screenshotCapture;
+		protected BattleScreenshot screenshotCapture;
 		protected bool showWarriorBar;
 		protected bool showResources;
 		protected bool showScreenshotButton;
@@ -94,7 +94,7 @@ namespace A
 			// reading MissionPanel in that case.
 			if (!this.battle.E())
 			{
-				this.missionPanel = new CI(battle, battle.MissionElements, battle.CommonElements, battle.FontMain, battle.m_texFontMain, battle.FontSmall, battle.m_texFontSmall, null, EW.A(8081));
+				this.missionPanel = new BattleMissionsPanel(battle, battle.MissionElements, battle.CommonElements, battle.FontMain, battle.m_texFontMain, battle.FontSmall, battle.m_texFontSmall, null, EW.A(8081));
 				((AF)this.missionPanel).C.A = battle.m_sndMenuClick;
 				this.missionPanel.D.A += new EventHandler(this.OnMissionPanelQuit);
 				((XE)this.missionPanel).C.A += new EventHandler(this.OnMissionPanelContinue);
@@ -108,7 +108,7 @@ namespace A
 			set { this.panelManager = value; }
 		}
 
-		public CI MissionPanel
+		public BattleMissionsPanel MissionPanel
 		{
 			get { return this.missionPanel; }
 		}
@@ -131,7 +131,7 @@ namespace A
 			set { this.sharePanel = value; }
 		}
 
-		public PE MarketPanel
+		public BuyPanel MarketPanel
 		{
 			get { return this.marketPanel; }
 		}
@@ -172,28 +172,28 @@ namespace A
 			set { this.offerItem = value; }
 		}
 
-		public IG PrimaryResourceIndicator
+		public CounterLabel PrimaryResourceIndicator
 		{
 			get { return this.primaryResourceIndicator; }
 		}
 
-		public IG SecondaryResourceIndicator
+		public CounterLabel SecondaryResourceIndicator
 		{
 			get { return this.secondaryResourceIndicator; }
 			set { this.secondaryResourceIndicator = value; }
 		}
 
-		public IG FirstWarriorIndicator
+		public CounterLabel FirstWarriorIndicator
 		{
 			get { return this.firstWarriorIndicator; }
 		}
 
-		public IG SecondWarriorIndicator
+		public CounterLabel SecondWarriorIndicator
 		{
 			get { return this.secondWarriorIndicator; }
 		}
 
-		public IG ThirdWarriorIndicator
+		public CounterLabel ThirdWarriorIndicator
 		{
 			get { return this.thirdWarriorIndicator; }
 		}
@@ -502,6 +502,15 @@ namespace A
 		}
 
 		/// <summary>
+		/// A warrior counts as unlocked once its marketplace item is among the owned items that
+		/// MarkItemOwned adds to; the warrior names which indicator the pair feeds.
+		/// </summary>
+		protected bool IsWarriorUnlocked(EMarketplaceItem marketplaceItem, EWarrior warrior)
+		{
+			return ((Marketplace)this.marketplace).B.Contains(marketplaceItem);
+		}
+
+		/// <summary>
 		/// Side picks which three item/warrior pairs feed the unlock flags. Indicators are
 		/// refreshed from those flags right after.
 		/// </summary>
@@ -577,7 +586,7 @@ namespace A
 				((L)this.leftHudPanel).B = this.GetLeftPanelPosition();
 				this.leftHudPanel.C = EW.A(7005);
 			}
-			this.primaryResourceIndicator = new IG(this.battle, EW.A(7009));
+			this.primaryResourceIndicator = new CounterLabel(this.battle, EW.A(7009));
 			this.primaryResourceIndicator.A.B = string.Empty;
 			this.primaryResourceIndicator.A = (EW.A(7013) != 0);
 			this.primaryResourceIndicator.A = TS.SS.QS.NS.MS.B;
@@ -595,7 +604,7 @@ namespace A
 				// few lines up. Keep this after it.
 				this.primaryResourceIndicator.A = this.GetPrimaryResourcePosition();
 			}
-			this.secondaryResourceIndicator = new IG(this.battle, EW.A(7045));
+			this.secondaryResourceIndicator = new CounterLabel(this.battle, EW.A(7045));
 			this.secondaryResourceIndicator.A.B = string.Empty;
 			this.secondaryResourceIndicator.A = (EW.A(7049) != 0);
 			this.secondaryResourceIndicator.A = TS.SS.QS.NS.MS.B;
@@ -613,7 +622,7 @@ namespace A
 				((L)this.secondaryResourceIndicator.A).B = TS.SS.QS.ER.J;
 				this.secondaryResourceIndicator.A = DG.B((EBattleResource)EW.A(7077));
 			}
-			this.firstWarriorIndicator = new IG(this.battle, EW.A(7081));
+			this.firstWarriorIndicator = new CounterLabel(this.battle, EW.A(7081));
 			this.firstWarriorIndicator.B = EW.A(7085);
 			Vector2 size;
 			if ((int)this.game.SharedState.Side != EW.A(7089))
@@ -627,7 +636,7 @@ namespace A
 			this.firstWarriorIndicator.A = size;
 			this.firstWarriorIndicator.B = EW.cgr(7109);
 			this.firstWarriorIndicator.A.C = EW.A(7113);
-			this.secondWarriorIndicator = new IG(this.battle, EW.A(7117));
+			this.secondWarriorIndicator = new CounterLabel(this.battle, EW.A(7117));
 			this.secondWarriorIndicator.B = EW.A(7121);
 			Vector2 size2;
 			if ((int)this.game.SharedState.Side != EW.A(7125))
@@ -641,7 +650,7 @@ namespace A
 			this.secondWarriorIndicator.A = size2;
 			this.secondWarriorIndicator.B = EW.cgr(7145);
 			this.secondWarriorIndicator.A.C = EW.A(7149);
-			this.thirdWarriorIndicator = new IG(this.battle, EW.A(7153));
+			this.thirdWarriorIndicator = new CounterLabel(this.battle, EW.A(7153));
 			this.thirdWarriorIndicator.B = EW.A(7157);
 			Vector2 size3;
 			if ((int)this.game.SharedState.Side != EW.A(7161))
@@ -733,16 +742,16 @@ namespace A
 			((AF)this.sharePanel).C.A = this.battle.m_sndMenuClick;
 			this.sharePanel.D.A += new EventHandler(this.OnFacebookShareClicked);
 			((AF)this.sharePanel).C.A += new EventHandler(this.CloseSharePanel);
-			this.screenshotCapture = new FG(this.battle.Game.World.A.A, this.battle.m_texScreenshotFrame);
+			this.screenshotCapture = new BattleScreenshot(this.battle.Game.World.A.A, this.battle.m_texScreenshotFrame);
 			// Needs all three warrior indicators, which are created above.
 			this.UpdateWarriorIndicators();
-			this.loginPanel = new KH(this.battle, this.battle.CommonElements, this.battle.LoginPanelElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7293));
+			this.loginPanel = new SocialLoginPanel(this.battle, this.battle.CommonElements, this.battle.LoginPanelElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7293));
 			((AF)this.loginPanel).C.A += new EventHandler(this.CloseLoginPanel);
 			((AF)this.loginPanel).C.A = this.battle.m_sndMenuClick;
-			this.loginPanel.C.A += new EventHandler(this.OnFacebookLoginClicked);
-			this.loginPanel.C.A = this.battle.m_sndMenuClick;
-			this.loginPanel.D.A += new EventHandler(this.OnTwitterLoginClicked);
-			this.loginPanel.D.A = this.battle.m_sndMenuClick;
+			this.loginPanel.FacebookButton.A += new EventHandler(this.OnFacebookLoginClicked);
+			this.loginPanel.FacebookButton.A = this.battle.m_sndMenuClick;
+			this.loginPanel.TwitterButton.A += new EventHandler(this.OnTwitterLoginClicked);
+			this.loginPanel.TwitterButton.A = this.battle.m_sndMenuClick;
 			// TwitterManager.loginSucceededEvent is static, so it holds a reference to this drawer
 			// until Release removes it. Without Release, OnTwitterLoginSucceeded keeps firing on a
 			// drawer whose battle has ended.
@@ -752,15 +761,15 @@ namespace A
 			// LoadOfferExpiry was called earlier. The purchase panels below are built after the
 			// load.
 			bool hasOffer = this.offerValidUntil > DateTime.Now;
-			this.marketPanel = new PE(this.battle, this.battle.CommonElements, this.battle.MarketElements, this.battle.SharedElements, this.battle.ShopElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7297), hasOffer);
+			this.marketPanel = new BuyPanel(this.battle, this.battle.CommonElements, this.battle.MarketElements, this.battle.SharedElements, this.battle.ShopElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7297), hasOffer);
 			((AF)this.marketPanel).C.A += new EventHandler(this.CloseMarket);
 			((AF)this.marketPanel).C.A = this.battle.m_sndMenuClick;
-			this.marketPanel.C.A += new EventHandler(this.OnBuyWithPrimaryPrice);
-			this.marketPanel.D.A += new EventHandler(this.OnBuyWithSecondaryPrice);
-			this.marketPanel.C.A.A += new EventHandler(this.ToggleGoldPurchasePanel);
-			this.marketPanel.C.A.A = this.clickSound;
-			this.marketPanel.C.B.A += new EventHandler(this.ToggleDiamondPurchasePanel);
-			this.marketPanel.C.B.A = this.clickSound;
+			this.marketPanel.FirstPayButtonControl.A += new EventHandler(this.OnBuyWithPrimaryPrice);
+			this.marketPanel.SecondPayButtonControl.A += new EventHandler(this.OnBuyWithSecondaryPrice);
+			this.marketPanel.InfoBar.A.A += new EventHandler(this.ToggleGoldPurchasePanel);
+			this.marketPanel.InfoBar.A.A = this.clickSound;
+			this.marketPanel.InfoBar.B.A += new EventHandler(this.ToggleDiamondPurchasePanel);
+			this.marketPanel.InfoBar.B.A = this.clickSound;
 			// Must stay before the two PurchasePanel constructors, which take offerValidUntil as
 			// it is at that moment.
 			this.LoadOfferExpiry();
@@ -779,8 +788,8 @@ namespace A
 			this.notEnoughGoldPanel.C.A += new EventHandler(this.OpenGoldPurchasePanel);
 			((AF)this.notEnoughGoldPanel).C.A = this.clickSound;
 			this.rewardPanel = new GF(this.battle, this.battle.CommonElements, this.battle.SharedElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7333));
-			this.rewardPanel.C.A += new EventHandler(this.OnRewardCollected);
-			this.rewardPanel.C.A = this.battle.SharedElements.m_sndGoldReward;
+			this.rewardPanel.OkButton.A += new EventHandler(this.OnRewardCollected);
+			this.rewardPanel.OkButton.A = this.battle.SharedElements.m_sndGoldReward;
 		}
 
 		public void ClosePanel(object sender, EventArgs e)
@@ -792,7 +801,7 @@ namespace A
 		{
 			// Compared by reference with the panel currently shown. A second press on the same
 			// button closes it.
-			if (this.panelManager.A == this.goldPurchasePanel)
+			if (this.panelManager.Current == this.goldPurchasePanel)
 			{
 				this.ClosePanel(sender, e);
 			}
@@ -804,7 +813,7 @@ namespace A
 
 		public void ToggleDiamondPurchasePanel(object sender, EventArgs e)
 		{
-			if (this.panelManager.A == this.diamondPurchasePanel)
+			if (this.panelManager.Current == this.diamondPurchasePanel)
 			{
 				this.ClosePanel(sender, e);
 			}
@@ -827,20 +836,20 @@ namespace A
 		protected void OnRewardCollected(object sender, EventArgs e)
 		{
 			// The reward kind picks diamonds or gold. game.W() runs after either credit.
-			if ((int)this.rewardPanel.C == EW.A(7337))
+			if ((int)this.rewardPanel.Currency == EW.A(7337))
 			{
-				this.game.SharedState.PlayerDiamonds.C(this.rewardPanel.C);
-				if ((int)this.rewardPanel.C != EW.A(7341))
+				this.game.SharedState.PlayerDiamonds.C(this.rewardPanel.Amount);
+				if ((int)this.rewardPanel.Reason != EW.A(7341))
 				{
-					Game.AndroidWrappers.A(this.rewardPanel.C, EW.A(7345) != 0);
+					Game.AndroidWrappers.A(this.rewardPanel.Amount, EW.A(7345) != 0);
 				}
 			}
 			else
 			{
-				this.game.SharedState.PlayerGold.C(this.rewardPanel.C);
-				if ((int)this.rewardPanel.C != EW.A(7349))
+				this.game.SharedState.PlayerGold.C(this.rewardPanel.Amount);
+				if ((int)this.rewardPanel.Reason != EW.A(7349))
 				{
-					Game.AndroidWrappers.A(this.rewardPanel.C, EW.A(7353) != 0);
+					Game.AndroidWrappers.A(this.rewardPanel.Amount, EW.A(7353) != 0);
 				}
 			}
 			this.game.W();
@@ -907,7 +916,7 @@ namespace A
 			}
 			else
 			{
-				showButton = (this.screenshotCapture.A() ? 1 : 0) == EW.A(7441);
+				showButton = (this.screenshotCapture.IsBusy() ? 1 : 0) == EW.A(7441);
 			}
 			if (showButton)
 			{
@@ -979,10 +988,10 @@ namespace A
 				Game.AndroidWrappers.K();
 			}
 			this.loginPanel.B = (EW.A(7493) != 0);
-			this.loginPanel.D = (EW.A(7497) != 0);
+			this.loginPanel.FacebookLoggedIn = (EW.A(7497) != 0);
 			this.shareConfirmed = (EW.A(7501) != 0);
 			this.CloseSharePanel(this, null);
-			this.loginPanel.C();
+			this.loginPanel.RefreshLoginState();
 		}
 
 		/// <summary>
@@ -1006,8 +1015,8 @@ namespace A
 			}
 			if (this.loginPanel != null)
 			{
-				this.loginPanel.C = (EW.A(7517) != 0);
-				this.loginPanel.C();
+				this.loginPanel.TwitterLoggedIn = (EW.A(7517) != 0);
+				this.loginPanel.RefreshLoginState();
 			}
 		}
 
@@ -1047,19 +1056,19 @@ namespace A
 
 		public void ShowMarketItem(PH item)
 		{
-			this.marketPanel.C(item);
+			this.marketPanel.ShowItem(item);
 			this.OpenMarket();
 		}
 
 		public void ShowMarketResource(EBattleResource battleResource)
 		{
-			this.marketPanel.D(battleResource);
+			this.marketPanel.ShowResource(battleResource);
 			this.OpenMarket();
 		}
 
 		public void ShowMarketItem(PH item, int affordCount)
 		{
-			this.marketPanel.C(item, affordCount);
+			this.marketPanel.ShowResourceSale(item, affordCount);
 			this.OpenMarket();
 		}
 
@@ -1117,30 +1126,30 @@ namespace A
 		protected void OnBuyWithPrimaryPrice(object sender, EventArgs e)
 		{
 			bool paid = EW.A(7585) != 0;
-			if ((int)this.marketPanel.C != EW.A(7589))
+			if ((int)this.marketPanel.MarketplaceItem != EW.A(7589))
 			{
-				paid = this.BuyAndUnlockItem(this.marketPanel.C, this.marketPanel.C, this.marketPanel.C);
+				paid = this.BuyAndUnlockItem(this.marketPanel.MarketplaceItem, this.marketPanel.FirstCurrency, this.marketPanel.FirstPrice);
 				this.OnPurchaseFinished(paid);
 				if (paid)
 				{
-					if (this.marketPanel.D)
+					if (this.marketPanel.IsDisabled)
 					{
-						this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(9240), ((Enum)this.marketPanel.C).ToString(), DW.A(5613), -this.marketPanel.C, ((Enum)this.marketPanel.C).ToString());
+						this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(9240), ((Enum)this.marketPanel.MarketplaceItem).ToString(), DW.A(5613), -this.marketPanel.FirstPrice, ((Enum)this.marketPanel.FirstCurrency).ToString());
 					}
 					else
 					{
-						this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(9253), ((Enum)this.marketPanel.C).ToString(), DW.A(5613), -this.marketPanel.C, ((Enum)this.marketPanel.C).ToString());
+						this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(9253), ((Enum)this.marketPanel.MarketplaceItem).ToString(), DW.A(5613), -this.marketPanel.FirstPrice, ((Enum)this.marketPanel.FirstCurrency).ToString());
 					}
 					this.CloseMarket(this, null);
 				}
 			}
 			else
 			{
-				paid = this.BuyBattleResource(this.marketPanel.C, this.marketPanel.E, this.marketPanel.C, this.marketPanel.C);
+				paid = this.BuyBattleResource(this.marketPanel.BattleResource, this.marketPanel.FirstAmount, this.marketPanel.FirstCurrency, this.marketPanel.FirstPrice);
 				this.OnPurchaseFinished(paid);
 				if (paid)
 				{
-					this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(2276), ((Enum)this.marketPanel.C).ToString(), this.marketPanel.E.ToString(), -this.marketPanel.C, ((Enum)this.marketPanel.C).ToString());
+					this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(2276), ((Enum)this.marketPanel.BattleResource).ToString(), this.marketPanel.FirstAmount.ToString(), -this.marketPanel.FirstPrice, ((Enum)this.marketPanel.FirstCurrency).ToString());
 					this.CloseMarket(this, null);
 				}
 			}
@@ -1155,23 +1164,23 @@ namespace A
 		protected void OnBuyWithSecondaryPrice(object sender, EventArgs e)
 		{
 			bool paid = EW.A(7593) != 0;
-			if ((int)this.marketPanel.C != EW.A(7597))
+			if ((int)this.marketPanel.MarketplaceItem != EW.A(7597))
 			{
-				paid = this.BuyItem(this.marketPanel.C, this.marketPanel.D, this.marketPanel.D);
+				paid = this.BuyItem(this.marketPanel.MarketplaceItem, this.marketPanel.SecondCurrency, this.marketPanel.SecondPrice);
 				this.OnPurchaseFinished(paid);
 				if (paid)
 				{
-					this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(9266), ((Enum)this.marketPanel.C).ToString(), DW.A(5613), -this.marketPanel.D, ((Enum)this.marketPanel.D).ToString());
+					this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(9266), ((Enum)this.marketPanel.MarketplaceItem).ToString(), DW.A(5613), -this.marketPanel.SecondPrice, ((Enum)this.marketPanel.SecondCurrency).ToString());
 					this.CloseMarket(this, null);
 				}
 			}
 			else
 			{
-				paid = this.BuyBattleResource(this.marketPanel.C, this.marketPanel.F, this.marketPanel.D, this.marketPanel.D);
+				paid = this.BuyBattleResource(this.marketPanel.BattleResource, this.marketPanel.SecondAmount, this.marketPanel.SecondCurrency, this.marketPanel.SecondPrice);
 				this.OnPurchaseFinished(paid);
 				if (paid)
 				{
-					this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(2276), ((Enum)this.marketPanel.C).ToString(), this.marketPanel.F.ToString(), -this.marketPanel.D, ((Enum)this.marketPanel.D).ToString());
+					this.battle.Game.MainServerCommunications.A(DW.A(9231), DW.A(2276), ((Enum)this.marketPanel.BattleResource).ToString(), this.marketPanel.SecondAmount.ToString(), -this.marketPanel.SecondPrice, ((Enum)this.marketPanel.SecondCurrency).ToString());
 					this.CloseMarket(this, null);
 				}
 			}
@@ -1208,7 +1217,7 @@ namespace A
 		{
 			if (this.BuyItem(marketplaceItem, currency, costAmount))
 			{
-				ZG item = this.battle.Game.SharedState.ItemManager.A(this.marketPanel.C);
+				ZG item = this.battle.Game.SharedState.ItemManager.A(this.marketPanel.MarketplaceItem);
 				item.C = (EW.A(7605) != 0);
 				return EW.A(7609) != 0;
 			}
@@ -1309,7 +1318,7 @@ namespace A
 		{
 			this.buttons.A();
 			this.battle.Q();
-			this.screenshotCapture.cjf();
+			this.screenshotCapture.TakeScreenshot();
 			this.skipFlashFrame = (EW.A(7653) != 0);
 			this.flashOverlay.F = EW.cgr(7657);
 			this.flashActive = (EW.A(7661) != 0);
@@ -1425,7 +1434,7 @@ namespace A
 			{
 				this.CloseMarket(this, null);
 			}
-			else if (this.panelManager.A != null && this.panelManager.A.B)
+			else if (this.panelManager.Current != null && this.panelManager.Current.B)
 			{
 				this.ClosePanel(this, null);
 			}

@@ -1,13 +1,68 @@
+global using Stylus = A.PJ;
+
 namespace A
 {
     using UnityEngine;
 
     /// <summary>
     /// Screen input state with a position that is always kept inside the screen by the X and Y
-    /// setters.
+    /// setters. Game holds it as its Stylus and reads the touch into it each frame (Run).
     /// </summary>
     public sealed class PJ
     {
+        /// <summary>
+        /// A and B as the code reads them: A is X, Active or Area, B is Y or Held (the obfuscated
+        /// build gave each group one name). A Reading converts to each of them, and setting A or
+        /// B from a bool or a Rect sets that one.
+        /// </summary>
+        public struct Reading
+        {
+            private int value;
+            private bool flag;
+            private Rect area;
+            private bool isArea;
+
+            public Reading(int value, bool flag, Rect area)
+            {
+                this.value = value;
+                this.flag = flag;
+                this.area = area;
+                this.isArea = false;
+            }
+
+            public static implicit operator int(PJ.Reading a)
+            {
+                return a.value;
+            }
+
+            public static implicit operator bool(PJ.Reading a)
+            {
+                return a.flag;
+            }
+
+            public static implicit operator Rect(PJ.Reading a)
+            {
+                return a.area;
+            }
+
+            public static implicit operator PJ.Reading(bool a)
+            {
+                return new PJ.Reading(0, a, new Rect());
+            }
+
+            public static implicit operator PJ.Reading(Rect a)
+            {
+                PJ.Reading reading = new PJ.Reading(0, false, a);
+                reading.isArea = true;
+                return reading;
+            }
+
+            public bool IsArea
+            {
+                get { return this.isArea; }
+            }
+        }
+
         protected bool active;
         private bool pressed;
         private int x;
@@ -105,9 +160,10 @@ namespace A
         }
 
         /// <summary>
-        /// Goes through the properties so the screen clamp applies.
+        /// Goes through the properties so the screen clamp applies. Named SetPosition beside the
+        /// property A.
         /// </summary>
-        public void A(int newX, int newY)
+        public void SetPosition(int newX, int newY)
         {
             this.X = newX;
             this.Y = newY;
@@ -135,6 +191,89 @@ namespace A
             {
                 this.y = TS.WJ.B(value, EW.A(0xacc5), Stage.ScreenHeight - EW.A(0xacc9));
             }
+        }
+
+        public PJ.Reading A
+        {
+            get
+            {
+                return new PJ.Reading(this.X, this.active, this.area);
+            }
+            set
+            {
+                if (value.IsArea)
+                {
+                    this.area = value;
+                }
+                else
+                {
+                    this.active = value;
+                }
+            }
+        }
+
+        public PJ.Reading B
+        {
+            get
+            {
+                return new PJ.Reading(this.Y, this.held, this.area);
+            }
+            set
+            {
+                this.held = value;
+            }
+        }
+
+        public bool Enabled
+        {
+            get { return this.active; }
+            set { this.active = value; }
+        }
+
+        public void set_A(bool value)
+        {
+            this.active = value;
+        }
+
+        public void set_B(bool value)
+        {
+            this.held = value;
+        }
+
+        /// <summary>
+        /// Reads the first touch: its position (y counted down from the top, as the sprites
+        /// place themselves), Held while it is down, Pressed on the frame it began. While not
+        /// active, or without a touch, nothing is held and the position stays.
+        /// </summary>
+        public void Run()
+        {
+            Touch[] touches = Input.touches;
+            if (!this.active || touches.Length == 0)
+            {
+                this.held = false;
+                this.pressed = false;
+                return;
+            }
+            Touch touch = touches[0];
+            this.SetPosition((int)touch.position.x, Screen.height - (int)touch.position.y);
+            this.held = touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled;
+            this.pressed = touch.phase == TouchPhase.Began;
+        }
+    }
+
+    /// <summary>
+    /// The accessor calls on PJ beside its properties A and B.
+    /// </summary>
+    public static class PJCalls
+    {
+        public static PJ.Reading get_A(this PJ a)
+        {
+            return a.A;
+        }
+
+        public static PJ.Reading get_B(this PJ a)
+        {
+            return a.B;
         }
     }
 }

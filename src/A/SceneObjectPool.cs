@@ -12,7 +12,7 @@ namespace A {
         /// </summary>
         public override SceneObject Create() {
             SceneObject item = new SceneObject();
-            ((K)item).set_B(context);
+            ((K)item).B = context;
             item.set_A((UnityEngine.GameObject)UnityEngine.Object.Instantiate(prefab));
             item.get_A().name = prefab.name;
             item.get_A().active = EW.A(2300) != 0;

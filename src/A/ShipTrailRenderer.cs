@@ -73,11 +73,11 @@ namespace A
 				int triangleIndex = 0;
 				foreach (GI item in list)
 				{
-					Vector3 normalized = Vector3.Cross(item.A.A, item.A.D - viewPosition).normalized;
+					Vector3 normalized = Vector3.Cross(item.A.Displacement, item.A.Position - viewPosition).normalized;
 					// Game space is z-up and Unity's is y-up, so y and z are swapped; this must
 					// match the swap in WorldToScreen and in the particle positions.
 					normalized = new Vector3(normalized.x, normalized.z, normalized.y);
-					float progress = item.A.A / item.A.B;
+					float progress = item.A.Elapsed / item.A.FlightTime;
 					for (int i = 0; i < TS.SS.VP.UP.TP.B; i += 1)
 					{
 						float segmentProgress = progress;
@@ -86,14 +86,14 @@ namespace A
 							// Offsets are in distance units; dividing by D and B turns them into a
 							// fraction of progress. Clamp01 then pins segments that would fall
 							// before the path start onto its first point.
-							segmentProgress -= TS.SS.VP.UP.TP.bpz / item.A.D / item.A.B;
+							segmentProgress -= TS.SS.VP.UP.TP.bpz / item.A.Speed / item.A.FlightTime;
 						}
 						else
 						{
-							segmentProgress -= (TS.SS.VP.UP.TP.bqa + TS.SS.VP.UP.TP.bqb * (i - 1)) / item.A.D / item.A.B;
+							segmentProgress -= (TS.SS.VP.UP.TP.bqa + TS.SS.VP.UP.TP.bqb * (i - 1)) / item.A.Speed / item.A.FlightTime;
 						}
 						segmentProgress = Mathf.Clamp01(segmentProgress);
-						Vector3 vector = item.A.A(segmentProgress);
+						Vector3 vector = item.A.PositionAt(segmentProgress);
 						vector = new Vector3(vector.x, vector.z, vector.y);
 						float halfWidth = EW.cgr(2348) + EW.cgr(2352) * i / TS.SS.VP.UP.TP.B;
 						vertices[leftVertex] = vector + normalized * halfWidth;
@@ -103,14 +103,14 @@ namespace A
 						float segmentAlpha = segmentAlphas[i];
 						// Stays 1 until A passes B, then falls linearly to 0 at C; for B = 2, C =
 						// 4, A = 3 it gives 0.5. C must exceed B or this divides by zero.
-						float lifeAlpha = 1f - (Mathf.Max(item.A.A, item.A.B) - item.A.B) / (item.A.C - item.A.B);
+						float lifeAlpha = 1f - (Mathf.Max(item.A.Elapsed, item.A.FlightTime) - item.A.FlightTime) / (item.A.Duration - item.A.FlightTime);
 						Color color = new Color(TS.SS.VP.UP.TP.bqc, TS.SS.VP.UP.TP.bqc, TS.SS.VP.UP.TP.bqc, segmentAlpha * lifeAlpha);
 						color *= brightness;
 						colors[leftVertex] = color;
 						colors[rightVertex] = color;
 						// U counts distance along the path, so the texture repeats along the trail
 						// instead of stretching over it.
-						float u = segmentProgress * item.A.B * item.A.D;
+						float u = segmentProgress * item.A.FlightTime * item.A.Speed;
 						uvs[leftVertex] = new Vector2(u, 0f);
 						uvs[rightVertex] = new Vector2(u, 1f);
 						leftVertex += 2;
@@ -439,7 +439,7 @@ namespace A
 		}// GetDiscountedAmount
 	}// MarketplaceOffer
 
-	public sealed class BattleCamera : M
+	public class BattleCamera : M
 	{
 		protected static float sharedValue1;
 
@@ -516,7 +516,7 @@ namespace A
 				// camera and target coincide.
 				if (vector.x != 0f || vector.y != 0f || vector.z != 0f)
 				{
-					A.transform.rotation = Quaternion.LookRotation(vector, v);
+					db.transform.rotation = Quaternion.LookRotation(vector, v);
 				}
 			}
 		}// Target
@@ -876,7 +876,7 @@ namespace A
 			float value5 = (!(secondaryTimer.A >= 0.5f)) ? (secondaryTimer.A + 0.75f) : (secondaryTimer.A - 0.75f);
 			float value6 = Mathf.Sin(value5 * 6.28f);
 			float value7 = Mathf.Clamp01(value2 + value3 * (float)TS.SS.VP.LP.FP.L) * TS.SS.VP.LP.FP.I;
-			innerSize = ((Z)unit).B * TS.SS.VP.LP.FP.H * (value + value3 * (float)TS.SS.VP.LP.FP.J);
+			innerSize = ((Z)unit).Radius * TS.SS.VP.LP.FP.H * (value + value3 * (float)TS.SS.VP.LP.FP.J);
 			innerAlpha = value7 * Mathf.Lerp(1f, value4, TS.SS.VP.LP.FP.K);
 			innerRotation = primaryTimer.A * totalRotation;
 			outerSize = innerSize;

@@ -36,7 +36,7 @@ namespace A
 				OB offer = state.ShopOffers.A(state.Side);
 				if (offer != null)
 				{
-					text = state.Texts.A("X COINS LEFT").Replace("%N", offer.A.ToString());
+					text = state.Texts.A("X COINS LEFT").Replace("%N", offer.DiscountPercent.ToString());
 					state.ShowClickOnShopOffer = true;
 				}
 			}

@@ -10,7 +10,7 @@ namespace A
 
 		protected AC owner;
 
-		protected KE popup;
+		protected InfoPopup popup;
 
 		protected List<ShopHint.HintArea> areas;
 
@@ -24,7 +24,7 @@ namespace A
 
 		public ShopHint(AC owner, Stage stage, FastTexture background, AudioClip sound, FV font, FastTexture frame, int layer)
 		{
-			this.popup = new KE(stage, background, sound, font, frame, layer);
+			this.popup = new InfoPopup(stage, background, sound, font, frame, layer);
 			this.owner = owner;
 			this.side = stage.Game.SharedState.Side;
 			this.areas = new List<ShopHint.HintArea>();
@@ -102,10 +102,10 @@ namespace A
 			{
 				this.visible = EW.A(1332) != 0;
 				// The text is set before the margin below is read from the popup.
-				this.popup.A(position, hint.Text);
+				this.popup.Show(position, hint.Text);
 				// The margin is kept free at both the left and the right edge, so the popup's own
 				// width can stay on screen.
-				float margin = ((L)this.popup.get_A()).get_B() * EW.cgr(1336);
+				float margin = ((L)this.popup.Background).get_B() * EW.cgr(1336);
 				// Both branches clamp x the same way. They differ only in how much room is kept at
 				// the top and bottom.
 				if (fullHeight)
@@ -123,7 +123,7 @@ namespace A
 				Vector2 clamped = new Vector2(x, y);
 				// This second call only moves the popup to the clamped point. The text was already
 				// passed with the unclamped position.
-				this.popup.A(clamped);
+				this.popup.SetPosition(clamped);
 			}
 			// The popup is ticked on every call, whether or not it was just shown.
 			this.Tick(EW.cgr(1348));
@@ -131,7 +131,7 @@ namespace A
 
 		public void Tick(float delta)
 		{
-			this.popup.cik(delta);
+			this.popup.Update(delta);
 		}
 
 		public void Hide()
@@ -140,7 +140,7 @@ namespace A
 			if (this.visible)
 			{
 				this.visible = EW.A(1352) != 0;
-				this.popup.B();
+				this.popup.Hide();
 			}
 			this.Tick(EW.cgr(1356));
 		}

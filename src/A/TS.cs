@@ -17,7 +17,7 @@ namespace A
 		public static void A(string message)
 		{
 			if(Game.AndroidWrappers == null) {
-				Game.L();
+				Game.StaticAndroidObjects();
 			}
 			
 			if(Game.AndroidWrappers != null) {
@@ -34,18 +34,20 @@ namespace A
 		/// </summary>
 		public static class VJ
 		{
-			private static int seed;
+			/// <summary>
+			/// The seed. A field with get_A/set_A beside it, since callers use both forms.
+			/// </summary>
+			public static int A;
 			
-			public static int A {
-				get { return seed; }
-				set { seed = value; }
-			}
+			public static int get_A() { return A; }
+			
+			public static void set_A(int value) { A = value; }
 			
 			public static float Value {
 				get {
-					UnityEngine.Random.seed = seed;
+					UnityEngine.Random.seed = A;
 					float result = UnityEngine.Random.value;
-					seed = UnityEngine.Random.seed;
+					A = UnityEngine.Random.seed;
 					return result;
 				}
 			}
@@ -55,9 +57,9 @@ namespace A
 			/// </summary>
 			public static int B(int min, int max)
 			{
-				UnityEngine.Random.seed = seed;
+				UnityEngine.Random.seed = A;
 				int result = UnityEngine.Random.Range(min, max);
-				seed = UnityEngine.Random.seed;
+				A = UnityEngine.Random.seed;
 				return result;
 			}
 			
@@ -66,9 +68,9 @@ namespace A
 			/// </summary>
 			public static float B(float min, float max)
 			{
-				UnityEngine.Random.seed = seed;
+				UnityEngine.Random.seed = A;
 				float result = UnityEngine.Random.Range(min, max);
-				seed = UnityEngine.Random.seed;
+				A = UnityEngine.Random.seed;
 				return result;
 			}
 			

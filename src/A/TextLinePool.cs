@@ -9,8 +9,13 @@ namespace A {
         /// </summary>
         public override VB Create() {
             VB item = new VB();
-            ((K)item).set_B(context);
+            ((K)item).B = context;
             return item;
+        }
+        /// <summary>
+        /// A taken VB is handed out as it was released.
+        /// </summary>
+        public override void OnTake(VB item) {
         }
         public override void OnRelease(VB item) {
             ((L)item).C();

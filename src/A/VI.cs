@@ -14,6 +14,7 @@ namespace A
 		protected List<Spell> spells;
 		protected float regenerationTimer;
 		protected Dictionary<ESpell, int> activeCounts;
+		protected OJ bel;
 
 		/// <summary>
 		/// 	Initializes a new instance of the <see cref="A.VI"/> class.

@@ -395,7 +395,7 @@ namespace A
 		{
 			// a must be a key of actionPaths. The request goes through the Prime31 Facebook
 			// plugin, with WH.A(string, object) as the completion callback.
-			Facebook.instance.graphRequest(WH.actionPaths[a], (Prime31.HTTPVerb) EW.A(34649), b, new Action<string, object>(WH.A));
+			Prime31.Facebook.instance.graphRequest(WH.actionPaths[a], (Prime31.HTTPVerb) EW.A(34649), b, new Action<string, object>(WH.A));
 		}
 		
 		public static void A(string a, object b)

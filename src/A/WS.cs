@@ -432,7 +432,7 @@ namespace A
 			SharedState state = this.game.SharedState;
 			if (state.Texts == null)
 			{
-				state.Texts = Game.cmp();
+				state.Texts = Game.LoadFileSystemResources();
 			}
 			this.texts = state.Texts;
 			// Most loads use the current state value as the default, so a field missing from the

@@ -6,7 +6,7 @@ namespace A
     /// Battle character model whose shader, colour and texture are rebuilt from its flags by
     /// RefreshAppearance.
     /// </summary>
-    public sealed class WarriorModel : Z
+    public class WarriorModel : Z
     {
         public enum HighlightMode { Unlearned, PreviousHp, CurrentHp, Normal }
         protected enum ShaderMode { Transparent, OutlineTransparent, Blend, Opaque }
@@ -15,6 +15,11 @@ namespace A
         public EWarrior Warrior { get { return warrior; } set { warrior = value; } }
         public OJ Data { get { return jm; } set { jm = value; } }
         public KC.JC Config { get { return config; } set { config = value; } }
+
+        /// <summary>
+        /// The controller, as the battle files read it.
+        /// </summary>
+        public new OJ get_B() { return jm; }
 
         // Shared model
         public void SetMaterial(Material material)
@@ -33,6 +38,16 @@ namespace A
 
         public Texture2D SecondaryTexture { get { return secondaryTexture; } set { secondaryTexture = value; } }
         public Texture2D TertiaryTexture { get { return tertiaryTexture; } set { tertiaryTexture = value; } }
+
+        /// <summary>
+        /// A new shared material replaces the one found before, so it is found again and the
+        /// appearance is put back on it.
+        /// </summary>
+        protected void chb()
+        {
+            FindMaterial();
+            RefreshAppearance();
+        }
 
         public Texture GetTexture()
         {
@@ -213,6 +228,7 @@ namespace A
 
         // Fields
         protected EWarrior warrior;
+        protected OJ jm;
         protected KC.JC config;
         protected Texture2D currentTexture;
         protected Texture2D baseTexture;
@@ -288,12 +304,12 @@ namespace A
                     {
                         case WarriorModel.HighlightMode.PreviousHp: // Previous HP colour.
                             mode = WarriorModel.ShaderMode.Opaque;
-                            colour = MG.A;
+                            colour = MG.get_A();
                             break;
 
                         case WarriorModel.HighlightMode.CurrentHp: // Current HP colour.
                             mode = WarriorModel.ShaderMode.Opaque;
-                            colour = MG.B;
+                            colour = MG.get_B();
                             break;
                     }
                 }
@@ -343,12 +359,12 @@ namespace A
 
                     case WarriorModel.HighlightMode.PreviousHp: // Previous HP colour.
                         mode = WarriorModel.ShaderMode.Opaque;
-                        colour = MG.A;
+                        colour = MG.get_A();
                         break;
 
                     case WarriorModel.HighlightMode.CurrentHp: // Current HP colour.
                         mode = WarriorModel.ShaderMode.Opaque;
-                        colour = MG.B;
+                        colour = MG.get_B();
                         break;
 
                     // Normal uses the Blend shader with the tint, highlight or white computed
@@ -360,7 +376,7 @@ namespace A
             }
 
             ApplyShader(mode);
-            base.B = colour;
+            base.Color = colour;
 
             // The texture is swapped only when it differs from the one applied, so most refreshes
             // skip the material write.

@@ -3,7 +3,7 @@ namespace A {
     /// Lays text into an array of pooled lines sized once per SetText. CountLines and the fill loop
     /// in SetText must break at the same words, or the array ends up the wrong size.
     /// </summary>
-    public sealed class WrappedText {
+    public class WrappedText {
         protected VB[] lines;
         protected int currentLine;
         protected int lineCount;

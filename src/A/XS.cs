@@ -33,5 +33,25 @@ namespace A
 			// A missing key gives an empty string, never an exception.
 			return string.Empty;
 		}
+		/// <summary>
+		/// The same text under the key that the string pool holds at a (2218 is DW.A(2218) both
+		/// where CampaignMap and PurchasePanel show one message).
+		/// </summary>
+		public string A(int a)
+		{
+			return this.A(DW.A(a));
+		}
+		public string Get(int a)
+		{
+			return this.A(DW.A(a));
+		}
+		public string Get(string a)
+		{
+			return this.A(a);
+		}
+		/// <summary>
+		/// Key of the text shown with a received gift. Nothing in the code gives its value.
+		/// </summary>
+		public static string ID_GIFT_RECEIVED_MSG;
 	}
 }

@@ -55,6 +55,11 @@ namespace GameWorld
 			return this.byType[type];
 		}
 
+		public LinkedList<LevelObject> FindByType(ELevelObj type)
+		{
+			return this.byType[type];
+		}
+
 		public SpatialGrid<LevelObject> Grid
 		{
 			get { return this.grid; }
@@ -83,7 +88,7 @@ namespace GameWorld
 			}
 			item.Enabled = ConstantTable.Int(3341) != 0;
 			LevelObjData target = item.GameObject.GetComponent<LevelObjData>();
-			LevelObjData.Copy(source, target);
+			LevelObjData.A(source, target);
 			item.Controller = new LevelObjectController(this.battle.Game, this.battle, item, this.battle.God);
 			// Activate registers the object, so it is already in every list when Spawn returns.
 			this.Activate(item);
@@ -151,7 +156,7 @@ namespace GameWorld
 			int count = this.GetByType(type).Count;
 			if (count > ConstantTable.Int(3365))
 			{
-				int index = RandomUtil.Range(ConstantTable.Int(3369), count);
+				int index = global::A.TS.VJ.B(ConstantTable.Int(3369), count);
 				foreach (LevelObject item in this.GetByType(type))
 				{
 					result = item;
@@ -167,8 +172,8 @@ namespace GameWorld
 
 		public LevelObject GetRandomUpgradable(ELevelObj type, ESide side)
 		{
-			// Two types use UpgradeRules.MaxLevel instead of the side's upgrade limit.
-			int limit = (int)type != ConstantTable.Int(3381) && (int)type != ConstantTable.Int(3385) ? this.battle.GetUpgradeLimit(side) : UpgradeRules.MaxLevel;
+			// Two types use global::A.TS.SS.VP.RN.WM.A instead of the side's upgrade limit.
+			int limit = (int)type != ConstantTable.Int(3381) && (int)type != ConstantTable.Int(3385) ? this.battle.cop(side) : global::A.TS.SS.VP.RN.WM.A;
 			List<LevelObject> candidates = new List<LevelObject>();
 			foreach (LevelObject item in this.GetByType(type))
 			{
@@ -181,7 +186,7 @@ namespace GameWorld
 			}
 			if (candidates.Count > ConstantTable.Int(3393))
 			{
-				LevelObject chosen = candidates[RandomUtil.Range(ConstantTable.Int(3397), candidates.Count)];
+				LevelObject chosen = candidates[global::A.TS.VJ.B(ConstantTable.Int(3397), candidates.Count)];
 				return chosen;
 			}
 			return null;
@@ -280,7 +285,7 @@ namespace GameWorld
 					total += !direct ? ConstantTable.Float(3481) - item.Weight : item.Weight;
 				}
 			}
-			total *= RandomUtil.Value;
+			total *= global::A.TS.VJ.Value;
 			foreach (LevelObject item in candidates)
 			{
 				total -= !direct ? ConstantTable.Float(3485) - item.Weight : item.Weight;
@@ -296,7 +301,7 @@ namespace GameWorld
 		/// Returns null when no object of this type is on the side. Positions are cast to Vector2,
 		/// which drops z.
 		/// </summary>
-		public LevelObject GetClosest(Vector2 point, ELevelObj type, ESide side)
+		public LevelObject FindNearest(Vector2 point, ELevelObj type, ESide side)
 		{
 			LevelObject closest = null;
 			foreach (LevelObject item in this.GetByType(type))
@@ -309,7 +314,7 @@ namespace GameWorld
 				{
 					closest = item;
 				}
-				else if (GeometryUtil.IsCloser((Vector2)item.Position, (Vector2)closest.Position, point))
+				else if (global::A.TS.WJ.A((Vector2)item.Position, (Vector2)closest.Position, point))
 				{
 					closest = item;
 				}
@@ -326,7 +331,7 @@ namespace GameWorld
 				{
 					closest = item;
 				}
-				else if (GeometryUtil.IsCloser((Vector2)item.Position, (Vector2)closest.Position, point))
+				else if (global::A.TS.WJ.A((Vector2)item.Position, (Vector2)closest.Position, point))
 				{
 					closest = item;
 				}
@@ -358,7 +363,7 @@ namespace GameWorld
 					}
 					else if (second == null)
 					{
-						if (GeometryUtil.IsCloser(closest.Position, item.Position, point))
+						if (global::A.TS.WJ.A(closest.Position, item.Position, point))
 						{
 							second = item;
 						}
@@ -368,7 +373,7 @@ namespace GameWorld
 							closest = item;
 						}
 					}
-					else if (GeometryUtil.IsCloser(item.Position, closest.Position, point))
+					else if (global::A.TS.WJ.A(item.Position, closest.Position, point))
 					{
 						second = closest;
 						closest = item;
@@ -420,7 +425,7 @@ namespace GameWorld
 			LinkedList<LevelObject> items = this.GetBySide(side);
 			foreach (LevelObject item in items)
 			{
-				if (((UpgradableBehaviour)item.Behaviour).Level < UpgradeRules.MaxLevel && (int)item.LevelObj != 0)
+				if (((UpgradableBehaviour)item.Behaviour).Level < global::A.TS.SS.VP.RN.WM.A && (int)item.LevelObj != 0)
 				{
 					return ConstantTable.Int(3573) != 0;
 				}
@@ -488,7 +493,7 @@ namespace GameWorld
 				// Behaviour to OwnedBehaviour.
 				if ((int)this.Target.Behaviour.Kind == ConstantTable.Int(3617))
 				{
-					this.Score *= ((OwnedBehaviour)this.Target.Behaviour).Owner.SharedState.ItemManager.GetMultiplier((EEnchantment)ConstantTable.Int(3621), EnchantmentScope.Default);
+					this.Score *= ((OwnedBehaviour)this.Target.Behaviour).Owner.SharedState.ItemManager.A((EEnchantment)ConstantTable.Int(3621));
 				}
 				else if (this.Preferred)
 				{

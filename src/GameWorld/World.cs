@@ -1,3 +1,5 @@
+global using World = GameWorld.World;
+
 namespace GameWorld
 {
 	using System.Collections.Generic;
@@ -6,9 +8,9 @@ namespace GameWorld
 
 	/// <summary>
 	/// Holds every world object and keeps renderables bucketed by layer, then by order, so they can
-	/// be drawn in layer order.
+	/// be drawn in layer order. Game.World is this; it is the stages' context (A.AC) too.
 	/// </summary>
-	public sealed class World
+	public sealed class World : global::A.AC
 	{
 		protected SceneRoot scene;
 
@@ -163,12 +165,40 @@ namespace GameWorld
 			set { this.spawns = value; }
 		}
 
+		/// <summary>
+		/// The collision, effect and weapon interfaces that Game.SetupWorld creates.
+		/// </summary>
+		public Physics PhysicsInterface { get; set; }
+
+		public Effects EffectsInterface { get; set; }
+
+		public Weapons WeaponInterface { get; set; }
+
 		protected LevelObjectManager levelObjects;
 
 		public LevelObjectManager LevelObjects
 		{
 			get { return this.levelObjects; }
 			set { this.levelObjects = value; }
+		}
+
+		/// <summary>
+		/// The battle's level objects of one type, or of one side: the lists A holds, which the
+		/// battle fills (Battle.cs reads them as World.get_A().A(type) and A(side)).
+		/// </summary>
+		public LinkedList<global::A.W> GetBuildings(ELevelObj type)
+		{
+			return this.A.A(type);
+		}
+
+		public LinkedList<global::A.W> GetBuildings(ESide side)
+		{
+			return this.A.A(side);
+		}
+
+		public T CreateWidget<T>() where T : new()
+		{
+			return new T();
 		}
 
 		/// <summary>

@@ -6,6 +6,9 @@ using System.Runtime.InteropServices;
 namespace NativeBridge
 {
     using TS = global::A.TS;
+    using TB = global::A.TB;
+    using US = global::A.US;
+    using XS = global::A.XS;
     public sealed class NativeCommunicator
     {
         /// <summary>
@@ -832,12 +835,12 @@ namespace NativeBridge
         {
             // The animation value is reset before the swap so the alphas computed below start from
             // it.
-            animation.A =
-            ConstantTable.GetSingle(504);
-            back.B = front.B == null ? texture : front.B;
+            animation.set_A(
+            ConstantTable.GetSingle(504));
+            back.set_B(front.get_B() == null ? texture : front.get_B());
             back.C();
-            front.B =
-            texture;
+            front.set_B(
+            texture);
             front.C();
             // One update with a constant-table step applies the starting alphas at once, so the
             // new front never shows for a frame at stale opacity.
@@ -847,8 +850,8 @@ namespace NativeBridge
 
         public void Animate() // Animates
         {
-            animation.A =
-            ConstantTable.GetSingle(512);
+            animation.set_A(
+            ConstantTable.GetSingle(512));
             UpdateAnimation(
             ConstantTable.GetSingle(516));
         }
@@ -874,8 +877,8 @@ namespace NativeBridge
             // where B() turns true, once per transition, not on every later frame.
             bool wasComplete = animation.B();
             animation.C(deltaTime, speed);
-            back.F = FadeOut(animation.A);
-            front.F = FadeIn(animation.A);
+            back.set_F(FadeOut(animation.get_A()));
+            front.set_F(FadeIn(animation.get_A()));
 
             if (!wasComplete && animation.B())
             {

@@ -15,6 +15,9 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 
+		/// <summary>The folder beside the program where the game keeps its files.</summary>
+		public static string persistentDataPath => AppContext.BaseDirectory;
+
 		/// <summary>Loads the named scene at the end of this frame: every game object not kept by DontDestroyOnLoad goes.</summary>
 		public static void LoadLevel(string name) { PlayerLoop.levelToLoad = name; }
 
@@ -96,7 +99,7 @@ namespace UnityEngine
 
 	/// <summary>The engine's numbers for these values (the game compares numbers with them).</summary>
 	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-	public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, LinuxPlayer = 13 }
+	public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, Android = 11, LinuxPlayer = 13 }
 	public enum SystemLanguage { English = 10, Unknown = 42 }
 
 	public static class SystemInfo

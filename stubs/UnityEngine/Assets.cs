@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
-using System.Runtime.InteropServices;
 
 namespace UnityEngine
 {
@@ -350,10 +349,19 @@ namespace UnityEngine
 		public void SetParticles(Particle[] source, int size) { particles = source[..size]; }
 	}
 
-	/// <summary>The engine's side of JNI: a Java string is a handle to the .NET string until its reference is deleted.</summary>
+	/// <summary>The engine's side of JNI: a Java string is a numbered local reference to the .NET string until it is deleted.</summary>
 	public static class AndroidJNI
 	{
-		public static IntPtr NewStringUTF(string bytes) => GCHandle.ToIntPtr(GCHandle.Alloc(bytes));
-		public static void DeleteLocalRef(IntPtr obj) { GCHandle.FromIntPtr(obj).Free(); }
+		private static readonly Dictionary<IntPtr, string> strings = new Dictionary<IntPtr, string>();
+		private static long lastRef;
+
+		public static IntPtr NewStringUTF(string bytes)
+		{
+			IntPtr handle = new IntPtr(++lastRef);
+			strings[handle] = bytes;
+			return handle;
+		}
+
+		public static void DeleteLocalRef(IntPtr obj) { strings.Remove(obj); }
 	}
 }

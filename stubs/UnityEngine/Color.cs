@@ -124,26 +124,36 @@ namespace UnityEngine
 		public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0f, length);
 	}
 
-	/// <summary>The engine's random numbers, from one generator that seed restarts.</summary>
+	/// <summary>
+	/// The engine's random numbers: one xorshift generator whose whole state is seed, so reading
+	/// seed after draws gives the state they left, and setting it back replays them.
+	/// </summary>
 	public static class Random
 	{
-		private static int currentSeed = Environment.TickCount;
-		private static System.Random generator = new System.Random(currentSeed);
+		private static uint state = (uint)Environment.TickCount | 1u;
 
 		public static int seed
 		{
-			get => currentSeed;
-			set { currentSeed = value; generator = new System.Random(value); }
+			get => (int)state;
+			set => state = value == 0 ? 1u : (uint)value;
+		}
+
+		private static uint Next()
+		{
+			state ^= state << 13;
+			state ^= state >> 17;
+			state ^= state << 5;
+			return state;
 		}
 
 		/// <summary>From 0 to 1, both ends included.</summary>
-		public static float value => (float)(generator.Next(0, 16777217) / 16777216.0);
+		public static float value => (Next() & 0xFFFFFF) / 16777215f;
 
 		/// <summary>The float form includes max.</summary>
 		public static float Range(float min, float max) => min + (max - min) * value;
 
 		/// <summary>The int form excludes max; min when max is not above it.</summary>
-		public static int Range(int min, int max) => max > min ? generator.Next(min, max) : min;
+		public static int Range(int min, int max) => max > min ? min + (int)(Next() % (uint)(max - min)) : min;
 
 		/// <summary>A point on the sphere of radius 1, evenly spread.</summary>
 		public static Vector3 onUnitSphere

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using A;
 
 
 namespace TS.SS.MP
@@ -192,7 +193,7 @@ namespace TS.SS.MP
             int result;
             if (offer != null)
             {
-                result = m_wStartShops.C.A(offer.A);
+                result = m_wStartShops.Carousel.IndexOf(offer.Item);
             }
             else
             {

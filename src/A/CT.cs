@@ -1,0 +1,6 @@
+namespace A
+{
+	public enum CT
+	{
+	}
+}

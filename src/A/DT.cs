@@ -1,0 +1,12 @@
+namespace A
+{
+	/// <summary>
+	/// Which of a warrior's value sets AH's per-warrior lookups (A, B, C, ckh) read.
+	/// </summary>
+	public enum DT
+	{
+		A,
+		B,
+		C
+	}
+}

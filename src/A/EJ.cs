@@ -1,0 +1,43 @@
+namespace A
+{
+	/// <summary>
+	/// A warrior's data while it is not on the field: what AH builds for a spawn or takes back from
+	/// a warrior (AH.A(YB)), and what BattleManager copies onto the warrior it spawns. The lists of
+	/// a building's controller hold these for the warriors that belong to it.
+	/// </summary>
+	public sealed class EJ
+	{
+		public EWarrior Warrior;
+		/// <summary>
+		/// The level, copied to and from the warrior action's MJ.E.
+		/// </summary>
+		public int Level;
+		/// <summary>
+		/// Copied to and from the warrior action's MJ.C and MJ.D.
+		/// </summary>
+		public int Index;
+		public int Count;
+		public float Health;
+		public float MaxHealth;
+		/// <summary>
+		/// The building the warrior belongs to; null once it has none.
+		/// </summary>
+		public W Owner;
+		/// <summary>
+		/// Copied to and from the warrior action's I, which the yield update counts when above 0.
+		/// </summary>
+		public float Carried;
+		/// <summary>
+		/// Copied to and from the warrior's own flag B.
+		/// </summary>
+		public bool Flag;
+		/// <summary>
+		/// Copied to and from the warrior action's E, G, F and H, which AutoSpawn sets from its
+		/// ScaleMult, DamageMult, HealthMult and HealAtHome.
+		/// </summary>
+		public float ScaleMult;
+		public float DamageMult;
+		public float HealthMult;
+		public float HealAtHome;
+	}
+}

@@ -1,0 +1,7 @@
+namespace A
+{
+	public enum ET
+	{
+		Multiplayer
+	}
+}

@@ -1,0 +1,13 @@
+namespace A
+{
+	/// <summary>
+	/// Category of a marketplace item, as Marketplace.ckq gives it and MarketplaceItem stores it.
+	/// </summary>
+	public enum OT
+	{
+		A,
+		B,
+		C,
+		D
+	}
+}

@@ -1,0 +1,9 @@
+namespace A
+{
+	/// <summary>
+	/// Makes buttons over sprites.
+	/// </summary>
+	public static class XD
+	{
+	}
+}

@@ -1,0 +1,5 @@
+public enum EBattleGUIState
+{
+	DISABLED,
+	TUTORIAL_BB
+}

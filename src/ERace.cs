@@ -1,0 +1,9 @@
+/// <summary>
+/// Race of a map object. Targeting skips objects of race None, and in orcs-only mode accepts only
+/// Orc buildings.
+/// </summary>
+public enum ERace
+{
+	None,
+	Orc,
+}
