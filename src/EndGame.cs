@@ -979,6 +979,28 @@ public partial class EndGame : Stage
 	}
 
 	/// <summary>
+	/// The login panel exists only for type B. It is needed while a share box is checked for a
+	/// service the player is not logged in to, since StartLeaving posts only when logged in.
+	/// </summary>
+	protected bool cpg()
+	{
+		if (m_loginPanel == null || m_panelResults.FacebookButton == null)
+		{
+			return false;
+		}
+		return (m_panelResults.FacebookButton.IsChecked && !Game.MainServerCommunications.cnp()) || (m_panelResults.TwitterButton.IsChecked && !TwitterAndroid.isLoggedIn());
+	}
+
+	/// <summary>
+	/// Game calls this when the app goes to the background: pending rewards are granted at once,
+	/// so none is lost if the app does not come back.
+	/// </summary>
+	public void HandleBackgrounding()
+	{
+		N();
+	}
+
+	/// <summary>
 	/// Finishes the reward count-up at once. State H stops UpdateStarRewards, and any pending gold
 	/// and stars are granted in one step. Once the rewards are zero it grants nothing more, so
 	/// calling it again before a scene change adds nothing.

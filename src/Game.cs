@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using AtlasRenderer = A.SJ;
+using EMarketplaceItemType = A.OT;
 using PurchaseNotification = A.YG;
 using SerialItemManagerEntry = A.ZG;
 using SharedStateManager = A.WS;
@@ -528,8 +529,8 @@ public class Game : MonoBehaviour
 		int nLeafCount = 0;
 		int nFungusCount = 0;
 		foreach (EMarketplaceItem eItem in Enum.GetValues(typeof(EMarketplaceItem))) {
-			EMarketplaceItemType eItemType = Marketplace.GetItemType(eItem);
-			if (eItemType == EMarketplaceItemType.Weapon || eItemType == EMarketplaceItemType.Ability)
+			EMarketplaceItemType eItemType = Marketplace.ckq(eItem);
+			if (eItemType == EMarketplaceItemType.B || eItemType == EMarketplaceItemType.D)
 			{
 				SerialItemManagerEntry pEntry = sharedState.ItemManager.A(eItem);
 				SerialCooledDownItemManagerEntry pCoolDown = pEntry as SerialCooledDownItemManagerEntry;
@@ -537,7 +538,7 @@ public class Game : MonoBehaviour
 				// value needs an entry in the item manager.
 				if (pEntry.C && pCoolDown != null)
 				{
-					ESide eSide = Marketplace.GetSide(eItem);
+					ESide eSide = Marketplace.A(eItem);
 					if (eSide == ESide.Order)
 						++nLeafCount;
 					if (eSide == ESide.Chaos)

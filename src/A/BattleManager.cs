@@ -60,6 +60,11 @@ namespace A
         /// The Manager
         /// </summary>
         protected AC m_manager;
+
+        /// <summary>
+        /// The battle camera, made by A() on first use.
+        /// </summary>
+        protected PB m_camera;
         
         /// <summary>
         /// The Collection of Creatures that have completed their yield action in the current frame.
@@ -157,15 +162,15 @@ namespace A
 	    public PB A() {
 	        // Created on first access only. GameObject.Find returns null when no active object has
 	        // that name.
-	        if (m_manager.A == null) {
-                m_manager.A = new PB();
-                m_manager.A.A = GameObject.Find(DW.A(13092));
+	        if (m_camera == null) {
+                m_camera = new PB();
+                m_camera.Root = GameObject.Find(DW.A(13092));
                 KJ controller = new KJ();
-                controller.C = m_manager.A;
-	            ((NJ) controller).C = m_game;
-	            m_manager.A.B = controller;
+                controller.View = m_camera;
+	            ((NJ) controller).Game = m_game;
+	            m_camera.Focus = controller;
 			}
-	        return m_manager.A;
+	        return m_camera;
 	    }
 
 

@@ -104,14 +104,14 @@ namespace A
         /// </summary>
         protected void Register(YB warrior)
         {
-            warrior.B.AllNode = this.warriors.AddLast(warrior);
-            warrior.B.SideNode = this.sideWarriors[((Z)warrior).B].AddLast(warrior);
-            warrior.B.TypeNode = this.typeWarriors[warrior.B].AddLast(warrior);
+            warrior.Config.AllNode = this.warriors.AddLast(warrior);
+            warrior.Config.SideNode = this.sideWarriors[((Z)warrior).B].AddLast(warrior);
+            warrior.Config.TypeNode = this.typeWarriors[warrior.Warrior].AddLast(warrior);
             // Only warriors not on the local player's side go into the world list. C records that
             // node, and Unregister checks it for null.
             if (((Z)warrior).B != this.battle.Game.SharedState.Side)
             {
-                ((Z)warrior).C = this.world.A.AddLast((Z)warrior);
+                warrior.WorldNode = this.world.A.AddLast((Z)warrior);
             }
             this.targetHandler.B(warrior);
         }
@@ -121,18 +121,18 @@ namespace A
         /// </summary>
         protected void Unregister(YB warrior)
         {
-            this.warriors.Remove(warrior.B.AllNode);
-            warrior.B.AllNode = null;
-            this.sideWarriors[((Z)warrior).B].Remove(warrior.B.SideNode);
-            warrior.B.SideNode = null;
-            this.typeWarriors[warrior.B].Remove(warrior.B.TypeNode);
-            warrior.B.TypeNode = null;
-            if (((Z)warrior).C != null)
+            this.warriors.Remove(warrior.Config.AllNode);
+            warrior.Config.AllNode = null;
+            this.sideWarriors[((Z)warrior).B].Remove(warrior.Config.SideNode);
+            warrior.Config.SideNode = null;
+            this.typeWarriors[warrior.Warrior].Remove(warrior.Config.TypeNode);
+            warrior.Config.TypeNode = null;
+            if (warrior.WorldNode != null)
             {
-                this.world.A.Remove(((Z)warrior).C);
-                ((Z)warrior).C = null;
+                this.world.A.Remove(warrior.WorldNode);
+                warrior.WorldNode = null;
             }
-            if (((Z)warrior).B)
+            if (warrior.Marked)
             {
                 this.battle.TargetingManager.A((Z)warrior, EW.A(3633) != 0);
                 this.battle.TargetingManager.A((Z)warrior, ((Z)warrior).B, EW.A(3637) != 0);
@@ -145,14 +145,14 @@ namespace A
             ((K)warrior).B = this.world;
             GameObject prefab = this.GetPrefab(type);
             ((Z)warrior).A = (GameObject)Object.Instantiate(prefab);
-            warrior.B = type;
+            warrior.Warrior = type;
             ((Z)warrior).B = AH.ckc(type);
-            warrior.B = (IJ)new JJ(warrior);
-            ((M)warrior).B = AH.L(type);
-            ((Z)warrior).B = Color.white;
+            warrior.Target = (IJ)new JJ(warrior);
+            ((M)warrior).Scale = AH.L(type);
+            warrior.Color = Color.white;
             warrior.B = new OJ(this.battle.Game, this.battle, warrior, this.god);
-            ((Z)warrior).C = EW.A(3641) != 0;
-            ((Z)warrior).B = EW.A(3645);
+            warrior.Enabled = EW.A(3641) != 0;
+            warrior.Counter = EW.A(3645);
             // Register runs last because it files the warrior by its side and type, which must
             // already be set.
             this.Register(warrior);
@@ -187,7 +187,7 @@ namespace A
             foreach (var warrior in this.GetWarriors(side))
             {
                 float warriorLevel = ((Z)warrior).C;
-                if (warriorLevel > 0 && warrior.C)
+                if (warriorLevel > 0 && warrior.Enabled)
                 {
                     // Only x and y of the position are used.
                     float dist = (new UnityEngine.Vector2(((M)warrior).B.x, ((M)warrior).B.y) - anchor).sqrMagnitude;
@@ -210,7 +210,7 @@ namespace A
         {
             foreach (var warrior in this.GetWarriors(side))
             {
-                if (((Z)warrior).C > 0 && warrior.C)
+                if (((Z)warrior).C > 0 && warrior.Enabled)
                 {
                     if (side == ESide.Order)
                     {

@@ -222,7 +222,7 @@ namespace A
             {
                 Vector3 position = Vector3.zero;
                 bool hasPosition = EW.A(20389) != 0;
-                PB world = this.battle.Game.World.get_A();
+                PB world = this.battle.God.A();
                 PH selection = this.marketplace.ckp();
 
                 if (selection != null && world != null)

@@ -530,27 +530,27 @@ namespace A
 			}
 			if (this.firstWarriorIndicator != null && this.firstWarriorUnlocked)
 			{
-				this.firstWarriorIndicator.B();
+				this.firstWarriorIndicator.ShowValue();
 			}
 			else
 			{
-				this.firstWarriorIndicator.A();
+				this.firstWarriorIndicator.ShowPlaceholder();
 			}
 			if (this.secondWarriorIndicator != null && this.secondWarriorUnlocked)
 			{
-				this.secondWarriorIndicator.B();
+				this.secondWarriorIndicator.ShowValue();
 			}
 			else
 			{
-				this.secondWarriorIndicator.A();
+				this.secondWarriorIndicator.ShowPlaceholder();
 			}
 			if (this.thirdWarriorIndicator != null && this.thirdWarriorUnlocked)
 			{
-				this.thirdWarriorIndicator.B();
+				this.thirdWarriorIndicator.ShowValue();
 			}
 			else
 			{
-				this.thirdWarriorIndicator.A();
+				this.thirdWarriorIndicator.ShowPlaceholder();
 			}
 		}
 
@@ -587,43 +587,43 @@ namespace A
 				this.leftHudPanel.C = EW.A(7005);
 			}
 			this.primaryResourceIndicator = new CounterLabel(this.battle, EW.A(7009));
-			this.primaryResourceIndicator.A.B = string.Empty;
-			this.primaryResourceIndicator.A = (EW.A(7013) != 0);
-			this.primaryResourceIndicator.A = TS.SS.QS.NS.MS.B;
-			this.primaryResourceIndicator.B = EW.cgr(7017);
-			this.primaryResourceIndicator.A.C = EW.A(7021);
+			this.primaryResourceIndicator.Label.B = string.Empty;
+			this.primaryResourceIndicator.PulseOnIncrease = (EW.A(7013) != 0);
+			this.primaryResourceIndicator.PulseScale = TS.SS.QS.NS.MS.B;
+			this.primaryResourceIndicator.Scale = EW.cgr(7017);
+			this.primaryResourceIndicator.Label.C = EW.A(7021);
 			if ((int)this.game.SharedState.Side == EW.A(7025))
 			{
-				this.primaryResourceIndicator.A = DG.B((EBattleResource)EW.A(7029));
-				this.primaryResourceIndicator.A = new Vector2(EW.cgr(7033) * Stage.FixX, EW.cgr(7037) * Stage.FixNoStretch);
+				this.primaryResourceIndicator.HighlightValue = DG.B((EBattleResource)EW.A(7029));
+				this.primaryResourceIndicator.Position = new Vector2(EW.cgr(7033) * Stage.FixX, EW.cgr(7037) * Stage.FixNoStretch);
 			}
 			else
 			{
-				this.primaryResourceIndicator.A = DG.B((EBattleResource)EW.A(7041));
+				this.primaryResourceIndicator.HighlightValue = DG.B((EBattleResource)EW.A(7041));
 				// GetPrimaryResourcePosition reads leftHudPanel's position, which is only set a
 				// few lines up. Keep this after it.
-				this.primaryResourceIndicator.A = this.GetPrimaryResourcePosition();
+				this.primaryResourceIndicator.Position = this.GetPrimaryResourcePosition();
 			}
 			this.secondaryResourceIndicator = new CounterLabel(this.battle, EW.A(7045));
-			this.secondaryResourceIndicator.A.B = string.Empty;
-			this.secondaryResourceIndicator.A = (EW.A(7049) != 0);
-			this.secondaryResourceIndicator.A = TS.SS.QS.NS.MS.B;
-			this.secondaryResourceIndicator.B = EW.cgr(7053);
-			this.secondaryResourceIndicator.A.C = EW.A(7057);
+			this.secondaryResourceIndicator.Label.B = string.Empty;
+			this.secondaryResourceIndicator.PulseOnIncrease = (EW.A(7049) != 0);
+			this.secondaryResourceIndicator.PulseScale = TS.SS.QS.NS.MS.B;
+			this.secondaryResourceIndicator.Scale = EW.cgr(7053);
+			this.secondaryResourceIndicator.Label.C = EW.A(7057);
 			if ((int)this.game.SharedState.Side == EW.A(7061))
 			{
-				this.secondaryResourceIndicator.A = new Vector2(EW.cgr(7065) * Stage.FixX, EW.cgr(7069) * Stage.FixNoStretch);
-				((L)this.secondaryResourceIndicator.A).B = TS.SS.QS.ER.B;
-				this.secondaryResourceIndicator.A = DG.B((EBattleResource)EW.A(7073));
+				this.secondaryResourceIndicator.Position = new Vector2(EW.cgr(7065) * Stage.FixX, EW.cgr(7069) * Stage.FixNoStretch);
+				((L)this.secondaryResourceIndicator.Label).B = TS.SS.QS.ER.B;
+				this.secondaryResourceIndicator.HighlightValue = DG.B((EBattleResource)EW.A(7073));
 			}
 			else
 			{
-				this.secondaryResourceIndicator.A = this.GetSecondaryResourcePosition();
-				((L)this.secondaryResourceIndicator.A).B = TS.SS.QS.ER.J;
-				this.secondaryResourceIndicator.A = DG.B((EBattleResource)EW.A(7077));
+				this.secondaryResourceIndicator.Position = this.GetSecondaryResourcePosition();
+				((L)this.secondaryResourceIndicator.Label).B = TS.SS.QS.ER.J;
+				this.secondaryResourceIndicator.HighlightValue = DG.B((EBattleResource)EW.A(7077));
 			}
 			this.firstWarriorIndicator = new CounterLabel(this.battle, EW.A(7081));
-			this.firstWarriorIndicator.B = EW.A(7085);
+			this.firstWarriorIndicator.Value = EW.A(7085);
 			Vector2 size;
 			if ((int)this.game.SharedState.Side != EW.A(7089))
 			{
@@ -633,11 +633,11 @@ namespace A
 			{
 				size = new Vector2(Stage.ScreenWidth - EW.cgr(7093) * Stage.FixX, EW.cgr(7097) * Stage.FixNoStretch);
 			}
-			this.firstWarriorIndicator.A = size;
-			this.firstWarriorIndicator.B = EW.cgr(7109);
-			this.firstWarriorIndicator.A.C = EW.A(7113);
+			this.firstWarriorIndicator.Position = size;
+			this.firstWarriorIndicator.Scale = EW.cgr(7109);
+			this.firstWarriorIndicator.Label.C = EW.A(7113);
 			this.secondWarriorIndicator = new CounterLabel(this.battle, EW.A(7117));
-			this.secondWarriorIndicator.B = EW.A(7121);
+			this.secondWarriorIndicator.Value = EW.A(7121);
 			Vector2 size2;
 			if ((int)this.game.SharedState.Side != EW.A(7125))
 			{
@@ -647,11 +647,11 @@ namespace A
 			{
 				size2 = new Vector2(Stage.ScreenWidth - EW.cgr(7129) * Stage.FixX, EW.cgr(7133) * Stage.FixNoStretch);
 			}
-			this.secondWarriorIndicator.A = size2;
-			this.secondWarriorIndicator.B = EW.cgr(7145);
-			this.secondWarriorIndicator.A.C = EW.A(7149);
+			this.secondWarriorIndicator.Position = size2;
+			this.secondWarriorIndicator.Scale = EW.cgr(7145);
+			this.secondWarriorIndicator.Label.C = EW.A(7149);
 			this.thirdWarriorIndicator = new CounterLabel(this.battle, EW.A(7153));
-			this.thirdWarriorIndicator.B = EW.A(7157);
+			this.thirdWarriorIndicator.Value = EW.A(7157);
 			Vector2 size3;
 			if ((int)this.game.SharedState.Side != EW.A(7161))
 			{
@@ -661,9 +661,9 @@ namespace A
 			{
 				size3 = new Vector2(Stage.ScreenWidth - EW.cgr(7165) * Stage.FixX, EW.cgr(7169) * Stage.FixNoStretch);
 			}
-			this.thirdWarriorIndicator.A = size3;
-			this.thirdWarriorIndicator.B = EW.cgr(7181);
-			this.thirdWarriorIndicator.A.C = EW.A(7185);
+			this.thirdWarriorIndicator.Position = size3;
+			this.thirdWarriorIndicator.Scale = EW.cgr(7181);
+			this.thirdWarriorIndicator.Label.C = EW.A(7185);
 			if ((int)this.game.SharedState.Side == EW.A(7189))
 			{
 				this.pauseButtonSprite = content.A.A();
@@ -885,9 +885,9 @@ namespace A
 		protected void LayoutHudPanel()
 		{
 			((L)this.hudPanel).B = this.GetHudPanelPosition();
-			this.firstWarriorIndicator.A = ((L)this.hudPanel).B + new Vector2(EW.cgr(7373) * Stage.FixX, EW.cgr(7377) * Stage.FixNoStretch);
-			this.secondWarriorIndicator.A = ((L)this.hudPanel).B + new Vector2(EW.cgr(7381) * Stage.FixX, EW.cgr(7385) * Stage.FixNoStretch);
-			this.thirdWarriorIndicator.A = ((L)this.hudPanel).B + new Vector2(EW.cgr(7389) * Stage.FixX, EW.cgr(7393) * Stage.FixNoStretch);
+			this.firstWarriorIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7373) * Stage.FixX, EW.cgr(7377) * Stage.FixNoStretch);
+			this.secondWarriorIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7381) * Stage.FixX, EW.cgr(7385) * Stage.FixNoStretch);
+			this.thirdWarriorIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7389) * Stage.FixX, EW.cgr(7393) * Stage.FixNoStretch);
 			Vector2 pausePosition = ((L)this.hudPanel).B + new Vector2(EW.cgr(7397) * Stage.FixX, EW.cgr(7401) * Stage.FixNoStretch);
 			if (this.pauseButton != null)
 			{
@@ -901,8 +901,8 @@ namespace A
 			this.resourceBar.A(((L)this.hudPanel).B + new Vector2(EW.cgr(7405) * Stage.FixX, EW.cgr(7409) * Stage.FixNoStretch));
 			this.spawnButton.cih(((L)this.hudPanel).B + new Vector2(EW.cgr(7413) * Stage.FixX, ((L)this.spawnButtonSprite).C / EW.cgr(7417) - EW.cgr(7421) * Stage.FixNoStretch));
 			this.spawnButton.C();
-			this.primaryResourceIndicator.A = ((L)this.hudPanel).B + new Vector2(EW.cgr(7425) * Stage.FixX, EW.cgr(7429) * Stage.FixNoStretch);
-			this.secondaryResourceIndicator.A = ((L)this.hudPanel).B + new Vector2(EW.cgr(7433) * Stage.FixX, EW.cgr(7437) * Stage.FixNoStretch);
+			this.primaryResourceIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7425) * Stage.FixX, EW.cgr(7429) * Stage.FixNoStretch);
+			this.secondaryResourceIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7433) * Stage.FixX, EW.cgr(7437) * Stage.FixNoStretch);
 		}
 
 		protected void UpdateScreenshotButton(float deltaTime)
@@ -1261,14 +1261,14 @@ namespace A
 		}
 
 		/// <summary>
-		/// The resource is added before the currency is deducted. battleResources.A is indexed by
+		/// The resource is added before the currency is deducted. battleResources.Resources is indexed by
 		/// the enum's integer value, so the enum must match that array's layout.
 		/// </summary>
 		protected bool BuyBattleResource(EBattleResource battleResource, int battleResourceCount, ECurrency currency, int currencyToPay)
 		{
 			if (this.marketPanel.C(currency, currencyToPay))
 			{
-				this.battleResources.A[(int)battleResource].C(battleResourceCount);
+				this.battleResources.Resources[(int)battleResource].C(battleResourceCount);
 				if (currency == ECurrency.Gold)
 				{
 					this.battle.Game.SharedState.PlayerGold.D(currencyToPay);
@@ -1511,11 +1511,11 @@ namespace A
 		/// </summary>
 		protected void LayoutSidePanels()
 		{
-			this.primaryResourceIndicator.A = this.GetPrimaryResourcePosition();
-			this.secondaryResourceIndicator.A = this.GetSecondaryResourcePosition();
-			this.firstWarriorIndicator.A = new Vector2(Stage.ScreenWidth - EW.cgr(7789) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7793) * Stage.FixNoStretch);
-			this.secondWarriorIndicator.A = new Vector2(Stage.ScreenWidth - EW.cgr(7797) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7801) * Stage.FixNoStretch);
-			this.thirdWarriorIndicator.A = new Vector2(Stage.ScreenWidth - EW.cgr(7805) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7809) * Stage.FixNoStretch);
+			this.primaryResourceIndicator.Position = this.GetPrimaryResourcePosition();
+			this.secondaryResourceIndicator.Position = this.GetSecondaryResourcePosition();
+			this.firstWarriorIndicator.Position = new Vector2(Stage.ScreenWidth - EW.cgr(7789) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7793) * Stage.FixNoStretch);
+			this.secondWarriorIndicator.Position = new Vector2(Stage.ScreenWidth - EW.cgr(7797) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7801) * Stage.FixNoStretch);
+			this.thirdWarriorIndicator.Position = new Vector2(Stage.ScreenWidth - EW.cgr(7805) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7809) * Stage.FixNoStretch);
 			((L)this.spawnButtonSprite).B = new Vector2(Stage.ScreenWidth - EW.cgr(7813) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7817) * Stage.FixNoStretch);
 			this.spawnButton.cih(((L)this.spawnButtonSprite).B);
 			Vector2 buttonPosition = this.GetLeftPanelPosition() + new Vector2(EW.cgr(7821) * Stage.FixNoStretch, EW.cgr(7825) * Stage.FixNoStretch);

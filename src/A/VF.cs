@@ -213,7 +213,7 @@ namespace A {
             this.selectedObject = null;
             // Candidates no closer than this starting value are never selected.
             float bestDistance = EW.cgr(16341);
-            PB camera = this.view.A;
+            PB camera = this.battle.God.A();
             if (camera == null) {
                 return;
             }
@@ -222,13 +222,13 @@ namespace A {
                 return;
             }
             Vector3 target = hit.Value;
-            Vector3 ray = target - camera.B;
+            Vector3 ray = target - ((M)camera).B;
             float rayLength = ray.magnitude;
             foreach (Z candidate in this.view.A) {
-                if (!candidate.B.A(camera.B, target, rayLength)) {
+                if (!candidate.Target.A(((M)camera).B, target, rayLength)) {
                     continue;
                 }
-                float distance = (candidate.B - target).magnitude;
+                float distance = (((M)candidate).B - target).magnitude;
                 if (distance < bestDistance) {
                     this.selectedObject = candidate;
                     bestDistance = distance;
@@ -315,7 +315,7 @@ namespace A {
         }
         
         protected void ApplyCameraInertia(float deltaTime) {
-            PB camera = this.view.A;
+            PB camera = this.battle.God.A();
             // Returns with the velocities untouched in the three states tested here, so inertia
             // resumes from the same values once the state changes.
             if (camera == null || (int)this.state == EW.A(16489) || (int)this.state == EW.A(16493) || (int)this.state == EW.A(16497)) {
@@ -335,7 +335,7 @@ namespace A {
             camera.D(this.panVelocity * deltaTime);
             this.cameraPivot += this.panVelocity * deltaTime;
             camera.C(-this.rotationVelocity * deltaTime, this.cameraPivot);
-            float distance = (camera.B - this.cameraPivot).magnitude;
+            float distance = (((M)camera).B - this.cameraPivot).magnitude;
             float targetDistance = distance + this.zoomVelocity * deltaTime;
             // zoomFactor scales the camera distance from the pivot. For example, at distance 10
             // with zoomVelocity 5 and deltaTime 0.1 the target is 10.5, giving a factor of 1.05.
@@ -367,8 +367,8 @@ namespace A {
                 if (!this.battle.E() && !this.battle.HasBattleIntro) {
                     float scroll = Input.GetAxis(DW.A(9354)) * TS.SS.VP.XO.O;
                     if (scroll != EW.cgr(16553)) {
-                        PB camera = this.view.A;
-                        Vector3 offset = camera.B - camera.C;
+                        PB camera = this.battle.God.A();
+                        Vector3 offset = ((M)camera).B - camera.Target;
                         float distance = offset.magnitude;
                         // The target distance is clamped to XO.C..XO.D, so at a limit the ratio
                         // becomes 1 and the wheel has no effect. For example, a distance of 20
@@ -378,7 +378,7 @@ namespace A {
                         float ratio = distance / targetDistance;
                         Vector2 pointerPosition = new Vector2((float)this.pointer.A, (float)this.pointer.B);
                         float zoomLimit = TS.SS.VP.XO.V;
-                        camera.B.D(ratio, zoomSpeed, zoomLimit, pointerPosition);
+                        camera.Focus.D(ratio, zoomSpeed, zoomLimit, pointerPosition);
                     }
                 }
                 if (this.pointer.B) {
@@ -516,7 +516,7 @@ namespace A {
                                     this.state = (InputState)EW.A(16693);
                                 }
                                 if (this.panningEnabled) {
-                                    PB camera = this.view.A;
+                                    PB camera = this.battle.God.A();
                                     if (camera != null) {
                                         Vector3? from = camera.C(this.previousSmoothedTouch);
                                         Vector3? to = camera.C(this.smoothedTouch);
@@ -553,7 +553,7 @@ namespace A {
                                 this.pinchReset = EW.A(16741) != 0;
                             }
                             if (touchCount == EW.A(16745)) {
-                                PB camera = this.view.A;
+                                PB camera = this.battle.God.A();
                                 if (camera != null) {
                                     // On the first two-finger frame, and after any reset, the
                                     // touches are only reseeded and the camera is not moved, so
@@ -691,7 +691,7 @@ namespace A {
                             Vector2 fromPreviousTap = new Vector2((float)this.pointer.A, (float)this.pointer.B) - this.previousTapPosition;
                             float previousTapDistance = fromPreviousTap.magnitude;
                             if (previousTapDistance < TS.SS.QS.OQ.A * (float)Stage.FixNoStretch && sincePreviousTap < TS.SS.VP.XO.I && !this.battle.E() && !this.battle.HasBattleIntro) {
-                                PB camera = this.view.A;
+                                PB camera = this.battle.God.A();
                                 if (camera != null) {
                                     camera.B.C(this.lastTouch);
                                 }
@@ -732,7 +732,7 @@ namespace A {
                             case 0: {
                                 ELevelObj buildingType = Marketplace.ckv(item.A);
                                 ESide buildingSide = AH.cjz(buildingType);
-                                PB camera = this.view.A;
+                                PB camera = this.battle.God.A();
                                 if (camera == null) {
                                     break;
                                 }
@@ -816,7 +816,7 @@ namespace A {
                                 break;
                             }
                             case 2: {
-                                PB camera = this.view.A;
+                                PB camera = this.battle.God.A();
                                 if (camera == null) {
                                     break;
                                 }
@@ -841,7 +841,7 @@ namespace A {
                             case 1: {
                                 EEnchantment enchantment = Marketplace.ckt(item.A);
                                 ESide enchantmentSide = Marketplace.A(item.A);
-                                PB camera = this.view.A;
+                                PB camera = this.battle.God.A();
                                 if (camera == null) {
                                     break;
                                 }
@@ -866,7 +866,7 @@ namespace A {
                                 break;
                             }
                             case 3: {
-                                PB camera = this.view.A;
+                                PB camera = this.battle.God.A();
                                 if (camera == null) {
                                     break;
                                 }

@@ -1,6 +1,95 @@
 namespace A
 {
-	public abstract class ZG
+	/// <summary>
+	/// An entry of the item manager (AH): a marketplace entry under the names AH and the shop
+	/// use. C is the item and whether it is enabled (the obfuscated build gave both one name), so
+	/// it is a Value, which converts to either; setting it from a bool enables or disables the
+	/// item. A and B save and restore what a kind of entry adds.
+	/// </summary>
+	public abstract class ZG : Marketplace.MarketplaceEntry
 	{
+		public struct Value
+		{
+			private ZG entry;
+			private bool flag;
+
+			public Value(ZG entry, bool flag)
+			{
+				this.entry = entry;
+				this.flag = flag;
+			}
+
+			public static implicit operator EMarketplaceItem(ZG.Value a)
+			{
+				return a.entry.Item;
+			}
+
+			public static implicit operator bool(ZG.Value a)
+			{
+				return a.flag;
+			}
+
+			/// <summary>
+			/// An upgradable entry's definition.
+			/// </summary>
+			public static implicit operator BH(ZG.Value a)
+			{
+				DJ upgradable = a.entry as DJ;
+				return upgradable != null ? upgradable.C : null;
+			}
+
+			public static implicit operator ZG.Value(bool a)
+			{
+				return new ZG.Value(null, a);
+			}
+
+			/// <summary>
+			/// The item's name, as AH writes it into the save.
+			/// </summary>
+			public override string ToString()
+			{
+				return this.entry.Item.ToString();
+			}
+		}
+
+		protected ZG(EMarketplaceItem item) : base(item)
+		{
+		}
+
+		protected EMarketplaceItem arz
+		{
+			get { return this.item; }
+		}
+
+		public ZG.Value C
+		{
+			get { return new ZG.Value(this, this.enabled); }
+			set { this.enabled = value; }
+		}
+
+		public abstract string A();
+
+		public abstract void B(string data);
+
+		public override string Serialize()
+		{
+			return this.A();
+		}
+
+		public override void Deserialize(string data)
+		{
+			this.B(data);
+		}
+	}
+
+	/// <summary>
+	/// The accessor call on ZG beside its property C.
+	/// </summary>
+	public static class ZGCalls
+	{
+		public static ZG.Value get_C(this ZG a)
+		{
+			return a.C;
+		}
 	}
 }
