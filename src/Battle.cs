@@ -6,19 +6,19 @@ public partial class Battle: Stage
 {
 	public FastTexture m_texFontResources;
 	public TextAsset m_fontResourcesAsset;
-	protected A.FV bsw;
+	protected global::A.FV bsw;
 	public FastTexture m_texFontMain;
 	public TextAsset m_fontMainAsset;
 	public FastTexture m_texFontMainRU;
 	public TextAsset m_fontMainAssetRU;
-	protected A.FV bsx;
+	protected global::A.FV bsx;
 	public FastTexture m_texFontSmall;
 	public TextAsset m_fontSmallAsset;
 	public FastTexture m_texFontSmallRU;
 	public TextAsset m_fontSmallAssetRU;
-	protected A.FV bsy;
+	protected global::A.FV bsy;
 	public FastTexture m_texPureWhite;
-	protected A.IB bsz;
+	protected global::A.ShipTrailRenderer bsz;
 	public FastTexture m_texObjectivePanel;
 	public FastTexture[] m_texAllGUIPics;
 	public FastTexture m_texBtnPlay;
@@ -37,7 +37,7 @@ public partial class Battle: Stage
 	public FastTexture m_texBigResourceSpell;
 	public Texture2D[] m_texAllWarriorTextures;
 	public Texture2D[] m_texProjectileTails;
-	protected A.PG bta;
+	protected global::A.PG bta;
 	public AudioClip m_sndGoldReward;
 	public AudioClip m_sndUnlockItem;
 	public AudioClip m_sndFanfareDefeat;
@@ -74,7 +74,7 @@ public partial class Battle: Stage
 	public AudioClip m_musicPause;
 	public AudioClip m_sndContextHelpPopup;
 	public AudioClip[] m_sndEnchantments;
-	protected A.QG btb;
+	protected global::A.QG btb;
 	public AudioClip m_musicMarketplaceScrollLoop;
 	protected AudioSource btc;
 	public GameObject m_prfbTargetBuilding;
@@ -93,9 +93,9 @@ public partial class Battle: Stage
 	public GameObject[] m_prfbChaosLevelObjs;
 	public GameObject[] m_prfbOtherObjects;
 	public GameObject[] m_prfbTowerProjectiles;
-	protected A.TB btd;
-	protected A.CT bte;
-	protected A.UB btf;
+	protected global::A.TB btd;
+	protected global::A.CT bte;
+	protected global::A.UB btf;
 	protected TutorialElements btg;
 	protected MarketplaceElements bth;
 	protected CommonElements bti;
@@ -103,25 +103,25 @@ public partial class Battle: Stage
 	protected MissionsPanelElements btk;
 	protected LoginPanelElements btl;
 	protected ShopElements btm;
-	protected A.YI btn = new A.YI();
-	protected A.BV bto;
-	protected A.BI btp = new A.BI();
-	protected A.FF btq;
-	protected A.DG btr;
-	protected A.VF bts;
-	protected A.SG btt;
-	protected A.AH btu;
-	protected A.GT btv;
-	protected A.KJ btw;
-	protected A.R btx;
-	protected A.HG bty = new A.HG();
-	protected A.LC btz = new A.LC();
-	protected A.US bua = new A.US(0f);
-	protected A.US bub = new A.US(0f);
-	protected A.Z buc;
-	protected A.Z bud;
-	protected A.M bue;
-	protected A.EH bug = new A.EH();
+	protected YI btn = new YI();
+	protected global::A.BV bto;
+	protected global::A.BI btp = new global::A.BI();
+	protected global::A.FF btq;
+	protected global::A.DG btr;
+	protected global::A.VF bts;
+	protected global::A.SG btt;
+	protected global::A.AH btu;
+	protected global::A.GT btv;
+	protected global::A.KJ btw;
+	protected global::A.R btx;
+	protected global::A.HG bty = new global::A.HG();
+	protected global::A.LC btz = new global::A.LC();
+	protected global::A.US bua = new global::A.US(0f);
+	protected global::A.US bub = new global::A.US(0f);
+	protected global::A.SceneObject buc;
+	protected global::A.SceneObject bud;
+	protected global::A.M bue;
+	protected global::A.EH bug = new global::A.EH();
 	protected bool buh;
 	protected bool bui;
 	protected bool buj = true;
@@ -133,22 +133,22 @@ public partial class Battle: Stage
 	protected bool bup = true;
 	protected bool buq;
 	protected bool bur;
-	protected A.JI bus;
+	protected global::A.JI bus = new global::A.JI();
 	protected float but = 1f;
 	protected int buu;
-	protected A.GG buw = new A.GG();
-	protected A.UH bux;
-	protected A.OG buy;
-	protected A.DG buz;
-	protected A.MD bva;
-	protected A.US bvb = new A.US();
+	protected global::A.GG buw = new global::A.GG();
+	protected global::A.UH bux;
+	protected global::A.OG buy;
+	protected global::A.DG buz;
+	protected MD bva;
+	protected global::A.US bvb = new global::A.US();
 	protected AudioClip bvc;
 	protected FastTexture bvd;
-	protected A.US bve = new A.US();
-	protected A.US bvf = new A.US();
-	protected A.US bvg = new A.US();
-	protected A.US bvh = new A.US(0f);
-	protected A.US bvi = new A.US(0f);
+	protected global::A.US bve = new global::A.US();
+	protected global::A.US bvf = new global::A.US();
+	protected global::A.US bvg = new global::A.US();
+	protected global::A.US bvh = new global::A.US(0f);
+	protected global::A.US bvi = new global::A.US(0f);
 	protected ValidMarketplaceItems bvj;
 	protected List<EMarketplaceItem> bvk = new List<EMarketplaceItem>();
 	protected Tutorial bvl;
@@ -158,10 +158,10 @@ public partial class Battle: Stage
 	protected Vector3 bvp = Vector3.zero;
 	protected float bvq;
 	protected AutoSpawn bvr;
-	protected A.NB bvs;
-	protected A.VB bvt;
-	protected A.TB bvu;
-	private A.TB m_logoSprite;
+	protected global::A.NB bvs;
+	protected global::A.VB bvt;
+	protected global::A.TB bvu;
+	private global::A.TB m_logoSprite;
 	protected bool bvw;
 	protected float bvx;
 	protected float bvy;
@@ -170,10 +170,10 @@ public partial class Battle: Stage
 	protected bool bwb;
 	protected Dictionary<EMarketplaceItem,int> bwc = new Dictionary<EMarketplaceItem,int>();
 	protected float bwd;
-	protected A.WI bwe;
-	protected A.US bwf = new A.US(0f);
+	protected global::A.WI bwe;
+	protected global::A.US bwf = new global::A.US(0f);
 	protected int bwg;
-	protected A.US bwh = new A.US(0f);
+	protected global::A.US bwh = new global::A.US(0f);
 	protected bool bwi = true;
 	private static Comparison<GameObject> s_spotComparison;
 	
@@ -209,35 +209,35 @@ public partial class Battle: Stage
 	}
 	
 
-	public A.FV FontResources 
+	public global::A.FV FontResources 
 	{
 		get {	return bsw;								}
 	}
-	public A.FV FontMain 
+	public global::A.FV FontMain 
 	{
 		get {	return bsx;								}
 	}
-	public A.FV FontSmall 
+	public global::A.FV FontSmall 
 	{
 		get {	return bsy;								}
 		set {	bsy = value;							}
 	}
-	public A.PG FrequentSoundsManager 
+	public global::A.PG FrequentSoundsManager 
 	{
 		get {	return bta;								}
 		set {	bta = value;							}
 	}
-	public A.QG GameplayMusic 
+	public global::A.QG GameplayMusic 
 	{
 		get {	return btb;								}
 		set {	btb = value;							}
 	}
-	public A.CT BattleType 
+	public global::A.CT BattleType 
 	{
 		get {	return bte;								}
 		set {	bte = value;							}
 	}
-	public A.UB StoryManager
+	public global::A.UB StoryManager
 	{
 		get {	return btf;								}
 	}
@@ -269,61 +269,61 @@ public partial class Battle: Stage
 	{
 		get {	return btm;								}
 	}
-	public A.YI TargetingManager 
+	public YI TargetingManager 
 	{
 		get {	return btn;								}
 	}
-	public A.BV NetworkManager
+	public global::A.BV NetworkManager
 	{
 		get {	return bto;								}
 	}
-	public A.BI Overlay
+	public global::A.BI Overlay
 	{
 		get {	return btp;								}
 	}
-	public A.FF RelatedButtons
+	public global::A.FF RelatedButtons
 	{
 		get {	return btq;								}
 		set {	btq = value;							}
 	}
-	public A.DG GameResourcesCurrent
+	public global::A.DG GameResourcesCurrent
 	{
 		get {	return btr;								}
 	}
-	public A.VF BattleInput
+	public global::A.VF BattleInput
 	{
 		get {	return bts;								}
 	}
-	public A.SG God
+	public global::A.SG God
 	{
 		get {	return btt;								}
 	}
-	public A.AH ItemManager
+	public global::A.AH ItemManager
 	{
 		get {	return btu;								}
 	}
-	public A.GT GameState
+	public global::A.GT GameState
 	{
 		get {	return btv;								}
 		set {	btv = value;							}
 	}
-	public A.KJ CameraSoul
+	public global::A.KJ CameraSoul
 	{
 		get {	return btw;								}
 	}
-	public A.R Helper
+	public global::A.R Helper
 	{
 		get	{	return btx;								}
 	}
-	public A.HG BattleTime 
+	public global::A.HG BattleTime 
 	{
 		get {	return bty;								}
 	}
-	public A.LC AI
+	public global::A.LC AI
 	{
 		get {	return btz;								}
 	}
-	public A.EH Lights
+	public global::A.EH Lights
 	{
 		get {	return bug;								}
 	}
@@ -385,7 +385,7 @@ public partial class Battle: Stage
 		get	{	return bur;								}
 		set {	bur = value;							}
 	}
-	public A.JI ProjectilesManager
+	public global::A.JI ProjectilesManager
 	{
 		get {	return bus;								}
 	}
@@ -404,7 +404,7 @@ public partial class Battle: Stage
 			buu = value;
 		}
 	}
-	public A.OJ LeveledWarriorSoul
+	public global::A.OJ LeveledWarriorSoul
 	{
 		get
 		{
@@ -415,20 +415,20 @@ public partial class Battle: Stage
 			buv = value;
 		}
 	}
-	public A.GG BattleStatistics
+	public global::A.GG BattleStatistics
 	{
 		get	{	return buw;								}
 	}
-	public A.UH MissionStatus
+	public global::A.UH MissionStatus
 	{
 		get	{	return bux;								}
 	}
-	public A.OG Fade
+	public global::A.OG Fade
 	{
 		get	{	return buy;								}
 		set {	buy = value;							}
 	}
-	public A.MD BattleGUI
+	public MD BattleGUI
 	{
 		get	{	return bva;								}
 	}
@@ -526,7 +526,7 @@ public partial class Battle: Stage
 			{
 				bwc.Remove(a);
 				((Marketplace)bva.get_A()).get_A().Remove(a);
-				foreach (A.PH button in ((Marketplace)bva.get_A()).get_A())
+				foreach (global::A.PH button in ((Marketplace)bva.get_A()).get_A())
 				{
 					if (button.get_A() == a)
 					{
@@ -536,7 +536,7 @@ public partial class Battle: Stage
 			}
 			else
 			{
-				foreach (A.PH button in ((Marketplace)bva.get_A()).get_A())
+				foreach (global::A.PH button in ((Marketplace)bva.get_A()).get_A())
 				{
 					if (button.get_A() == a)
 					{
@@ -550,16 +550,16 @@ public partial class Battle: Stage
 	public bool E(Vector3 a, EEnchantment b)
 	{
 		bool applied = false;
-		ESide side = A.AH.ckf(b);
+		ESide side = global::A.AH.ckf(b);
 		float range = btu.B(b);
-		foreach (A.W building in this.Game.World.get_A().A(side))
+		foreach (global::A.W building in this.Game.World.get_A().A(side))
 		{
-			A.LJ soul = building.get_B();
+			global::A.LJ soul = building.get_B();
 			if (soul.C(b))
 			{
 				// The distance test adds each target's own get_B to the spell range, so large
 				// targets are hit from further away.
-				if ((((A.M)building).get_B() - a).magnitude <= range + ((A.Z)building).get_B())
+				if ((((global::A.M)building).Position - a).magnitude <= range + ((global::A.Z)building).Radius)
 				{
 					applied = true;
 					
@@ -568,16 +568,16 @@ public partial class Battle: Stage
 						// Counted once per affected target, not once per cast.
 						BattleStatistics.PB += 1;
 					}
-					if ((int)building.get_B() == 1)
+					if ((int)building.ObjectType == 1)
 					{
-						E(A.UU.B);
+						E(global::A.UU.B);
 					}
 					
 					// In multiplayer the effect goes out through the network manager and is not
 					// applied locally here.
 					if (Multiplayer)
 					{
-						NetworkManager.A(b, ((A.M)building).get_B());
+						NetworkManager.A(b, ((global::A.M)building).Position);
 					}
 					else
 					{
@@ -592,7 +592,7 @@ public partial class Battle: Stage
 	
 	public void Start()
 	{
-		bta = new A.PG(base.gameObject, 51);
+		bta = new global::A.PG(base.gameObject, 51);
 		btc = gameObject.AddComponent<AudioSource>();
 		btc.clip = m_musicMarketplaceScrollLoop;
 		btc.loop = true;
@@ -757,7 +757,7 @@ public partial class Battle: Stage
 		m_texBigResourceSpell.A();
 		m_texBattleTowersLogo.A();
 	}
-	public override void B(A.AC a)
+	public override void B(global::A.AC a)
 	{
 		// The GUI handles the call before the base stage.
 		bva.B(a);
@@ -774,26 +774,26 @@ public partial class Battle: Stage
 	{
 		bvs = this.Game.World.get_A().A();
 		bvs.H();
-		bvs.set_B((int)a != 1 ? A.TS.SS.CQ.AQ.B : A.TS.SS.CQ.AQ.C);
+		bvs.set_B((int)a != 1 ? global::A.TS.SS.CQ.AQ.B : global::A.TS.SS.CQ.AQ.C);
 		bvs.set_B(new Vector2((float)(Stage.ScreenWidth / 2), (float)(Stage.ScreenHeight / 2)));
 		bvs.set_C(1.50001f);
 		bvs.set_F(0.001f);
-		bvt = A.TS.XJ.A(this.Game.World, this.Game.SharedState.Texts, bsy, m_texFontSmall, this.Game.SharedState.Side, 0.3f, 1);
-		m_logoSprite = A.TS.XJ.A(this.Game.World, m_texBattleTowersLogo, this.Game.SharedState.Side, 60f, 2);
+		bvt = global::A.TS.XJ.A(this.Game.World, this.Game.SharedState.Texts, bsy, m_texFontSmall, this.Game.SharedState.Side, 0.3f, 1);
+		m_logoSprite = global::A.TS.XJ.A(this.Game.World, m_texBattleTowersLogo, this.Game.SharedState.Side, 60f, 2);
 		bvu = this.Game.World.get_A().A();
 		bvu.set_B(m_texLoading);
 		bvu.H();
-		((A.L)bvu).set_B(new Vector2((float)(Stage.ScreenWidth / 2), (float)(Stage.ScreenHeight / 2)));
+		((global::A.L)bvu).set_B(new Vector2((float)(Stage.ScreenWidth / 2), (float)(Stage.ScreenHeight / 2)));
 		bvu.set_C(1.50001f);
 		bvu.set_F(0.001f);
 	}
-	protected void E(A.AC a)
+	protected void E(global::A.AC a)
 	{
 		GameObject settingsObject = GameObject.Find("InitialSettings");
 		if (settingsObject != null)
 		{
 			InitialSettings[] settings = settingsObject.GetComponents<InitialSettings>();
-			A.ET gameType = this.Game.SharedState.GameType;
+			global::A.ET gameType = this.Game.SharedState.GameType;
 			// Game types 5 and 7 read exactly one settings component, and type 6 reads exactly
 			// two. Any other count or type leaves the defaults in place.
 			switch ((int)gameType - 5)
@@ -809,26 +809,26 @@ public partial class Battle: Stage
 						if (settings[0].m_fTimeToSurvive != 0)
 						{
 							// Survival time from settings, scaled by the two time constants.
-							bwd = settings[0].m_fTimeToSurvive * A.TS.SS.VP.WO.bpt * A.TS.SS.VP.WO.bpu;
+							bwd = settings[0].m_fTimeToSurvive * global::A.TS.SS.VP.WO.bpt * global::A.TS.SS.VP.WO.bpu;
 						}
 						bte = settings[0].m_eBattleType;
 						// 1 on map KL.A and 0 on map KL.B, so each Lerp below gives its second
 						// constant on the first map and its first constant on the last. For
 						// example, with A = 0 and B = 10, map 4 gives 0.6.
-						float mapProgress = (float)(A.TS.SS.VL.KL.B - this.Game.SharedState.MapNumber) / (float)(A.TS.SS.VL.KL.B - A.TS.SS.VL.KL.A);
+						float mapProgress = (float)(global::A.TS.SS.VL.KL.B - this.Game.SharedState.MapNumber) / (float)(global::A.TS.SS.VL.KL.B - global::A.TS.SS.VL.KL.A);
 						if ((int)this.Game.SharedState.Side == 1)
 						{
 							switch (this.Game.SharedState.LastDifficulty)
 							{
 								case EDifficulty.Easy:
-									this.Game.SharedState.Difficulty = Mathf.Lerp(A.TS.SS.VP.GM.A, A.TS.SS.VP.GM.D, mapProgress);
+									this.Game.SharedState.Difficulty = Mathf.Lerp(global::A.TS.SS.VP.GM.A, global::A.TS.SS.VP.GM.D, mapProgress);
 									break;
 								case EDifficulty.Hard:
-									this.Game.SharedState.Difficulty = Mathf.Lerp(A.TS.SS.VP.GM.B, A.TS.SS.VP.GM.E, mapProgress);
+									this.Game.SharedState.Difficulty = Mathf.Lerp(global::A.TS.SS.VP.GM.B, global::A.TS.SS.VP.GM.E, mapProgress);
 									break;
 								case EDifficulty.Unfair:
 								case EDifficulty.Impossible:
-									this.Game.SharedState.Difficulty = Mathf.Lerp(A.TS.SS.VP.GM.C, A.TS.SS.VP.GM.F, mapProgress);
+									this.Game.SharedState.Difficulty = Mathf.Lerp(global::A.TS.SS.VP.GM.C, global::A.TS.SS.VP.GM.F, mapProgress);
 									break;
 							}
 						}
@@ -837,14 +837,14 @@ public partial class Battle: Stage
 							switch (this.Game.SharedState.LastDifficulty)
 							{
 								case EDifficulty.Easy:
-									this.Game.SharedState.Difficulty = Mathf.Lerp(A.TS.SS.VP.GM.G, A.TS.SS.VP.GM.J, mapProgress);
+									this.Game.SharedState.Difficulty = Mathf.Lerp(global::A.TS.SS.VP.GM.G, global::A.TS.SS.VP.GM.J, mapProgress);
 									break;
 								case EDifficulty.Hard:
-									this.Game.SharedState.Difficulty = Mathf.Lerp(A.TS.SS.VP.GM.H, A.TS.SS.VP.GM.K, mapProgress);
+									this.Game.SharedState.Difficulty = Mathf.Lerp(global::A.TS.SS.VP.GM.H, global::A.TS.SS.VP.GM.K, mapProgress);
 									break;
 								case EDifficulty.Unfair:
 								case EDifficulty.Impossible:
-									this.Game.SharedState.Difficulty = Mathf.Lerp(A.TS.SS.VP.GM.I, A.TS.SS.VP.GM.L, mapProgress);
+									this.Game.SharedState.Difficulty = Mathf.Lerp(global::A.TS.SS.VP.GM.I, global::A.TS.SS.VP.GM.L, mapProgress);
 									break;
 							}
 						}
@@ -853,24 +853,24 @@ public partial class Battle: Stage
 						bool bonusMap = this.Game.SharedState.MapNumber % 4 == 1;
 						if (bonusMap)
 						{
-							this.Game.SharedState.Difficulty = Mathf.Clamp01(this.Game.SharedState.Difficulty + A.TS.SS.VP.GM.M);
+							this.Game.SharedState.Difficulty = Mathf.Clamp01(this.Game.SharedState.Difficulty + global::A.TS.SS.VP.GM.M);
 						}
 						if ((int)this.Game.SharedState.LastDifficulty == 1)
 						{
-							this.Game.SharedState.Difficulty = Mathf.Clamp01(this.Game.SharedState.Difficulty + A.TS.SS.VP.GM.N);
+							this.Game.SharedState.Difficulty = Mathf.Clamp01(this.Game.SharedState.Difficulty + global::A.TS.SS.VP.GM.N);
 						}
 						btr.B(EBattleResource.OrderFood, settings[0].m_nOrderFood);
 						btr.B(EBattleResource.Faith, settings[0].m_nFaith);
 						btr.B(EBattleResource.ChaosFood, settings[0].m_nChaosFood);
 						btr.B(EBattleResource.Rage, settings[0].m_nBlood);
-						A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
+						global::A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
 						if (orderCastle != null)
 						{
 							E(orderCastle, EWarrior.Mercenary, settings[0].m_nMercenaries);
 							E(orderCastle, EWarrior.Knight, settings[0].m_nKnights);
 							E(orderCastle, EWarrior.Paladin, settings[0].m_nPaladins);
 						}
-						A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
+						global::A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
 						if (chaosCastle != null)
 						{
 							E(chaosCastle, EWarrior.Goblin, settings[0].m_nGoblins);
@@ -883,23 +883,23 @@ public partial class Battle: Stage
 							{
 								// Start-type resources are applied through D after the settings
 								// values were set through B.
-								btr.D(EBattleResource.OrderFood, A.TS.SS.VP.KM.HM.B);
-								btr.D(EBattleResource.Faith, A.TS.SS.VP.KM.HM.C);
+								btr.D(EBattleResource.OrderFood, global::A.TS.SS.VP.KM.HM.B);
+								btr.D(EBattleResource.Faith, global::A.TS.SS.VP.KM.HM.C);
 							}
 							else if ((int)this.Game.SharedState.BattleStartType == 1)
 							{
-								btr.D(EBattleResource.OrderFood, A.TS.SS.VP.KM.IM.B);
-								btr.D(EBattleResource.Faith, A.TS.SS.VP.KM.IM.C);
+								btr.D(EBattleResource.OrderFood, global::A.TS.SS.VP.KM.IM.B);
+								btr.D(EBattleResource.Faith, global::A.TS.SS.VP.KM.IM.C);
 								if (orderCastle != null)
 								{
-									E(orderCastle, EWarrior.Mercenary, A.TS.SS.VP.KM.IM.D);
+									E(orderCastle, EWarrior.Mercenary, global::A.TS.SS.VP.KM.IM.D);
 								}
 							}
 							if ((int)this.Game.SharedState.LastDifficulty == 1)
 							{
-								E(chaosCastle, EWarrior.Goblin, A.TS.SS.VP.KM.JM.A);
-								int enemyFood = A.TS.SS.VP.KM.JM.G + (A.TS.SS.VP.KM.JM.H * this.Game.SharedState.MapNumber);
-								int enemyBlood = A.TS.SS.VP.KM.JM.I + (A.TS.SS.VP.KM.JM.J * this.Game.SharedState.MapNumber);
+								E(chaosCastle, EWarrior.Goblin, global::A.TS.SS.VP.KM.JM.A);
+								int enemyFood = global::A.TS.SS.VP.KM.JM.G + (global::A.TS.SS.VP.KM.JM.H * this.Game.SharedState.MapNumber);
+								int enemyBlood = global::A.TS.SS.VP.KM.JM.I + (global::A.TS.SS.VP.KM.JM.J * this.Game.SharedState.MapNumber);
 								btr.D(EBattleResource.ChaosFood, enemyFood);
 								btr.D(EBattleResource.Rage, enemyBlood);
 							}
@@ -908,23 +908,23 @@ public partial class Battle: Stage
 						{
 							if ((int)this.Game.SharedState.BattleStartType == 0)
 							{
-								btr.D(EBattleResource.ChaosFood, A.TS.SS.VP.KM.HM.D);
-								btr.D(EBattleResource.Rage, A.TS.SS.VP.KM.HM.E);
+								btr.D(EBattleResource.ChaosFood, global::A.TS.SS.VP.KM.HM.D);
+								btr.D(EBattleResource.Rage, global::A.TS.SS.VP.KM.HM.E);
 							}
 							else if ((int)this.Game.SharedState.BattleStartType == 1)
 							{
-								btr.D(EBattleResource.ChaosFood, A.TS.SS.VP.KM.IM.E);
-								btr.D(EBattleResource.Rage, A.TS.SS.VP.KM.IM.F);
+								btr.D(EBattleResource.ChaosFood, global::A.TS.SS.VP.KM.IM.E);
+								btr.D(EBattleResource.Rage, global::A.TS.SS.VP.KM.IM.F);
 								if (chaosCastle != null)
 								{
-									E(chaosCastle, EWarrior.Goblin, A.TS.SS.VP.KM.IM.G);
+									E(chaosCastle, EWarrior.Goblin, global::A.TS.SS.VP.KM.IM.G);
 								}
 							}
 							if ((int)this.Game.SharedState.LastDifficulty == 1)
 							{
-								E(orderCastle, EWarrior.Mercenary, A.TS.SS.VP.KM.JM.B);
-								int enemyFood = A.TS.SS.VP.KM.JM.C + (A.TS.SS.VP.KM.JM.D * this.Game.SharedState.MapNumber);
-								int enemyFaith = A.TS.SS.VP.KM.JM.E + (A.TS.SS.VP.KM.JM.F * this.Game.SharedState.MapNumber);
+								E(orderCastle, EWarrior.Mercenary, global::A.TS.SS.VP.KM.JM.B);
+								int enemyFood = global::A.TS.SS.VP.KM.JM.C + (global::A.TS.SS.VP.KM.JM.D * this.Game.SharedState.MapNumber);
+								int enemyFaith = global::A.TS.SS.VP.KM.JM.E + (global::A.TS.SS.VP.KM.JM.F * this.Game.SharedState.MapNumber);
 								btr.D(EBattleResource.OrderFood, enemyFood);
 								btr.D(EBattleResource.Faith, enemyFaith);
 							}
@@ -965,7 +965,7 @@ public partial class Battle: Stage
 						btr.B(EBattleResource.ChaosFood, chaosFood);
 						int blood = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nBlood, settings[1].m_nBlood, t));
 						btr.B(EBattleResource.Rage, blood);
-						A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
+						global::A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
 						if (orderCastle != null)
 						{
 							int mercenaries = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nMercenaries, settings[1].m_nMercenaries, t));
@@ -975,7 +975,7 @@ public partial class Battle: Stage
 							int paladins = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nPaladins, settings[1].m_nPaladins, t));
 							E(orderCastle, EWarrior.Paladin, paladins);
 						}
-						A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
+						global::A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
 						if (chaosCastle != null)
 						{
 							int goblins = Mathf.RoundToInt(Mathf.Lerp(settings[0].m_nGoblins, settings[1].m_nGoblins, t));
@@ -1004,16 +1004,16 @@ public partial class Battle: Stage
 	}
 	protected void J()
 	{
-		foreach (A.W first in this.Game.World.get_A().get_A())
+		foreach (global::A.W first in this.Game.World.A.Buildings.All)
 		{
-			foreach (A.W second in this.Game.World.get_A().get_A())
+			foreach (global::A.W second in this.Game.World.A.Buildings.All)
 			{
-				if (first != second && (int)first.get_B() != 0 && (int)second.get_B() != 0)
+				if (first != second && (int)first.ObjectType != 0 && (int)second.ObjectType != 0)
 				{
-					float firstRadius = A.AH.B(first.get_B(), ((A.Z)first).get_B(), ((A.Z)first).get_B());
-					float secondRadius = A.AH.B(second.get_B(), ((A.Z)second).get_B(), ((A.Z)second).get_B());
+					float firstRadius = global::A.AH.B(first.ObjectType, ((global::A.Z)first).get_B(), ((global::A.Z)first).Radius);
+					float secondRadius = global::A.AH.B(second.ObjectType, ((global::A.Z)second).get_B(), ((global::A.Z)second).Radius);
 					float radiusSum = firstRadius + secondRadius;
-					float distance = (((A.M)first).get_B() - ((A.M)second).get_B()).magnitude;
+					float distance = (((global::A.M)first).Position - ((global::A.M)second).Position).magnitude;
 					if (distance <= radiusSum)
 					{
 					}
@@ -1027,18 +1027,18 @@ public partial class Battle: Stage
 		if ((int)btv == 4 && !this.E())
 		{
 			O();
-			bva.get_A().set_A(0.0f);
-			((Marketplace)bva.get_A()).get_A().set_A(0.0f);
-			bva.get_C().set_A(0f);
-			bva.get_A().set_B(true);
-			((A.AF)bva.get_A()).get_C().set_A(0.0f);
+			bva.Marketplace.set_A(0.0f);
+			((Marketplace)bva.Marketplace).Transition.set_A(0.0f);
+			bva.PanelSlideTimer.set_A(0f);
+			bva.Marketplace.set_B(true);
+			((Marketplace)bva.Marketplace).Transition.set_A(0.0f);
 		}
 	}
 	
 	public void E(EDayTime a, float b)
 	{
 		bty.set_A(a);
-		bty.get_A().set_A(b);
+		bty.Timer.set_A(b);
 		btb.B(a, b);
 	}
 	
@@ -1049,9 +1049,9 @@ public partial class Battle: Stage
 			O();
 			if (!F())
 			{
-				((Marketplace)bva.get_A()).get_A().set_A(0.0f);
+				((Marketplace)bva.Marketplace).Transition.set_A(0.0f);
 			}
-			bva.get_A().B();
+			bva.Marketplace.B();
 		}
 	}
 	
@@ -1065,15 +1065,15 @@ public partial class Battle: Stage
 			ELevelObj castleType = (ELevelObj)((int)g != 1 ? 2 : 1);
 			if (this.Game.World.get_A().A(castleType).Count > 0)
 			{
-				A.W castle = this.Game.World.get_A().A(castleType).First.Value;
+				global::A.W castle = this.Game.World.get_A().A(castleType).First.Value;
 				castle.get_B().P();
 			}
-			foreach (A.YB warrior in this.Game.World.get_A().A(g))
+			foreach (global::A.YB warrior in this.Game.World.A.Warriors.GetWarriors(g))
 			{
-				if (((A.Z)warrior).get_C() > 0 && !warrior.get_B().get_C())
+				if (((global::A.Z)warrior).get_C() > 0 && !warrior.get_B().Forced)
 				{
-					A.OJ soul = warrior.get_B();
-					soul.set_C((A.W)null);
+					global::A.OJ soul = warrior.get_B();
+					soul.Target = null;
 					soul.T();
 				}
 			}
@@ -1090,13 +1090,13 @@ public partial class Battle: Stage
 				{
 					bub.set_A(0f);
 				}
-				ESide enemySide = A.AH.A(g);
-				foreach (A.W building in this.Game.World.get_A().A(enemySide))
+				ESide enemySide = global::A.AH.A(g);
+				foreach (global::A.W building in this.Game.World.get_A().A(enemySide))
 				{
-					if (((A.Z)building).get_B())
+					if (btn.A((global::A.Z)building))
 					{
-						btn.A((A.Z)building, false);
-						btn.A((A.Z)building, enemySide, false);
+						btn.A((global::A.Z)building, false);
+						btn.A((global::A.Z)building, enemySide, false);
 					}
 				}
 			}
@@ -1108,19 +1108,19 @@ public partial class Battle: Stage
 	{
 		// A bonus offer is possible only on early maps, outside parkour, with few diamonds, and
 		// only when the random roll is at least bny.
-		bool orderEarlyMap = (int)this.Game.SharedState.Side == 1 && this.Game.SharedState.MapNumber < A.TS.SS.BK.A;
-		bool chaosEarlyMap = (int)this.Game.SharedState.Side == 0 && this.Game.SharedState.MapNumber < A.TS.SS.BK.B;
+		bool orderEarlyMap = (int)this.Game.SharedState.Side == 1 && this.Game.SharedState.MapNumber < global::A.TS.SS.BK.A;
+		bool chaosEarlyMap = (int)this.Game.SharedState.Side == 0 && this.Game.SharedState.MapNumber < global::A.TS.SS.BK.B;
 		float roll = UnityEngine.Random.value;
-		bool lowOnDiamonds = this.Game.SharedState.PlayerDiamonds.cpm() < A.TS.SS.BK.C;
+		bool lowOnDiamonds = this.Game.SharedState.PlayerDiamonds.cpm() < global::A.TS.SS.BK.C;
 		if (orderEarlyMap || chaosEarlyMap)
 		{
 			if (!this.E())
 			{
-				if (lowOnDiamonds && roll >= A.TS.SS.BK.bny)
+				if (lowOnDiamonds && roll >= global::A.TS.SS.BK.bny)
 				{
-					bva.set_A(cog());
+					bva.OfferItem = cog();
 					// 12 is cog's "nothing to offer" result.
-					if ((int)bva.get_A() == 12)
+					if ((int)bva.OfferItem == 12)
 					{
 						return false;
 					}
@@ -1153,12 +1153,12 @@ public partial class Battle: Stage
 	
 	protected bool H(EMarketplaceItem a)
 	{
-		A.OT itemType = Marketplace.ckq(a);
+		global::A.OT itemType = Marketplace.ckq(a);
 		// Only item types 6 and 3 whose count is below 10 qualify.
 		if ((int)itemType == 6 || (int)itemType == 3)
 		{
-			A.DJ item = this.Game.SharedState.ItemManager.A(a) as A.DJ;
-			if (item.C() < 10)
+			global::A.DJ item = this.Game.SharedState.ItemManager.A(a) as global::A.DJ;
+			if (item.C < 10)
 			{
 				return true;
 			}
@@ -1221,27 +1221,27 @@ public partial class Battle: Stage
 		}
 	}
 	
-	public bool E(A.W a, ELevelObj b)
+	public bool E(global::A.W a, ELevelObj b)
 	{
 		if (a == null)
 		{
 			return false;
 		}
-		ESide side = A.AH.cjz(b);
-		if (((A.Z)a).get_B() != side)
+		ESide side = global::A.AH.cjz(b);
+		if (((global::A.Z)a).get_B() != side)
 		{
 			return false;
 		}
 		// A non-empty slot of another type cannot take this object.
-		if ((int)a.get_B() != 0 && a.get_B() != b)
+		if ((int)a.ObjectType != 0 && a.ObjectType != b)
 		{
 			return false;
 		}
-		if (a.get_B() == b)
+		if (a.ObjectType == b)
 		{
 			// Upgrading the same type needs a soul in state 1 or 2 whose level is still below
 			// WM.A.
-			if (a.get_B() == null || ((int)a.get_B().get_C() != 1 && (int)a.get_B().get_C() != 2 || ((A.MJ)a.get_B()).get_E() >= A.TS.SS.VP.RN.WM.A))
+			if (a.get_B() == null || ((int)a.get_B().State != 1 && (int)a.get_B().State != 2 || ((global::A.MJ)a.get_B()).get_E() >= global::A.TS.SS.VP.RN.WM.A))
 			{
 				return false;
 			}
@@ -1255,7 +1255,7 @@ public partial class Battle: Stage
 	}
 	public GameObject E(ELevelObj a)
 	{
-		ESide side = A.AH.cjz(a);
+		ESide side = global::A.AH.cjz(a);
 		GameObject[] prefabs = (int)side != 1 ? m_prfbChaosLevelObjs : m_prfbOrderLevelObjs;
 		for (int i = 0; i < prefabs.Length; i += 1)
 		{
@@ -1269,7 +1269,7 @@ public partial class Battle: Stage
 		return null;
 	}
 	
-	public bool E(GameObject a, A.W b)
+	public bool E(GameObject a, global::A.W b)
 	{
 		LevelObjData levelObjData = a.GetComponent<LevelObjData>();
 		if (levelObjData == null)
@@ -1283,30 +1283,30 @@ public partial class Battle: Stage
 		}
 		// Type 0 is an empty slot, so the object is built there. Statistics count only for the
 		// player's own side.
-		if ((int)b.get_B() == 0)
+		if ((int)b.ObjectType == 0)
 		{
-			if (((A.Z)b).get_B() == this.Game.SharedState.Side)
+			if (((global::A.Z)b).get_B() == this.Game.SharedState.Side)
 			{
 				BattleStatistics.K += 1;
 				this.Game.SharedState.LastBattleMarketItemUses[(int)Marketplace.A(levelObj)] += 1;
 			}
-			A.W building = btt.A(b, a);
+			global::A.W building = btt.A(b, a);
 			building.get_B().F();
 			F(building);
 			return true;
 		}
-		else if (b.get_B() == levelObj)
+		else if (b.ObjectType == levelObj)
 		{
 			// Caps this value at 2 − XM.D / get_D(). For example, XM.D 4 with get_D 8 gives a cap
 			// of 1.5, and an existing lower value is kept.
-			b.get_B().get_F().set_A(Mathf.Min(b.get_B().get_F().get_A(), 2f - A.TS.SS.VP.RN.XM.D / b.get_B().get_D()));
-			b.get_B().set_C((A.XT)1);
-			A.LJ soul = b.get_B();
-			soul.set_E(((A.MJ)soul).get_E() + 1);
+			b.get_B().get_F().set_A(Mathf.Min(b.get_B().get_F().get_A(), 2f - global::A.TS.SS.VP.RN.XM.D / b.get_B().BuildTime));
+			b.get_B().State = (global::A.XT)1;
+			global::A.LJ soul = b.get_B();
+			soul.set_E(((global::A.MJ)soul).get_E() + 1);
 			// Reaching level WM.A counts by upgraded type; every other upgrade counts in J.
-			if (((A.MJ)b.get_B()).get_E() == A.TS.SS.VP.RN.WM.A)
+			if (((global::A.MJ)b.get_B()).get_E() == global::A.TS.SS.VP.RN.WM.A)
 			{
-				ELevelObj upgradedType = b.get_B().get_C().get_B();
+				ELevelObj upgradedType = b.ObjectType;
 				switch ((int)upgradedType - 3)
 				{
 					case 0:
@@ -1337,10 +1337,10 @@ public partial class Battle: Stage
 			{
 				this.Game.World.get_A().A(levelObj);
 			}
-			((A.Z)b).set_C(((A.Z)b).get_C() + ((int)b.get_B().get_C() != 2 ? ((A.Z)b).get_C() * A.TS.SS.VP.RN.WM.bpf : ((A.Z)b).get_D() * (A.TS.SS.VP.RN.WM.bpf - 1f)));
+			((global::A.Z)b).set_C(((global::A.Z)b).get_C() + ((int)b.get_B().State != 2 ? ((global::A.Z)b).get_C() * global::A.TS.SS.VP.RN.WM.bpf : ((global::A.Z)b).get_D() * (global::A.TS.SS.VP.RN.WM.bpf - 1f)));
 			btt.A(b);
 			I();
-			if (((A.Z)b).get_B() == this.Game.SharedState.Side)
+			if (((global::A.Z)b).get_B() == this.Game.SharedState.Side)
 			{
 				b.get_B().D();
 			}
@@ -1356,8 +1356,8 @@ public partial class Battle: Stage
 		{
 			return;
 		}
-		// Places without the validity checks or statistics that E(GameObject, A.W) applies.
-		A.W building = btt.A(a, b);
+		// Places without the validity checks or statistics that E(GameObject, global::A.W) applies.
+		global::A.W building = btt.A(a, b);
 		building.get_B().F();
 	}
 	
@@ -1365,7 +1365,7 @@ public partial class Battle: Stage
 	{
 		BattleStatistics.O += 1;
 		bvz = 0f;
-		E(A.UU.C, 1);
+		E(global::A.UU.C, 1);
 		BattleStatistics.RB += 2;
 		bool spawning = coq(this.Game.SharedState.Side);
 		bwa = spawning;
@@ -1388,8 +1388,8 @@ public partial class Battle: Stage
 		ELevelObj castleType = (ELevelObj)((int)a != 1 ? 2 : 1);
 		if (this.Game.World.get_A().A(castleType).Count > 0)
 		{
-			A.W castle = this.Game.World.get_A().A(castleType).First.Value;
-			level = ((A.MJ)castle.get_B()).get_E();
+			global::A.W castle = this.Game.World.get_A().A(castleType).First.Value;
+			level = ((global::A.MJ)castle.get_B()).get_E();
 		}
 		return level;
 	}
@@ -1399,10 +1399,10 @@ public partial class Battle: Stage
 		int count = 0;
 		// Types 5 and 6 are capped by WM.A and other types by the castle level. Only living
 		// entries below the cap count.
-		int maxLevel = (int)a != 5 && (int)a != 6 ? cop(b) : A.TS.SS.VP.RN.WM.A;
-		foreach (A.W building in this.Game.World.get_A().A(a))
+		int maxLevel = (int)a != 5 && (int)a != 6 ? cop(b) : global::A.TS.SS.VP.RN.WM.A;
+		foreach (global::A.W building in this.Game.World.get_A().A(a))
 		{
-			if (((A.Z)building).get_B() == b && ((A.Z)building).get_C() > 0 && ((A.MJ)building.get_B()).get_E() < maxLevel)
+			if (((global::A.Z)building).get_B() == b && ((global::A.Z)building).get_C() > 0 && ((global::A.MJ)building.get_B()).get_E() < maxLevel)
 			{
 				count += 1;
 			}
@@ -1413,9 +1413,9 @@ public partial class Battle: Stage
 	public int F(ELevelObj a, ESide b)
 	{
 		int count = 0;
-		foreach (A.W building in this.Game.World.get_A().A(a))
+		foreach (global::A.W building in this.Game.World.get_A().A(a))
 		{
-			if (((A.Z)building).get_B() == b)
+			if (((global::A.Z)building).get_B() == b)
 			{
 				count += 1;
 			}
@@ -1426,10 +1426,10 @@ public partial class Battle: Stage
 	public int E(EEnchantment a)
 	{
 		int count = 0;
-		ESide side = A.AH.ckf(a);
-		foreach (A.W building in this.Game.World.get_A().A(side))
+		ESide side = global::A.AH.ckf(a);
+		foreach (global::A.W building in this.Game.World.get_A().A(side))
 		{
-			if (building.get_B().get_C() == a)
+			if (building.get_B().Enchantment == a)
 			{
 				count += 1;
 			}
@@ -1439,7 +1439,7 @@ public partial class Battle: Stage
 	
 	public int E(ELevelObj a, ref float b)
 	{
-		ESide side = A.AH.cjz(a);
+		ESide side = global::A.AH.cjz(a);
 		return E(a, side, ref b);
 	}
 	
@@ -1448,9 +1448,9 @@ public partial class Battle: Stage
 		int matching = 0;
 		int built = 0;
 		int emptyPlaces = 0;
-		foreach (A.W building in this.Game.World.get_A().A(b))
+		foreach (global::A.W building in this.Game.World.get_A().A(b))
 		{
-			ELevelObj type = building.get_B();
+			ELevelObj type = building.ObjectType;
 			if ((int)type == 0)
 			{
 				emptyPlaces += 1;
@@ -1459,7 +1459,7 @@ public partial class Battle: Stage
 			{
 				built += 1;
 			}
-			if (type == a && ((A.Z)building).get_C() > 0)
+			if (type == a && ((global::A.Z)building).get_C() > 0)
 			{
 				matching += 1;
 			}
@@ -1472,17 +1472,17 @@ public partial class Battle: Stage
 	
 	public bool E(EWarrior a)
 	{
-		ESide side = A.AH.ckc(a);
+		ESide side = global::A.AH.ckc(a);
 		ELevelObj castleType = (ELevelObj)((int)side != 1 ? 2 : 1);
-		A.W castle = this.Game.World.get_A().chj(castleType);
-		if (((A.Z)castle).get_C() > 0 && (int)castle.get_B().get_C() == 0)
+		global::A.W castle = this.Game.World.get_A().chj(castleType);
+		if (((global::A.Z)castle).get_C() > 0 && (int)castle.get_B().State == 0)
 		{
 			return E(castle, a);
 		}
 		return false;
 	}
 	
-	public bool E(A.W a, EWarrior b, int g)
+	public bool E(global::A.W a, EWarrior b, int g)
 	{
 		// Spawns one at a time and stops at the first failure. A count of zero or less spawns
 		// nothing and returns true. The single-spawn overload shown always returns true.
@@ -1498,9 +1498,9 @@ public partial class Battle: Stage
 		return true;
 	}
 	
-	public bool E(A.W a, EWarrior b)
+	public bool E(global::A.W a, EWarrior b)
 	{
-		ESide side = A.AH.ckc(b);
+		ESide side = global::A.AH.ckc(b);
 		bool spawning = coq(side);
 		btt.A(a, b, spawning);
 		btt.cjq(b);
@@ -1515,35 +1515,35 @@ public partial class Battle: Stage
 	
 	public void N()
 	{
-		btv = (A.GT)10;
+		btv = (global::A.GT)10;
 		btx.A();
-		btp.set_B(true);
+		btp.B = true;
 	}
 	
-	public A.Z E(Vector3 a, ESide b, A.W g, bool r)
+	public global::A.Z E(Vector3 a, ESide b, global::A.W g, bool r)
 	{
 		int candidates = 0;
-		A.Z target = null;
-		ESide enemySide = A.AH.A(b);
-		LinkedList<A.Z> targets = (int)enemySide != 1 ? btn.beu : btn.bet;
+		global::A.Z target = null;
+		ESide enemySide = global::A.AH.A(b);
+		LinkedList<global::A.SceneObject> targets = (int)enemySide != 1 ? btn.beu : btn.bet;
 		if (r)
 		{
 			// Targets are only drawn from the list when r is set. If nothing is picked, the world
 			// search below decides.
-			foreach (A.Z entity in targets)
+			foreach (global::A.Z entity in targets)
 			{
 				if (entity.get_C() > 0 && entity.get_B() != b)
 				{
-					A.W building = entity as A.W;
+					global::A.W building = entity as global::A.W;
 					if (building != null)
 					{
-						if (building != g && building.get_B())
+						if (building != g && building.Enabled)
 						{
-							A.LJ buildingSoul = building.get_B();
-							if (buildingSoul != null && (int)buildingSoul.get_C() != 1)
+							global::A.LJ buildingSoul = building.get_B();
+							if (buildingSoul != null && (int)buildingSoul.State != 1)
 							{
 								candidates += 1;
-								bool pick = A.TS.VJ.B(0, candidates) == 1;
+								bool pick = global::A.TS.VJ.B(0, candidates) == 1;
 								if (pick)
 								{
 									target = building;
@@ -1553,14 +1553,14 @@ public partial class Battle: Stage
 					}
 					else
 					{
-						A.YB warrior = entity as A.YB;
+						global::A.YB warrior = entity as global::A.YB;
 						if (warrior != null)
 						{
-							A.OJ warriorSoul = warrior.get_B();
+							global::A.OJ warriorSoul = warrior.get_B();
 							if (warriorSoul != null)
 							{
 								candidates += 1;
-								bool pick = A.TS.VJ.B(1, candidates) == 1;
+								bool pick = global::A.TS.VJ.B(1, candidates) == 1;
 								if (pick)
 								{
 									target = warrior;
@@ -1573,20 +1573,20 @@ public partial class Battle: Stage
 		}
 		if (target == null)
 		{
-			target = this.Game.World.get_A().A(a, enemySide, g, r);
+			target = this.Game.World.A.Buildings.A(a, enemySide, g, r);
 		}
 		return target;
 	}
 	
-	public void E(A.YB a)
+	public void E(global::A.YB a)
 	{
 		J(a);
 	}
 	
-	public void E(A.W a)
+	public void E(global::A.W a)
 	{
-		ELevelObj type = a.get_B();
-		ESide side = ((A.Z)a).get_B();
+		ELevelObj type = a.ObjectType;
+		ESide side = ((global::A.Z)a).get_B();
 		// In state 5 destruction is ignored entirely.
 		if ((int)btv == 5)
 		{
@@ -1594,7 +1594,7 @@ public partial class Battle: Stage
 		}
 		L(a);
 		// Type 10 is cleaned up by L but counts in no statistics and can end no battle.
-		if ((int)a.get_B() == 10 || (int)((A.Z)a).get_B() == 10)
+		if ((int)a.ObjectType == 10 || (int)((global::A.Z)a).get_B() == 10)
 		{
 			return;
 		}
@@ -1613,13 +1613,13 @@ public partial class Battle: Stage
 		}
 		if (this.E())
 		{
-			bvl.A(type);
+			bvl.OnLevelObjectTapped(type);
 		}
 		// Losing a castle ends the battle. LastGame records which castle fell (values 0–3) and
 		// whether the player won.
 		if ((int)side == 2 && (int)type == 1)
 		{
-			btw.D((A.M)a, A.TS.SS.VP.XO.B);
+			btw.D((global::A.M)a, global::A.TS.SS.VP.XO.B);
 			if ((int)this.Game.SharedState.Side == 1)
 			{
 				E(m_texEndInVictory, m_sndFanfareVictory);
@@ -1634,7 +1634,7 @@ public partial class Battle: Stage
 		}
 		else if ((int)side == 1 && (int)type == 2)
 		{
-			btw.D((A.M)a, A.TS.SS.VP.XO.B);
+			btw.D((global::A.M)a, global::A.TS.SS.VP.XO.B);
 			if ((int)this.Game.SharedState.Side == 1)
 			{
 				E(m_texEndInVictory, m_sndFanfareVictory);
@@ -1650,7 +1650,7 @@ public partial class Battle: Stage
 		I();
 	}
 	
-	public void F(A.W a)
+	public void F(global::A.W a)
 	{
 		I();
 	}
@@ -1662,7 +1662,7 @@ public partial class Battle: Stage
 		{
 			N();
 			btb.E();
-			foreach (A.YB warrior in this.Game.World.get_A().get_A())
+			foreach (global::A.YB warrior in this.Game.World.get_A().get_A())
 			{
 				btt.B(warrior);
 			}
@@ -1678,13 +1678,13 @@ public partial class Battle: Stage
 	{
 		if ((int)btv == 10)
 		{
-			btv = (A.GT)2;
+			btv = (global::A.GT)2;
 			btb.C();
-			foreach (A.YB warrior in this.Game.World.get_A().get_A())
+			foreach (global::A.YB warrior in this.Game.World.get_A().get_A())
 			{
 				God.A(warrior);
 			}
-			btp.set_B(false);
+			btp.B = false;
 			if (bwb)
 			{
 				bwb = false;
@@ -1697,7 +1697,7 @@ public partial class Battle: Stage
 	{
 		if ((int)btv == 10)
 		{
-			btv = (A.GT)3;
+			btv = (global::A.GT)3;
 			btx.A();
 			btb.E();
 			if (this.Game.MusicPlayer.clip != m_musicPause || !this.Game.MusicPlayer.isPlaying)
@@ -1705,7 +1705,7 @@ public partial class Battle: Stage
 				this.Game.MusicPlayer.clip = m_musicPause;
 				this.Game.MusicPlayer.Play();
 			}
-			foreach (A.YB warrior in this.Game.World.get_A().get_A())
+			foreach (global::A.YB warrior in this.Game.World.get_A().get_A())
 			{
 				btt.B(warrior);
 			}
@@ -1716,9 +1716,9 @@ public partial class Battle: Stage
 	{
 		if ((int)btv == 2)
 		{
-			btv = (A.GT)5;
+			btv = (global::A.GT)5;
 			btb.C();
-			foreach (A.YB warrior in this.Game.World.get_A().get_A())
+			foreach (global::A.YB warrior in this.Game.World.get_A().get_A())
 			{
 				God.A(warrior);
 			}
@@ -1729,8 +1729,8 @@ public partial class Battle: Stage
 	{
 		if ((int)btv == 2)
 		{
-			btv = (A.GT)11;
-			buy.A(this.Game.SharedState.Side, (A.OG.NG)1);
+			btv = (global::A.GT)11;
+			buy.A(this.Game.SharedState.Side, (global::A.OG.NG)1);
 		}
 	}
 	
@@ -1738,45 +1738,45 @@ public partial class Battle: Stage
 	{
 		if ((int)btv == 11)
 		{
-			btv = (A.GT)9;
+			btv = (global::A.GT)9;
 			this.Game.SharedState.LastGame = (ELastGame)4;
 			BB();
-			buy.A(this.Game.SharedState.Side, (A.OG.NG)0);
+			buy.A(this.Game.SharedState.Side, (global::A.OG.NG)0);
 		}
 	}
 	
-	protected void G(A.W a)
+	protected void G(global::A.W a)
 	{
 		// Side 3 counts as attacked by the player; otherwise the attackers are the opponents of
 		// the entity's side.
-		ESide attackerSide = (int)((A.Z)a).get_B() != 3 ? A.AH.A(((A.Z)a).get_B()) : this.Game.SharedState.Side;
-		ESide defenderSide = A.AH.A(attackerSide);
+		ESide attackerSide = (int)((global::A.Z)a).get_B() != 3 ? global::A.AH.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
+		ESide defenderSide = global::A.AH.A(attackerSide);
 		int targetCount = btn.A(defenderSide);
-		foreach (A.YB warrior in this.Game.World.get_A().A(attackerSide))
+		foreach (global::A.YB warrior in this.Game.World.A.Warriors.GetWarriors(attackerSide))
 		{
 			// For a soul in state 7 only warriors of type 2 react.
-			if ((int)a.get_B().get_C() == 7 && (int)warrior.get_B() != 2)
+			if ((int)a.get_B().State == 7 && (int)warrior.Warrior != 2)
 			{
 				continue;
 			}
-			if (((A.Z)warrior).get_C() > 0)
+			if (((global::A.Z)warrior).get_C() > 0)
 			{
-				A.OJ soul = warrior.get_B();
+				global::A.OJ soul = warrior.get_B();
 				if (soul != null)
 				{
 					if (soul.get_C().A(ESpell.T) > 0f)
 					{
 						continue;
 					}
-					A.MC currentTask = soul.get_C() as A.MC;
-					if ((int)soul.get_C() == 3 && currentTask != null)
+					global::A.Z currentTask = soul.Target;
+					if ((int)soul.State == 3 && currentTask != null)
 					{
-						bool retarget = A.TS.VJ.B(0, targetCount) == 0;
+						bool retarget = global::A.TS.VJ.B(0, targetCount) == 0;
 						if (retarget)
 						{
-							if (soul.get_C() == a)
+							if (soul.Target == a)
 							{
-								soul.set_C((A.W)null);
+								soul.Target = null;
 							}
 							soul.G(a);
 							soul.S();
@@ -1787,26 +1787,26 @@ public partial class Battle: Stage
 		}
 	}
 	
-	protected void F(A.YB a)
+	protected void F(global::A.YB a)
 	{
-		ESide attackerSide = (int)((A.Z)a).get_B() != 2 ? A.AH.A(((A.Z)a).get_B()) : this.Game.SharedState.Side;
-		ESide defenderSide = A.AH.A(attackerSide);
+		ESide attackerSide = (int)((global::A.Z)a).get_B() != 2 ? global::A.AH.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
+		ESide defenderSide = global::A.AH.A(attackerSide);
 		int targetCount = btn.A(defenderSide);
-		foreach (A.YB warrior in this.Game.World.get_A().A(attackerSide))
+		foreach (global::A.YB warrior in this.Game.World.A.Warriors.GetWarriors(attackerSide))
 		{
-			if (((A.Z)warrior).get_C() > 0)
+			if (((global::A.Z)warrior).get_C() > 0)
 			{
-				A.OJ soul = warrior.get_B();
+				global::A.OJ soul = warrior.get_B();
 				if (soul != null)
 				{
 					if (soul.get_C().A(ESpell.S) > 0f)
 					{
 						continue;
 					}
-					A.MC currentTask = soul.get_C() as A.MC;
-					if ((int)soul.get_C() == 4 && currentTask != null)
+					global::A.Z currentTask = soul.Target;
+					if ((int)soul.State == 4 && currentTask != null)
 					{
-						bool retarget = A.TS.VJ.B(0, targetCount) == 0;
+						bool retarget = global::A.TS.VJ.B(0, targetCount) == 0;
 						if (retarget)
 						{
 							soul.G(a);
@@ -1818,48 +1818,48 @@ public partial class Battle: Stage
 		}
 	}
 	
-	protected void E(A.Z a)
+	protected void E(global::A.Z a)
 	{
-		if (a is A.W)
+		if (a is global::A.W)
 		{
-			H(a as A.W);
+			H(a as global::A.W);
 		}
 		else
 		{
-			G(a as A.YB);
+			G(a as global::A.YB);
 		}
 	}
 	
-	protected void H(A.W a)
+	protected void H(global::A.W a)
 	{
-		ESide attackerSide = (int)((A.Z)a).get_B() != 3 ? A.AH.A(((A.Z)a).get_B()) : this.Game.SharedState.Side;
-		A.LJ buildingSoul = a.get_B();
+		ESide attackerSide = (int)((global::A.Z)a).get_B() != 3 ? global::A.AH.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
+		global::A.LJ buildingSoul = a.get_B();
 		if (buildingSoul == null)
 		{
 			return;
 		}
-		foreach (A.YB warrior in this.Game.World.get_A().A(attackerSide))
+		foreach (global::A.YB warrior in this.Game.World.A.Warriors.GetWarriors(attackerSide))
 		{
-			if (((A.Z)warrior).get_C() > 0)
+			if (((global::A.Z)warrior).get_C() > 0)
 			{
-				A.OJ soul = warrior.get_B();
+				global::A.OJ soul = warrior.get_B();
 				if (soul != null)
 				{
 					if (soul.get_C().A(ESpell.T) > 0f)
 					{
 						continue;
 					}
-					A.MC currentTask = soul.get_C() as A.MC;
+					global::A.Z currentTask = soul.Target;
 					if (currentTask != null)
 					{
-						A.LJ taskTarget = currentTask.get_A() as A.LJ;
+						global::A.LJ taskTarget = currentTask is global::A.W ? ((global::A.W)currentTask).get_B() : null;
 						if (taskTarget == buildingSoul)
 						{
-							soul.set_C(a);
-							if ((int)soul.get_C() == 3)
+							soul.Target = a;
+							if ((int)soul.State == 3)
 							{
 								bool canTargetAll = soul.get_C().A(ESpell.T) == 0f;
-								A.Z newTarget = E(((A.M)warrior).get_B(), ((A.Z)warrior).get_B(), soul.get_C(), canTargetAll);
+								global::A.Z newTarget = E(((global::A.M)warrior).Position, ((global::A.Z)warrior).get_B(), soul.Home, canTargetAll);
 								bool sameTarget = newTarget == a;
 								if (sameTarget)
 								{
@@ -1875,37 +1875,37 @@ public partial class Battle: Stage
 		}
 	}
 	
-	protected void G(A.YB a)
+	protected void G(global::A.YB a)
 	{
-		ESide attackerSide = (int)((A.Z)a).get_B() != 2 ? A.AH.A(((A.Z)a).get_B()) : this.Game.SharedState.Side;
-		A.OJ targetSoul = a.get_B();
+		ESide attackerSide = (int)((global::A.Z)a).get_B() != 2 ? global::A.AH.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
+		global::A.OJ targetSoul = a.get_B();
 		if (targetSoul == null)
 		{
 			return;
 		}
-		foreach (A.YB warrior in this.Game.World.get_A().A(attackerSide))
+		foreach (global::A.YB warrior in this.Game.World.A.Warriors.GetWarriors(attackerSide))
 		{
-			if (((A.Z)warrior).get_C() > 0)
+			if (((global::A.Z)warrior).get_C() > 0)
 			{
-				A.OJ soul = warrior.get_B();
+				global::A.OJ soul = warrior.get_B();
 				if (soul != null)
 				{
 					if (soul.get_C().A(ESpell.S) > 0f)
 					{
 						continue;
 					}
-					if (soul.get_C() == a)
+					if (soul.Target == a)
 					{
-						soul.set_C((A.YB)null);
+						soul.Target = null;
 					}
-					A.MC currentTask = soul.get_C() as A.MC;
+					global::A.Z currentTask = soul.Target;
 					if (currentTask != null)
 					{
-						A.OJ taskTarget = currentTask.get_A() as A.OJ;
-						if (taskTarget == targetSoul && (int)soul.get_C() == 4)
+						global::A.OJ taskTarget = currentTask is global::A.YB ? ((global::A.YB)currentTask).get_B() : null;
+						if (taskTarget == targetSoul && (int)soul.State == 4)
 						{
 							bool canTargetAll = soul.get_C().A(ESpell.S) == 0f;
-							A.Z newTarget = E(((A.M)warrior).get_B(), ((A.Z)warrior).get_B(), soul.get_C(), canTargetAll);
+							global::A.Z newTarget = E(((global::A.M)warrior).Position, ((global::A.Z)warrior).get_B(), soul.Home, canTargetAll);
 							soul.D(newTarget);
 							soul.S();
 							soul.N();
@@ -1916,23 +1916,23 @@ public partial class Battle: Stage
 		}
 	}
 	
-	public void F(A.Z a)
+	public void F(global::A.Z a)
 	{
-		if (a is A.W)
+		if (a is global::A.W)
 		{
-			I(a as A.W);
+			I(a as global::A.W);
 		}
 		else
 		{
-			H(a as A.YB);
+			H(a as global::A.YB);
 		}
 	}
 	
-	public void I(A.W a)
+	public void I(global::A.W a)
 	{
 		if (a != null)
 		{
-			A.LJ soul = a.get_B();
+			global::A.LJ soul = a.get_B();
 			if (soul != null)
 			{
 				G(a);
@@ -1940,11 +1940,11 @@ public partial class Battle: Stage
 		}
 	}
 	
-	public void H(A.YB a)
+	public void H(global::A.YB a)
 	{
 		if (a != null)
 		{
-			A.OJ soul = a.get_B();
+			global::A.OJ soul = a.get_B();
 			if (soul != null)
 			{
 				F(a);
@@ -1952,23 +1952,23 @@ public partial class Battle: Stage
 		}
 	}
 	
-	public void G(A.Z a)
+	public void G(global::A.Z a)
 	{
-		if (a is A.W)
+		if (a is global::A.W)
 		{
-			J(a as A.W);
+			J(a as global::A.W);
 		}
 		else
 		{
-			I(a as A.YB);
+			I(a as global::A.YB);
 		}
 	}
 	
-	public void J(A.W a)
+	public void J(global::A.W a)
 	{
 		if (a != null)
 		{
-			A.LJ soul = a.get_B();
+			global::A.LJ soul = a.get_B();
 			if (soul != null)
 			{
 				H(a);
@@ -1976,11 +1976,11 @@ public partial class Battle: Stage
 		}
 	}
 	
-	public void I(A.YB a)
+	public void I(global::A.YB a)
 	{
 		if (a != null)
 		{
-			A.OJ soul = a.get_B();
+			global::A.OJ soul = a.get_B();
 			if (soul != null)
 			{
 				G(a);
@@ -1988,7 +1988,7 @@ public partial class Battle: Stage
 		}
 	}
 	
-	public void H(A.Z a)
+	public void H(global::A.Z a)
 	{
 		// Own-side entities cannot be toggled.
 		if (a.get_B() == this.Game.SharedState.Side)
@@ -2007,11 +2007,11 @@ public partial class Battle: Stage
 		// warriors are retargeted right away.
 		if (this.Multiplayer)
 		{
-			bto.A(newTargeted, ((A.M)a).get_B());
+			bto.A(newTargeted, ((global::A.M)a).Position);
 		}
 		else
 		{
-			ESide enemySide = A.AH.A(this.Game.SharedState.Side);
+			ESide enemySide = global::A.AH.A(this.Game.SharedState.Side);
 			btn.A(a, enemySide, newTargeted);
 			if (newTargeted)
 			{
@@ -2029,14 +2029,14 @@ public partial class Battle: Stage
 		// sets bvd, nothing here runs.
 		if (bvd != null && !bve.B())
 		{
-			bve.C(a, A.TS.SS.QS.ES.A);
+			bve.C(a, global::A.TS.SS.QS.ES.A);
 		}
 		if (bve.B() && btd == null)
 		{
 			btd = this.Game.World.get_A().A();
 			btd.set_B(bvd);
 			btd.D();
-			((A.L)btd).set_B(new Vector2((float)(Stage.ScreenWidth / 2), Stage.ScreenHeight * 0.35f));
+			((global::A.L)btd).set_B(new Vector2((float)(Stage.ScreenWidth / 2), Stage.ScreenHeight * 0.35f));
 			btd.set_C(1.50001f);
 			btd.set_F(0.001f);
 			btb.D();
@@ -2046,33 +2046,33 @@ public partial class Battle: Stage
 		{
 			if (!bvb.B())
 			{
-				bvb.C(a, A.TS.SS.QS.ES.B);
-				float elapsed = bvb.get_A() * A.TS.SS.QS.ES.B;
-				btd.set_F(Mathf.Min(1f, elapsed / A.TS.SS.QS.ES.C));
-				A.US progress = new A.US(Mathf.Min(1f, elapsed / A.TS.SS.QS.ES.D));
+				bvb.C(a, global::A.TS.SS.QS.ES.B);
+				float elapsed = bvb.get_A() * global::A.TS.SS.QS.ES.B;
+				btd.set_F(Mathf.Min(1f, elapsed / global::A.TS.SS.QS.ES.C));
+				global::A.US progress = new global::A.US(Mathf.Min(1f, elapsed / global::A.TS.SS.QS.ES.D));
 				// Bounce rises linearly to 1 at progress I, then falls to 0 at progress 0.85. For
 				// example, with I = 0.5, progress 0.25 and 0.675 both give 0.5. The wobble is
 				// H·sin(bounce·π).
-				A.US bounce = new A.US((progress.get_A() <= A.TS.SS.QS.ES.I) ? (progress.get_A() / A.TS.SS.QS.ES.I) : ((0.85f - progress.get_A()) / (0.85f - A.TS.SS.QS.ES.I)));
-				float wobble = A.TS.SS.QS.ES.H * Mathf.Sin(bounce.get_A() * 3.14159274f * 1f);
+				global::A.US bounce = new global::A.US((progress.get_A() <= global::A.TS.SS.QS.ES.I) ? (progress.get_A() / global::A.TS.SS.QS.ES.I) : ((0.85f - progress.get_A()) / (0.85f - global::A.TS.SS.QS.ES.I)));
+				float wobble = global::A.TS.SS.QS.ES.H * Mathf.Sin(bounce.get_A() * 3.14159274f * 1f);
 				// Zero until the entry phase of length ES.D ends, then runs 0→1 over the rest of
 				// ES.B. It is squared on the next line so the exit starts slowly.
-				A.US exit = new A.US((elapsed <= A.TS.SS.QS.ES.D) ? 0f : ((elapsed - A.TS.SS.QS.ES.D) / (A.TS.SS.QS.ES.B - A.TS.SS.QS.ES.D)));
+				global::A.US exit = new global::A.US((elapsed <= global::A.TS.SS.QS.ES.D) ? 0f : ((elapsed - global::A.TS.SS.QS.ES.D) / (global::A.TS.SS.QS.ES.B - global::A.TS.SS.QS.ES.D)));
 				exit.set_A(exit.get_A() * exit.get_A());
-				btd.set_D(A.TS.SS.QS.ES.E * progress.get_B() + A.TS.SS.QS.ES.F * progress.get_A() + (A.TS.SS.QS.ES.G - A.TS.SS.QS.ES.F) * exit.get_A() + wobble);
+				btd.set_D(global::A.TS.SS.QS.ES.E * progress.get_B() + global::A.TS.SS.QS.ES.F * progress.get_A() + (global::A.TS.SS.QS.ES.G - global::A.TS.SS.QS.ES.F) * exit.get_A() + wobble);
 			}
 			if (!bvf.B())
 			{
 				// The fade starts XP.A seconds before the end-screen animation finishes, so the
 				// two overlap.
-				float fadeDelay = A.TS.SS.QS.ES.B - A.TS.SS.CQ.XP.A;
+				float fadeDelay = global::A.TS.SS.QS.ES.B - global::A.TS.SS.CQ.XP.A;
 				bvf.C(a, fadeDelay);
 				if (bvf.B())
 				{
 					// A NextSide of 0 means none was chosen, so the fade uses the player's own
 					// side.
 					ESide fadeSide = (int)this.Game.SharedState.NextSide == 0 ? this.Game.SharedState.Side : this.Game.SharedState.NextSide;
-					buy.A(fadeSide, (A.OG.NG)2);
+					buy.A(fadeSide, (global::A.OG.NG)2);
 				}
 			}
 		}
@@ -2103,7 +2103,7 @@ public partial class Battle: Stage
 			but = a;
 			if (!coo())
 			{
-				foreach (A.YB warrior in this.Game.World.get_A().get_A())
+				foreach (global::A.YB warrior in this.Game.World.get_A().get_A())
 				{
 					btt.A(warrior);
 				}
@@ -2111,32 +2111,32 @@ public partial class Battle: Stage
 		}
 	}
 	
-	protected void E(List<A.EJ> a)
+	protected void E(List<global::A.EJ> a)
 	{
-		foreach (A.EJ entry in a)
+		foreach (global::A.EJ entry in a)
 		{
 			// Adds G × B each call and never exceeds B. For example, 5 with G 0.1 and B 10 becomes
 			// 6.
-			entry.set_A(Mathf.Min(entry.get_A() + entry.get_G() * entry.get_B(), entry.get_B()));
+			entry.Health = Mathf.Min(entry.Health + entry.HealAtHome * entry.MaxHealth, entry.MaxHealth);
 		}
 	}
 	
-	protected void K(A.W a)
+	protected void K(global::A.W a)
 	{
 		E(a.get_B().get_C().get_A());
 		E(a.get_B().get_D().get_A());
 	}
 	
-	protected void E(A.AC a, float b)
+	protected void E(global::A.AC a, float b)
 	{
-		if (bwh.cnd(b, A.TS.SS.VP.TO.PB))
+		if (bwh.cnd(b, global::A.TS.SS.VP.TO.PB))
 		{
-			A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
+			global::A.W orderCastle = a.get_A().chj(ELevelObj.Castle);
 			if (orderCastle != null)
 			{
 				K(orderCastle);
 			}
-			A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
+			global::A.W chaosCastle = a.get_A().chj(ELevelObj.MainCamp);
 			if (chaosCastle != null)
 			{
 				K(chaosCastle);
@@ -2162,7 +2162,7 @@ public partial class Battle: Stage
 		
 	}
 	
-	public override void C(A.AC a, float b)
+	public override void C(global::A.AC a, float b)
 	{
 		base.C(a, b);
 		if (bul)
@@ -2249,7 +2249,7 @@ public partial class Battle: Stage
 		{
 			if ((int)btv != 7 && bts != null)
 			{
-				bts.C(b);
+				bts.Update(b);
 				btw.A(0.1f);
 			}
 			if (!coo())
@@ -2259,16 +2259,16 @@ public partial class Battle: Stage
 				// 0.02, 0.02 and 0.01. A b of zero or less runs no step.
 				for (float remaining = b; remaining > 0.0f; )
 				{
-					float step = Mathf.Min(remaining, A.TS.SS.VP.OM.F);
+					float step = Mathf.Min(remaining, global::A.TS.SS.VP.OM.F);
 					remaining -= step;
-					bty.A(step);
+					bty.Update(step);
 					G(step);
-					a.get_A().A(step);
-					foreach (A.W building in this.Game.World.get_A().get_A())
+					a.A.Warriors.RefreshTargets();
+					foreach (global::A.W building in this.Game.World.A.Buildings.All)
 					{
 						building.get_B().A(step);
 					}
-					foreach (A.YB warrior in this.Game.World.get_A().get_A())
+					foreach (global::A.YB warrior in this.Game.World.get_A().get_A())
 					{
 						warrior.get_B().A(step);
 					}
@@ -2277,7 +2277,7 @@ public partial class Battle: Stage
 						bto.coe();
 					}
 					btt.B(step);
-					a.get_A().A(step);
+					a.A.Warriors.RefreshTargets();
 					// The AI does not run in state 0.
 					if ((int)btv != 0)
 					{
@@ -2285,7 +2285,7 @@ public partial class Battle: Stage
 					}
 					E(a, step);
 					btt.cjp();
-					bus.A(step);
+					bus.Update(step);
 				}
 			}
 			if (bvm != null)
@@ -2294,24 +2294,24 @@ public partial class Battle: Stage
 			}
 			if (bvl != null)
 			{
-				if (((A.AF)bvl.get_A()).get_C().cna())
+				if (bvl.BuildingView.Tween.cna())
 				{
 					StoryManager.A(b, this.Game.Stylus);
 				}
-				bvl.F(b);
+				bvl.Update(b);
 			}
 			Lights.A();
 			// State 6 animates with a fixed delta of 10.
 			float animationDelta = (int)btv == 6 ? 10f : b * but;
 			a.get_A().A(animationDelta);
-			foreach (A.W building in a.get_A().get_A())
+			foreach (global::A.W building in a.A.Buildings.All)
 			{
-				A.LJ buildingSoul = building.get_B();
+				global::A.LJ buildingSoul = building.get_B();
 				buildingSoul.F(b * but);
 			}
-			foreach (A.YB warrior in a.get_A().get_A())
+			foreach (global::A.YB warrior in a.get_A().get_A())
 			{
-				A.OJ warriorSoul = warrior.get_B();
+				global::A.OJ warriorSoul = warrior.get_B();
 				warriorSoul.P(b * but);
 			}
 			btn.A(b * but);
@@ -2319,7 +2319,7 @@ public partial class Battle: Stage
 		bva.A(btr, buz, b, cot());
 		if (bvm != null)
 		{
-			bvm.H(b);
+			bvm.Execute(b);
 		}
 		if ((int)bte == 1)
 		{
@@ -2339,23 +2339,23 @@ public partial class Battle: Stage
 			}
 			else if ((int)btv == 3)
 			{
-				A.W randomBuilding = null;
-				foreach (A.W building in this.Game.World.get_A().get_A())
+				global::A.W randomBuilding = null;
+				foreach (global::A.W building in this.Game.World.A.Buildings.All)
 				{
-					if (randomBuilding == null || (UnityEngine.Random.value * this.Game.World.get_A().get_A().Count < 3f))
+					if (randomBuilding == null || (UnityEngine.Random.value * this.Game.World.A.Buildings.All.Count < 3f))
 					{
 						randomBuilding = building;
 					}
 				}
 				if (randomBuilding != null)
 				{
-					btw.D((A.M)randomBuilding, 10f);
+					btw.D((global::A.M)randomBuilding, 10f);
 				}
 				if ((int)this.Game.SharedState.Side == 1)
 				{
-					if ((int)bty.get_A() == 0 && bwi)
+					if ((int)bty.DayTime == 0 && bwi)
 					{
-						A.W orderCastle = this.Game.World.get_A().chj(ELevelObj.Castle);
+						global::A.W orderCastle = this.Game.World.get_A().chj(ELevelObj.Castle);
 						if (orderCastle != null)
 						{
 							// The number of warriors grows with real time: 23 seconds gives
@@ -2366,14 +2366,14 @@ public partial class Battle: Stage
 						bwi = false;
 						E(ESide.Order, true);
 					}
-					else if ((int)bty.get_A() == 1)
+					else if ((int)bty.DayTime == 1)
 					{
 						bwi = true;
 					}
 				}
-				else if ((int)bty.get_A() == 1 && bwi)
+				else if ((int)bty.DayTime == 1 && bwi)
 				{
-					A.W chaosCastle = this.Game.World.get_A().chj(ELevelObj.MainCamp);
+					global::A.W chaosCastle = this.Game.World.get_A().chj(ELevelObj.MainCamp);
 					if (chaosCastle != null)
 					{
 						int count = Mathf.CeilToInt(Time.realtimeSinceStartup / 5f);
@@ -2382,7 +2382,7 @@ public partial class Battle: Stage
 					bwi = false;
 					E(ESide.Chaos, true);
 				}
-				else if ((int)bty.get_A() == 0)
+				else if ((int)bty.DayTime == 0)
 				{
 					bwi = true;
 				}
@@ -2391,83 +2391,83 @@ public partial class Battle: Stage
 		}
 	}
 	
-	public void J(A.YB a)
+	public void J(global::A.YB a)
 	{
-		A.OJ soul = a.get_B();
-		ESide side = ((A.Z)a).get_B();
-		ESide enemySide = A.AH.A(side);
+		global::A.OJ soul = a.get_B();
+		ESide side = ((global::A.Z)a).get_B();
+		ESide enemySide = global::A.AH.A(side);
 		if (soul != null)
 		{
-			foreach (A.YB enemy in this.Game.World.get_A().A(enemySide))
+			foreach (global::A.YB enemy in this.Game.World.A.Warriors.GetWarriors(enemySide))
 			{
-				A.OJ enemySoul = enemy.get_B();
+				global::A.OJ enemySoul = enemy.get_B();
 				enemySoul.F(a);
 			}
 		}
-		foreach (A.W building in this.Game.World.get_A().A(enemySide))
+		foreach (global::A.W building in this.Game.World.get_A().A(enemySide))
 		{
-			if (building.get_B().get_C() == a)
+			if (building.get_B().Target == a)
 			{
-				building.get_B().set_C((A.Z)null);
+				building.get_B().Target = null;
 			}
 		}
-		TargetingManager.A((A.Z)a, false);
-		TargetingManager.A((A.Z)a, ((A.Z)a).get_B(), false);
-		bus.A((A.Z)a);
-		bva.get_A().E();
+		TargetingManager.A((global::A.Z)a, false);
+		TargetingManager.A((global::A.Z)a, ((global::A.Z)a).get_B(), false);
+		bus.Remove((global::A.Z)a);
+		bva.Marketplace.E();
 	}
 	
-	public void L(A.W a)
+	public void L(global::A.W a)
 	{
 		// Type 10 frees warriors of its own side; otherwise ESide.Order is used.
-		ESide freedSide = (int)a.get_B() == 10 || (int)a.get_B() == 10 ? ((A.Z)a).get_B() : ESide.Order;
-		foreach (A.YB warrior in this.Game.World.get_A().get_A())
+		ESide freedSide = (int)a.ObjectType == 10 || (int)a.ObjectType == 10 ? ((global::A.Z)a).get_B() : ESide.Order;
+		foreach (global::A.YB warrior in this.Game.World.get_A().get_A())
 		{
-			A.OJ soul = warrior.get_B();
+			global::A.OJ soul = warrior.get_B();
 			soul.F(a);
-			if (((A.Z)warrior).get_B() == freedSide)
+			if (((global::A.Z)warrior).get_B() == freedSide)
 			{
-				soul.set_E(false);
-				soul.B(((A.M)warrior).get_B(), ((A.Z)warrior).get_C());
+				soul.Healthy = false;
+				soul.B(((global::A.M)warrior).Position, ((global::A.Z)warrior).get_C());
 			}
 		}
-		foreach (A.W building in this.Game.World.get_A().get_A())
+		foreach (global::A.W building in this.Game.World.A.Buildings.All)
 		{
-			A.LJ buildingSoul = building.get_B();
+			global::A.LJ buildingSoul = building.get_B();
 			buildingSoul.D(a);
-			foreach (A.EJ entry in building.get_B().get_C().get_A())
+			foreach (global::A.EJ entry in building.get_B().get_C().get_A())
 			{
-				if (entry.get_A() == a)
+				if (entry.Owner == a)
 				{
-					entry.set_A((A.W)null);
-					God.cjs(entry.get_A());
+					entry.Owner = null;
+					God.cjs(entry.Warrior);
 				}
 			}
-			foreach (A.EJ entry in building.get_B().get_D().get_A())
+			foreach (global::A.EJ entry in building.get_B().get_D().get_A())
 			{
-				if (entry.get_A() == a)
+				if (entry.Owner == a)
 				{
-					entry.set_A((A.W)null);
-					God.cjs(entry.get_A());
+					entry.Owner = null;
+					God.cjs(entry.Warrior);
 				}
 			}
 		}
-		if (((A.Z)a).get_B() != this.Game.SharedState.Side)
+		if (((global::A.Z)a).get_B() != this.Game.SharedState.Side)
 		{
-			TargetingManager.A((A.Z)a, false);
+			TargetingManager.A((global::A.Z)a, false);
 		}
-		TargetingManager.A((A.Z)a, false);
-		TargetingManager.A((A.Z)a, ((A.Z)a).get_B(), false);
-		this.Game.World.get_A().A(a);
-		bus.A((A.Z)a);
+		TargetingManager.A((global::A.Z)a, false);
+		TargetingManager.A((global::A.Z)a, ((global::A.Z)a).get_B(), false);
+		this.Game.World.A.Buildings.D(a);
+		bus.Remove((global::A.Z)a);
 	}
 	
-	public void K(A.YB a)
+	public void K(global::A.YB a)
 	{
 		J(a);
 	}
 	
-	public void M(A.W a)
+	public void M(global::A.W a)
 	{
 		I();
 	}
@@ -2476,7 +2476,7 @@ public partial class Battle: Stage
 	{
 		// Ore income is scaled by VO.A and rounded. For example, 7 × 1.5 gives 10.5, which rounds
 		// to 10 because Mathf.RoundToInt rounds halves to even.
-		a = Mathf.RoundToInt(a * A.TS.SS.VP.VO.A);
+		a = Mathf.RoundToInt(a * global::A.TS.SS.VP.VO.A);
 		GameResourcesCurrent.cja(EBattleResource.OrderFood, a);
 	}
 	
@@ -2493,27 +2493,27 @@ public partial class Battle: Stage
 	
 	public void cox(EWarrior a)
 	{
-		if (A.AH.ckc(a) == this.Game.SharedState.Side)
+		if (global::A.AH.ckc(a) == this.Game.SharedState.Side)
 		{
 			BattleStatistics.L += 1;
 		}
 		else
 		{
 			BattleStatistics.M += 1;
-			E(A.UU.D, 1);
+			E(global::A.UU.D, 1);
 		}
 	}
 	
-	public void L(A.YB a)
+	public void L(global::A.YB a)
 	{
-		if (((A.Z)a).get_B() == this.Game.SharedState.Side)
+		if (((global::A.Z)a).get_B() == this.Game.SharedState.Side)
 		{
 			BattleStatistics.L += 1;
 		}
 		else
 		{
 			BattleStatistics.M += 1;
-			E(A.UU.D, 1);
+			E(global::A.UU.D, 1);
 		}
 		J(a);
 	}
@@ -2521,11 +2521,11 @@ public partial class Battle: Stage
 	public void com(EMarketplaceItem a)
 	{
 		ELevelObj type = Marketplace.ckv(a);
-		foreach (A.W building in this.Game.World.get_A().A(type))
+		foreach (global::A.W building in this.Game.World.get_A().A(type))
 		{
-			float healthRatio = ((A.Z)building).get_D() / ((A.Z)building).get_C();
+			float healthRatio = ((global::A.Z)building).get_D() / ((global::A.Z)building).get_C();
 			building.get_B().E(building);
-			((A.Z)building).set_C(((A.Z)building).get_D() * healthRatio);
+			((global::A.Z)building).set_C(((global::A.Z)building).get_D() * healthRatio);
 		}
 	}
 	
@@ -2542,11 +2542,11 @@ public partial class Battle: Stage
 		return false;
 	}
 	
-	public void N(A.W a)
+	public void N(global::A.W a)
 	{
-		if (bts.get_A() == a)
+		if (bts.SelectedObject == a)
 		{
-			bts.set_A((A.Z)null);
+			bts.SelectedObject = null;
 			if (this.SelectingEnabled)
 			{
 				V();
@@ -2556,13 +2556,13 @@ public partial class Battle: Stage
 	
 	public void V()
 	{
-		if (bts != null && bts.get_A() != null)
+		if (bts != null && bts.SelectedObject != null)
 		{
-			A.W selectedBuilding = bts.get_A() as A.W;
-			A.LJ buildingSoul = selectedBuilding == null ? null : selectedBuilding.get_B();
-			if (bts.get_A() != bue)
+			global::A.W selectedBuilding = bts.SelectedObject as global::A.W;
+			global::A.LJ buildingSoul = selectedBuilding == null ? null : selectedBuilding.get_B();
+			if (bts.SelectedObject != bue)
 			{
-				bue = bts.get_A();
+				bue = bts.SelectedObject;
 				this.Game.SoundPlayer.PlayOneShot(m_sndSelected);
 			}
 			BattleStatistics.RB += 1;
@@ -2570,12 +2570,12 @@ public partial class Battle: Stage
 			{
 				buc = this.Game.World.get_A().A(m_prfbSelectedEntity);
 			}
-			((A.M)buc).set_B(new Vector3(((A.M)bts.get_A()).get_B().x, ((A.M)bts.get_A()).get_B().y, A.TS.SS.VP.UM.QM.B));
-			((A.M)buc).set_B(bts.get_A().get_B() * A.TS.SS.VP.UM.QM.A);
-			float range = buildingSoul == null ? 0f : btu.G(buildingSoul.get_C().get_B());
-			if (buildingSoul != null && (int)buildingSoul.get_C() == 1)
+			buc.Position = (new Vector3(((global::A.M)bts.SelectedObject).Position.x, ((global::A.M)bts.SelectedObject).Position.y, global::A.TS.SS.VP.UM.QM.B));
+			buc.Scale = bts.SelectedObject.Radius * global::A.TS.SS.VP.UM.QM.A;
+			float range = buildingSoul == null ? 0f : btu.G(selectedBuilding.ObjectType);
+			if (buildingSoul != null && (int)buildingSoul.State == 1)
 			{
-				range *= this.Game.SharedState.ItemManager.A((EEnchantment)7, A.TS.SS.VP.EP.DP.E);
+				range *= this.Game.SharedState.ItemManager.A((EEnchantment)7, global::A.TS.SS.VP.EP.DP.E);
 			}
 			if (range == 0.0f && bud != null)
 			{
@@ -2588,39 +2588,39 @@ public partial class Battle: Stage
 				{
 					bud = this.Game.World.get_A().A(m_prfbSelectedTowerRange);
 				}
-				((A.M)bud).set_B(new Vector3(((A.M)bts.get_A()).get_B().x, ((A.M)bts.get_A()).get_B().y, A.TS.SS.VP.UM.SM.B));
-				((A.M)bud).set_B(range * A.TS.SS.VP.UM.SM.A);
+				bud.Position = (new Vector3(((global::A.M)bts.SelectedObject).Position.x, ((global::A.M)bts.SelectedObject).Position.y, global::A.TS.SS.VP.UM.SM.B));
+				bud.Scale = range * global::A.TS.SS.VP.UM.SM.A;
 			}
 			if (buf != buildingSoul)
 			{
 				if (buf != null)
 				{
-					if (buf.get_C() != null)
+					if (buf.Hud != null)
 					{
-						buf.get_C().get_B().A();
+						buf.Hud.SellButton.Hide();
 					}
 					buf = null;
 				}
-				if (buildingSoul != null && (int)buildingSoul.get_C() == 2 && buildingSoul.get_C() != null)
+				if (buildingSoul != null && (int)buildingSoul.State == 2 && buildingSoul.Hud != null)
 				{
-					ESide selectedSide = bts.get_A().get_B();
-					ELevelObj selectedType = selectedBuilding == null ? (ELevelObj)10 : selectedBuilding.get_B();
+					ESide selectedSide = bts.SelectedObject.get_B();
+					ELevelObj selectedType = selectedBuilding == null ? (ELevelObj)10 : selectedBuilding.ObjectType;
 					bool showRelatedButtons = cou();
 					if (selectedSide == this.Game.SharedState.Side && (int)selectedType != 5 && (int)selectedType != 6 && (int)selectedType != 0 && (int)selectedType != 9)
 					{
-						if (showRelatedButtons && !buildingSoul.get_C().get_B().B())
+						if (showRelatedButtons && !buildingSoul.Hud.SellButton.IsShown())
 						{
 							buf = buildingSoul;
-							buildingSoul.get_C().get_B().A(btq);
+							buildingSoul.Hud.SellButton.Show(btq);
 						}
 					}
 				}
 			}
-			A.YB selectedWarrior = bts.get_A() as A.YB;
-			EWarrior warriorType = selectedWarrior == null ? (EWarrior)8 : selectedWarrior.get_B();
-			if ((int)warriorType != 16 && (int)bts.get_A() != 2 && (int)bts.get_A() != 3)
+			global::A.YB selectedWarrior = bts.SelectedObject as global::A.YB;
+			EWarrior warriorType = selectedWarrior == null ? (EWarrior)8 : selectedWarrior.Warrior;
+			if ((int)warriorType != 16 && (int)bts.State != 2 && (int)bts.State != 3)
 			{
-				btw.C((A.M)bts.get_A());
+				btw.C((global::A.M)bts.SelectedObject);
 			}
 		}
 		else
@@ -2638,9 +2638,9 @@ public partial class Battle: Stage
 			}
 			if (buf != null)
 			{
-				if (buf.get_C() != null)
+				if (buf.Hud != null)
 				{
-					buf.get_C().get_B().A();
+					buf.Hud.SellButton.Hide();
 				}
 				buf = null;
 			}
@@ -2649,36 +2649,36 @@ public partial class Battle: Stage
 	
 	public void W()
 	{
-		A.W selectedBuilding = bts.get_A() as A.W;
+		global::A.W selectedBuilding = bts.SelectedObject as global::A.W;
 		if (coy(selectedBuilding))
 		{
 			O(selectedBuilding);
 		}
 	}
 	
-	public void O(A.W a)
+	public void O(global::A.W a)
 	{
 		if (buq)
 		{
 			bur = true;
 		}
-		float sellFactor = this.Game.SharedState.ItemManager.cjy(a.get_B());
-		float healthRatio = ((A.Z)a).get_C() / ((A.Z)a).get_D();
+		float sellFactor = this.Game.SharedState.ItemManager.cjy(a.ObjectType);
+		float healthRatio = ((global::A.Z)a).get_C() / ((global::A.Z)a).get_D();
 		// Refund = max(1, round(factor × level × RN.B × health share)). For example, 0.5 × 2 × 10
 		// × 0.6 gives 6. Even a nearly dead building refunds at least 1.
-		int refund = Math.Max(1, Mathf.RoundToInt(sellFactor * ((A.MJ)a.get_B()).get_E() * A.TS.SS.VP.RN.B * healthRatio));
+		int refund = Math.Max(1, Mathf.RoundToInt(sellFactor * ((global::A.MJ)a.get_B()).get_E() * global::A.TS.SS.VP.RN.B * healthRatio));
 		// The refund goes to resource 2 for any side other than 0, and to resource 3 otherwise.
 		EBattleResource resource = (EBattleResource)((int)this.Game.SharedState.Side != 0 ? 2 : 3);
 		btr.cja(resource, refund);
-		if (this.Game.SharedState.Side == ((A.Z)a).get_B())
+		if (this.Game.SharedState.Side == ((global::A.Z)a).get_B())
 		{
-			A.N floatingText = this.Game.World.get_A().cgz();
-			Vector3 textPosition = ((A.M)a).get_B() + new Vector3(0f, 2f, a.get_E());
+			global::A.N floatingText = this.Game.World.get_A().cgz();
+			Vector3 textPosition = ((global::A.M)a).Position + new Vector3(0f, 2f, a.get_E());
 			floatingText.A(textPosition, resource, Mathf.FloorToInt((float)refund));
 		}
 		a.get_B().G();
 		a.get_B().I();
-		((A.Z)a).set_C(1f);
+		((global::A.Z)a).set_C(1f);
 		L(a);
 	}
 	
@@ -2703,39 +2703,39 @@ public partial class Battle: Stage
 		EDayTime dayTime;
 		if ((int)a == 1)
 		{
-			dayTime = this.BattleTime.get_A();
+			dayTime = this.BattleTime.DayTime;
 			switch ((int)dayTime - 1)
 			{
 				case 0:
-					multiplier = Mathf.Lerp(A.TS.SS.VP.WO.D, A.TS.SS.VP.WO.E, this.BattleTime.get_A().get_A());
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.D, global::A.TS.SS.VP.WO.E, this.BattleTime.Timer.get_A());
 					break;
 				case 1:
-					multiplier = Mathf.Lerp(A.TS.SS.VP.WO.E, A.TS.SS.VP.WO.B, cpa(this.BattleTime.get_A().get_A()));
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.E, global::A.TS.SS.VP.WO.B, cpa(this.BattleTime.Timer.get_A()));
 					break;
 				case 2:
-					multiplier = Mathf.Lerp(A.TS.SS.VP.WO.E, A.TS.SS.VP.WO.D, this.BattleTime.get_A().get_A());
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.E, global::A.TS.SS.VP.WO.D, this.BattleTime.Timer.get_A());
 					break;
 				case 3:
-					multiplier = Mathf.Lerp(A.TS.SS.VP.WO.D, A.TS.SS.VP.WO.A, cpa(this.BattleTime.get_A().get_A()));
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.D, global::A.TS.SS.VP.WO.A, cpa(this.BattleTime.Timer.get_A()));
 					break;
 			}
 		}
 		else
 		{
-			dayTime = this.BattleTime.get_A();
+			dayTime = this.BattleTime.DayTime;
 			switch ((int)dayTime - 1)
 			{
 				case 0:
-					multiplier = Mathf.Lerp(A.TS.SS.VP.WO.E, A.TS.SS.VP.WO.D, this.BattleTime.get_A().get_A());
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.E, global::A.TS.SS.VP.WO.D, this.BattleTime.Timer.get_A());
 					break;
 				case 1:
-					multiplier = Mathf.Lerp(A.TS.SS.VP.WO.D, A.TS.SS.VP.WO.D, cpa(this.BattleTime.get_A().get_A()));
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.D, global::A.TS.SS.VP.WO.D, cpa(this.BattleTime.Timer.get_A()));
 					break;
 				case 2:
-					multiplier = Mathf.Lerp(A.TS.SS.VP.WO.D, A.TS.SS.VP.WO.E, this.BattleTime.get_A().get_A());
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.D, global::A.TS.SS.VP.WO.E, this.BattleTime.Timer.get_A());
 					break;
 				case 3:
-					multiplier = Mathf.Lerp(A.TS.SS.VP.WO.E, A.TS.SS.VP.WO.E, cpa(this.BattleTime.get_A().get_A()));
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.E, global::A.TS.SS.VP.WO.E, cpa(this.BattleTime.Timer.get_A()));
 					break;
 			}
 		}
@@ -2752,7 +2752,7 @@ public partial class Battle: Stage
 	public float cow(ESide a)
 	{
 		float difficulty = cor(a);
-		float scaled = Mathf.Lerp(A.TS.SS.VP.NP.A, A.TS.SS.VP.NP.B, difficulty);
+		float scaled = Mathf.Lerp(global::A.TS.SS.VP.NP.A, global::A.TS.SS.VP.NP.B, difficulty);
 		return scaled;
 	}
 	
@@ -2781,7 +2781,7 @@ public partial class Battle: Stage
 		return false;
 	}
 	
-	public bool coy(A.W a)
+	public bool coy(global::A.W a)
 	{
 		if (a == null)
 		{
@@ -2789,7 +2789,7 @@ public partial class Battle: Stage
 		}
 		// A zero in either value or a type 5, 6, 7 or 0 blocks selling. So does a soul not in
 		// state 1 or with anything queued.
-		if (((A.Z)a).get_C() == 0.0f || ((A.Z)a).get_D() == 0.0f)
+		if (((global::A.Z)a).get_C() == 0.0f || ((global::A.Z)a).get_D() == 0.0f)
 		{
 			return false;
 		}
@@ -2798,7 +2798,7 @@ public partial class Battle: Stage
 		{
 			return false;
 		}
-		A.LJ soul = a.get_B();
+		global::A.LJ soul = a.get_B();
 		if (soul == null)
 		{
 			return false;
@@ -2841,53 +2841,53 @@ public partial class Battle: Stage
 			// The scene's z becomes world y and the scene's y becomes world z.
 			Vector3 worldPosition = new Vector3(spotPosition.x, spot.transform.position.z, spotPosition.y);
 			float rotation = spot.transform.rotation.eulerAngles.y;
-			A.W building = btt.A(spot.gameObject, levelObjData.m_level, worldPosition, rotation);
-			((A.Z)building).set_C(Mathf.Max(1f, Mathf.Round(((A.Z)building).get_C() * levelObjData.m_health)));
-			if ((int)building.get_B() != 0)
+			global::A.W building = btt.A(spot.gameObject, levelObjData.m_level, worldPosition, rotation);
+			((global::A.Z)building).set_C(Mathf.Max(1f, Mathf.Round(((global::A.Z)building).get_C() * levelObjData.m_health)));
+			if ((int)building.ObjectType != 0)
 			{
 				building.get_B().F();
 			}
-			if ((int)((A.Z)building).get_B() == 3)
+			if ((int)((global::A.Z)building).get_B() == 3)
 			{
-				((A.M)building).set_E(A.TS.VJ.B(0f, 0f));
+				((global::A.M)building).E = global::A.TS.VJ.B(0f, 0f);
 			}
-			building.get_B().get_E().set_A(A.TS.VJ.get_A());
+			building.get_B().get_E().set_A(global::A.TS.VJ.Value);
 			// Each spot object is destroyed once it has been turned into a building.
 			UnityEngine.Object.Destroy(spot);
 		}
 		if (!bul)
 		{
-			this.Game.World.get_A().A();
+			this.Game.World.A.Buildings.A();
 		}
 	}
-	protected void F(A.AC a)
+	protected void F(global::A.AC a)
 	{
-		a.set_A(new A.GC(this));
-		a.set_A(new A.KC(this));
-		a.set_A(new A.HC(a));
+		a.set_A(new global::A.GC(this));
+		a.set_A(new global::A.KC(this));
+		a.set_A(new global::A.HC(a));
 		a.get_A().A(this.m_prfbSelectedEntity, 3);
 		a.get_A().A(this.m_prfbSelectedTowerRange, 3);
 		a.get_A().A(m_prfbSpellRange, 3);
-		a.get_A().A(m_prfbTargetBuilding, A.TS.SS.VP.RN.bpe);
+		a.get_A().A(m_prfbTargetBuilding, global::A.TS.SS.VP.RN.bpe);
 		a.get_A().A();
-		a.set_A(new A.O(this, 3, 3));
+		a.set_A(new global::A.O(this, 3, 3));
 		a.get_A().B();
-		a.set_A(new A.SB(this));
+		a.set_A(new global::A.SB(this));
 	}
 	
 	public void J(float a)
 	{
-		E(A.UU.E, (int)a);
+		E(global::A.UU.E, (int)a);
 	}
 	protected void AB()
 	{
 		SharedState sharedState = this.Game.SharedState;
 		int mapNumber = sharedState.MapNumber;
-		A.LH missionList = (int)sharedState.Side != 1 ? sharedState.ChaosMissionLists[mapNumber] : sharedState.OrderMissionLists[mapNumber];
+		global::A.LH missionList = (int)sharedState.Side != 1 ? sharedState.ChaosMissionLists[mapNumber] : sharedState.OrderMissionLists[mapNumber];
 		int missionCount = MissionStatus.A();
 		for (int i = 0; i < missionCount; i += 1)
 		{
-			A.UH.TH missionState = MissionStatus.clf(i);
+			global::A.UH.TH missionState = MissionStatus.clf(i);
 			// Missions in state 0 or 1 are recorded unless the list already marks them.
 			if ((int)missionState == 1 || (int)missionState == 0)
 			{
@@ -2899,12 +2899,12 @@ public partial class Battle: Stage
 		}
 	}
 	
-	public void E(A.UU a, int b)
+	public void E(global::A.UU a, int b)
 	{
 		
 	}
 	
-	public void E(A.UU a)
+	public void E(global::A.UU a)
 	{
 		
 	}
@@ -2926,24 +2926,24 @@ public partial class Battle: Stage
 			{
 				P();
 			}
-			btv = (A.GT)6;
+			btv = (global::A.GT)6;
 			BB();
 			// Stylus input is switched off for one input update and then restored.
-			if (this.Game.Stylus.get_B())
+			if (this.Game.Stylus.B)
 			{
 				this.Game.Stylus.set_B(false);
-				bts.C(0.1f);
+				bts.Update(0.1f);
 				this.Game.Stylus.set_B(true);
 			}
 			H(0.1f);
 			if (bvl != null)
 			{
-				bvl.get_A().set_A(false);
-				bvl.get_A().set_B(false);
+				bvl.Story.set_A(false);
+				bvl.Story.set_B(false);
 			}
-			btp.set_A(bvf);
-			btp.set_A(0.75f);
-			btp.set_B(true);
+			btp.Transition = bvf;
+			btp.Alpha = 0.75f;
+			btp.B = true;
 		}
 	}
 	
@@ -2952,30 +2952,30 @@ public partial class Battle: Stage
 		float secondsPlayed = this.bty.B();
 		this.Game.SharedState.TotalSecondsPlayed = secondsPlayed;
 		// The timestamp is updated only once play time reaches A.
-		if (secondsPlayed >= A.TS.SS.VP.A)
+		if (secondsPlayed >= global::A.TS.SS.VP.A)
 		{
 			this.Game.SharedState.LastTimePlayedSeriousy = DateTime.Now.ToBinary();
 		}
 	}
 	
-	public override void D(A.AC a)
+	public override void D(global::A.AC a)
 	{
-		if (a.get_A() != null)
+		if (btw != null && btw.View != null)
 		{
-			bsz.A(bus, ((A.M)a.get_A()).get_B(), Lights.get_A());
+			bsz.Render(bus, btw.View.Position, Lights.get_A());
 		}
 	}
 	
 	protected void CB()
 	{
-		float threshold = A.TS.SS.QS.HR.L;
+		float threshold = global::A.TS.SS.QS.HR.L;
 		// Volume follows the scroll speed above the threshold, divided by 7 and clamped to [0.01,
 		// 1]. For example, a speed of threshold + 3.5 gives 0.5. Sound off forces 0.
-		float volume = Mathf.Min(1f, Mathf.Max(0.01f, Mathf.Abs(bts.get_A()) - threshold) / 7f);
-		volume *= !this.Game.SharedState.SoundEnabled ? 0.0f : A.TS.SS.bnt;
+		float volume = Mathf.Min(1f, Mathf.Max(0.01f, Mathf.Abs(bts.ScrollVelocity) - threshold) / 7f);
+		volume *= !this.Game.SharedState.SoundEnabled ? 0.0f : global::A.TS.SS.bnt;
 		// Kept at 0.01 rather than 0 while paused or in the other listed states. This overrides
 		// the 0.19 set in Start every frame that bts exists.
-		btc.volume = !con() && (int)bts.get_A() != 6 && (int)btv != 10 ? volume : 0.01f;
+		btc.volume = !con() && (int)bts.State != 6 && (int)btv != 10 ? volume : 0.01f;
 	}
 	
 	public bool cov()
@@ -2989,8 +2989,8 @@ public partial class Battle: Stage
 		Vector3 first = new Vector3(firstPosition.x, a.transform.position.z, 0f);
 		Vector3 secondPosition = b.transform.position;
 		Vector3 second = new Vector3(secondPosition.x, b.transform.position.z, 0f);
-		int firstKey = A.TS.WJ.A(first);
-		int secondKey = A.TS.WJ.A(second);
+		int firstKey = global::A.TS.WJ.A(first);
+		int secondKey = global::A.TS.WJ.A(second);
 		return firstKey - secondKey;
 	}
 }

@@ -1,6 +1,16 @@
 using System.Collections.Generic;
 using NativeBridge;
 using UnityEngine;
+using BattleInput = A.VF;
+using StoryManager = A.UB;
+using Texts = A.XS;
+using MapObject = A.Z;
+using Transition = A.US;
+using TransitionSprite = A.TB;
+using ContextHelp = A.InfoPopup;
+using Overlay = A.BI;
+using EPortrait = A.TU;
+using MarketplaceItem = A.MarketplaceItem;
 
 public partial class BattleIntro
 {
@@ -403,8 +413,8 @@ public partial class BattleIntro
         this.m_battle.Overlay.Hide();
         // Assumes the level holds at least one object of this type. Only the first one found is
         // used.
-        MapObject target = this.m_world.LevelObjects.FindByType((ELevelObj) Constants.Int(17881)).First.Value;
-        Vector2 focus = (Vector2) (target.WorldPosition + new Vector3(Constants.Float(17885), target.Height / Constants.Float(17889), Constants.Float(17893)));
+        MapObject target = this.m_world.A.A((ELevelObj) Constants.Int(17881)).First.Value;
+        Vector2 focus = (Vector2) (target.Position + new Vector3(Constants.Float(17885), target.E / Constants.Float(17889), Constants.Float(17893)));
         // Duration is distance divided by a constant speed, so the pan speed is the same for any
         // distance. A target twice as far takes twice as long.
         float duration = this.m_battle.CameraSoul.OffsetTo(focus).magnitude / Constants.Float(17897);
@@ -444,7 +454,7 @@ public partial class BattleIntro
       case EIntroStep.StepWaitForAction:
         // The battle stays paused with the help shown until the cast count passes the threshold.
         // Only then is control handed back and the script moved on.
-        if (this.m_battle.BattleStatistics.ArtsCast > Constants.Int(17973))
+        if (this.m_battle.BattleStatistics.NB > Constants.Int(17973))
         {
           this.m_helpCosts.Hide();
           this.Hand.Alpha = Constants.Float(17977);
@@ -702,12 +712,12 @@ public partial class BattleIntro
       {
         this.m_storyManager.Active = Constants.Int(18445) != 0;
         this.m_battle.Overlay.Hide();
-        MapObject first  = this.m_world.LevelObjects.FindByType((ELevelObj) Constants.Int(18449)).First.Value;
-        MapObject second = this.m_world.LevelObjects.FindByType((ELevelObj) Constants.Int(18453)).First.Value;
+        MapObject first  = this.m_world.A.A((ELevelObj) Constants.Int(18449)).First.Value;
+        MapObject second = this.m_world.A.A((ELevelObj) Constants.Int(18453)).First.Value;
         this.m_battle.CameraSoul.FreeLook = Constants.Int(18457) != 0;
         // Focuses on a point computed from both objects' positions, lifted by the first object's
         // height. Both object types must exist in the level.
-        Vector2 focus = (Vector2) ((first.WorldPosition + second.WorldPosition) / Constants.Float(18461) + new Vector3(Constants.Float(18465), first.Height / Constants.Float(18469), Constants.Float(18473)));
+        Vector2 focus = (Vector2) ((first.Position + second.Position) / Constants.Float(18461) + new Vector3(Constants.Float(18465), first.E / Constants.Float(18469), Constants.Float(18473)));
         Vector3 offset = this.m_battle.CameraSoul.OffsetTo(focus);
         float duration = offset.magnitude / Constants.Float(18477);
         this.m_battle.CameraSoul.MoveTo(focus, duration);
@@ -744,7 +754,7 @@ public partial class BattleIntro
       case ESecondIntroStep.StepWaitForAction:
         // When the upgrade count passes the threshold, control returns and the camera moves to a
         // third object. The story Wait then holds the next dialogue until the pan has had time.
-        if (this.m_battle.BattleStatistics.TowersUpgraded > Constants.Int(18557))
+        if (this.m_battle.BattleStatistics.G > Constants.Int(18557))
         {
           this.m_helpCosts.Hide();
           this.Hand.Alpha = Constants.Float(18561);
@@ -753,8 +763,8 @@ public partial class BattleIntro
           this.m_input.AllowClicks = Constants.Int(18573) != 0;
           this.m_battle.Resume();
           this.m_battle.Overlay.Hide();
-          MapObject target = this.m_world.LevelObjects.FindByType((ELevelObj) Constants.Int(18577)).First.Value;
-          Vector2 focus = (Vector2) (target.WorldPosition + new Vector3(Constants.Float(18581), target.Height / Constants.Float(18585), Constants.Float(18589)));
+          MapObject target = this.m_world.A.A((ELevelObj) Constants.Int(18577)).First.Value;
+          Vector2 focus = (Vector2) (target.Position + new Vector3(Constants.Float(18581), target.E / Constants.Float(18585), Constants.Float(18589)));
           float duration = this.m_battle.CameraSoul.OffsetTo(focus).magnitude / Constants.Float(18593);
           this.m_battle.CameraSoul.MoveTo(focus, duration);
           this.m_storyManager.Wait(Constants.Float(18597));
@@ -837,9 +847,9 @@ public partial class BattleIntro
     // The base object type depends on the player's side. At least one base of that type must
     // exist.
     ELevelObj baseType = (ELevelObj) ((int) this.m_side != Constants.Int(18713) ? Constants.Int(18721) : Constants.Int(18717));
-    MapObject home = this.m_world.LevelObjects.FindByType(baseType).First.Value;
+    MapObject home = this.m_world.A.A(baseType).First.Value;
     // Returns the tower of the player's side nearest that base, as FindNearest reports it.
-    MapObject tower = this.m_world.LevelObjects.FindNearest((Vector2) home.WorldPosition, (ELevelObj) Constants.Int(18725), this.m_side);
+    MapObject tower = this.m_world.A.Buildings.A((Vector2) home.Position, (ELevelObj) Constants.Int(18725), this.m_side);
     return tower;
   }
   
@@ -898,9 +908,9 @@ public partial class BattleIntro
   {
     this.m_battle.BattleGUI.InputEnabled = Constants.Int(18781) != 0;
     // The hand is created hidden here. PointTouchingTo shows it later.
-    this.m_hand = a_world.Sprites.Create();
+    this.m_hand = a_world.A.CreateSprite();
     this.m_hand.Texture = this.m_tutorialElements.m_texHandFloating;
-    this.m_hand.Reset();
+    this.m_hand.C();
     this.m_hand.Layer = a_handLayer;
     this.m_hand.Alpha = Constants.Float(18785);
     // Uses the hand's Width and Height, so it must come after the texture is set and the sprite is
@@ -914,9 +924,9 @@ public partial class BattleIntro
     this.m_priceArrows = new TransitionSprite[Constants.Int(18801)];
     for (int index = Constants.Int(18805); index < this.m_priceArrows.Length; index += Constants.Int(18813))
     {
-      this.m_priceArrows[index] = a_world.Sprites.Create();
+      this.m_priceArrows[index] = a_world.A.CreateSprite();
       this.m_priceArrows[index].Texture = this.m_tutorialElements.m_texOrderArrow;
-      this.m_priceArrows[index].Reset();
+      this.m_priceArrows[index].C();
       this.m_priceArrows[index].Layer = a_arrowLayer;
       this.m_priceArrows[index].Alpha = Constants.Float(18809);
     }
@@ -929,7 +939,7 @@ public partial class BattleIntro
     // is not kept.
     this.m_hand.Alpha = !this.m_savedState.HandVisible ? Constants.Int(18825) : Constants.Int(18821);
     this.m_priceArrows[Constants.Int(18829)].Alpha = !this.m_savedState.ArrowVisible ? Constants.Int(18837) : Constants.Int(18833);
-    this.m_helpCosts.Visible = this.m_savedState.HelpVisible;
+    this.m_helpCosts.IsShown = this.m_savedState.HelpVisible;
     // The dialogue is reopened only if it was open at save time. SaveState closed it in either
     // case.
     if (this.m_savedState.DialogueOpen)
@@ -957,7 +967,7 @@ public partial class BattleIntro
     bool arrowVisible = (this.m_priceArrows[Constants.Int(18857)].Alpha == Constants.Float(18861) ? 1 : 0) == Constants.Int(18865);
     // Records the visible state before anything is hidden below. Reordering these lines would save
     // the hidden state instead.
-    this.m_savedState = new SavedState(handVisible, arrowVisible, this.m_storyManager.IsOpen, this.m_helpCosts.Visible, Constants.Int(18869) != 0, this.m_battle.Overlay.Visible, this.m_battle.Overlay.Type, this.m_battle.IsPaused(), this.m_stylus.Enabled);
+    this.m_savedState = new SavedState(handVisible, arrowVisible, this.m_storyManager.IsOpen, this.m_helpCosts.IsShown, Constants.Int(18869) != 0, this.m_battle.Overlay.B, this.m_battle.Overlay.Type, this.m_battle.IsPaused(), this.m_stylus.Enabled);
     // Hides the tutorial elements, pauses the battle and locks camera input. RestoreState undoes
     // each of these from the record.
     this.m_hand.Alpha = Constants.Float(18873);
@@ -965,11 +975,29 @@ public partial class BattleIntro
     this.m_storyManager.Close();
     this.m_battle.Overlay.Show((Overlay.EType) Constants.Int(18885));
     this.m_battle.Pause();
-    this.m_helpCosts.Visible = Constants.Int(18889) != 0;
+    this.m_helpCosts.IsShown = Constants.Int(18889) != 0;
     this.m_storyManager.Active = Constants.Int(18893) != 0;
     this.m_battle.CameraSoul.InputLocked = Constants.Int(18897) != 0;
   }
   
+  /// <summary>
+  /// The part of every intro script's tick that all three share: while the help popup is shown,
+  /// the hand shows how to drag from the marketplace.
+  /// </summary>
+  protected void UpdateIntroCommon(float a_dt)
+  {
+    if (this.m_helpCosts.IsShown)
+      this.UpdateHand(a_dt);
+  }
+
+  /// <summary>
+  /// SaveState under the name the menu calls it by before it opens over the intro.
+  /// </summary>
+  public void F()
+  {
+    this.SaveState();
+  }
+
   public void Execute(float a_dt)
   {
     this.m_helpCosts.Update(a_dt);

@@ -334,32 +334,32 @@ public class CampaignMap : Stage
 		m_sharedPanels.GoOnRequested += OnPlayClick;
 		m_sharedPanels.Initialize(m_commonElements);
 		m_topButtons = new global::A.AE(this, m_texBtnChangeSide, m_texBtnChangeSideLock, m_texBtnOptions, m_fontSmall, m_texFontSmall, global::A.EW.A(55685));
-		m_topButtons.A.A += OnChangeSideClick;
-		m_topButtons.A.A = m_sndMenuClick;
-		m_topButtons.C.A += OnOptionsClick;
-		m_topButtons.C.A = m_sndMenuClick;
+		m_topButtons.get_PlayButton().add_A(OnChangeSideClick);
+		m_topButtons.get_PlayButton().set_A(m_sndMenuClick);
+		m_topButtons.get_C().add_A(OnOptionsClick);
+		m_topButtons.get_C().set_A(m_sndMenuClick);
 
 		// The unlock panel exists only in this case. Update and other callers must null-check it.
 		if (Game.SharedState.Side == (ESide)global::A.EW.A(55689) && Game.SharedState.ChaosLocked)
 		{
 			m_chaosUnlockPanel = new global::A.PF(this, m_texChaosAdd, m_texChaosAddTitle, m_commonElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55693));
-			((global::A.AF)m_chaosUnlockPanel).C.A += m_sharedPanels.OnBack;
-			((global::A.AF)m_chaosUnlockPanel).C.A = m_sndMenuClick;
-			((global::A.CE)m_chaosUnlockPanel).C.A += OnChaosUnlockClick;
-			m_chaosUnlockPanel.D.A += OnChaosTrialClick;
+			((global::A.AF)m_chaosUnlockPanel).CornerButton.add_A(m_sharedPanels.OnBack);
+			((global::A.AF)m_chaosUnlockPanel).CornerButton.set_A(m_sndMenuClick);
+			((global::A.CE)m_chaosUnlockPanel).get_C().add_A(OnChaosUnlockClick);
+			m_chaosUnlockPanel.get_D().add_A(OnChaosTrialClick);
 		}
 
 		m_specialStagePanel = new global::A.WE(this, m_commonElements.m_texPanelBackground, global::A.EW.cgr(55697) * Stage.FixX, global::A.EW.cgr(55701) * Stage.FixY, m_commonElements.m_texTitleBackground, m_commonElements.m_texBtnPay, m_commonElements.m_texBtnX, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55705), Game.SharedState.Texts.A(global::A.DW.A(9404)), Game.SharedState.Texts.A(global::A.DW.A(31669)), Game.SharedState.Texts.A(global::A.DW.A(31704)));
-		((global::A.AF)m_specialStagePanel).C.A += m_sharedPanels.OnBack;
-		((global::A.AF)m_specialStagePanel).C.A = m_sndMenuClick;
-		m_specialStagePanel.C.A += OnSpecialStageClick;
-		m_specialStagePanel.C.A = m_sndMenuClick;
+		((global::A.AF)m_specialStagePanel).CornerButton.add_A(m_sharedPanels.OnBack);
+		((global::A.AF)m_specialStagePanel).CornerButton.set_A(m_sndMenuClick);
+		m_specialStagePanel.ButtonWidget.add_A(OnSpecialStageClick);
+		m_specialStagePanel.ButtonWidget.set_A(m_sndMenuClick);
 		m_specialStagePanel.G = new Vector2((float)(-Stage.ScreenWidth / global::A.EW.A(55709)), global::A.EW.cgr(55713) * Stage.FixY);
 		m_missionPanel = new global::A.BE(this, m_missionsElements, m_commonElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, m_commonElements.m_texBtnX, global::A.EW.A(55729));
-		m_missionPanel.D.A += OnDifficultyClick;
-		((global::A.XE)m_missionPanel).C.A += OnMissionAccept;
-		((global::A.AF)m_missionPanel).C.A += m_sharedPanels.OnBack;
-		((global::A.AF)m_missionPanel).C.A = m_sndMenuClick;
+		m_missionPanel.SecondaryIcon.add_A(OnDifficultyClick);
+		((global::A.XE)m_missionPanel).PrimaryIcon.add_A(OnMissionAccept);
+		((global::A.AF)m_missionPanel).CornerButton.add_A(m_sharedPanels.OnBack);
+		((global::A.AF)m_missionPanel).CornerButton.set_A(m_sndMenuClick);
 		m_hintShop = global::A.ShopHint.Create(this, Game.SharedState, m_texBattleMarkerPics[global::A.EW.A(55733)], m_fontSmall, m_texFontSmall, global::A.EW.A(55737));
 
 		if (Game.SharedState.Side == (ESide)global::A.EW.A(55741) && Game.SharedState.ShowSelectDifficulty && Game.SharedState.WonOrderMaps < global::A.EW.A(55745))
@@ -389,35 +389,35 @@ public class CampaignMap : Stage
 		}
 
 		m_exitPanel = new global::A.CE(this, m_commonElements.m_texPanelBackground, global::A.EW.cgr(55817) * Stage.FixX, global::A.EW.cgr(55821) * Stage.FixY, m_commonElements.m_texTitleBackground, m_commonElements.m_texBtnPay, m_commonElements.m_texBtnX, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55825), Game.SharedState.Texts.A(global::A.DW.A(31869)), Game.SharedState.Texts.A(global::A.DW.A(31880)), Game.SharedState.Texts.A(global::A.DW.A(31923)), Game.SharedState.Texts.A(global::A.DW.A(31930)));
-		((global::A.AF)m_exitPanel).C.D(global::A.EW.cgr(55829));
-		m_exitPanel.C.A += OnExitConfirm;
-		m_exitPanel.D.A += m_sharedPanels.OnBack;
-		((global::A.AF)m_exitPanel).C.A = m_sndMenuClick;
-		((global::A.AF)m_exitPanel).C = global::A.EW.A(55833) != 0;
+		((global::A.AF)m_exitPanel).CornerButton.D(global::A.EW.cgr(55829));
+		m_exitPanel.get_C().add_A(OnExitConfirm);
+		m_exitPanel.get_D().add_A(m_sharedPanels.OnBack);
+		((global::A.AF)m_exitPanel).CornerButton.set_A(m_sndMenuClick);
+		((global::A.AF)m_exitPanel).set_C(global::A.EW.A(55833) != 0);
 		m_optionsPanel = new global::A.OptionsPanel(this, m_commonElements, m_loginElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55837));
-		((global::A.AF)m_optionsPanel).C.A += m_sharedPanels.OnBack;
-		((global::A.AF)m_optionsPanel).C.A = m_sndMenuClick;
-		m_optionsPanel.NotificationsOption.Button.A += OnNotificationsClick;
-		m_optionsPanel.MusicOption.Button.A += OnMusicClick;
-		m_optionsPanel.SoundOption.Button.A += OnSoundClick;
-		m_optionsPanel.FacebookButton.A += OnFacebookClick;
-		m_optionsPanel.TwitterButton.A += OnTwitterClick;
-		m_optionsPanel.FacebookButton.A = m_sndMenuClick;
+		((global::A.AF)m_optionsPanel).CornerButton.add_A(m_sharedPanels.OnBack);
+		((global::A.AF)m_optionsPanel).CornerButton.set_A(m_sndMenuClick);
+		m_optionsPanel.NotificationsOption.Button.add_A(OnNotificationsClick);
+		m_optionsPanel.MusicOption.Button.add_A(OnMusicClick);
+		m_optionsPanel.SoundOption.Button.add_A(OnSoundClick);
+		m_optionsPanel.FacebookButton.add_A(OnFacebookClick);
+		m_optionsPanel.TwitterButton.add_A(OnTwitterClick);
+		m_optionsPanel.FacebookButton.set_A(m_sndMenuClick);
 		// These static event subscriptions must stay paired with the removals in B.
 		TwitterManager.loginSucceededEvent += OnTwitterLoginSucceeded;
 		TwitterManager.loginFailedEvent += OnTwitterLoginFailed;
-		m_battleMap = new global::A.CampaignPath(this, m_sharedPanels.NewOffers.A, m_topButtons.A, m_fontSmall, m_texFontSmall, m_sndMenuClick, m_texBattleMap, m_texBattleMarkerPics, global::A.EW.A(55841));
-		m_battleMap.Buttons.A += OnBattleMarkerClick;
+		m_battleMap = new global::A.CampaignPath(this, m_sharedPanels.NewOffers.A, m_topButtons.get_Menu(), m_fontSmall, m_texFontSmall, m_sndMenuClick, m_texBattleMap, m_texBattleMarkerPics, global::A.EW.A(55841));
+		m_battleMap.Buttons.add_A(OnBattleMarkerClick);
 		LoadSpecialOffer();
 		m_helper = new global::A.R(ac, this, m_commonElements.m_texContextHelp, m_sndContextHelpPopup, m_fontSmall, m_texFontSmall, global::A.EW.A(55845));
 
 		global::A.NB nb = ac.A.A();
 		nb.H();
-		nb.F = global::A.EW.cgr(55849);
-		nb.C = global::A.EW.A(55853);
+		nb.set_F(global::A.EW.cgr(55849));
+		nb.set_C(global::A.EW.A(55853));
 
 		m_fader = new global::A.OG(nb);
-		m_fader.A += OnFadeDone;
+		m_fader.add_A(OnFadeDone);
 		E += m_fader.A;
 		ValidateDifficulty();
 		// Difficulty is reset after ValidateDifficulty has adjusted LastDifficulty.
@@ -517,10 +517,10 @@ public class CampaignMap : Stage
 		if (Game.MainServerCommunications.cnw() && flag)
 		{
 			m_updatePanel = new global::A.WE(this, m_commonElements.m_texPanelBackground, global::A.EW.cgr(55953) * Stage.FixX, global::A.EW.cgr(55957) * Stage.FixY, m_commonElements.m_texTitleBackground, m_commonElements.m_texBtnPay, m_commonElements.m_texBtnX, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55961), Game.SharedState.Texts.A(global::A.DW.A(31985)), Game.SharedState.Texts.A(global::A.DW.A(32006)), Game.SharedState.Texts.A(global::A.DW.A(32049)));
-			((global::A.AF)m_updatePanel).C.A += m_sharedPanels.OnBack;
-			((global::A.AF)m_updatePanel).C.A = m_sndMenuClick;
-			m_updatePanel.C.A += OnUpdateClick;
-			m_updatePanel.C.A = m_sndMenuClick;
+			((global::A.AF)m_updatePanel).CornerButton.add_A(m_sharedPanels.OnBack);
+			((global::A.AF)m_updatePanel).CornerButton.set_A(m_sndMenuClick);
+			m_updatePanel.ButtonWidget.add_A(OnUpdateClick);
+			m_updatePanel.ButtonWidget.set_A(m_sndMenuClick);
 			m_panels.A(m_updatePanel);
 			OnPanelOpened(this, null);
 			// The timestamp is saved only when the panel is actually shown. If the server is
@@ -532,10 +532,10 @@ public class CampaignMap : Stage
 	protected void ShowDailyReward(int num)
 	{
 		m_dailyRewardPanel = new global::A.DailyRewardPanel(this, m_commonElements, m_dailyRewardElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(55965), num);
-		((global::A.AF)m_dailyRewardPanel).C.A += m_sharedPanels.OnBack;
-		((global::A.AF)m_dailyRewardPanel).C.A = m_sndMenuClick;
-		m_dailyRewardPanel.Button.A += OnDailyRewardCollect;
-		m_dailyRewardPanel.Button.A = m_sharedPanels.PurchasePanelElements.m_sndGoldReward;
+		((global::A.AF)m_dailyRewardPanel).CornerButton.add_A(m_sharedPanels.OnBack);
+		((global::A.AF)m_dailyRewardPanel).CornerButton.set_A(m_sndMenuClick);
+		m_dailyRewardPanel.Button.add_A(OnDailyRewardCollect);
+		m_dailyRewardPanel.Button.set_A(m_sharedPanels.PurchasePanelElements.m_sndGoldReward);
 		m_panels.A(m_dailyRewardPanel);
 		OnPanelOpened(this, null);
 	}
@@ -702,8 +702,8 @@ public class CampaignMap : Stage
 			FastTexture fastTexture = new FastTexture(m_specialOfferImage.texture);
 			fastTexture.Name = global::A.DW.A(32062);
 			m_specialOfferPanel = new global::A.RI(this, m_commonElements, fastTexture, m_specialOffer, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(56037));
-			((global::A.AF)m_specialOfferPanel).C.A += m_sharedPanels.OnBack;
-			((global::A.AF)m_specialOfferPanel).C.A = m_sndMenuClick;
+			((global::A.AF)m_specialOfferPanel).CornerButton.add_A(m_sharedPanels.OnBack);
+			((global::A.AF)m_specialOfferPanel).CornerButton.set_A(m_sndMenuClick);
 			m_specialOfferPanel.C.A += OnSpecialOfferClick;
 			m_specialOfferPanel.C.A = m_sndMenuClick;
 			m_panels.A(m_specialOfferPanel);
@@ -720,19 +720,19 @@ public class CampaignMap : Stage
 	{
 		// The hit box half-sizes scale the element's size by a fixed factor and a reference size.
 		// X and Y are tested on their own, giving a rectangular hit area.
-		float num = l.B * global::A.EW.cgr(56049) * global::A.TS.SS.VL.EL.D;
-		float num2 = l.C * global::A.EW.cgr(56053) * global::A.TS.SS.VL.EL.C;
-		Vector2 vector = l.B;
-		Vector2 vector2 = new Vector2(Mathf.Abs(vector.x - Game.Stylus.A), Mathf.Abs(l.B.y - Game.Stylus.B));
+		float num = l.Width * global::A.EW.cgr(56049) * global::A.TS.SS.VL.EL.D;
+		float num2 = l.Height * global::A.EW.cgr(56053) * global::A.TS.SS.VL.EL.C;
+		Vector2 vector = l.Position;
+		Vector2 vector2 = new Vector2(Mathf.Abs(vector.x - Game.Stylus.A), Mathf.Abs(l.Position.y - Game.Stylus.B));
 
 		if (vector2.x < num && vector2.y < num2)
 		{
-			Vector2 position = l.B + new Vector2(global::A.EW.cgr(56057), global::A.EW.cgr(56061) * FixY);
+			Vector2 position = l.Position + new Vector2(global::A.EW.cgr(56057), global::A.EW.cgr(56061) * FixY);
 			Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, index), position, global::A.EW.A(56065) != 0);
 			m_sharedPanels.NewOffers.A.A();
 			m_sharedPanels.NewOffers.A.A = global::A.EW.A(56069) != 0;
 			m_battleMap.Buttons.A();
-			m_battleMap.Buttons.A = global::A.EW.A(56073) != 0;
+			m_battleMap.Buttons.set_A(global::A.EW.A(56073) != 0);
 		}
 	}
 
@@ -773,9 +773,9 @@ public class CampaignMap : Stage
 
 						if (wD != null)
 						{
-							global::A.DI dI = m_sharedPanels.SelectSpells.C[(int)wD.A];
-							Vector2 position = wD.A.B + new Vector2(global::A.EW.cgr(56081), global::A.EW.cgr(56085) * FixY);
-							Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.A), position, global::A.EW.A(56089) != 0);
+							global::A.DI dI = m_sharedPanels.SelectSpells.C[wD.Id];
+							Vector2 position = wD.Sprite.Position + new Vector2(global::A.EW.cgr(56081), global::A.EW.cgr(56085) * FixY);
+							Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.Ware), position, global::A.EW.A(56089) != 0);
 							m_sharedPanels.SelectSpells.C.A();
 							m_sharedPanels.SelectSpells.C.A = global::A.EW.A(56093) != 0;
 						}
@@ -1038,7 +1038,7 @@ public class CampaignMap : Stage
 		FastTexture texture2 = (!flag2 ? m_texFontSmall : m_texLoadingFontOtherSide);
 		m_loadingText = global::A.TS.XJ.A(Game.World, Game.SharedState.Texts, fontType, texture2, side, global::A.EW.cgr(56261), global::A.EW.A(56265));
 		m_loadingLogo = global::A.TS.XJ.A(Game.World, m_texBattleTowersLogo, side, global::A.EW.cgr(56269), global::A.EW.A(56273));
-		m_loadingLogo.F = global::A.EW.cgr(56277);
+		m_loadingLogo.set_F(global::A.EW.cgr(56277));
 	}
 
 	protected void OnMissionAccept(object sender, System.EventArgs e)
@@ -1111,7 +1111,7 @@ public class CampaignMap : Stage
 			Game.MainServerCommunications.A(global::A.DW.A(31937), global::A.DW.A(32160), global::A.DW.A(32167), global::A.DW.A(5613), -num, global::A.DW.A(2194));
 			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndUnlock);
 			m_topButtons.B();
-			m_panels.Current.C = global::A.EW.A(56325) != 0;
+			m_panels.Current.set_C(global::A.EW.A(56325) != 0);
 			m_panels.A(m_missionPanel);
 			// ChaosLocked stays unchanged. ChaosTrialActive is what stops OnBattleMarkerClick from
 			// showing the unlock panel again.
@@ -1141,7 +1141,7 @@ public class CampaignMap : Stage
 			Game.SharedState.ChaosLocked = global::A.EW.A(56341) != 0;
 			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndUnlock);
 			m_topButtons.B();
-			m_panels.Current.C = global::A.EW.A(56345) != 0;
+			m_panels.Current.set_C(global::A.EW.A(56345) != 0);
 			m_panels.A(m_missionPanel);
 		}
 		else
@@ -1193,7 +1193,7 @@ public class CampaignMap : Stage
 	{
 		global::A.FF.DF dF = e as global::A.FF.DF;
 		global::A.WD wD = dF.A();
-		int num = (int)wD.A;
+		int num = wD.Id;
 		// Derives AH.asc from the marker index with a different formula per side. Math.Max keeps
 		// it at or above a looked-up floor, and integer division truncates toward zero.
 		global::A.AH.asc = (Game.SharedState.Side == (ESide)global::A.EW.A(56365) ? System.Math.Max(global::A.EW.A(56369), (num - global::A.EW.A(56373)) / global::A.EW.A(56377)) : System.Math.Max(global::A.EW.A(56381), num / global::A.EW.A(56385)));
@@ -1204,7 +1204,7 @@ public class CampaignMap : Stage
 			// On this side marker 0 is the special stage. It opens that panel and returns before
 			// m_selectedMap or MapNumber change. Other markers are shifted down, so the stored map
 			// number differs from the marker index.
-			if ((int)wD.A == 0)
+			if (wD.Id == 0)
 			{
 				m_panels.A(m_specialStagePanel);
 				return;
@@ -1213,7 +1213,7 @@ public class CampaignMap : Stage
 			num -= global::A.EW.A(56393);
 		}
 
-		((global::A.XE)m_missionPanel).C.A = (float)num;
+		((global::A.XE)m_missionPanel).PrimaryIcon.set_A((float)num);
 		// LoadBattle builds the scene name and MapNumber from this value, so it must be set before
 		// Play is pressed.
 		m_selectedMap = num;
@@ -1247,14 +1247,14 @@ public class CampaignMap : Stage
 	{
 		// Locks the top buttons, map and zoom while a panel is open. Update reverses this through
 		// OnPanelsClosed.
-		m_topButtons.A = global::A.EW.A(56405) != 0;
+		m_topButtons.set_A(global::A.EW.A(56405) != 0);
 		m_battleMap.Dimmed = global::A.EW.A(56409) != 0;
 		m_zoomEnabled = global::A.EW.A(56413) != 0;
 	}
 
 	protected void OnPanelsClosed(object sender, System.EventArgs e)
 	{
-		m_topButtons.A = global::A.EW.A(56417) != 0;
+		m_topButtons.set_A(global::A.EW.A(56417) != 0);
 		m_battleMap.Dimmed = global::A.EW.A(56421) != 0;
 		m_zoomEnabled = global::A.EW.A(56425) != 0;
 	}
@@ -1297,7 +1297,7 @@ public class CampaignMap : Stage
 			if (Game.SharedState.ShowClickOnShopFirstTime || Game.SharedState.ShowClickOnShopOffer)
 			{
 				// Hints show only when no visible panel is on top and the fader's B.B() holds.
-				m_hintShop.A = ((m_panels.Current == null || !m_panels.Current.B) && m_fader.B.B() ? global::A.EW.A(56437) : global::A.EW.A(56433)) != 0;
+				m_hintShop.A = ((m_panels.Current == null || !m_panels.Current.B) && m_fader.get_B().B() ? global::A.EW.A(56437) : global::A.EW.A(56433)) != 0;
 				m_hintShop.A(num);
 			}
 			else
@@ -1308,7 +1308,7 @@ public class CampaignMap : Stage
 
 		if (m_hintSelectDifficulty != null)
 		{
-			if (((global::A.AF)m_missionPanel).C.B() && Game.SharedState.ShowSelectDifficulty)
+			if (((global::A.AF)m_missionPanel).Tween.B() && Game.SharedState.ShowSelectDifficulty)
 			{
 				m_hintSelectDifficulty.A(new Vector2(global::A.EW.cgr(56441) * FixX, global::A.EW.cgr(56445) * FixY));
 				m_hintSelectDifficulty.A(num);
@@ -1323,7 +1323,7 @@ public class CampaignMap : Stage
 		{
 			if (Game.SharedState.Side == (ESide)global::A.EW.A(56449) && Game.SharedState.ShowClickOnChaos)
 			{
-				m_hintClickChaos.A = ((m_panels.Current == null || !m_panels.Current.B) && m_fader.B.B() ? global::A.EW.A(56457) : global::A.EW.A(56453)) != 0;
+				m_hintClickChaos.A = ((m_panels.Current == null || !m_panels.Current.B) && m_fader.get_B().B() ? global::A.EW.A(56457) : global::A.EW.A(56453)) != 0;
 				m_hintClickChaos.A(num);
 			}
 			else
@@ -1334,7 +1334,7 @@ public class CampaignMap : Stage
 
 		if (m_hintTutorialFirst != null)
 		{
-			if (Game.SharedState.MapNumber == global::A.EW.A(56461) && ((global::A.AF)m_sharedPanels.SelectSpells).C.B())
+			if (Game.SharedState.MapNumber == global::A.EW.A(56461) && ((global::A.AF)m_sharedPanels.SelectSpells).Tween.B())
 			{
 				// The first tutorial hint shows until cll() holds. Then the other three replace
 				// it.
@@ -1387,12 +1387,12 @@ public class CampaignMap : Stage
 		{
 			// The loading text and logo follow the fader's value so they fade together with the
 			// screen.
-			m_loadingText.F = m_fader.B.A;
+			m_loadingText.set_F(m_fader.get_B().get_A());
 		}
 
 		if (m_loadingLogo != null)
 		{
-			m_loadingLogo.F = m_fader.B.A;
+			m_loadingLogo.set_F(m_fader.get_B().get_A());
 		}
 
 		// Runs every frame while no panel is open. OnPanelsClosed only sets flags, so repeated
@@ -1420,7 +1420,7 @@ public class CampaignMap : Stage
 				}
 				else if (m_missionPanel.B)
 				{
-					((global::A.XE)m_missionPanel).C.A();
+					((global::A.XE)m_missionPanel).PrimaryIcon.A();
 				}
 				else if (m_panels.Current != null)
 				{
@@ -1431,9 +1431,9 @@ public class CampaignMap : Stage
 					global::A.WD best = null;
 
 					// With nothing open, it taps the marker with the largest A.
-					foreach (global::A.WD current in m_battleMap.Buttons.A)
+					foreach (global::A.WD current in m_battleMap.Buttons.get_A())
 					{
-						if (best == null || best.A < current.A)
+						if (best == null || best.Id < current.Id)
 						{
 							best = current;
 						}

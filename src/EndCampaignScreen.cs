@@ -24,7 +24,7 @@ public class EndCampaignScreen : Stage
 
 	public FastTexture m_texFontSmallRU;
 
-	protected FontStyle fontSmallStyle;
+	protected A.FV fontSmallStyle;
 
 	public TextAsset m_fontMainAsset;
 
@@ -34,7 +34,7 @@ public class EndCampaignScreen : Stage
 
 	public FastTexture m_texFontMainRU;
 
-	protected FontStyle fontMainStyle;
+	protected A.FV fontMainStyle;
 
 	public FastTexture m_texPureWhite;
 
@@ -50,21 +50,21 @@ public class EndCampaignScreen : Stage
 
 	public AudioClip m_musicVictory;
 
-	protected ScreenFader screenFader;
+	protected A.OG screenFader;
 
 	protected GameHook game;
 
-	protected ButtonHandler buttonHandler;
+	protected A.FF buttonHandler;
 
-	protected TopBar tops;
+	protected A.VB tops;
 
-	protected TextureBlitObject bkg;
+	protected A.TB bkg;
 
-	private TextureBlitObject goLogo;
+	private A.TB goLogo;
 
 	protected StretchableButton btnDone;
 
-	protected TextureBlitObject btnShadow;
+	protected A.TB btnShadow;
 
 	protected List<TextBlitObject> congratItems;
 
@@ -78,7 +78,7 @@ public class EndCampaignScreen : Stage
 
 	protected bool instagameFlag;
 
-	protected TopBar btnFB;
+	protected A.VB btnFB;
 
 	public EndCampaignScreen()
 	{
@@ -108,42 +108,42 @@ public class EndCampaignScreen : Stage
 		LoadTextures();
 		items = new string[5]
 		{
-			Game.SharedState.Texts.Get(32178),
-			Game.SharedState.Texts.Get(32209),
-			Game.SharedState.Texts.Get(32240),
-			Game.SharedState.Texts.Get(32281),
-			Game.SharedState.Texts.Get(32300)
+			Game.SharedState.Texts.A(global::A.DW.A(32178)),
+			Game.SharedState.Texts.A(global::A.DW.A(32209)),
+			Game.SharedState.Texts.A(global::A.DW.A(32240)),
+			Game.SharedState.Texts.A(global::A.DW.A(32281)),
+			Game.SharedState.Texts.A(global::A.DW.A(32300))
 		};
 		game = mgame;
 		// Font styles are built once and reused if already present.
 		if (fontSmallStyle == null)
 		{
-			fontSmallStyle = new FontStyle();
-			fontSmallStyle.Load(m_fontSmallAsset);
-			fontSmallStyle.LoadRu(m_fontSmallAssetRU, m_texFontSmall, m_texFontSmallRU);
+			fontSmallStyle = new A.FV();
+			fontSmallStyle.A(m_fontSmallAsset);
+			fontSmallStyle.B(m_fontSmallAssetRU, m_texFontSmall, m_texFontSmallRU);
 		}
 		if (fontMainStyle == null)
 		{
-			fontMainStyle = new FontStyle();
-			fontMainStyle.Load(m_fontMainAsset);
-			fontMainStyle.LoadRu(m_fontMainAssetRU, m_texFontMain, m_texFontMainRU);
+			fontMainStyle = new A.FV();
+			fontMainStyle.A(m_fontMainAsset);
+			fontMainStyle.B(m_fontMainAssetRU, m_texFontMain, m_texFontMainRU);
 		}
 		Game.MusicPlayer.clip = m_musicVictory;
 		Game.MusicPlayer.Play();
-		buttonHandler = new ButtonHandler(Game.Stylus, audio);
-		bkg = mgame.ActiveRenderer.StartBlit<TextureBlitObject>();
+		buttonHandler = new A.FF(Game.Stylus, audio);
+		bkg = ((A.AC)mgame).A.A();
 		bkg.Texture = m_texBackground;
-		bkg.StretchToScreen();
-		bkg.CustomDepth = -9999f;
-		ColorBlitObject obj = mgame.ActiveRenderer.StartBlit<ColorBlitObject>();
-		obj.StretchToScreen();
+		bkg.H();
+		bkg.Order = -9999;
+		A.NB obj = ((A.AC)mgame).A.A();
+		obj.H();
 		// Overlay starts fully opaque so the fade-in reveals the screen from covered.
 		obj.Alpha = 1f;
-		obj.CustomDepth = -9000f;
-		screenFader = new ScreenFader(obj);
-		screenFader.FadeDone += OnFadeDone;
-		Updated += screenFader.OnUpdate;
-		screenFader.Fade(this.Game.SharedState.Side, ScreenFader.FadeMode.FadeIn);
+		obj.Order = -9000;
+		screenFader = new A.OG(obj);
+		screenFader.add_A(OnFadeDone);
+		E += screenFader.A;
+		screenFader.A(this.Game.SharedState.Side, global::A.OG.NG.B);
 	}
 
 	protected void OnFrame()
@@ -155,7 +155,7 @@ public class EndCampaignScreen : Stage
 			if (lastItem < items.Length)
 			{
 				float num = 0.67f;
-				bool flag = this.Game.SharedState.Side == CoreSide.A;
+				bool flag = this.Game.SharedState.Side == ESide.Order;
 				float num2 = ((!flag) ? TitleSizes.SideB : TitleSizes.SideA) * Stage.FixY;
 				Color color = ((!flag) ? ThemeColors.TitleB : ThemeColors.TitleA);
 				TextBlitObject textBlitObject = new TextBlitObject(this.Game.World, fontMainStyle, m_texFontMain, num2, color, num, 1f);
@@ -182,17 +182,17 @@ public class EndCampaignScreen : Stage
 			}
 			else if (!instagameFlag)
 			{
-				TextureBlitObject btnTexture = game.ActiveRenderer.StartBlit<TextureBlitObject>();
+				A.TB btnTexture = ((A.AC)game).A.A();
 				btnTexture.Texture = m_texBtnDone;
-				btnTexture.Refresh();
-				btnTexture.CustomDepth = -999f;
+				btnTexture.UpdateSize();
+				btnTexture.Order = -999;
 				btnTexture.Position = new Vector2((float)(Stage.ScreenWidth / 2), 67f * Stage.FixY);
-				btnShadow = game.ActiveRenderer.StartBlit<TextureBlitObject>();
+				btnShadow = ((A.AC)game).A.A();
 				btnShadow.Texture = m_texBtnDone;
-				btnShadow.Refresh();
+				btnShadow.UpdateSize();
 				// One depth step from the button, so the shadow and button never tie in sort
 				// order.
-				btnShadow.CustomDepth = btnTexture.CustomDepth - 1f;
+				btnShadow.Order = btnTexture.Order - 1;
 				btnShadow.Color = Color.black;
 				btnShadow.Alpha = 0.35f;
 				btnDone = StretchableButton.MakeStretchable(btnTexture);
@@ -209,8 +209,8 @@ public class EndCampaignScreen : Stage
 				btnDone.Slicer.Scale = 0.02f;
 				btnDone.Refresh();
 				btnDone.Click += OnBtnDoneClick;
-				buttonHandler.Register(btnDone);
-				Updated += buttonHandler.OnUpdate;
+				buttonHandler.Add(btnDone.Button);
+				E += buttonHandler.OnUpdate;
 				instagameFlag = true;
 			}
 		}
@@ -233,10 +233,10 @@ public class EndCampaignScreen : Stage
 
 	protected void LoadOverlayBlits()
 	{
-		screenFader.LoadLoadingScreenBlit(this.Game.World, m_texLoading, true, false, 0);
-		tops = ResourceMgr.CreateTopBar(game, this.Game.SharedState.Texts, fontSmallStyle, m_texFontSmall, this.Game.SharedState.Side, 67f, 650);
-		goLogo = ResourceMgr.CreateTextureBlitObject(game, m_texBattleTowersLogo, this.Game.SharedState.Side, 105f, 0);
-		screenFader.Fade(this.Game.SharedState.Side, ScreenFader.FadeMode.FadeOut);
+		screenFader.A(this.Game.World, m_texLoading, true, false, 0);
+		tops = global::A.TS.XJ.A((A.AC)game, this.Game.SharedState.Texts, fontSmallStyle, m_texFontSmall, this.Game.SharedState.Side, 67f, 650);
+		goLogo = global::A.TS.XJ.A((A.AC)game, m_texBattleTowersLogo, this.Game.SharedState.Side, 105f, 0);
+		screenFader.A(this.Game.SharedState.Side, global::A.OG.NG.N);
 	}
 
 	protected void OnBtnDoneClick(object sender, EventArgs ea)
@@ -275,11 +275,11 @@ public class EndCampaignScreen : Stage
 		// they fade with it.
 		if (tops != null)
 		{
-			tops.Alpha = screenFader.Overlay.Alpha;
+			tops.Alpha = screenFader.GetMusic().Alpha;
 		}
 		if (goLogo != null)
 		{
-			goLogo.Alpha = screenFader.Overlay.Alpha;
+			goLogo.Alpha = screenFader.GetMusic().Alpha;
 		}
 		OnFrame();
 		OnScreenUpdate(deltatime);

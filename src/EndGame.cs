@@ -296,7 +296,8 @@ public partial class EndGame : Stage
 		m_sharedPanels.GoOnRequested += OnPlayAgain;
 		m_sharedPanels.Initialize(m_commonElements);
 		m_sharedPanels.SelectSpells.G = new Vector2(-Stage.ScreenWidth / 2, ((A.AF)m_sharedPanels.SelectSpells).E.y);
-		bool flag = Game.SharedState.GameType == EServerCommand.A && Game.SharedState.LastGame == ELastGame.Victory;
+		// The game types compared here are SharedState.GameType's values (A.ET) 0 and 1.
+		bool flag = Game.SharedState.GameType == (A.ET)0 && Game.SharedState.LastGame == ELastGame.Victory;
 		if (flag && Game.SharedState.MapNumber == global::A.TS.SS.VL.KL.A)
 		{
 			if (Game.SharedState.Side == ESide.Order)
@@ -320,33 +321,33 @@ public partial class EndGame : Stage
 		// draw them down.
 		GrantBattleRewards();
 		m_spriteBackground = a.A.A();
-		m_spriteBackground.B = m_texBackground;
+		m_spriteBackground.set_B(m_texBackground);
 		m_spriteBackground.H();
-		m_spriteBackground.C = global::A.EW.A(56874);
+		m_spriteBackground.set_C(global::A.EW.A(56874));
 		m_panelResults = new A.EndGameRewardsPanel(this, m_missionsPanelElements, m_commonElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, null, global::A.EW.A(56878));
 		if (Game.SharedState.Side == ESide.Order)
 		{
-			m_panelResults.C = (Game.SharedState.LastGame != ELastGame.Victory) ? Game.SharedState.Texts.A(global::A.DW.A(32366)) : Game.SharedState.Texts.A(global::A.DW.A(32335));
+			m_panelResults.set_C((Game.SharedState.LastGame != ELastGame.Victory) ? Game.SharedState.Texts.A(global::A.DW.A(32366)) : Game.SharedState.Texts.A(global::A.DW.A(32335)));
 		}
 		else
 		{
-			m_panelResults.C = (Game.SharedState.LastGame != ELastGame.Victory) ? Game.SharedState.Texts.A(global::A.DW.A(32434)) : Game.SharedState.Texts.A(global::A.DW.A(32403));
+			m_panelResults.set_C((Game.SharedState.LastGame != ELastGame.Victory) ? Game.SharedState.Texts.A(global::A.DW.A(32434)) : Game.SharedState.Texts.A(global::A.DW.A(32403)));
 		}
-		m_panelResults.E = new Vector2(Stage.ScreenWidth - ((A.L)((A.AF)m_panelResults).C).B / global::A.EW.cgr(56894) - global::A.EW.cgr(56898) * Stage.FixNoStretch, ((A.AF)m_panelResults).E.y);
+		m_panelResults.E = new Vector2(Stage.ScreenWidth - ((A.AF)m_panelResults).Background.Width / global::A.EW.cgr(56894) - global::A.EW.cgr(56898) * Stage.FixNoStretch, ((A.AF)m_panelResults).E.y);
 		m_panelResults.G = new Vector2(((A.AF)m_panelResults).E.x, -200f * Stage.FixY);
 		// The two result buttons are wired the other way round for each game type. Whichever
 		// button is wired, OnRateOrContinue is the one G() and the stability test press.
 		if (Game.SharedState.LastGame == ELastGame.Victory)
 		{
-			((A.XE)m_panelResults).D.A += OnContinue;
-			((A.XE)m_panelResults).C.A += OnRateOrContinue;
+			((A.XE)m_panelResults).SecondaryIcon.add_A(OnContinue);
+			((A.XE)m_panelResults).PrimaryIcon.add_A(OnRateOrContinue);
 		}
 		else
 		{
-			((A.XE)m_panelResults).D.A += OnRateOrContinue;
-			((A.XE)m_panelResults).C.A += OnContinue;
+			((A.XE)m_panelResults).SecondaryIcon.add_A(OnRateOrContinue);
+			((A.XE)m_panelResults).PrimaryIcon.add_A(OnContinue);
 		}
-		((A.AF)m_panelResults).C.A = m_sndMenuClick;
+		((A.AF)m_panelResults).CornerButton.set_A(m_sndMenuClick);
 		m_tapHere = global::A.ShopHint.Create((Stage)this, Game.SharedState, m_texTapHere, m_frpSmall, m_texFontSmall, 3);
 		if (Game.SharedState.Side == ESide.Order)
 		{
@@ -360,10 +361,10 @@ public partial class EndGame : Stage
 			m_note4.B();
 		}
 		m_panelChaosAd = new A.PF(this, m_texChaosAd, m_texChaosAdTitle, m_commonElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, 15);
-		((A.AF)m_panelChaosAd).C.A += m_sharedPanels.OnBack;
-		((A.AF)m_panelChaosAd).C.A = m_sndMenuClick;
-		((A.CE)m_panelChaosAd).C.A += OnUnlockChaos;
-		m_panelChaosAd.D.A += OnBuyChaosTrial;
+		((A.AF)m_panelChaosAd).CornerButton.add_A(m_sharedPanels.OnBack);
+		((A.AF)m_panelChaosAd).CornerButton.set_A(m_sndMenuClick);
+		((A.CE)m_panelChaosAd).get_C().add_A(OnUnlockChaos);
+		m_panelChaosAd.get_D().add_A(OnBuyChaosTrial);
 		DateTime dateTime = DateTime.FromBinary(Game.SharedState.LastAskedToRateTime);
 		DateTime now = DateTime.Now;
 		double totalSeconds = now.Subtract(dateTime).TotalSeconds;
@@ -376,37 +377,37 @@ public partial class EndGame : Stage
 			// interval starts from this screen.
 			Game.SharedState.LastAskedToRateTime = DateTime.Now.ToBinary();
 			m_panelRate = new A.CE(this, m_commonElements.m_texPanelBackground, 720f * Stage.FixX, 73f * Stage.FixY, m_commonElements.m_texTitleBackground, m_commonElements.m_texBtnPay, m_commonElements.m_texBtnX, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, 0, Game.SharedState.Texts.A(global::A.DW.A(32463)), Game.SharedState.Texts.A(global::A.DW.A(32478)), Game.SharedState.Texts.A(global::A.DW.A(31923)), Game.SharedState.Texts.A(global::A.DW.A(31930)));
-			((A.AF)m_panelRate).C.A += OnFinishEndGame;
-			m_panelRate.C.A += OnRateYes;
-			m_panelRate.D.A += OnRateNo;
-			((A.AF)m_panelRate).C.A = m_sndMenuClick;
+			((A.AF)m_panelRate).CornerButton.add_A(OnFinishEndGame);
+			m_panelRate.get_C().add_A(OnRateYes);
+			m_panelRate.get_D().add_A(OnRateNo);
+			((A.AF)m_panelRate).CornerButton.set_A(m_sndMenuClick);
 			m_panelRateLater = new A.WE(this, m_commonElements.m_texPanelBackground, 720f * Stage.FixX, 73f * Stage.FixY, m_commonElements.m_texTitleBackground, m_commonElements.m_texBtnPay, m_commonElements.m_texBtnX, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, 1, Game.SharedState.Texts.A(global::A.DW.A(32521)), Game.SharedState.Texts.A(global::A.DW.A(32534)), Game.SharedState.Texts.A(global::A.DW.A(9143)));
-			((A.AF)m_panelRateLater).C.A += OnRateNever;
-			((A.AF)m_panelRateLater).C.A = m_sndMenuClick;
+			((A.AF)m_panelRateLater).CornerButton.add_A(OnRateNever);
+			((A.AF)m_panelRateLater).CornerButton.set_A(m_sndMenuClick);
 		}
 		// The login panel and the Twitter handlers exist only for type B. B() removes the handlers
 		// under the same condition, and the two must stay in step.
 		if (Game.SharedState.LastGame == ELastGame.Defeat)
 		{
 			m_loginPanel = new A.SocialLoginPanel(this, CommonElements, m_loginPanelElements, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, 2);
-			((A.AF)m_loginPanel).C.A += S;
-			((A.AF)m_loginPanel).C.A = m_sndMenuClick;
-			m_loginPanel.FacebookButton.A += OnFacebookLogin;
-			m_loginPanel.FacebookButton.A = m_sndMenuClick;
-			m_loginPanel.TwitterButton.A += OnTwitterLogin;
-			m_loginPanel.TwitterButton.A = m_sndMenuClick;
+			((A.AF)m_loginPanel).CornerButton.add_A(S);
+			((A.AF)m_loginPanel).CornerButton.set_A(m_sndMenuClick);
+			m_loginPanel.FacebookButton.add_A(OnFacebookLogin);
+			m_loginPanel.FacebookButton.set_A(m_sndMenuClick);
+			m_loginPanel.TwitterButton.add_A(OnTwitterLogin);
+			m_loginPanel.TwitterButton.set_A(m_sndMenuClick);
 			TwitterManager.loginSucceededEvent += OnTwitterLoginSucceeded;
 			TwitterManager.loginFailedEvent += OnTwitterLoginFailed;
 		}
 		m_helper = new A.R(a, this, m_commonElements.m_texContextHelp, m_sndContextHelpPopup, m_frpSmall, m_texFontSmall, 16);
 		A.NB sprite = a.A.A();
 		sprite.H();
-		sprite.F = global::A.EW.cgr(56994);
-		sprite.C = 24;
+		sprite.set_F(global::A.EW.cgr(56994));
+		sprite.set_C(24);
 		m_fader = new A.OG(sprite);
-		m_fader.A += OnFadeFinished;
+		m_fader.add_A(OnFadeFinished);
 		E += m_fader.A;
-		if (Game.SharedState.GameType == EServerCommand.B && Game.SharedState.LastGame == ELastGame.Victory)
+		if (Game.SharedState.GameType == (A.ET)1 && Game.SharedState.LastGame == ELastGame.Victory)
 		{
 			bool flag2 = false;
 			if (Game.SharedState.Side == ESide.Order)
@@ -464,7 +465,7 @@ public partial class EndGame : Stage
 			global::Game.AndroidWrappers.B(num, false);
 			Game.MainServerCommunications.A(global::A.DW.A(31937), "ChaosTrial", "battle", global::A.DW.A(5613), -num, global::A.DW.A(2194));
 			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndUnlock);
-			m_transition.Current.C = false;
+			m_transition.Current.set_C(false);
 			// The trial must be active before OnContinue runs. Otherwise its first branch (Side B,
 			// locked, no trial) would show the Chaos ad again.
 			Game.SharedState.ChaosTrialActive = true;
@@ -491,7 +492,7 @@ public partial class EndGame : Stage
 			// Chaos ad.
 			Game.SharedState.ChaosLocked = false;
 			Game.SoundPlayer.PlayOneShot(m_sharedPanels.PurchasePanelElements.m_sndUnlock);
-			m_transition.Current.C = false;
+			m_transition.Current.set_C(false);
 			OnContinue(a, b);
 		}
 		else
@@ -562,13 +563,13 @@ public partial class EndGame : Stage
 	{
 		// The hit box is half of each extent, scaled by the configured factors, and is centred on
 		// the element's position.
-		float num = a.B * 0.5f * global::A.TS.SS.VL.EL.D;
-		float num2 = a.C * 0.5f * global::A.TS.SS.VL.EL.C;
-		Vector2 vector = a.B;
-		Vector2 vector2 = new Vector2(Mathf.Abs(vector.x - Game.Stylus.A), Mathf.Abs(a.B.y - Game.Stylus.B));
+		float num = a.Width * 0.5f * global::A.TS.SS.VL.EL.D;
+		float num2 = a.Height * 0.5f * global::A.TS.SS.VL.EL.C;
+		Vector2 vector = a.Position;
+		Vector2 vector2 = new Vector2(Mathf.Abs(vector.x - Game.Stylus.A), Mathf.Abs(a.Position.y - Game.Stylus.B));
 		if (vector2.x < num && vector2.y < num2)
 		{
-			Vector2 vector3 = a.B + new Vector2(0f, 85f * Stage.FixNoStretch);
+			Vector2 vector3 = a.Position + new Vector2(0f, 85f * Stage.FixNoStretch);
 			Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, b), vector3, false);
 			m_sharedPanels.NewOffers.A.A();
 			m_sharedPanels.NewOffers.A.A = true;
@@ -620,9 +621,9 @@ public partial class EndGame : Stage
 					A.WD item = m_sharedPanels.SelectSpells.C.B(Game.Stylus.A, Game.Stylus.B);
 					if (item != null)
 					{
-						A.DI dI = m_sharedPanels.SelectSpells.C[(int)item.A];
-						Vector2 vector = item.A.B + new Vector2(0f, 85f * Stage.FixNoStretch);
-						Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.A), vector, false);
+						A.DI dI = m_sharedPanels.SelectSpells.C[item.Id];
+						Vector2 vector = item.Sprite.Position + new Vector2(0f, 85f * Stage.FixNoStretch);
+						Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.Ware), vector, false);
 						m_sharedPanels.SelectSpells.C.A();
 						m_sharedPanels.SelectSpells.C.A = true;
 					}
@@ -655,16 +656,16 @@ public partial class EndGame : Stage
 			// this press reaches OnRateOrContinue.
 			if (Game.SharedState.LastGame == ELastGame.Victory)
 			{
-				((A.XE)m_panelResults).C.A();
+				((A.XE)m_panelResults).PrimaryIcon.A();
 			}
 			else
 			{
-				((A.XE)m_panelResults).D.A();
+				((A.XE)m_panelResults).SecondaryIcon.A();
 			}
 		}
 		else if ((object)m_transition.Current == (object)m_loginPanel)
 		{
-			((A.AF)m_loginPanel).C.A();
+			((A.AF)m_loginPanel).CornerButton.A();
 		}
 		else
 		{
@@ -725,7 +726,7 @@ public partial class EndGame : Stage
 	protected void OnRateYes(object a, EventArgs b)
 	{
 		m_transition.D();
-		m_panelRateLater.C.A += OnOpenRatingPage;
+		m_panelRateLater.ButtonWidget.add_A(OnOpenRatingPage);
 		m_transition.A((A.AF)m_panelRateLater);
 	}
 
@@ -740,11 +741,11 @@ public partial class EndGame : Stage
 	{
 		m_transition.D();
 		// The later panel is retexted, and its button opens the feedback page.
-		m_panelRateLater.C = Game.SharedState.Texts.A(global::A.DW.A(32803));
-		m_panelRateLater.C.A(Game.SharedState.Texts.A(global::A.DW.A(32820)));
-		m_panelRateLater.C.B = Game.SharedState.Texts.A(global::A.DW.A(9143));
-		m_panelRateLater.C.G();
-		m_panelRateLater.C.A += OnOpenFeedbackPage;
+		m_panelRateLater.set_C(Game.SharedState.Texts.A(global::A.DW.A(32803)));
+		m_panelRateLater.TextBox.A(Game.SharedState.Texts.A(global::A.DW.A(32820)));
+		m_panelRateLater.ButtonLabel.set_B(Game.SharedState.Texts.A(global::A.DW.A(9143)));
+		m_panelRateLater.ButtonLabel.G();
+		m_panelRateLater.ButtonWidget.add_A(OnOpenFeedbackPage);
 		m_transition.A((A.AF)m_panelRateLater);
 	}
 
@@ -1038,7 +1039,7 @@ public partial class EndGame : Stage
 	public void S(object a, EventArgs b)
 	{
 		// The path is chosen by comparing the stored button with the results panel's D.
-		if ((object)m_loginPanel.ActiveButton == (object)((A.XE)m_panelResults).D)
+		if ((object)m_loginPanel.ActiveButton == (object)((A.XE)m_panelResults).SecondaryIcon)
 		{
 			m_transition.D();
 			m_sharedPanels.SelectSpells.D();
@@ -1102,7 +1103,7 @@ public partial class EndGame : Stage
 		m_rewardTimer.C(a, b);
 		if (m_rewardTimer.B())
 		{
-			m_rewardTimer.A = 0.5f;
+			m_rewardTimer.set_A(0.5f);
 			m_starRewardState = g;
 			return true;
 		}
@@ -1112,7 +1113,7 @@ public partial class EndGame : Stage
 	protected void SetStarRewardState(OV a)
 	{
 		// A 3-second timer follows, even when the state is H.
-		m_rewardTimer.A = 3f;
+		m_rewardTimer.set_A(3f);
 		m_starRewardState = a;
 	}
 
@@ -1134,7 +1135,7 @@ public partial class EndGame : Stage
 		sharedState.CompletedMissionsList.Remove(collectedMissionIndex);
 		A.LH missionList = (sharedState.Side != ESide.Order) ? sharedState.ChaosMissionLists[mapNumber] : sharedState.OrderMissionLists[mapNumber];
 		missionList.A[collectedMissionIndex].A = true;
-		((A.XE)m_panelResults).C.A(collectedMissionIndex);
+		((A.XE)m_panelResults).get_C().A(collectedMissionIndex);
 		Game.SoundPlayer.PlayOneShot(m_sndStarReward);
 		sharedState.PlayerStars.C(1);
 		m_sharedPanels.NewOffers.C.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerStars.cpm());
@@ -1217,7 +1218,7 @@ public partial class EndGame : Stage
 			if (Game.SharedState.PlayerStars.cpm() >= starsNeeded)
 			{
 				Game.SharedState.ItemManager.A(key).C = false;
-				m_sharedPanels.SelectSpells.C[i].C();
+				m_sharedPanels.SelectSpells.C[i].Unlock();
 			}
 			m_sharedPanels.SelectSpells.C[i].D = (!Game.SharedState.ItemManager.A(key).C) ? starsNeeded : 1;
 			key = array4[i];
@@ -1279,7 +1280,7 @@ public partial class EndGame : Stage
 			}
 			else if (AdvanceRewardTimer(a, global::A.TS.SS.QS.DS.BS.C, OV.D))
 			{
-				m_rewardTimer.A = 0.5f;
+				m_rewardTimer.set_A(0.5f);
 			}
 			break;
 		case OV.D:
@@ -1310,7 +1311,7 @@ public partial class EndGame : Stage
 			AdvanceRewardTimer(a, global::A.TS.SS.QS.DS.BS.F, OV.G);
 			// The factor is 1.25 - B^1.5 (about 0.896 for B = 0.5). The state is F or G after the
 			// call above, so the 0.25 branch is not taken here.
-			float num = (m_starRewardState != OV.E) ? (1.25f - Mathf.Pow(m_rewardTimer.B, 1.5f)) : 0.25f;
+			float num = (m_starRewardState != OV.E) ? (1.25f - Mathf.Pow(m_rewardTimer.get_B(), 1.5f)) : 0.25f;
 			int num2 = Mathf.RoundToInt((float)m_starRewardGoldTarget * num);
 			int a3 = num2 - m_starRewardGold;
 			// Only the difference from the gold already added is passed on, so the running total
@@ -1332,7 +1333,7 @@ public partial class EndGame : Stage
 	{
 		// Runs only while the state is A, once the fader is done and a panel other than the
 		// message panel is showing.
-		if (m_fader.A() && (object)m_transition.Current != (object)m_sharedPanels.Sure && m_transition.Current != null && m_transition.Current.C.B())
+		if (m_fader.A() && (object)m_transition.Current != (object)m_sharedPanels.Sure && m_transition.Current != null && m_transition.Current.Tween.B())
 		{
 			A.YG message = Game.cms();
 			if (message != null)
@@ -1372,7 +1373,7 @@ public partial class EndGame : Stage
 		}
 		if (m_note != null)
 		{
-			if (Game.SharedState.MapNumber == 0 && ((A.AF)m_sharedPanels.SelectSpells).C.B())
+			if (Game.SharedState.MapNumber == 0 && ((A.AF)m_sharedPanels.SelectSpells).Tween.B())
 			{
 				if (!m_sharedPanels.SelectSpells.cll())
 				{
@@ -1403,11 +1404,11 @@ public partial class EndGame : Stage
 		}
 		if (m_loadingLabel != null)
 		{
-			m_loadingLabel.F = m_fader.B.A;
+			m_loadingLabel.set_F(m_fader.get_B().get_A());
 		}
 		if (m_logoSprite != null)
 		{
-			m_logoSprite.F = m_fader.B.A;
+			m_logoSprite.set_F(m_fader.get_B().get_A());
 		}
 		if (m_panelRate != null)
 		{
@@ -1426,11 +1427,11 @@ public partial class EndGame : Stage
 				{
 					if (Game.SharedState.LastGame == ELastGame.Victory)
 					{
-						((A.XE)m_panelResults).C.A();
+						((A.XE)m_panelResults).PrimaryIcon.A();
 					}
 					else
 					{
-						((A.XE)m_panelResults).D.A();
+						((A.XE)m_panelResults).SecondaryIcon.A();
 					}
 				}
 				else

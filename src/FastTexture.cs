@@ -71,6 +71,14 @@ public class FastTexture
         }
     }
 
+    /// <summary>
+    /// A under the name EndCampaignScreen uses.
+    /// </summary>
+    public void Load()
+    {
+        this.A();
+    }
+
     public int MainTextureUniqueID
     {
         get

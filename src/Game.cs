@@ -699,6 +699,21 @@ public class Game : MonoBehaviour
 	public void W () { this.CheckForNotificationToDisplay(); }
 	public PurchaseNotification cms () { return this.CheckForNotificationType(); }
 	public string cmo () { return this.getDeviceInfo(); }
+
+	/// <summary>
+	/// The tutorial's names: E saves the shared state once the tutorial is completed, and Q is
+	/// the stability test's press of the battle button (Action).
+	/// </summary>
+	public void E () { this.SaveSharedState(); }
+	public void Q () { this.Action(); }
+
+	/// <summary>
+	/// Logs that the player left a step of the given part of the game
+	/// </summary>
+	public void SendLeaveEvent (string strTag, object eventId)
+	{
+		AndroidWrappers.LogEvent(strTag + eventId);
+	}
 	
 	/// <summary>
 	/// Raises the application quit event.

@@ -14,4 +14,10 @@ public class MusicSource {
         get { return source.volume; }
         set { source.volume = value; }
     }
+    /// <summary>
+    /// Volume under the name OG uses.
+    /// </summary>
+    public void set_A(float value) {
+        this.Volume = value;
+    }
 }

@@ -21,27 +21,27 @@ public class OSLogo : Stage
 			m_texOSLogo.A ();
 			A.NB background = context.A.A ();
 			background.H ();
-			background.B = Color.black;
-			background.C = 500.0f;
+			background.set_B(Color.black);
+			background.set_C(500.0f);
 			m_logoSprite = this.Game.World.A.A ();
-			m_logoSprite.B = m_texOSLogo;
+			m_logoSprite.set_B(m_texOSLogo);
 			m_logoSprite.C ();
-			((A.L)m_logoSprite).B = new Vector2 ((float)(Screen.width / 2), (float)(Screen.height / 2));
-			m_logoSprite.C = 500.0f;
+			((A.L)m_logoSprite).set_B(new Vector2 ((float)(Screen.width / 2), (float)(Screen.height / 2)));
+			m_logoSprite.set_C(500.0f);
 			A.NB fadeOverlay = context.A.A ();
 			fadeOverlay.H ();
-			fadeOverlay.B = Color.black;
-			fadeOverlay.C = 500.0f;
+			fadeOverlay.set_B(Color.black);
+			fadeOverlay.set_C(500.0f);
 			m_fader = new A.OG (fadeOverlay);
-			m_fader.A += new System.EventHandler (this.OnFadeFinished);
+			m_fader.add_A(new System.EventHandler (this.OnFadeFinished));
 			E += new System.EventHandler (m_fader.A);
 			// Type E fades at once. Other types wait until the minimum display time has passed.
 			if (m_type == global::A.OG.NG.E) {
-					fadeOverlay.F = 500.0f;
+					fadeOverlay.set_F(500.0f);
 					m_fFadeDuration = global::A.TS.SS.CQ.WP.B;
 					m_fader.A (ESide.Order, global::A.OG.NG.A, m_fFadeDuration);
 			} else {
-					fadeOverlay.F = 1100.0f;
+					fadeOverlay.set_F(1100.0f);
 					m_bWaitToFade = true;
 					// Time already passed since the recorded splash start counts toward the
 					// minimum display time.

@@ -426,7 +426,7 @@ public class PurchasePanel : AF
 
 	protected int mDepth;
 
-	protected HE mParentPanel;
+	protected CurrencyBar mParentPanel;
 
 	protected TB mTimerBox;
 
@@ -441,22 +441,48 @@ public class PurchasePanel : AF
 	}
 
 	/// <summary>
+	/// Where the title and the option list sit. The list's position is the origin the option rows
+	/// are placed from.
+	/// </summary>
+	protected bool UseButtonList { get; set; }
+
+	protected Vector2 TitlePosition { get; set; }
+
+	protected Vector2 ListPosition { get; set; }
+
+	protected Vector2 ContentOrigin
+	{
+		get { return ListPosition; }
+	}
+
+	/// <summary>
+	/// Puts every option and its labels on its row. The rows' spacing is GetOptionPosition's own.
+	/// </summary>
+	protected void LayoutList(float spacing)
+	{
+		for (int i = 0; i < mOptions.Count; i++)
+		{
+			mOptions[i].SetPosition(GetOptionPosition(i));
+		}
+	}
+
+	/// <summary>
 	/// Showing or hiding the store does the same to the parent panel.
 	/// </summary>
-	public override bool Visible
+	public override bool IsActive
 	{
-		get { return base.Visible; }
+		get { return base.IsActive; }
 		set
 		{
-			base.Visible = value;
+			base.IsActive = value;
 			if (mParentPanel != null)
 			{
-				mParentPanel.Visible = base.Visible;
+				mParentPanel.ButtonsEnabled = base.IsActive;
 			}
 		}
 	}
 
-	public PurchasePanel(Stage stage, HE parentPanel, CommonElements common, SharedPanelsElements shared, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, ECurrency currency, DateTime offerEndTime, int depth)
+	public PurchasePanel(Stage stage, CurrencyBar parentPanel, CommonElements common, SharedPanelsElements shared, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, ECurrency currency, DateTime offerEndTime, int depth)
 		: base(stage, common.m_texPanelBackground, 560f * Stage.FixNoStretch, 740f * Stage.FixNoStretch, common.m_texTitleBackground, titleFont, titleFontTexture, string.Empty, common.m_texBtnX, depth)
 	{
 		Title = ((currency != ECurrency.Gold) ? stage.Game.SharedState.Texts.Get(11397) : stage.Game.SharedState.Texts.Get(11382));
@@ -472,7 +498,7 @@ public class PurchasePanel : AF
 		mTitleFont = titleFont;
 		mTitleFontTexture = titleFontTexture;
 		mDepth = depth;
-		ButtonList.ButtonClicked += new EventHandler(OnOptionClicked);
+		Controls.ButtonActivated += new EventHandler(OnOptionClicked);
 		mOptions = new List<PurchaseOption>();
 		// Piece i of the split is used as the price text for pack i. With no separator, Split
 		// returns the whole string as piece 0. An empty string gives one empty piece, and a null
@@ -502,7 +528,7 @@ public class PurchasePanel : AF
 				// Gold-panel options get Cash here, and cash-panel options get Gold.
 				PurchaseOption option = new PurchaseOption(this, mGame.SharedState.Side, mWorld, common, shared, titleFontTexture, titleFont, fontTexture, font, ECurrency.Diamonds, i, adv, text, num, dda, num2, num3, mIsSpecialOffer, depth);
 				mOptions.Add(option);
-				ButtonList.Add(option.Button);
+				Controls.Add(option.Button);
 			}
 		}
 		else
@@ -517,7 +543,7 @@ public class PurchasePanel : AF
 				string dda2 = ((prices.Length > j) ? prices[j] : ("$" + num5));
 				PurchaseOption option2 = new PurchaseOption(this, mGame.SharedState.Side, mWorld, common, shared, titleFontTexture, titleFont, fontTexture, font, ECurrency.Gold, j, adv2, text2, num4, dda2, num5, num6, mIsSpecialOffer, depth);
 				mOptions.Add(option2);
-				ButtonList.Add(option2.Button);
+				Controls.Add(option2.Button);
 			}
 		}
 		// The timer and offer label exist only when the panel is built during an offer.

@@ -1,6 +1,16 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using FastFont = A.FV;
+using ImageBox = A.TB;
+using TextLabel = A.VB;
+using InfoPanel = A.T;
+using PriceButton = A.ZD;
+using ItemManager = A.AH;
+using ShopItem = A.DJ;
+using ShopItemInfo = A.BH;
+using ShopOffer = A.MarketplaceOffer;
+using Timing = A.TS.SS.VP.VO.UO;
 #pragma warning disable 108,114
 
 /// <summary>
@@ -59,7 +69,7 @@ public class Shop : ResponsiveDialogue
     // item selected
     protected ShopItem djItemSelected;
     // stat selected for upgrading
-    protected ShopItem.Stat cjItemSelected;
+    protected ShopItem.CJ cjItemSelected;
     protected int iLastItemType;
     protected int iPrice;
     // selected stat row
@@ -239,7 +249,7 @@ public class Shop : ResponsiveDialogue
                                            elemSelection.Width * Layout.WidthScale, elemSelection.Height);
         }
 
-        HomePosition = FixedScreenPosition();
+        ShownPosition = FixedScreenPosition();
     }
 
     public void PlayLockSound()
@@ -303,10 +313,10 @@ public class Shop : ResponsiveDialogue
 
         Vector2 descriptionSize = new Vector2(Panel.Width / HiddenValues.Float(58166), HiddenValues.Float(58170) * Stage.FixNoStretch);
         panelDescription = new InfoPanel(world, fontText, texTextFont, p.Game.SharedState.Side, HiddenValues.Float(58174));
-        panelDescription.Setup(Vector2.zero, descriptionSize, HiddenStrings.Get(33987));
-        panelDescription.SetDepth(depth);
-        panelDescription.SetStyle(Styles.LabelText);
-        panelDescription.SetAlpha(HiddenValues.Float(58178));
+        panelDescription.SetText(Vector2.zero, descriptionSize, HiddenStrings.Get(33987));
+        panelDescription.SetLayer(depth);
+        panelDescription.SetColor(Styles.LabelText);
+        panelDescription.SetOpacity(HiddenValues.Float(58178));
 
         elemStatIcon = world.CreateWidget<ImageBox>();
         elemStatIcon.Texture = elemUpgradeIconsBig[HiddenValues.Int(58182)];
@@ -389,14 +399,14 @@ public class Shop : ResponsiveDialogue
             arrConstraintMoveTo[i].y = (arrConstraintMoveTo[i].y - Layout.Offsets.CenterY) * Stage.FixNoStretch;
         }
 
-        btnPurchase = new PriceButton(world, Panel, elemShopElements[HiddenValues.Int(58930)], elemCurrency[HiddenValues.Int(58934)],
+        btnPurchase = new PriceButton(world, Controls, elemShopElements[HiddenValues.Int(58930)], elemCurrency[HiddenValues.Int(58934)],
                                       fontTitle, texTitleFont, Styles.GoldButton, HiddenValues.Float(58938), depth);
         btnPurchase.SetAlternateLook(elemShopElements[HiddenValues.Int(58942)], elemCurrency[HiddenValues.Int(58946)], Styles.GoldButtonAlt);
-        btnPurchase.Button.Clicked += new EventHandler(CallbackGold);
+        btnPurchase.Button.add_A(new EventHandler(CallbackGold));
 
-        btnPurchaseDiamonds = new PriceButton(world, Panel, elemShopElements[HiddenValues.Int(58950)], elemCurrency[HiddenValues.Int(58954)],
+        btnPurchaseDiamonds = new PriceButton(world, Controls, elemShopElements[HiddenValues.Int(58950)], elemCurrency[HiddenValues.Int(58954)],
                                               fontTitle, texTitleFont, Styles.DiamondButton, HiddenValues.Float(58958), depth);
-        btnPurchaseDiamonds.Button.Clicked += new EventHandler(CallbackDiamonds);
+        btnPurchaseDiamonds.Button.add_A(new EventHandler(CallbackDiamonds));
 
         elemPriceStarIcon = world.CreateWidget<ImageBox>();
         elemPriceStarIcon.Texture = elemShopElements[HiddenValues.Int(58962)];
@@ -506,9 +516,9 @@ public class Shop : ResponsiveDialogue
     {
         // Mathf.Lerp clamps its parameter to 0..1, so during the negative half of the sine wave
         // the alpha holds at Timing.BlinkMinAlpha.
-        timerBlink.Tick(dt, Timing.BlinkPeriod);
+        timerBlink.Tick(dt, Timing.Mode);
         float wave = Mathf.Sin(timerBlink.Progress * HiddenValues.Float(59122));
-        elemOfferTime.Alpha = Mathf.Lerp(Timing.BlinkMinAlpha, HiddenValues.Float(59126), wave);
+        elemOfferTime.Alpha = Mathf.Lerp(Timing.MinAlpha, HiddenValues.Float(59126), wave);
     }
 
     public Vector2 FixedScreenPosition()
@@ -591,7 +601,7 @@ public class Shop : ResponsiveDialogue
                     // the level on the item's own stat. The UpgradeData and the log entry built
                     // next therefore record the new level, while iPrice is the cost computed for
                     // the old level.
-                    ShopItem.Stat stat = cjItemSelected;
+                    ShopItem.CJ stat = cjItemSelected;
                     stat.Level = stat.Level + HiddenValues.Int(59182);
                     arrUpgradedItems.Add(new UpgradeData(curItem, cjItemSelected, iPrice, HiddenValues.Int(59186) != 0, djItemSelected));
                     elemStage.Game.SoundPlayer.PlayOneShot(sndUpgradeClip);
@@ -614,7 +624,7 @@ public class Shop : ResponsiveDialogue
             }
         }
 
-        BtnClose.ResetStatus();
+        BtnClose.B();
     }
 
     protected void CallbackEmpty(object sender, EventArgs par)
@@ -656,7 +666,7 @@ public class Shop : ResponsiveDialogue
             }
             else if (cjItemSelected.Level < HiddenValues.Int(59202))
             {
-                ShopItem.Stat stat = cjItemSelected;
+                ShopItem.CJ stat = cjItemSelected;
                 stat.Level = stat.Level + HiddenValues.Int(59206);
                 arrUpgradedItems.Add(new UpgradeData(curItem, cjItemSelected, iPrice, HiddenValues.Int(59210) != 0, djItemSelected));
                 elemStage.Game.SoundPlayer.PlayOneShot(sndUpgradeClip);
@@ -669,7 +679,7 @@ public class Shop : ResponsiveDialogue
 
             UpdatePrices();
             ShowButtons();
-            BtnClose.ResetStatus();
+            BtnClose.B();
         }
         else
         {
@@ -848,8 +858,8 @@ public class Shop : ResponsiveDialogue
         if (!fInitialized)
         {
             panelDescription.SetText(GetDescription());
-            panelDescription.SetAlpha(HiddenValues.Float(59606));
-            BtnClose.Refresh();
+            panelDescription.SetOpacity(HiddenValues.Float(59606));
+            BtnClose.C();
             elemSelection.Alpha = HiddenValues.Float(59610);
             fInitialized = HiddenValues.Int(59614) != 0;
             UpdatePrices();
@@ -1202,10 +1212,10 @@ public class Shop : ResponsiveDialogue
             // sent as unlocked before its upgrades. The lists are not cleared here; NativeVisible
             // replaces them on the next show.
             foreach (var itemType in arrUnlockedItems)
-                WarriorsHandler.UnlockShopItem(itemType, elemStage.Game.SharedState);
+                global::A.WH.A(itemType, elemStage.Game.SharedState);
 
             foreach (var item in arrUpgradedItems)
-                WarriorsHandler.UpgradeItem(item.itemType, item.statType, item.level, item.price, item.hardCurrency, item.item, elemStage.Game.SharedState);
+                global::A.WH.A(item.itemType, item.statType, item.level, item.price, item.hardCurrency, item.item, elemStage.Game.SharedState);
         }
     }
 
@@ -1397,8 +1407,8 @@ public class Shop : ResponsiveDialogue
         {
             // While attached, the state is forced and the target tracks the parent every frame,
             // and the carousel is not updated.
-            base.State = (ResponsiveDialogue.EState)HiddenValues.Int(60346);
-            TargetPosition = diaParent.Position + vParentOffset;
+            base.Transition = (TransitionKind)HiddenValues.Int(60346);
+            ShownPosition = diaParent.Position + vParentOffset;
         }
         else if (NativeVisible)
         {
@@ -1420,6 +1430,44 @@ public class Shop : ResponsiveDialogue
     }
 
     /// <summary>
+    /// UpdatePrices under the name the end-of-battle screen calls it by.
+    /// </summary>
+    public void I()
+    {
+        UpdatePrices();
+    }
+
+    /// <summary>
+    /// Text colours. Labels, the two side colours and the prices take the colours the other shop
+    /// panels give the same texts. Nothing in the code gives the alternate gold look or the stars
+    /// text, so those stay at the default colour.
+    /// </summary>
+    public static class Styles
+    {
+        public static Color LabelText { get { return global::A.TS.SS.QS.ER.IB; } }
+        public static Color SideAText { get { return global::A.TS.SS.QS.ER.KB; } }
+        public static Color SideBText { get { return global::A.TS.SS.QS.ER.LB; } }
+        public static Color GoldButton { get { return global::A.TS.SS.QS.ER.AB; } }
+        public static Color DiamondButton { get { return global::A.TS.SS.QS.ER.AB; } }
+        public static Color GoldButtonAlt;
+        public static Color StarsText;
+    }
+
+    /// <summary>
+    /// Layout factors. Nothing in the code gives their values, so they hold their defaults.
+    /// </summary>
+    public static class Layout
+    {
+        public static float WidthScale;
+        public static float DisabledAlpha;
+
+        public static class Offsets
+        {
+            public static float CenterY;
+        }
+    }
+
+    /// <summary>
     /// Snapshot of one upgrade, queued for FlushUnlocks. Stat type and level are copied when it is
     /// created, so later level changes on the stat do not alter a queued entry. The ShopItem is
     /// kept as a reference.
@@ -1433,7 +1481,7 @@ public class Shop : ResponsiveDialogue
         public bool hardCurrency;
         public ShopItem item;
 
-        public UpgradeData(EMarketplaceItem itemType, ShopItem.Stat stat, int price, bool hardCurrency, ShopItem item)
+        public UpgradeData(EMarketplaceItem itemType, ShopItem.CJ stat, int price, bool hardCurrency, ShopItem item)
         {
             this.itemType = itemType;
             this.statType = stat.StatType;

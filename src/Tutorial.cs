@@ -1,6 +1,24 @@
 using System;
 using UnityEngine;
 using OrkAICore = A.TS.SS.NK;
+using GTimer_Disable_StandardTime = A.US;
+using Building = A.W;
+using WarriorInfo = A.YB;
+using OrkEffects = A.OJ;
+using WarriorEffects = A.MJ;
+using WarEffects = A.EJ;
+using StoryManager = A.UB;
+using BattleInput = A.VF;
+using LocalizedTexts = A.XS;
+using PlayerWarriorsGUI = A.EE;
+using ContextHelpPopup = A.InfoPopup;
+using BuildingSelectedView = A.CE;
+using TextButton = A.TB;
+using MarketButton = A.MarketplaceItem;
+using BuildingRole = A.BI.EType;
+using EGameState = A.GT;
+using MascotMood = A.TU;
+using FadeMode = A.OG.NG;
 
 public partial class Tutorial {
   public enum TutorialStep {
@@ -201,7 +219,7 @@ public partial class Tutorial {
     tutorialElements = battle.TutorialElements;
     world = battle.Game.World;
     stylus = battle.Game.Stylus;
-    marketplace = battle.BattleGUI.get_A();
+    marketplace = battle.BattleGUI.Marketplace;
     input = battle.BattleInput;
     storyManager = this.battle.StoryManager;
     side = battle.Game.SharedState.Side;
@@ -220,10 +238,10 @@ public partial class Tutorial {
                                             texts.Get(KeysConvertToString.HR),
                                             texts.Get(KeysConvertToString.us),
                                             texts.Get(KeysConvertToString.ys));
-    buildingView.m_btnClose.Released += OnCloseReleased;
-    buildingView.m_btnClose.OnClick = this.battle.m_sndMenuClick;
-    buildingView.m_btnUpgrade.Released += OnUpgradeReleased;
-    buildingView.m_btnDemolish.Released += OnDemolishReleased;
+    buildingView.CornerButton.add_A(OnCloseReleased);
+    buildingView.CornerButton.Sound = this.battle.m_sndMenuClick;
+    buildingView.get_C().add_A(OnUpgradeReleased);
+    buildingView.get_D().add_A(OnDemolishReleased);
     warriorsGUI = new PlayerWarriorsGUI(world, this.battle, tutorialElements, 920);
     HideSwipesView();
     this.battle.BattleGUI.set_I(false);
@@ -232,7 +250,7 @@ public partial class Tutorial {
                                     EventIdTypeConvertToString.hk);
 
     // The tutorial opens with the camera on the first kh building.
-    this.battle.CameraSoul.F(world.GetBuildings(ELevelObj.Castle).First.Value.Position, 0.5f);
+    this.battle.CameraSoul.F(world.A.A(ELevelObj.Castle).First.Value.Position, 0.5f);
   }
 
   public StoryManager Story {
@@ -303,7 +321,7 @@ public partial class Tutorial {
     handButton.set_B(show ? tutorialElements.m_texHandTouching : tutorialElements.m_texHandFloating);
     handButton.set_F(1f);
 
-    ((Component)handButton).set_B(handPosition + handOffset);
+    ((A.L)handButton).set_B(handPosition + handOffset);
   }
 
   /// <summary>
@@ -311,7 +329,7 @@ public partial class Tutorial {
   /// happens.
   /// </summary>
   public void DrawHintAllowed(EMarketplaceItem allowedItem) {
-    foreach (MarketButton marketButton in ((Marketplace)marketplace).get_A()) {
+    foreach (MarketButton marketButton in ((Marketplace)marketplace).Items) {
       if (marketButton.get_A() == allowedItem) {
         marketButton.set_B(true);
         marketButton.H();
@@ -324,7 +342,7 @@ public partial class Tutorial {
   /// happens.
   /// </summary>
   public void DrawHintDisallowed(EMarketplaceItem disallowedItem) {
-    foreach (MarketButton marketButton in ((Marketplace)marketplace).get_A()) {
+    foreach (MarketButton marketButton in ((Marketplace)marketplace).Items) {
       if (marketButton.get_A() == disallowedItem) {
         marketButton.set_B(false);
         marketButton.H();
@@ -336,7 +354,7 @@ public partial class Tutorial {
     // Only orcs whose C value is non-zero are touched. Each gets C set back to D and a call to C
     // with an upward vector of 10.
     foreach (WarriorInfo m in
-             world.get_A().A(ESide.Chaos)) {
+             world.A.Warriors.GetWarriors(ESide.Chaos)) {
       if (m.get_C() != 0f) {
         m.set_C(m.get_D());
         m.get_B().C(new Vector3(0f, 10f, 0f));
@@ -346,7 +364,7 @@ public partial class Tutorial {
 
   public void RestoreBuildings() {
     foreach (Building building in
-             world.GetBuildings(ELevelObj.Castle)) {
+             world.A.A(ELevelObj.Castle)) {
       building.get_B().set_D(0f);
       building.set_C(building.get_D());
     }
@@ -373,7 +391,7 @@ public partial class Tutorial {
   public void SpawnOrcLine() {
     for (int i = 0; i < 10; i++) {
       Vector3 dir = Vector3.Lerp(new Vector3(-10f, 2f, -40f),
-                                 new Vector3(10f, 2f, 40f), global::A.TS.VJ.get_A());
+                                 new Vector3(10f, 2f, 40f), global::A.TS.VJ.Value);
 
       // Same swap as in SpawnOrcWave. After it, the points lie between (-10, -40, 2) and (10, 40,
       // 2). A factor of 0.5 gives (0, 0, 2).
@@ -398,7 +416,7 @@ public partial class Tutorial {
   /// for mo, and HeroStory passes 100 for i6.
   /// </summary>
   public void SetWarriorsHealth(EWarrior mode, float timer) {
-    foreach (WarriorInfo m in world.get_A().A(mode)) {
+    foreach (WarriorInfo m in world.A.Warriors.GetWarriors(mode)) {
       WarriorInfo warriorInfo = m;
       float num = timer;
       m.set_C(num);
@@ -445,12 +463,22 @@ public partial class Tutorial {
     }
   }
 
+  /// <summary>
+  /// The part of every step tick that does not depend on the step: while the help popup is shown,
+  /// the hand shows how to drag from the marketplace.
+  /// </summary>
+  protected void B(float dt) {
+    if (helpPopup.IsShown) {
+      UpdateHandHint(dt);
+    }
+  }
+
   public void UpdateSteps(float dt) {
     B(dt);
     // elapsedTime counts only while storyManager.get_J() is false and the help popup check is
     // false.
     if (!battle.StoryManager.get_J()) {
-      if (!helpPopup.get_A()) {
+      if (!helpPopup.IsShown) {
         elapsedTime += dt;
       }
 
@@ -469,8 +497,8 @@ public partial class Tutorial {
           case TutorialStep.OrcWave:
 
             if (introTimer.cna()) {
-              ((Marketplace)battle.BattleGUI.get_A()).set_A(false);
-              warriorsGUI.set_A(false);
+              marketplace.Enabled = false;
+              warriorsGUI.set_Active(false);
               battle.SelectingEnabled = false;
               input.set_D(false);
               input.set_B(false);
@@ -480,7 +508,7 @@ public partial class Tutorial {
               // Assumes the level holds at least one k9 building. The same holds for every other
               // First.Value lookup in this method.
               building =
-                world.GetBuildings(ELevelObj.MainCamp)
+                world.A.A(ELevelObj.MainCamp)
                   .First.Value;
               battle.CameraSoul.clz(building.Position);
               battle.CameraSoul.D(building.Position, 0.5f, 4f);
@@ -501,7 +529,7 @@ public partial class Tutorial {
             storyManager.set_A(true);
             storyManager.set_A(MascotMood.W);
             storyManager.B(texts.Get(KeysConvertToString.i1));
-            battle.Overlay.A(BuildingRole.k9);
+            battle.Overlay.Show(BuildingRole.k9);
             battle.Q();
             storyManager.A();
             battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
@@ -518,11 +546,11 @@ public partial class Tutorial {
             storyManager.set_A(false);
             warriorsGUI.set_B(false);
             building =
-              world.GetBuildings(ELevelObj.MainCamp).First
+              world.A.A(ELevelObj.MainCamp).First
                 .Value;
             battle.CameraSoul.G(building.Position, 334f, 35f, 0.5f);
             battle.R();
-            battle.Overlay.B();
+            battle.Overlay.Hide();
             step++;
             break;
           case TutorialStep.WaitOrcsArrive:
@@ -542,14 +570,14 @@ public partial class Tutorial {
             storyManager.set_A(MascotMood.vk);
             storyManager.B(texts.Get(KeysConvertToString.m1));
             storyManager.set_A(ESide.Chaos);
-            battle.Overlay.A(BuildingRole.k7);
+            battle.Overlay.Show(BuildingRole.k7);
             storyManager.A();
             step++;
             break;
           case TutorialStep.PrepareOrder:
-            battle.Overlay.B();
+            battle.Overlay.Hide();
             battle.H(4f);
-            warriorsGUI.set_A(false);
+            warriorsGUI.set_Active(false);
             input.set_D(false);
             storyManager.set_A(false);
             battle.BattleGUI.set_H(false);
@@ -560,7 +588,7 @@ public partial class Tutorial {
             storyManager.set_A(false);
             battle.BattleGUI.set_A(false);
             warriorsGUI.set_B(false);
-            helpPopup.A(new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
+            helpPopup.Show(new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
                         texts.Get(KeysConvertToString.n1));
             arrowPositions[0] = new Vector2(0.5f * Stage.FixX,
                                             0.4f * Stage.FixY);
@@ -573,18 +601,18 @@ public partial class Tutorial {
             break;
           case TutorialStep.WaitOrder:
             if (battle.SpawnOrderWarriors) {
-              helpPopup.B();
+              helpPopup.Hide();
               battle.BattleGUI.set_A(true);
               battle.StoryManager.set_C(true);
               arrowButtons[0].set_F(1f);
-              battle.Overlay.B();
+              battle.Overlay.Hide();
               storyManager.set_A(true);
               battle.R();
               battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                          EventIdTypeConvertToString.lk);
               step++;
             } else {
-              battle.Overlay.A(BuildingRole.aa);
+              battle.Overlay.Show(BuildingRole.aa);
             }
 
             break;
@@ -592,12 +620,12 @@ public partial class Tutorial {
             HideSwipesView();
             SetWarriorsHealth(EWarrior.Orc, 0f);
             storyManager.set_A(false);
-            warriorsGUI.set_A(false);
+            warriorsGUI.set_Active(false);
             warriorsGUI.set_B(false);
-            battle.Overlay.B();
+            battle.Overlay.Hide();
             building =
-              world.GetBuildings(ELevelObj.Castle).First.Value;
-            cameraTarget = building.Position + new Vector3(-90f, building.Height / 2f, -60f);
+              world.A.A(ELevelObj.Castle).First.Value;
+            cameraTarget = building.Position + new Vector3(-90f, building.E / 2f, -60f);
             distance = battle.CameraSoul.C(cameraTarget);
             // Travel time grows with distance: a target 360 units away gives num 2. The same num
             // goes to the camera move and to storyManager.A, keeping the two in step. The other
@@ -614,14 +642,14 @@ public partial class Tutorial {
             storyManager.set_A(true);
             storyManager.set_A(MascotMood.Wh);
             storyManager.B(texts.Get(KeysConvertToString.o1));
-            battle.Overlay.A(BuildingRole.kh);
+            battle.Overlay.Show(BuildingRole.kh);
             storyManager.A();
-            world.GetBuildings(ELevelObj.MainCamp).First.Value.set_B(false);
+            world.A.A(ELevelObj.MainCamp).First.Value.set_B(false);
             step++;
             break;
           case TutorialStep.ShowTargetHelp:
             if (!stylus.get_B()) {
-              helpPopup.A(
+              helpPopup.Show(
                 new Vector2(830f * Stage.FixNoStretch,
                             810f * Stage.FixNoStretch),
                 texts.Get(KeysConvertToString.p1));
@@ -632,12 +660,12 @@ public partial class Tutorial {
               storyManager.set_E(false);
               storyManager.set_B(false);
               input.set_D(false);
-              warriorsGUI.set_A(false);
+              warriorsGUI.set_Active(false);
               building =
-                world.GetBuildings(ELevelObj.PoisonTower).First
+                world.A.A(ELevelObj.PoisonTower).First
                   .Value;
               battle.SelectingThisBuildingPos = building.Position;
-              battle.Overlay.A(BuildingRole.k7);
+              battle.Overlay.Show(BuildingRole.k7);
               battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                          EventIdTypeConvertToString.mk);
               step++;
@@ -646,16 +674,16 @@ public partial class Tutorial {
             break;
           case TutorialStep.WaitTarget:
             if (battle.TargetingManager.beu.Count > 0) {
-              helpPopup.B();
+              helpPopup.Hide();
               battle.R();
-              warriorsGUI.set_A(false);
+              warriorsGUI.set_Active(false);
               warriorsGUI.set_B(false);
               battle.StoryManager.set_E(false);
               battle.SelectingThisBuildingPos = Vector3.zero;
               battle.TargetingEnabled = false;
               input.set_D(false);
               storyManager.set_A(false);
-              battle.Overlay.B();
+              battle.Overlay.Hide();
               arrowButtons[0].set_F(1f);
               battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                          EventIdTypeConvertToString.nk);
@@ -682,14 +710,14 @@ public partial class Tutorial {
             storyManager.set_A(ESide.Chaos);
             storyManager.set_A(MascotMood.C);
             storyManager.B(texts.Get(KeysConvertToString.q1));
-            battle.Overlay.A(BuildingRole.k6);
+            battle.Overlay.Show(BuildingRole.k6);
             storyManager.A();
             step++;
             break;
           case TutorialStep.AttackStory2:
             storyManager.set_A(MascotMood.C);
             storyManager.B(texts.Get(KeysConvertToString.r1));
-            battle.Overlay.A(BuildingRole.k6);
+            battle.Overlay.Show(BuildingRole.k6);
             storyManager.A();
             step++;
             break;
@@ -697,9 +725,9 @@ public partial class Tutorial {
             battle.R();
             battle.AI.get_A().set_A(AIBehaviour.FakeAttack);
             storyManager.set_A(false);
-            warriorsGUI.set_A(false);
+            warriorsGUI.set_Active(false);
             warriorsGUI.set_B(false);
-            battle.Overlay.B();
+            battle.Overlay.Hide();
             storyManager.A(1.5f);
             step++;
             break;
@@ -709,34 +737,34 @@ public partial class Tutorial {
             storyManager.set_A(ESide.Chaos);
             storyManager.set_A(MascotMood.A);
             storyManager.B(texts.Get(KeysConvertToString.s1));
-            battle.Overlay.A(BuildingRole.k8);
+            battle.Overlay.Show(BuildingRole.k8);
             storyManager.A();
             step++;
             break;
           case TutorialStep.DefenceStory2:
             storyManager.set_A(MascotMood.A);
             storyManager.B(texts.Get(KeysConvertToString.t1));
-            battle.Overlay.A(BuildingRole.k8);
+            battle.Overlay.Show(BuildingRole.k8);
             storyManager.A();
             step++;
             break;
           case TutorialStep.DefenceStory3:
             storyManager.set_A(MascotMood.A);
             storyManager.B(texts.Get(KeysConvertToString.u1));
-            battle.Overlay.A(BuildingRole.k8);
+            battle.Overlay.Show(BuildingRole.k8);
             storyManager.A();
             step++;
             break;
           case TutorialStep.DefenceStory4:
             storyManager.set_A(MascotMood.S);
             storyManager.B(texts.Get(KeysConvertToString.v1));
-            battle.Overlay.A(BuildingRole.k8);
+            battle.Overlay.Show(BuildingRole.k8);
             storyManager.A();
             step++;
             break;
           case TutorialStep.PrepareSecondOrder:
             storyManager.set_A(false);
-            warriorsGUI.set_A(false);
+            warriorsGUI.set_Active(false);
             battle.BattleGUI.set_H(false);
             storyManager.A(1.5f);
             step++;
@@ -751,9 +779,9 @@ public partial class Tutorial {
             battle.BattleGUI.set_A(false);
             battle.StoryManager.set_B(false);
             battle.StoryManager.set_D(false);
-            helpPopup.A(new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
+            helpPopup.Show(new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
                         texts.Get(KeysConvertToString.w1));
-            battle.Overlay.A(BuildingRole.ab);
+            battle.Overlay.Show(BuildingRole.ab);
             battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                        EventIdTypeConvertToString.ok);
             step++;
@@ -763,9 +791,9 @@ public partial class Tutorial {
               battle.R();
               HideSwipesView();
               storyManager.set_A(false);
-              warriorsGUI.set_A(false);
-              helpPopup.B();
-              battle.Overlay.B();
+              warriorsGUI.set_Active(false);
+              helpPopup.Hide();
+              battle.Overlay.Hide();
               battle.BattleGUI.set_A(true);
               arrowButtons[0].set_F(1f);
               battle.StoryManager.set_D(false);
@@ -795,14 +823,14 @@ public partial class Tutorial {
             storyManager.set_A(true);
             storyManager.set_A(MascotMood.gl);
             storyManager.B(texts.Get(KeysConvertToString.x1));
-            battle.Overlay.A(BuildingRole.ac);
+            battle.Overlay.Show(BuildingRole.ac);
             storyManager.A();
             step++;
             break;
           case TutorialStep.DefenceTipStory2:
             storyManager.set_A(MascotMood.gl);
             storyManager.B(texts.Get(KeysConvertToString.y1));
-            battle.Overlay.A(BuildingRole.ac);
+            battle.Overlay.Show(BuildingRole.ac);
             storyManager.A();
             step++;
             break;
@@ -814,27 +842,27 @@ public partial class Tutorial {
               distance = battle.CameraSoul.C(cameraTarget);
               num = distance.magnitude / 500f;
               battle.CameraSoul.D(cameraTarget, num);
-              battle.Overlay.B();
+              battle.Overlay.Hide();
               step++;
               break;
             }
           case TutorialStep.OpenMarketplace:
-            warriorsGUI.set_A(false);
+            warriorsGUI.set_Active(false);
             battle.BattleGUI.set_G(false);
-            marketplace.B(EMarketplaceItem.k5);
-            foreach (Building levelBuilding in world.GetBuildings(ELevelObj.BuildingPlace)) {
+            marketplace.Select(EMarketplaceItem.k5);
+            foreach (Building levelBuilding in world.A.A(ELevelObj.BuildingPlace)) {
               levelBuilding.set_C(false);
             }
 
             step++;
             break;
           case TutorialStep.WaitMarketplace:
-            if (marketplace.get_A() != EMarketplaceUiState.kk) {
-              marketplace.A(dt, EMarketplaceItem.k5);
+            if (marketplace.State != EMarketplaceUiState.kk) {
+              marketplace.PointAt(dt, EMarketplaceItem.k5);
             } else {
               building = GetStartBuilding();
               building.set_C(false);
-              marketplace.set_A((Vector2)world.get_A().B(building.Position).Value);
+              marketplace.Position = (Vector2)world.get_A().B(building.Position).Value;
 
               DrawHintAllowed(EMarketplaceItem.k5);
 
@@ -847,11 +875,11 @@ public partial class Tutorial {
               message =
                 texts.Get(KeysConvertToString.z1)
                   .Replace("*", KeysConvertToString.a2);
-              helpPopup.A(
+              helpPopup.Show(
                 new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
                 message);
 
-              battle.Overlay.A(BuildingRole.ad);
+              battle.Overlay.Show(BuildingRole.ad);
               battle.Q();
               storyManager.set_B(true);
               storyManager.set_F(false);
@@ -867,8 +895,8 @@ public partial class Tutorial {
             }
           case TutorialStep.WaitFirstPurchase:
             if (battle.BattleStatistics.HB != 0) {
-              battle.Overlay.B();
-              helpPopup.B();
+              battle.Overlay.Hide();
+              helpPopup.Hide();
               handButton.set_F(0f);
               storyManager.set_F(false);
               storyManager.set_A(false);
@@ -892,7 +920,7 @@ public partial class Tutorial {
               num = distance.magnitude / 350f;
               battle.CameraSoul.D(cameraTarget, num);
               storyManager.A(num);
-              battle.Overlay.B();
+              battle.Overlay.Hide();
               step++;
               break;
             }
@@ -901,11 +929,11 @@ public partial class Tutorial {
             stylus.set_A(false);
             message = texts.Get(KeysConvertToString.z1)
                           .Replace("*", KeysConvertToString.b2);
-            helpPopup.A(
+            helpPopup.Show(
               new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
               message);
 
-            battle.Overlay.A(BuildingRole.ad);
+            battle.Overlay.Show(BuildingRole.ad);
             storyManager.set_B(true);
             storyManager.set_F(false);
             storyManager.set_A(false);
@@ -916,8 +944,8 @@ public partial class Tutorial {
             break;
           case TutorialStep.WaitSecondPurchase:
             if (battle.BattleStatistics.HB != 3) {
-              battle.Overlay.B();
-              helpPopup.B();
+              battle.Overlay.Hide();
+              helpPopup.Hide();
               handButton.set_F(0f);
               storyManager.set_F(false);
               storyManager.set_A(false);
@@ -941,7 +969,7 @@ public partial class Tutorial {
               num = distance.magnitude / 350f;
               battle.CameraSoul.D(cameraTarget, num);
               storyManager.A(num);
-              battle.Overlay.B();
+              battle.Overlay.Hide();
               step++;
               break;
             }
@@ -951,11 +979,11 @@ public partial class Tutorial {
             storyManager.set_A(false);
             message = texts.Get(KeysConvertToString.d2)
                           .Replace("*", KeysConvertToString.c2);
-            helpPopup.A(
+            helpPopup.Show(
               new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
               message);
 
-            battle.Overlay.A(BuildingRole.ad);
+            battle.Overlay.Show(BuildingRole.ad);
             storyManager.set_B(true);
             storyManager.set_F(false);
             input.set_D(false);
@@ -965,8 +993,8 @@ public partial class Tutorial {
             break;
           case TutorialStep.WaitThirdPurchase:
             if (battle.BattleStatistics.HB != 2) {
-              battle.Overlay.B();
-              helpPopup.B();
+              battle.Overlay.Hide();
+              helpPopup.Hide();
               handButton.set_F(0f);
               storyManager.set_F(false);
               storyManager.set_A(false);
@@ -988,7 +1016,7 @@ public partial class Tutorial {
               storyManager.set_A(false);
               warriorsGUI.set_B(false);
               battle.AI.get_A().set_A(AIBehaviour.Peace);
-              battle.Overlay.B();
+              battle.Overlay.Hide();
 
               DrawHintDisallowed(EMarketplaceItem.k5);
 
@@ -1013,17 +1041,17 @@ public partial class Tutorial {
               RestoreWarriors();
 
               battle.E(EDayTime.Night, 0.5f);
-              warrior = world.get_A().A((Vector2)world.GetBuildings(ELevelObj.Castle).First.Value.Position, EWarrior.ChiefPaladin);
+              warrior = (WarriorInfo)world.A.Warriors.FindClosest((Vector2)world.A.A(ELevelObj.Castle).First.Value.Position, EWarrior.ChiefPaladin);
               cameraTarget = warrior.Position + new Vector3(0f, warrior.get_E() / 2f, 0f);
               battle.CameraSoul.clz(cameraTarget);
 
               battle.Fade.A(ESide.Chaos,
                             FadeMode.kk, 0.5f);
 
-              foreach (Building sideBuilding in world.GetBuildings(ESide.Chaos)) {
+              foreach (Building sideBuilding in world.A.A(ESide.Chaos)) {
                 // Among the orc-side buildings, only k2 buildings get true; every other building
                 // gets false.
-                sideBuilding.set_B((sideBuilding.get_B() !=
+                sideBuilding.set_B((sideBuilding.ObjectType !=
                                     ELevelObj.BuildingPlace
                                      ? false
                                      : true));
@@ -1035,7 +1063,7 @@ public partial class Tutorial {
           case TutorialStep.FocusHero:
             {
               if (focusTimer.cna()) {
-                warriorsGUI.set_A(false);
+                warriorsGUI.set_Active(false);
                 warriorsGUI.set_B(false);
                 battle.CameraSoul.D(cameraTarget, 0.5f, 2f);
 
@@ -1055,7 +1083,7 @@ public partial class Tutorial {
               // Runs every frame of this step, not only on the first one. The target is recomputed
               // from the warrior's current position, so the camera follows it while focusTimer
               // counts.
-              warrior = world.get_A().A((Vector2)world.GetBuildings(ELevelObj.Castle).First.Value.Position, EWarrior.ChiefPaladin);
+              warrior = (WarriorInfo)world.A.Warriors.FindClosest((Vector2)world.A.A(ELevelObj.Castle).First.Value.Position, EWarrior.ChiefPaladin);
               cameraTarget = warrior.Position + new Vector3(0f, warrior.get_E() / 2f, 0f);
               battle.SelectingThisWarriorPos = warrior.Position;
 
@@ -1072,7 +1100,7 @@ public partial class Tutorial {
             SetWarriorsHealth(EWarrior.ChiefPaladin, 100f);
             storyManager.set_A(MascotMood.pi);
             storyManager.B(texts.Get(KeysConvertToString.e2));
-            battle.Overlay.A(BuildingRole.r3);
+            battle.Overlay.Show(BuildingRole.r3);
             storyManager.A();
             input.set_D(false);
             step++;
@@ -1089,20 +1117,20 @@ public partial class Tutorial {
             break;
           case TutorialStep.WaitHeroTarget:
             if (battle.TargetingManager.beu.Count > 0) {
-              helpPopup.B();
+              helpPopup.Hide();
               battle.R();
               battle.StoryManager.set_E(false);
               // Vector2.zero converts implicitly to the Vector3 zero used elsewhere to clear this
               // position.
               battle.SelectingThisWarriorPos = Vector2.zero;
-              battle.Overlay.B();
+              battle.Overlay.Hide();
               arrowButtons[0].set_F(0f);
               battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                          EventIdTypeConvertToString.tk);
               step++;
             } else if (!stylus.get_B()) {
-              if (!helpPopup.get_A()) {
-                helpPopup.A(new Vector2(830f * Stage.FixNoStretch,
+              if (!helpPopup.IsShown) {
+                helpPopup.Show(new Vector2(830f * Stage.FixNoStretch,
                                         830f * Stage.FixNoStretch),
                             texts.Get(KeysConvertToString.f2));
                 battle.CameraSoul.D(0f, 0f, 0.5f,
@@ -1118,14 +1146,14 @@ public partial class Tutorial {
               storyManager.set_E(false);
               storyManager.set_B(false);
               input.set_D(false);
-              warriorsGUI.set_A(false);
-              battle.Overlay.A(BuildingRole.r3);
+              warriorsGUI.set_Active(false);
+              battle.Overlay.Show(BuildingRole.r3);
             }
 
             break;
           case TutorialStep.FocusBattlefield:
             {
-              warriorsGUI.set_A(false);
+              warriorsGUI.set_Active(false);
               warriorsGUI.set_B(false);
               cameraTarget = new Vector3(0f, 26f, 51f) + OrkAICore.boc;
               distance = battle.CameraSoul.C(cameraTarget);
@@ -1169,7 +1197,7 @@ public partial class Tutorial {
           case TutorialStep.ShowPowerHelp:
             if (focusTimer.cna()) {
               battle.R();
-              helpPopup.A(new Vector2(830f * Stage.FixNoStretch,
+              helpPopup.Show(new Vector2(830f * Stage.FixNoStretch,
                                       830f * Stage.FixNoStretch),
                           texts.Get(KeysConvertToString.g2));
               battle.CameraSoul.D(0f, 0f, 0.5f,
@@ -1198,35 +1226,35 @@ public partial class Tutorial {
             cameraTarget = new Vector3(cameraTarget.x, cameraTarget.y, 3f);
             battle.CameraSoul.clz(cameraTarget);
 
-            battle.Overlay.A(BuildingRole.ft);
+            battle.Overlay.Show(BuildingRole.ft);
             break;
           case TutorialStep.PowerStory:
 
-            helpPopup.B();
+            helpPopup.Hide();
             storyManager.set_A(false);
             battle.Q();
             storyManager.set_A(MascotMood.C);
             storyManager.B(texts.Get(KeysConvertToString.j2));
-            battle.Overlay.A(BuildingRole.k6);
+            battle.Overlay.Show(BuildingRole.k6);
             storyManager.A();
             step++;
             break;
           case TutorialStep.PowerStory2:
             storyManager.set_A(MascotMood.C);
             storyManager.B(texts.Get(KeysConvertToString.k2));
-            battle.Overlay.A(BuildingRole.k6);
+            battle.Overlay.Show(BuildingRole.k6);
             storyManager.A();
             step++;
             break;
           case TutorialStep.FocusTower:
             {
               storyManager.set_A(false);
-              battle.Overlay.B();
+              battle.Overlay.Hide();
               warriorsGUI.set_B(false);
               building =
-                world.GetBuildings(ELevelObj.PoisonTower).First
+                world.A.A(ELevelObj.PoisonTower).First
                   .Value;
-              cameraTarget = building.Position + new Vector3(0f, building.Height / 2f, 0f);
+              cameraTarget = building.Position + new Vector3(0f, building.E / 2f, 0f);
               distance =
                 battle.CameraSoul.C(cameraTarget);
               num = distance.magnitude / 250f;
@@ -1236,13 +1264,13 @@ public partial class Tutorial {
             }
           case TutorialStep.OpenTowerMarketplace:
             battle.BattleGUI.set_G(false);
-            warriorsGUI.set_A(false);
-            marketplace.B(EMarketplaceItem.k5);
+            warriorsGUI.set_Active(false);
+            marketplace.Select(EMarketplaceItem.k5);
             step++;
             break;
           case TutorialStep.WaitTowerMarketplace:
-            if (marketplace.get_A() != EMarketplaceUiState.kk) {
-              marketplace.A(dt, EMarketplaceItem.k5);
+            if (marketplace.State != EMarketplaceUiState.kk) {
+              marketplace.PointAt(dt, EMarketplaceItem.k5);
             } else {
               marketplace.set_A(new Vector2(10f * Stage.FixX,
                                             OrkAICore.N * Stage.FixY));
@@ -1257,11 +1285,11 @@ public partial class Tutorial {
             battle.Q();
             message = texts.Get(KeysConvertToString.e1)
                           .Replace("*", KeysConvertToString.c2);
-            helpPopup.A(
+            helpPopup.Show(
               new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
               message);
 
-            battle.Overlay.A(BuildingRole.ad);
+            battle.Overlay.Show(BuildingRole.ad);
             storyManager.set_B(true);
             storyManager.set_H(false);
             storyManager.set_A(false);
@@ -1275,7 +1303,7 @@ public partial class Tutorial {
           case TutorialStep.WaitPowerTaps:
             // The threshold is strict, so five taps are not enough.
             if (battle.BattleStatistics.W > 5) {
-              helpPopup.B();
+              helpPopup.Hide();
               handButton.set_F(0f);
               storyManager.set_H(false);
               storyManager.set_A(false);
@@ -1293,12 +1321,12 @@ public partial class Tutorial {
                    ? texts.Get(KeysConvertToString.e1)
                    : texts.Get(KeysConvertToString.f1))
                   .Replace("*", num2.ToString());
-              helpPopup.get_A().A(message);
+              helpPopup.Text.A(message);
             }
 
             break;
           case TutorialStep.FinalStory:
-            warriorsGUI.set_A(false);
+            warriorsGUI.set_Active(false);
             battle.Q();
             HideSwipesView();
             storyManager.set_A(false);
@@ -1309,20 +1337,20 @@ public partial class Tutorial {
 
             storyManager.set_A(MascotMood.C);
             storyManager.B(texts.Get(KeysConvertToString.h1));
-            battle.Overlay.A(BuildingRole.k6);
+            battle.Overlay.Show(BuildingRole.k6);
             storyManager.A();
             step++;
             break;
           case TutorialStep.FinalStory2:
             storyManager.set_A(MascotMood.C);
             storyManager.B(texts.Get(KeysConvertToString.g1));
-            battle.Overlay.A(BuildingRole.k6);
+            battle.Overlay.Show(BuildingRole.k6);
             storyManager.A();
             step++;
             break;
           case TutorialStep.PrepareFinalOrder:
             storyManager.set_A(false);
-            warriorsGUI.set_A(false);
+            warriorsGUI.set_Active(false);
             battle.BattleGUI.set_H(false);
             storyManager.A(1.5f);
             step++;
@@ -1330,7 +1358,7 @@ public partial class Tutorial {
           case TutorialStep.ShowFinalOrderHelp:
             storyManager.set_A(false);
             battle.BattleGUI.set_A(false);
-            helpPopup.A(new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
+            helpPopup.Show(new Vector2(860f * Stage.FixNoStretch, (float)(Stage.ScreenHeight / 2)),
                         texts.Get(KeysConvertToString.j1));
             arrowPositions[0] = new Vector2(0.5f * Stage.FixX,
                                             0.4f * Stage.FixY);
@@ -1338,9 +1366,9 @@ public partial class Tutorial {
             arrowButtons[0].set_E(0f);
             battle.StoryManager.set_C(false);
             input.set_D(false);
-            foreach (Building sideBuilding in world.GetBuildings(ESide.Chaos)) {
+            foreach (Building sideBuilding in world.A.A(ESide.Chaos)) {
               // Same pattern as in ShowHero: among the orc-side buildings, only k8 gets true.
-              sideBuilding.set_B((sideBuilding.get_B() !=
+              sideBuilding.set_B((sideBuilding.ObjectType !=
                                   ELevelObj.MainCamp
                                    ? false
                                    : true));
@@ -1352,28 +1380,28 @@ public partial class Tutorial {
             break;
           case TutorialStep.WaitFinalOrder:
             if (battle.SpawnOrderWarriors) {
-              helpPopup.B();
+              helpPopup.Hide();
               battle.BattleGUI.set_A(true);
               battle.StoryManager.set_C(true);
               arrowButtons[0].set_F(1f);
-              battle.Overlay.B();
+              battle.Overlay.Hide();
               storyManager.set_A(true);
               battle.R();
               battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                          EventIdTypeConvertToString.zk);
               step++;
             } else {
-              battle.Overlay.A(BuildingRole.aa);
+              battle.Overlay.Show(BuildingRole.aa);
             }
 
             break;
           case TutorialStep.FocusEnemyBase:
             HideSwipesView();
-            warriorsGUI.set_A(false);
+            warriorsGUI.set_Active(false);
             warriorsGUI.set_B(false);
-            battle.Overlay.B();
+            battle.Overlay.Hide();
             Vector3 position2 =
-              world.GetBuildings(ELevelObj.MainCamp).First
+              world.A.A(ELevelObj.MainCamp).First
                 .Value.Position;
             num = battle.CameraSoul.C(position2).magnitude / 320f;
             // This call still receives the previous cameraTarget, so it must stay before the
@@ -1393,14 +1421,14 @@ public partial class Tutorial {
             battle.Q();
             storyManager.set_A(MascotMood.M);
             storyManager.B(texts.Get(KeysConvertToString.c1));
-            battle.Overlay.A(BuildingRole.k6);
+            battle.Overlay.Show(BuildingRole.k6);
             storyManager.A();
             step++;
             break;
           case TutorialStep.ShowEnemyTargetHelp:
             if (!stylus.get_B()) {
-              if (!helpPopup.get_A()) {
-                helpPopup.A(
+              if (!helpPopup.IsShown) {
+                helpPopup.Show(
                   new Vector2(860f * Stage.FixNoStretch,
                               960f * Stage.FixNoStretch),
                   texts.Get(KeysConvertToString.d1));
@@ -1413,10 +1441,10 @@ public partial class Tutorial {
 
               storyManager.set_E(false);
               storyManager.set_B(false);
-              warriorsGUI.set_A(false);
+              warriorsGUI.set_Active(false);
               battle.TargetingEnabled = false;
               input.set_D(false);
-              battle.Overlay.A(BuildingRole.k6);
+              battle.Overlay.Show(BuildingRole.k6);
               battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                          EventIdTypeConvertToString.ak);
               step++;
@@ -1425,14 +1453,14 @@ public partial class Tutorial {
             break;
           case TutorialStep.WaitEnemyTarget:
             if (battle.TargetingManager.beu.Count > 0) {
-              helpPopup.B();
-              battle.Overlay.B();
+              helpPopup.Hide();
+              battle.Overlay.Hide();
               battle.R();
               battle.StoryManager.set_E(false);
               battle.SelectingThisBuildingPos = Vector3.zero;
               input.set_D(false);
               storyManager.set_A(false);
-              warriorsGUI.set_A(false);
+              warriorsGUI.set_Active(false);
               arrowButtons[0].set_F(1f);
               step++;
             }
@@ -1446,7 +1474,7 @@ public partial class Tutorial {
             battle.Game.SharedState.CompletedTutorial = true;
             battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                        EventIdTypeConvertToString.gb);
-            cameraTarget = world.GetBuildings(ELevelObj.Castle).First.Value.Position;
+            cameraTarget = world.A.A(ELevelObj.Castle).First.Value.Position;
             battle.CameraSoul.D(cameraTarget, 0f, 4f);
             // Runs once, together with the completion flag and event above.
             Game.AndroidWrappers.G();
@@ -1477,8 +1505,8 @@ public partial class Tutorial {
       (side != ESide.Chaos ? ELevelObj.Castle
          : ELevelObj.MainCamp);
     Building building =
-      world.GetBuildings(levelObj).First.Value;
-    Building building2 = world.GetBuildings(
+      world.A.A(levelObj).First.Value;
+    Building building2 = world.A.Buildings.A(
       (Vector2)building.Position,
       ELevelObj.BuildingPlace, side);
     return building2;
@@ -1487,7 +1515,7 @@ public partial class Tutorial {
   public void UpdateHandHint(float dt) {
     // While this is non-null, the hand is hidden and both timers rewind to 0. The animation
     // therefore restarts from handStart when the check clears.
-    if (((Marketplace)marketplace).get_A() != null) {
+    if (marketplace.DraggedItem != null) {
       handMoveTimer.set_A(0f);
       handPressTimer.set_A(0f);
       handButton.set_F(0f);
@@ -1507,7 +1535,7 @@ public partial class Tutorial {
       }
     } else if (handMoveTimer.B() && !handPressTimer.cna()) {
       handPressTimer.cne(dt, OrkAICore.EK.D);
-      handPosition = marketplace.get_A();
+      handPosition = marketplace.Position;
       if (handPressTimer.get_A() > 0.2f) {
         ButtonFloatingMessageTutorial(false);
       } else {
@@ -1515,7 +1543,7 @@ public partial class Tutorial {
       }
     } else if (!handMoveTimer.B()) {
       handMoveTimer.C(dt, OrkAICore.EK.B);
-      handPosition = Vector2.Lerp(handStart, marketplace.get_A(),
+      handPosition = Vector2.Lerp(handStart, marketplace.Position,
                                   Mathf.Pow(handMoveTimer.get_A(), 6f));
       ButtonFloatingMessageTutorial(false);
     } else {
@@ -1576,7 +1604,7 @@ public partial class Tutorial {
       float x = num * OrkAICore.MK.G * num3;
       float y = num * OrkAICore.MK.G * num2;
 
-      ((Component)arrowButtons[i]).set_B(new Vector2((vector2.x + vector3.x) / 2f + x,
+      ((A.L)arrowButtons[i]).set_B(new Vector2((vector2.x + vector3.x) / 2f + x,
                                                      (vector2.y + vector3.y) / 2f + y));
 
       // Only arrows with a non-zero F value are rotated. Hidden arrows keep their last rotation.
@@ -1590,7 +1618,7 @@ public partial class Tutorial {
     // Only r2 and r3 react. The overlay is cleared and every arrow, not just the first, gets F set
     // to 1.
     if ((levelObj == ELevelObj.r2 || levelObj == ELevelObj.r3)) {
-      battle.Overlay.B();
+      battle.Overlay.Hide();
       storyManager.B();
       TextButton[] array = arrowButtons;
       for (int i = 0; i < array.Length; i++) {
@@ -1623,19 +1651,19 @@ public partial class Tutorial {
     // The hand is offset by half its width and by half its height minus 100, with the scale
     // factors applied as written.
     handOffset = new Vector2(
-      ((Component)handButton).get_B() / 2f * Stage.FixX,
-      ((Component)handButton).get_C() / 2f -
+      ((A.L)handButton).get_B() / 2f * Stage.FixX,
+      ((A.L)handButton).get_C() / 2f -
       100f * Stage.FixY);
 
     // Both the C and D values of the first kb and k5 buildings are set to 0.
     Building building =
-      world.GetBuildings(ELevelObj.kb).First.Value;
+      world.A.A(ELevelObj.kb).First.Value;
     Building building2 = building;
     float buildHP = 0f;
     building.set_C(buildHP);
     building2.set_D(buildHP);
     Building building3 =
-      world.GetBuildings(ELevelObj.k5).First.Value;
+      world.A.A(ELevelObj.k5).First.Value;
     Building building4 = building3;
     buildHP = 0f;
     building3.set_C(buildHP);
@@ -1661,8 +1689,8 @@ public partial class Tutorial {
   protected void RestoreSavedState() {
     handButton.set_F(!savedState.HandVisible ? 0f : 1f);
     arrowButtons[0].set_F(!savedState.ArrowVisible ? 0f : 1f);
-    warriorsGUI.Opacity = !savedState.WarriorsVisible ? 0f : 1f;
-    helpPopup.set_A(savedState.PopupVisible);
+    warriorsGUI.uz = !savedState.WarriorsVisible ? 0f : 1f;
+    helpPopup.IsShown = savedState.PopupVisible;
     storyManager.set_A(savedState.StoryVisible);
 
     if (savedState.StoryBusy) {
@@ -1671,9 +1699,9 @@ public partial class Tutorial {
 
     // A saved role of k9 is not reapplied; the overlay is cleared instead.
     if (savedState.OverlayShown && savedState.ShownRole != BuildingRole.k9) {
-      battle.Overlay.A(savedState.ShownRole);
+      battle.Overlay.Show(savedState.ShownRole);
     } else {
-      battle.Overlay.B();
+      battle.Overlay.Hide();
     }
 
     // HideTutorialUi always calls battle.Q(). battle.R() runs here only when the saved coo() value
@@ -1694,10 +1722,10 @@ public partial class Tutorial {
     handButton.set_F(0f);
     arrowButtons[0].set_F(0f);
     storyManager.B();
-    warriorsGUI.Opacity = 0f;
-    battle.Overlay.A(BuildingRole.ab);
+    warriorsGUI.uz = 0f;
+    battle.Overlay.Show(BuildingRole.ab);
     battle.Q();
-    helpPopup.set_A(false);
+    helpPopup.IsShown = false;
     storyManager.set_A(false);
     battle.CameraSoul.bih = false;
   }
@@ -1705,19 +1733,19 @@ public partial class Tutorial {
   public void ToggleBuildingView() {
     // A second call closes the view. Opening requires the close-button check and a game state
     // other than PAUSED.
-    if (buildingView.get_B()) {
-      buildingView.set_B(false);
-    } else if (buildingView.m_btnClose.cna() &&
+    if (buildingView.B) {
+      buildingView.B = false;
+    } else if (buildingView.Tween.cna() &&
                battle.GameState != EGameState.PAUSED) {
-      buildingView.set_B(true);
+      buildingView.B = true;
       // Arguments follow the constructor's parameter order, not the field order: popupVisible is
       // fourth and storyVisible is last. Only an F value of exactly 1f counts as visible, so a
       // button caught mid-fade is recorded as hidden and restored at 0f.
       savedState = new SavedUiState(
         (handButton.get_F() == 1f ? true : false),
         (arrowButtons[0].get_F() == 1f ? true : false), storyManager.get_J(),
-        helpPopup.get_A(), (warriorsGUI.Opacity == 1f ? true : false),
-        battle.Overlay.get_A(), battle.Overlay.get_A(),
+        helpPopup.IsShown, (warriorsGUI.uz == 1f ? true : false),
+        battle.Overlay.A, battle.Overlay.Type,
         battle.coo(), stylus.get_A(), storyManager.get_A());
       HideTutorialUi();
       // HideTutorialUi set Opacity to 0; this call runs after it, so its effect is not
@@ -1726,8 +1754,15 @@ public partial class Tutorial {
     }
   }
 
+  /// <summary>
+  /// ToggleBuildingView under the name the battle menu calls it by.
+  /// </summary>
+  public void J() {
+    ToggleBuildingView();
+  }
+
   protected void OnUpgradeReleased(object sender, EventArgs e) {
-    buildingView.set_B(false);
+    buildingView.B = false;
     battle.Fade.A(
       battle.Game.SharedState.Side,
       FadeMode.Hide);
@@ -1735,7 +1770,7 @@ public partial class Tutorial {
   }
 
   protected void OnDemolishReleased(object sender, EventArgs e) {
-    buildingView.set_B(false);
+    buildingView.B = false;
     // savedState is dropped so Update does not bring back the tutorial UI after leaving the stage.
     // CompletedTutorial is set below, just as the Complete step sets it.
     savedState = null;
@@ -1753,18 +1788,18 @@ public partial class Tutorial {
   }
 
   public void Update(float dt) {
-    helpPopup.cik(dt);
+    helpPopup.Update(dt);
     buildingView.A(dt);
 
     // The restore runs before the step update so the tutorial UI is back before the steps
     // continue. While the building view is shown, steps, warriors GUI and arrows are frozen, and
     // elapsedTime stops counting.
-    if (buildingView.m_btnClose.cna()) {
+    if (buildingView.Tween.cna()) {
       if (savedState != null) {
         RestoreSavedState();
       }
 
-      if (!buildingView.get_B()) {
+      if (!buildingView.B) {
         UpdateSteps(dt);
         warriorsGUI.A(dt);
         UpdateArrows(dt);

@@ -22,7 +22,7 @@ public class WarriorsCam : MonoBehaviour
 	/// </summary>
 	public void OnPreRender()
 	{
-		Battle battle = this.game.StageManager.A as Battle;
+		Battle battle = this.game.StageManager.Current as Battle;
 		float num = (!(battle != null)) ? 0f : battle.cos(this.Side, false);
 		this.savedAmbientLight = RenderSettings.ambientLight;
 		RenderSettings.ambientLight = Color.Lerp(this.savedAmbientLight, this.BestColor, num * 1f);

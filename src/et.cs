@@ -4,6 +4,13 @@ using UnityEngine;
 using EffectConst = A.TS.SS.VP.UM.RM;
 using SpeedConst = A.TS.SS.QS.JS.IS;
 using Object = UnityEngine.Object;
+using MapObject = A.SceneObject;
+using Warrior = A.YB;
+using Building = A.W;
+using TimeCounter = A.US;
+using TexturePool = GameWorld.World;
+using QuadPass = A.TB;
+using EW = A.EW;
 public sealed class YI
 {
 	protected Battle Game;
@@ -59,7 +66,7 @@ public sealed class YI
 		{
 			return false;
 		}
-		if ((int)oWarrior.Data.SubType != EW.A(38025) && (int)oWarrior.Data.SubType != EW.A(38029))
+		if ((int)oWarrior.Warrior != EW.A(38025) && (int)oWarrior.Warrior != EW.A(38029))
 		{
 			return false;
 		}
@@ -99,7 +106,7 @@ public sealed class YI
 		{
 			return false;
 		}
-		if ((int)oBuilding.Data.SubType != EW.A(38073) && (int)oBuilding.Data.SubType != EW.A(38077))
+		if ((int)oBuilding.ObjectType != EW.A(38073) && (int)oBuilding.ObjectType != EW.A(38077))
 		{
 			return false;
 		}
@@ -136,27 +143,27 @@ public sealed class YI
 	{
 		if (bSelect)
 		{
-			if (oMapObject.SelectionNode == null)
+			if (oMapObject.UpdateNode == null)
 			{
 				XI value = new XI
 				{
 					MapObject = oMapObject,
-					Effect = Game.Game.World.QuadLayer.Get(Game.m_prfbTargetBuilding)
+					Effect = Game.Game.World.A.A(Game.m_prfbTargetBuilding)
 				};
 				value.Effect.Position = new Vector3(oMapObject.Position.x, oMapObject.Position.y, EffectConst.B);
 				value.Effect.Scale = oMapObject.Scale * EffectConst.A;
-				oMapObject.SelectionNode = SelectedWarriors.AddLast(value);
+				oMapObject.UpdateNode = SelectedWarriors.AddLast(value);
 				Game.Game.SoundPlayer.PlayOneShot(Game.m_sndSelected);
 			}
 		}
-		else if (oMapObject.SelectionNode != null)
+		else if (oMapObject.UpdateNode != null)
 		{
-			XI value2 = oMapObject.SelectionNode.Value;
+			XI value2 = oMapObject.UpdateNode.Value;
 			// The marker is returned to the quad layer before the node is dropped, since the node
 			// is the only link to it.
-			Game.Game.World.QuadLayer.Destroy(value2.Effect);
-			SelectedWarriors.Remove(oMapObject.SelectionNode);
-			oMapObject.SelectionNode = null;
+			Game.Game.World.A.A(value2.Effect);
+			SelectedWarriors.Remove(oMapObject.UpdateNode);
+			oMapObject.UpdateNode = null;
 		}
 	}
 
@@ -165,22 +172,22 @@ public sealed class YI
 		// The side must match the one used on select: LinkedList.Remove throws if NodeInt belongs
 		// to the other list.
 		LinkedList<MapObject> linkedList = ((side == ESide.Order) ? mWarriorsRed : mWarriorsBlue);
-		bool flag = oWarrior.NodeInt != null;
+		bool flag = oWarrior.SideNode != null;
 		if (flag && !bSelect)
 		{
-			linkedList.Remove(oWarrior.NodeInt);
-			oWarrior.NodeInt = null;
+			linkedList.Remove(oWarrior.SideNode);
+			oWarrior.SideNode = null;
 		}
 		else if (!flag && bSelect && CanSelect(oWarrior))
 		{
-			oWarrior.NodeInt = linkedList.AddLast(oWarrior);
+			oWarrior.SideNode = linkedList.AddLast(oWarrior);
 		}
 	}
 
 	public void Update(float fElapsed)
 	{
 		// Markers are dimmed to 70% while BlueArea is active.
-		float num = (Game.Game.World.BlueArea.Active ? 0.7f : 1f);
+		float num = (Game.Game.World.A.get_B() ? 0.7f : 1f);
 		Color color = new Color(num, num, num);
 		foreach (XI selectedWarrior in SelectedWarriors)
 		{
@@ -195,6 +202,20 @@ public sealed class YI
 			selectedWarrior.Effect.Color = color;
 		}
 	}
+
+	/// <summary>
+	/// The targeting lists and calls under the names Battle and the battle files use: bet and beu
+	/// are the Order and Chaos lists, A(side) counts one, B(o) is CanSelect, A(o) IsSelected,
+	/// A(o, b) SetSelection, A(o, side, b) SetWarriorSelection and A(dt) Update.
+	/// </summary>
+	public LinkedList<MapObject> bet { get { return mWarriorsRed; } }
+	public LinkedList<MapObject> beu { get { return mWarriorsBlue; } }
+	public int A(ESide side) { return GetWarriorsNum(side); }
+	public bool B(MapObject oMapObject) { return CanSelect(oMapObject); }
+	public bool A(MapObject oWarrior) { return IsSelected(oWarrior); }
+	public void A(MapObject oMapObject, bool bSelect) { SetSelection(oMapObject, bSelect); }
+	public void A(MapObject oWarrior, ESide side, bool bSelect) { SetWarriorSelection(oWarrior, side, bSelect); }
+	public void A(float fElapsed) { Update(fElapsed); }
 
 	public sealed class XI
 	{
@@ -265,25 +286,25 @@ public sealed class ZI
 
 	public void Reset()
 	{
-		Time.Value = 0.5f;
+		Time.set_A(0.5f);
 	}
 
 	public void Init(TexturePool oTexturePool, FastTexture oTexture)
 	{
 		Time = new TimeCounter();
-		Quad = oTexturePool.QuadLayer.Get();
-		Quad.SetTexture(oTexture);
-		Quad.SetMat();
-		Quad.MinZ = EW.A(38137);
+		Quad = oTexturePool.A.CreateSprite();
+		Quad.Texture = oTexture;
+		Quad.C();
+		Quad.Layer = EW.A(38137);
 		Quad.Scale = new Vector2((float)(Stage.ScreenWidth / 14), Quad.Height / 100f);
 		mScale = SpeedConst.A;
 	}
 
 	public void Update(float fElapsed)
 	{
-		if (!Time.IsDone())
+		if (!Time.cna())
 		{
-			Time.Subtract(fElapsed, mScale);
+			Time.cne(fElapsed, mScale);
 			// Mathf.Lerp clamps num to 0..1: from the reset value 0.5 down to about 0.29 the
 			// height stays at num3, and at 0 num is 0.3.
 			float num = 1.3f - (0.45f - Time.Value) * (2.2222223f - Time.Value);

@@ -100,8 +100,8 @@ namespace A {
             // Widens the background when the scaled reward line is wider than the background minus
             // a margin. It only ever grows here, so a short text keeps the default width. For
             // example, a 400-wide text at scale 0.5 counts as 200.
-            if (((L)this.rewardText).get_B() * this.rewardText.get_D() > ((L)((AF)this).get_C()).get_B() - EW.cgr(35149) * Stage.FixX) {
-                ((AF)this).get_C().set_B(((L)this.rewardText).get_B() * this.rewardText.get_D() + EW.cgr(35153) * Stage.FixX);
+            if (this.rewardText.Width * this.rewardText.get_D() > this.acd.Width - EW.cgr(35149) * Stage.FixX) {
+                this.acd.set_B(this.rewardText.Width * this.rewardText.get_D() + EW.cgr(35153) * Stage.FixX);
             }
 
             int firstAmount = TS.SS.AK.C;
@@ -142,15 +142,14 @@ namespace A {
             }
         }
 
-        [System.Runtime.CompilerServices.SpecialName]
-        public override bool get_B() {
-            return base.get_B();
-        }
-
-        [System.Runtime.CompilerServices.SpecialName]
-        public override void set_B(bool visible) {
-            base.set_B(visible);
-            this.input.set_B(base.get_B());
+        public override bool B {
+            get {
+                return base.B;
+            }
+            set {
+                base.B = value;
+                this.input.set_B(base.B);
+            }
         }
 
         public FV Font {
@@ -338,7 +337,7 @@ namespace A {
             public void UpdatePosition(UnityEngine.Vector2 origin) {
                 ((L)this.box).set_B(origin + this.offset);
                 ((L)this.check).set_B(((L)this.box).get_B() + new UnityEngine.Vector2(EW.cgr(35229) * Stage.FixNoStretch, EW.cgr(35233) * Stage.FixNoStretch));
-                ((L)this.label).set_B(((L)this.box).get_B() + new UnityEngine.Vector2(EW.cgr(35237) * Stage.FixNoStretch + ((L)this.label).get_B() / EW.cgr(35241) * this.label.get_D(), EW.cgr(35245) * Stage.FixNoStretch));
+                ((L)this.label).set_B(((L)this.box).get_B() + new UnityEngine.Vector2(EW.cgr(35237) * Stage.FixNoStretch + this.label.Width / EW.cgr(35241) * this.label.get_D(), EW.cgr(35245) * Stage.FixNoStretch));
             }
         }
     }
@@ -597,6 +596,19 @@ namespace A {
             this.maskSprite.set_B(texture);
             this.UpdateActive();
             this.cli();
+        }
+
+        /// <summary>
+        /// Applies the strength while the overlay is active and enabled: to the mask sprite when a
+        /// mask is shown, else to the plain background.
+        /// </summary>
+        public void cli() {
+            float strength = this.active && this.enabled ? this.ComputeStrength() : 0f;
+            bool masked = this.maskSprite != null && this.maskSprite.get_B() != null;
+            this.background.set_F(masked ? 0f : strength);
+            if (this.maskSprite != null) {
+                this.maskSprite.set_F(masked ? strength : 0f);
+            }
         }
 
         public void HideMask() {

@@ -55,7 +55,7 @@ namespace A
 
 		public void set_A(SB a)
 		{
-			this.A.Sound = a;
+			this.A.Spells = a;
 		}
 
 		/// <summary>
@@ -176,7 +176,7 @@ namespace A
 
 			public O Popups;
 
-			public SB Sound;
+			public SB Spells;
 
 			/// <summary>
 			/// The screen overlay's alpha, and a flag the spell preview sets while it shows.

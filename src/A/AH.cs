@@ -95,6 +95,14 @@ namespace A
         }
 
         /// <summary>
+        /// A(item) under the name the shop calls it by.
+        /// </summary>
+        public ZG GetItem(EMarketplaceItem item)
+        {
+            return A(item);
+        }
+
+        /// <summary>
         /// Applies the purchased upgrade for item to one stat of a base value. Items that are not
         /// DJ, are missing from the list, or have no entry for stat return value unchanged.
         /// </summary>

@@ -155,6 +155,12 @@ namespace A
 		private bool checkAlpha;
 
 		/// <summary>
+		/// The button over the sprite: the group the area is added to handles it, and the
+		/// lock events name it.
+		/// </summary>
+		protected WD button;
+
+		/// <summary>
 		/// 初始化 <see cref="A.AdventureArea"/> 类的新实例.
 		/// </summary>
 		/// <param name="sprite">Sprite.</param>
@@ -166,6 +172,7 @@ namespace A
 			this.clickable = false;
 			this.clickRate = TS.SS.QS.YQ.A;
 			this.sprite = sprite;
+			this.button = XD.A(sprite);
 			for (int i = 0; i < 7; i++) {
 				this.points[i] = new AdventurePoint();
 			}
@@ -214,6 +221,12 @@ namespace A
 		/// 获取或设置Refer to Sprite.
 		/// </summary>
 		/// <value>Refer to Sprite.</value>
+		public WD Button {
+			get {
+				return this.button;
+			}
+		}
+
 		public L Sprite {
 			get {
 				return sprite;
@@ -329,14 +342,14 @@ namespace A
 
 		public void RaiseWindowLocked() {
 			if (windowLocked != null) {
-				EventArgs e = new FF.DF(this);
+				EventArgs e = new FF.DF(this.button);
 				windowLocked(this, e);
 			}
 		}
 
 		public void RaiseWindowUnlocked() {
 			if (windowUnlocked != null) {
-				EventArgs e = new FF.DF(this);
+				EventArgs e = new FF.DF(this.button);
 				windowUnlocked(this, e);
 			}
 		}
@@ -390,14 +403,14 @@ namespace A
 
 			// A hit shape on the sprite takes precedence over both the alpha test and the box
 			// test.
-			KB bg = sprite.get_B();
+			KB bg = sprite.Batch;
 			if (bg != null) {
 				return bg.A(x, y);
 			}
 
 			if (CheckAlpha)
 			{	// for BG sprite use.
-				float rect_hw = sprite.get_B() * sprite.get_D()/2;
+				float rect_hw = sprite.Width * sprite.get_D()/2;
 				float rect_hh = sprite.get_C() * sprite.get_D()/2;
 				if(Mathf.Abs(x - sprite.get_B().x) <= rect_hw)
 				{
@@ -420,7 +433,7 @@ namespace A
 			// 100 × clickRate. A clickRate of 0.005 gives width × scale / 2 at any scale, which is
 			// the sprite's own edge.
 			float clickRange = sprite.get_D() * 100 * clickRate;
-			return (Mathf.Abs(x - sprite.get_B().x) <= sprite.get_B() * clickRange) && (Mathf.Abs(y - sprite.get_B().y) <= sprite.get_C() * clickRange);
+			return (Mathf.Abs(x - sprite.get_B().x) <= sprite.Width * clickRange) && (Mathf.Abs(y - sprite.get_B().y) <= sprite.get_C() * clickRange);
 		}
 
 		/// <summary>

@@ -137,7 +137,7 @@ namespace A
 			// setting 0 here would skip the layout.
 			this.Count = 1;
 			
-			renderer.A(this.adventureArea);
+			renderer.A(this.adventureArea.Button);
 		}
 
 		/// <summary>
@@ -234,9 +234,9 @@ namespace A
 					this.countLabel.set_B(count.ToString());
 					this.countLabel.G();
 
-					float backgroundWidth = ((L)this.background).get_B() * this.background.get_D();
+					float backgroundWidth = ((L)this.background).Width * this.background.get_D();
 					float offset = 20f * Stage.FixNoStretch;
-					float countWidth = ((L)this.countLabel).get_B() * this.countLabel.get_D();
+					float countWidth = ((L)this.countLabel).Width * this.countLabel.get_D();
 					float totalWidth = (backgroundWidth + offset + countWidth);
 					((L)this.background).set_B(((L)this.outline).get_B() + new Vector2((backgroundWidth - totalWidth) / 2f, 140f * Stage.FixNoStretch));
 					((L)this.countLabel).set_B(((L)this.outline).get_B() + new Vector2((totalWidth - countWidth) / 2f, 160f * Stage.FixNoStretch));

@@ -37,12 +37,12 @@ namespace A
 			texts = stage.Game.SharedState.Texts;
 			firstItem = get_C().get_A()[EW.A(10473)];
 			lastItem = get_C().get_A()[TS.SS.QS.DS.bqo - EW.A(10477)];
-			titleShape = new MB(abu.get_A().get_B(), abu.get_A().get_B(), abu.get_A().get_C());
-			listShape = new MB(((L)acd).get_B(), ((L)acd).get_B(), lastItem.get_B().y - firstItem.get_B().y + firstItem.get_C() * EW.cgr(10481));
+			titleShape = new MB(abu.get_A().get_B(), abu.get_A().Width, abu.get_A().get_C());
+			listShape = new MB(((L)acd).get_B(), acd.Width, lastItem.get_B().y - firstItem.get_B().y + firstItem.get_C() * EW.cgr(10481));
 			JB group = new JB();
 			group.get_B().Add(titleShape);
 			group.get_B().Add(listShape);
-			abu.get_A().set_B(group);
+			abu.get_A().Batch = group;
 			stylus = abr.Stylus;
 			difficultyLabel = abr.World.get_A().A();
 			difficultyLabel.set_B(font);

@@ -61,11 +61,36 @@ namespace A
 		/// </summary>
 		protected XS asu;
 		
+		/// <summary>
+		/// The item this definition was filled for.
+		/// </summary>
+		public EMarketplaceItem Item;
+
+		// The names the shop reads these by. The three scalars and the three cost lookups are
+		// taken in the same order: stars, gold, diamonds.
+		public string title { get { return this.asf; } }
+		public string description { get { return this.asg; } }
+		public List<string> statNames { get { return this.ash; } }
+		public List<string> statDescriptions { get { return this.asi; } }
+		public List<string> statMaxDescriptions { get { return this.asj; } }
+		public List<string> upgradeTitles { get { return this.D; } }
+		public List<EStatType> statTypes { get { return this.ask; } }
+		public List<float> statBase { get { return this.aso; } }
+		public List<float> statFactor { get { return this.asp; } }
+		public List<float> statIncrement { get { return this.asq; } }
+		public int starsRequired { get { return this.asr; } }
+		public int goldPrice { get { return this.ass; } }
+		public int diamondsPrice { get { return this.ast; } }
+		public int GetStarsCost(EStatType statType, int level) { return this.A(statType, level); }
+		public int GetGoldCost(EStatType statType, int level) { return this.B(statType, level); }
+		public int GetDiamondsCost(EStatType statType, int level) { return this.C(statType, level); }
+		
 		public BH(XS localization, EMarketplaceItem item)
 		{
 			// asu is set first because every case in A(item) reads it for the name, description
 			// and stat label entries.
 			this.asu = localization;
+			this.Item = item;
 			// The lists are created before A(item) runs, because A only calls Add on them. If A
 			// ran first, it would throw a NullReferenceException on the first Add.
 			this.ask = new List<EStatType>();

@@ -39,6 +39,7 @@ namespace A
 
 		//=====================================
 		protected US m_cooldownTimer = new US();
+		protected AIBehaviour m_behaviour;
 
 		//=====================================
 		public BattleAi(Battle battle, ESide side, float difficulty)
@@ -48,6 +49,14 @@ namespace A
 			// Mathf.Lerp clamps difficulty to 0..1, so values outside that range give the end
 			// delays.
 			m_reactionDelay = Mathf.Lerp(EW.cgr(6581), EW.cgr(6585), difficulty);
+		}
+
+		/// <summary>
+		/// Sets what the opponent does; the tutorial switches it through its steps.
+		/// </summary>
+		public void set_A(AIBehaviour behaviour)
+		{
+			m_behaviour = behaviour;
 		}
 
 		public AiState State {
@@ -94,12 +103,12 @@ namespace A
 
 		protected bool HasUnitPastLine(ESide side)
 		{
-			var units = m_battle.Game.World.A.A(side);
+			var units = m_battle.Game.World.A.Warriors.GetWarriors(side);
 			foreach (var unit in units) {
 				if (unit.C > EW.cgr(6245)) {
 					// The line test is mirrored by side. Each side checks x against its own bound
 					// and direction, and only units whose C exceeds the threshold are tested.
-					bool condition = (int)side == EW.A(6249) ? unit.B.x > EW.cgr(6253) : unit.B.x < EW.cgr(6257);
+					bool condition = (int)side == EW.A(6249) ? ((M)unit).B.x > EW.cgr(6253) : ((M)unit).B.x < EW.cgr(6257);
 					if (condition) {
 						return EW.A(6261) != 0;
 					}
@@ -111,7 +120,7 @@ namespace A
 
 		protected bool HasActiveUnits()
 		{
-			var units = m_battle.Game.World.A.A(m_side);
+			var units = m_battle.Game.World.A.Warriors.GetWarriors(m_side);
 			foreach (var unit in units) {
 				if (unit.C > EW.cgr(6269)) {
 					return EW.A(6273) != 0;
@@ -123,14 +132,14 @@ namespace A
 		protected bool HasDamagedBuilding()
 		{
 			foreach (var building in m_battle.Game.World.A.A(m_side)) {
-				ELevelObj kind = building.B;
+				ELevelObj kind = building.ObjectType;
 				if ((int)kind != EW.A(6281) && (int)kind != EW.A(6285))
 				{
 					continue;
 				}
-				foreach (var item in building.B.C.A) {
-					float ratio = item.A / item.B;
-					if (ratio < EW.cgr(6289) && item.G > EW.cgr(6293))
+				foreach (var item in building.B.get_C().get_A()) {
+					float ratio = item.Health / item.MaxHealth;
+					if (ratio < EW.cgr(6289) && item.HealAtHome > EW.cgr(6293))
 					{
 						return EW.A(6297) != 0;
 					}
@@ -176,7 +185,7 @@ namespace A
 		{
 			float strength = EW.cgr(6361);
 
-			foreach (var unit in m_battle.Game.World.A.A(m_side)) {
+			foreach (var unit in m_battle.Game.World.A.Warriors.GetWarriors(m_side)) {
 				strength += unit.C;
 			}
 
@@ -184,11 +193,11 @@ namespace A
 			// the sum of unit C values alone.
 			if ((int)m_side == EW.A(6365)) {
 				foreach (var building in m_battle.Game.World.A.A((ELevelObj)EW.A(6369))) {
-					foreach (var item in building.B.C.A) {
-						strength += item.A;
+					foreach (var item in building.B.get_C().get_A()) {
+						strength += item.Health;
 					}
-					foreach (var item in building.B.D.A) {
-						strength += item.A;
+					foreach (var item in building.B.get_D().get_A()) {
+						strength += item.Health;
 					}
 				}
 			}
@@ -261,6 +270,65 @@ namespace A
 			else
 			{
 				m_waitTime = EW.cgr(6569);
+			}
+		}
+
+		/// <summary>
+		/// Steps the opponent. The wait timer runs every frame; the field is looked at once per
+		/// reaction delay. Peace keeps it idle and Defence defending, and Welcome leaves it as it
+		/// is. Otherwise a threat to its side makes it defend, and when it may act and is stronger
+		/// (or the attack is a fake one) it prepares an attack, which starts once the wait has run
+		/// out and ends, restarting the wait, when none of its units is left.
+		/// </summary>
+		public void A(float deltaTime)
+		{
+			m_cooldownTimer.C(deltaTime, m_waitTime);
+			if (!m_actionTimer.cnd(deltaTime, m_reactionDelay))
+			{
+				return;
+			}
+			switch (m_behaviour)
+			{
+			case AIBehaviour.Peace:
+				State = AiState.Idle;
+				return;
+			case AIBehaviour.Defence:
+				State = AiState.Defending;
+				return;
+			case AIBehaviour.Welcome:
+				return;
+			}
+			switch (m_state)
+			{
+			case AiState.Preparing:
+				if (m_cooldownTimer.B())
+				{
+					State = AiState.Attacking;
+				}
+				break;
+			case AiState.Attacking:
+				if (!HasActiveUnits())
+				{
+					m_cooldownTimer = new US();
+					State = AiState.Idle;
+				}
+				break;
+			default:
+				if (HasUnitPastLine(AH.A(m_side)) || !IsBaseHealthy())
+				{
+					State = AiState.Defending;
+				}
+				else if (m_behaviour == AIBehaviour.FakeAttack || (CanAct() && IsStronger()))
+				{
+					BeginAttack(m_behaviour != AIBehaviour.FakeAttack);
+					m_cooldownTimer = new US();
+					State = AiState.Preparing;
+				}
+				else
+				{
+					State = HasDamagedBuilding() ? AiState.Defending : AiState.Idle;
+				}
+				break;
 			}
 		}
 	}

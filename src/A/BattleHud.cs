@@ -18,6 +18,8 @@ namespace A
 
 		protected DH markerPanel;
 
+		protected SellBuildingButton sellButton;
+
 		public JE TopPanel
 		{
 			get
@@ -58,6 +60,17 @@ namespace A
 			}
 		}
 
+		/// <summary>
+		/// The button that sells the level object, shown among the battle's related buttons.
+		/// </summary>
+		public SellBuildingButton SellButton
+		{
+			get
+			{
+				return this.sellButton;
+			}
+		}
+
 		public DH MarkerPanel
 		{
 			get
@@ -66,10 +79,10 @@ namespace A
 			}
 		}
 
-		public override void A(float deltaTime)
+		public override void Update(float deltaTime)
 		{
-			base.A(deltaTime);
-			float d = base.B.Game.World.A.D;
+			base.Update(deltaTime);
+			float d = base.Battle.Game.World.A.D;
 			this.topPanel.D = d;
 			this.markerPanel.B(d);
 			this.firstGauge.D = d;
@@ -99,6 +112,7 @@ namespace A
 			this.secondGauge.E = PR.B;
 			this.statusPanel = new CH(this);
 			this.markerPanel = new DH(this);
+			this.sellButton = new SellBuildingButton(this);
 		}
 	}
 }

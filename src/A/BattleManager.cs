@@ -181,12 +181,12 @@ namespace A
 	    public void A(W levelObj) {
             // E is offset by 9, and only results from 0 to 4 select a model. Example: E = 11 gives
             // level 2. Any other value leaves the level object's model unchanged.
-            int level = ((MJ) levelObj.B).E - 9;
+            int level = ((MJ) levelObj.B).get_E() - 9;
             if (level >= 0 && level <= 4) {
                 GameObject prefab = null;
                 if (((Z) levelObj).B == ESide.Order) {
                     HT orderPrefab = HT.None;
-                    switch (levelObj.B) {
+                    switch (levelObj.ObjectType) {
                         case ELevelObj.Castle:
                             HT[] manaPoolPrefabs = new HT[4];
                             manaPoolPrefabs[0] = HT.Idle0;
@@ -229,7 +229,7 @@ namespace A
                     }
 				} else {
                     JT chaosPrefab = JT.None;
-                    switch (levelObj.B) {
+                    switch (levelObj.ObjectType) {
                         case ELevelObj.MainCamp:
                             JT[] siphonPrefabs = new JT[4];
                             siphonPrefabs[0] = JT.SiphonIdle0;
@@ -302,17 +302,17 @@ namespace A
 
                 // This uses m_manager.A directly, so the projectile manager must already exist,
                 // normally created by A().
-                projectile = m_manager.A.A(prefab);
+                projectile = m_manager.A.Buildings.A(prefab);
                 ((M) projectile).B = position;
                 ((M) projectile).E = rotation;
 
                 LJ state = projectile.B;
                 state.C();
-                state.F.A = EW.cgr(21265);
+                state.get_F().set_A(EW.cgr(21265));
                 // Level object type value 0 maps to XT.Chaos, and every other value maps to
                 // XT.Order.
-                state.C = levelObjType != 0 ? XT.Order : XT.Chaos;
-                state.E = poolIndex;
+                state.State = levelObjType != 0 ? XT.Order : XT.Chaos;
+                state.set_E(poolIndex);
 
                 // The model swap runs before state.E, so state.E sees the model chosen for the
                 // object's level.
@@ -375,7 +375,7 @@ namespace A
             
             // Release happens last, after the model and data have been read for the replacement.
             m_battle.M(levelObj);
-            m_manager.A.D(levelObj);
+            m_manager.A.Buildings.D(levelObj);
         }
         
         /// <summary>
@@ -385,12 +385,12 @@ namespace A
         /// <param name="prefab">The prefab to use for the status effect</param>
         /// <returns>The attached status effect</returns>
         public W A(W target, GameObject prefab) {
-            W effect = m_manager.A.A(prefab);
+            W effect = m_manager.A.Buildings.A(prefab);
             A(effect);
             ((M) effect).B = ((M) target).B;
             ((M) effect).E = ((M) target).E;
-            ((M) effect).B = EW.cgr(21281);
-            ((Z) effect).B = Color.white;
+            ((M) effect).Scale = EW.cgr(21281);
+            effect.Color = Color.white;
             effect.B = target.B;
 
             LJ state = effect.B;
@@ -400,8 +400,8 @@ namespace A
             // The effect has already taken the target's B, and only then is the target's B reset
             // to None and the target returned to the pool. The target must not be used after this
             // call.
-            target.B = W.U.None;
-            m_manager.A.D(target);
+            target.set_B(W.U.None);
+            m_manager.A.Buildings.D(target);
             return effect;
         }
 
@@ -412,7 +412,7 @@ namespace A
         /// <param name="prefab">The prefab to use for the status effect</param>
         /// <returns>The attached status effect</returns>
         public W A(Vector3 position, GameObject prefab) {
-            W effect = m_manager.A.A(prefab);
+            W effect = m_manager.A.Buildings.A(prefab);
             A(effect);
             ((M) effect).B = position;
             ((M) effect).E = EW.cgr(21289);
@@ -427,9 +427,9 @@ namespace A
 
             }
             
-            ((M) effect).B = EW.cgr(21301);
-            ((Z) effect).B = Color.white;
-            effect.B = EW.cgr(21305);
+            ((M) effect).Scale = EW.cgr(21301);
+            effect.Color = Color.white;
+            effect.Amount = EW.cgr(21305);
 
             LJ state = effect.B;
             state.C();
@@ -490,60 +490,60 @@ namespace A
             // With no B, both multipliers are 0. Float division then gives infinity inside the
             // yield formulas rather than an exception, so every yield normalizedSpeed becomes 0
             // for a positive table value.
-            float yieldMult = warrior.B == null ? 0 : warrior.B.D;
+            float yieldMult = warrior.B == null ? 0 : warrior.B.DamageMult;
 
-            float moveMult = warrior.B == null ? 0 : warrior.B.K / m_itemManager.D(warrior.B);
+            float moveMult = warrior.B == null ? 0 : warrior.B.K / m_itemManager.D(warrior.Warrior);
             // DebugTimeMult scales movement and yield alike, and the unconditional speeds set
             // after the switch as well.
             yieldMult *= m_battle.DebugTimeMult;
             moveMult *= m_battle.DebugTimeMult;
 
 
-            switch (warrior.B) {
+            switch (warrior.Warrior) {
                 case EWarrior.Goblin:
-                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.E / 0.7F / ((M) warrior).B * moveMult;
+                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.E / 0.7F / ((M) warrior).Scale * moveMult;
                     ((Z) warrior).A.animation[DW.A(13122)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.IO.E / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13149)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.JO.E / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13176)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.KO.E / yieldMult);
                     break;
                 case EWarrior.Orc:
-                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.F / 0.7F / ((M) warrior).B * moveMult;
+                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.F / 0.7F / ((M) warrior).Scale * moveMult;
                     ((Z) warrior).A.animation[DW.A(13122)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.IO.F / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13149)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.JO.F / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13176)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.KO.F / yieldMult);
                     break;
                 case EWarrior.Mutant:
-                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.G / 0.7F / ((M) warrior).B * moveMult;
+                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.G / 0.7F / ((M) warrior).Scale * moveMult;
                     ((Z) warrior).A.animation[DW.A(13122)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.IO.G / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13149)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.JO.G / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13176)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.KO.G / yieldMult);
                     break;
                 case EWarrior.Mercenary:
-                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.A / 0.7F / ((M) warrior).B * moveMult;
+                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.A / 0.7F / ((M) warrior).Scale * moveMult;
                     ((Z) warrior).A.animation[DW.A(13122)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.IO.A / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13149)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.JO.A / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13176)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.KO.A / yieldMult);
                     break;
                 case EWarrior.Knight:
-                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.B / 0.7F / ((M) warrior).B * moveMult;
+                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.B / 0.7F / ((M) warrior).Scale * moveMult;
                     ((Z) warrior).A.animation[DW.A(13122)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.IO.B / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13149)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.JO.B / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13176)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.KO.B / yieldMult);
                     break;
                 case EWarrior.Paladin:
-                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.C / 0.7F / ((M) warrior).B * moveMult;
+                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.C / 0.7F / ((M) warrior).Scale * moveMult;
                     ((Z) warrior).A.animation[DW.A(13122)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.IO.C / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13149)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.JO.C / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13176)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.KO.C / yieldMult);
                     break;
                 case EWarrior.ChiefPaladin:
-                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.D / 0.7F / ((M) warrior).B * moveMult;
+                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.D / 0.7F / ((M) warrior).Scale * moveMult;
                     ((Z) warrior).A.animation[DW.A(13122)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.IO.D / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13149)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.JO.D / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13176)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.KO.D / yieldMult);
                     break;
                 case EWarrior.SuperMutant:
-                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.H / 0.7F / ((M) warrior).B * moveMult;
+                    ((Z) warrior).A.animation[DW.A(13115)].speed = TS.SS.VP.TO.YN.H / 0.7F / ((M) warrior).Scale * moveMult;
                     ((Z) warrior).A.animation[DW.A(13122)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.IO.H / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13149)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.JO.H / yieldMult);
                     ((Z) warrior).A.animation[DW.A(13176)].normalizedSpeed = 0.3F / (TS.SS.VP.TO.OO.KO.H / yieldMult);
@@ -552,10 +552,10 @@ namespace A
 
             ((Z) warrior).A.animation[DW.A(13197)].speed = ((Z) warrior).A.animation[DW.A(13115)].speed;
             
-            ((Z) warrior).A.animation[DW.A(13206)].speed = 1.0F / ((M) warrior).B * m_battle.DebugTimeMult;
-            ((Z) warrior).A.animation[DW.A(13219)].speed = 1.0F / ((M) warrior).B * m_battle.DebugTimeMult;
-            ((Z) warrior).A.animation[DW.A(13232)].speed = 1.0F / ((M) warrior).B * m_battle.DebugTimeMult * TS.SS.VP.TO.SB;
-            ((Z) warrior).A.animation[DW.A(13259)].speed = 1.0F / ((M) warrior).B * m_battle.DebugTimeMult * TS.SS.VP.TO.SB;
+            ((Z) warrior).A.animation[DW.A(13206)].speed = 1.0F / ((M) warrior).Scale * m_battle.DebugTimeMult;
+            ((Z) warrior).A.animation[DW.A(13219)].speed = 1.0F / ((M) warrior).Scale * m_battle.DebugTimeMult;
+            ((Z) warrior).A.animation[DW.A(13232)].speed = 1.0F / ((M) warrior).Scale * m_battle.DebugTimeMult * TS.SS.VP.TO.SB;
+            ((Z) warrior).A.animation[DW.A(13259)].speed = 1.0F / ((M) warrior).Scale * m_battle.DebugTimeMult * TS.SS.VP.TO.SB;
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace A
             // An escape puts the data in the C list without touching the alive count, unlike
             // A(node, data, false).
             EJ data = m_itemManager.A(warrior);
-            node.B.C.A(data);
+            node.B.get_C().A(data);
             m_battle.J(warrior);
         }
         
@@ -770,11 +770,11 @@ namespace A
             // The D list feeds the battle-end decision and the C list does not. The alive count
             // rises in both cases.
             if (countsForBattleEnd) {
-                node.B.D.A(data);
+                node.B.get_D().A(data);
             } else {
-                node.B.C.A(data);
+                node.B.get_C().A(data);
             }
-            ++m_aliveCounts[data.A];
+            ++m_aliveCounts[data.Warrior];
         }
 
         /// <summary>
@@ -788,7 +788,7 @@ namespace A
             W manaPool = m_game.World.A.chj(poolType);
             // manaPool is dereferenced without a null check, so the side's mana pool must exist. A
             // spawn is only attempted while its C is above zero and its state is XT.Order.
-            if (((Z) manaPool).C > 0.0F && manaPool.B.C == XT.Order) {
+            if (((Z) manaPool).C > 0.0F && manaPool.B.State == XT.Order) {
                 return A(manaPool, warrior);
             }
             return false;
@@ -852,7 +852,7 @@ namespace A
 
                 // Busy and Parry warriors skip the statistic and re-registration, but are still
                 // reset, removed and returned to the pool below.
-                if (action.C != OJ.V.Busy && action.C != OJ.V.Parry) {
+                if (action.State != OJ.V.Busy && action.State != OJ.V.Parry) {
                     ESide side = ((Z) warrior).B;
                     bool countsForBattleEnd = m_battle.coq(side);
 
@@ -861,9 +861,9 @@ namespace A
                     }
                     action.I = 0.0F;
 
-                    if (action.D != null) {
+                    if (action.Home != null) {
                         EJ data = m_itemManager.A(warrior);
-                        A(action.D, data, countsForBattleEnd);
+                        A(action.Home, data, countsForBattleEnd);
                         m_battle.E(warrior);
                     }
                 }
@@ -876,7 +876,7 @@ namespace A
                 // The battle drops the warrior before it goes back to the pool, so a reused
                 // instance is not still tracked by the battle.
                 m_battle.K(warrior);
-                m_manager.A.C(warrior);
+                m_manager.A.Warriors.DestroyWarrior(warrior);
             }
 
             // Cleared after the loop for the same collection rule as cjp.
@@ -901,41 +901,41 @@ namespace A
         /// <param name="laneBase">The position of the base of the node's lane</param>
         /// <returns>The attached gameobject</returns>
         protected YB A(EJ data, Vector3 position, Vector3 laneBase) {
-            YB warrior = m_manager.A.chn(data.A);
-            ((Z) warrior).D = data.B;
-            ((Z) warrior).C = data.A;
-            ((Z) warrior).B = AH.K(data.A);
-            ((Z) warrior).E = m_itemManager.E(data.A);
-            warrior.B = data.A;
+            YB warrior = m_manager.A.Warriors.CreateWarrior(data.Warrior);
+            ((Z) warrior).D = data.MaxHealth;
+            ((Z) warrior).C = data.Health;
+            warrior.Radius = AH.K(data.Warrior);
+            ((Z) warrior).E = m_itemManager.E(data.Warrior);
+            warrior.Warrior = data.Warrior;
             // A(YB) switches on warrior.B, so the type must be set before animation speeds are
             // computed.
             A(warrior);
             ((M) warrior).B = position;
 
             OJ action = warrior.B;
-            action.D = data.A;
-            ((MJ) action).C = data.A;
-            ((MJ) action).D = data.B;
-            ((MJ) action).E = data.C;
-            action.G = data.E;
-            action.F = data.F;
-            action.E = data.D;
-            action.H = data.G;
+            action.Home = data.Owner;
+            ((MJ) action).Index = data.Index;
+            ((MJ) action).Count = data.Count;
+            ((MJ) action).set_E(data.Level);
+            action.DamageMult = data.DamageMult;
+            action.HealthMult = data.HealthMult;
+            action.ScaleMult = data.ScaleMult;
+            action.H = data.HealAtHome;
             action.J();
             action.P();
 
             action.C(laneBase, EW.cgr(21677));
-            action.I = data.C;
+            action.I = data.Carried;
             // C is true exactly when the action has no D.
-            action.C = action.D == null;
+            action.Forced = action.Home == null;
 
             // Goblins and Mercenaries always drop D, force C to true and rerun J, whatever the
             // data said.
-            if (data.A == EWarrior.Goblin || data.A == EWarrior.Mercenary) {
-                action.D = null;
-                action.C = true;
+            if (data.Warrior == EWarrior.Goblin || data.Warrior == EWarrior.Mercenary) {
+                action.Home = null;
+                action.Forced = true;
                 action.J();
-                warrior.B = true;
+                warrior.set_B(true);
                 warrior.F = true;
             }
 
@@ -947,40 +947,40 @@ namespace A
         /// </summary>
         /// <param name="projectile">The projectile</param>
         protected void F(W projectile) {
-            EJ data = projectile.B.D.A();
+            EJ data = projectile.B.get_D().A();
 
             if (data == null) {
                 return;
             }
-            ESide side = AH.ckc(data.A);
+            ESide side = AH.ckc(data.Warrior);
             ELevelObj poolType = side == ESide.Chaos ? ELevelObj.MainCamp : ELevelObj.Castle;
             W manaPool = m_game.World.A.chj(poolType);
             // Without a live mana pool of the projectile's side in state XT.Order, the projectile
             // spawns nothing.
-            if (manaPool == null || ((Z) manaPool).C <= 0.0F || manaPool.B.C != XT.Order) {
+            if (manaPool == null || ((Z) manaPool).C <= 0.0F || manaPool.B.State != XT.Order) {
                 return;
             }
-            Z target = m_battle.E(((M) projectile).B, side, null, data.A == null);
-            if (projectile.B == EWeapon.Melee) {
+            Z target = m_battle.E(((M) projectile).B, side, null, data.Owner == null);
+            if (projectile.Weapon == EWeapon.Melee) {
                 // The angle is the fraction TS.VJ.A of a full turn. Example: 0.25 gives pi/2, so
                 // the offset direction is (sin, cos) = (1, 0).
                 float angle = TS.VJ.A * 2.0F * 3.14159274F;
                 // The spawn ring radius is the projectile's B plus the warrior's K. The non-melee
                 // branch below uses only half of K.
-                float radius = ((Z) projectile).B + AH.K(data.A);
+                float radius = ((Z) projectile).Radius + AH.K(data.Warrior);
                 Vector3 spawnPosition = ((M) projectile).B + new Vector3(Mathf.Sin(angle), Mathf.Cos(angle), EW.cgr(21737)) * radius;
                 YB warrior = A(data, spawnPosition, ((M) projectile).B);
-                if (data.A) {
+                if (data.Flag) {
                     warrior.F = true;
                 }
                 OJ action = warrior.B;
-                action.E = true;
+                action.Healthy = true;
 
                 if (m_game.SharedState.Side == ESide.Chaos) {
                     m_battle.BattleStatistics.Q++;
                     m_battle.E(UU.OrderDailyTask, EW.A(21761));
                 }
-                if (((Z) projectile).C > 0.0F && projectile.B.C == ELevelObjAction.Seek) {
+                if (((Z) projectile).C > 0.0F && (ELevelObjAction)projectile.B.State == ELevelObjAction.Seek) {
                     action.G(projectile);
                     action.S();
                 } else if (target != null) {
@@ -995,7 +995,7 @@ namespace A
 				// count without this warrior. Example: with 3 alive before, entry 2 is used. With
 				// no target, the A call below adds it back, so the net change is zero. When a
 				// target exists, the count stays lowered here.
-				m_aliveCounts[data.A]--;
+				m_aliveCounts[data.Warrior]--;
                 if (target == null) {
                     A(projectile, data, true);
                 } else {
@@ -1004,19 +1004,19 @@ namespace A
                     // placements repeat. Otherwise the angle comes from TS.VJ.A as in the melee
                     // branch.
                     if (m_battle.E() || m_battle.HasBattleIntro) {
-                        int aliveCount = m_aliveCounts[data.A];
+                        int aliveCount = m_aliveCounts[data.Warrior];
                         // Table entries are in degrees and 0.01745329 converts them to radians.
                         // Example: 90 becomes 1.5708.
                         angle = (side == ESide.Chaos ? TS.SS.NK.B[aliveCount] : TS.SS.NK.A[aliveCount]) * 0.01745329f;
                     } else {
                         angle = TS.VJ.A * 2.0F * 3.14159274F;
                     }
-                    Vector3 spawnPosition = ((M) projectile).B + new Vector3(Mathf.Sin(angle), Mathf.Cos(angle), EW.cgr(21797)) * (((Z) projectile).B + AH.K(data.A) / 2.0F);
+                    Vector3 spawnPosition = ((M) projectile).B + new Vector3(Mathf.Sin(angle), Mathf.Cos(angle), EW.cgr(21797)) * (((Z) projectile).Radius + AH.K(data.Warrior) / 2.0F);
                     YB warrior = A(data, spawnPosition, ((M) target).B);
                     OJ action = warrior.B;
                     ((Z) warrior).C = Mathf.Min(((Z) warrior).C + ((Z) warrior).D * TS.SS.VP.TO.V, ((Z) warrior).D);
                     if (((Z) warrior).C == ((Z) warrior).D) {
-                        action.E = true;
+                        action.Healthy = true;
                     }
                     action.D(target);
                     action.S();
@@ -1025,11 +1025,11 @@ namespace A
                     // For a depleted or non-seeking projectile, the action target is dropped. The
                     // spawn count is lowered only if a target was actually set, so each warrior is
                     // uncounted at most once.
-                    if (((Z) projectile).C <= 0.0F || projectile.B.C != ELevelObjAction.Seek) {
-                        action.C = false;
-                        if (action.D != null) {
-                            action.D = null;
-                            cjs(warrior.B);
+                    if (((Z) projectile).C <= 0.0F || (ELevelObjAction)projectile.B.State != ELevelObjAction.Seek) {
+                        action.Forced = false;
+                        if (action.Home != null) {
+                            action.Home = null;
+                            cjs(warrior.Warrior);
                         }
                     }
                     // Motivation grows by the warrior's C after the cap above. Because it reads
@@ -1068,7 +1068,7 @@ namespace A
             ESide side = AH.ckc(warrior);
             W manaPool = side == ESide.Chaos ? m_game.World.A.chj(ELevelObj.MainCamp) : m_game.World.A.chj(ELevelObj.Castle);
             EJ data = m_itemManager.A(warrior, manaPool);
-            Z target = m_battle.E(position, side, null, data.A == null);
+            Z target = m_battle.E(position, side, null, data.Owner == null);
 
             YB spawned = null;
             if (target != null) {

@@ -43,10 +43,10 @@ namespace A
 		public void Disappear()
 		{
 			this.disappearing = true;
-			this.label.C = this.height;
-			((L)this.label).B = new Vector2(((L)this.label).B.x, this.baseY - this.height / 2f);
-			this.label.C = ((L)this.label).C - 0.002f;
-			this.alphaAtDisappear = this.label.F;
+			this.label.set_C(this.height);
+			((L)this.label).set_B(new Vector2(this.label.Position.x, this.baseY - this.height / 2f));
+			this.label.set_C(this.label.get_C() - 0.002f);
+			this.alphaAtDisappear = this.label.get_F();
 		}
 
 		public void Tick(float deltaTime)
@@ -54,19 +54,19 @@ namespace A
 			if (this.disappearing)
 			{
 				this.fadeOutTween.C(deltaTime, TS.SS.BL.AL.VK.A);
-				this.label.F = this.alphaAtDisappear * (1f - this.fadeOutTween.A) * this.alpha;
+				this.label.set_F(this.alphaAtDisappear * (1f - this.fadeOutTween.get_A()) * this.alpha);
 				return;
 			}
 			this.fadeInTween.C(deltaTime, TS.SS.BL.AL.UK.A);
 			this.bounceTween.C(deltaTime, TS.SS.BL.AL.WK.A);
-			this.label.F = this.fadeInTween.A * this.alpha;
-			float num = this.bounceTween.A * this.bounceTween.A;
+			this.label.set_F(this.fadeInTween.get_A() * this.alpha);
+			float num = this.bounceTween.get_A() * this.bounceTween.get_A();
 			float bounceHeight = TS.SS.BL.AL.XK.A;
 			float squashFactor = TS.SS.BL.AL.YK.A;
 			float num2 = this.baseY - this.height * bounceHeight * Mathf.Abs(Mathf.Sin(num * 6f * 3.14159274f)) * (1f - num);
 			float num3 = this.baseY - this.height + squashFactor * this.height * Mathf.Cos(num * 3f * 3.14159274f) * (1f - num);
-			this.label.C = num2 - num3;
-			((L)this.label).B = new Vector2(((L)this.label).B.x, (num2 + num3) / 2f);
+			this.label.set_C(num2 - num3);
+			((L)this.label).set_B(new Vector2(this.label.Position.x, (num2 + num3) / 2f));
 		}
 
 		public BouncingLetter(AC context, Vector2 position, string text, FV font, FastTexture fontTexture, Color color, float scale, int layer)
@@ -77,15 +77,15 @@ namespace A
 			this.context = context;
 			this.startPosition = position;
 			this.label = context.A.A();
-			this.label.B = font;
-			this.label.B = fontTexture;
-			this.label.B = text;
+			this.label.set_B(font);
+			this.label.set_B(fontTexture);
+			this.label.set_B(text);
 			this.label.F();
-			this.height = ((L)this.label).C;
-			((L)this.label).B = color;
-			this.label.C = layer;
-			((L)this.label).B = position;
-			this.label.D = scale;
+			this.height = this.label.get_C();
+			((L)this.label).set_B(color);
+			this.label.set_C(layer);
+			((L)this.label).set_B(position);
+			this.label.set_D(scale);
 			this.baseY = position.y + this.height / 2f;
 			this.alpha = color.a;
 		}

@@ -85,7 +85,7 @@ namespace A {
         }
         public void SetDepth(float depth) {
             for (int i = EW.A(2232); i < lines.Length; i += EW.A(2236)) {
-                lines[i].set_E(depth);
+                lines[i].Rotation = depth;
             }
         }
         public void SetScale(float newScale) {

@@ -103,12 +103,12 @@ using System.Collections.Generic;
 							{
 								if (button != this.focusedButton)
 								{
-									button.get_A().set_A(EW.cgr(14429));
+									button.Tween.set_A(EW.cgr(14429));
 									button.set_A((WD.TD)EW.A(14433));
 								}
 								else
 								{
-									button.get_A().set_A(EW.cgr(14437));
+									button.Tween.set_A(EW.cgr(14437));
 									button.set_A((WD.TD)EW.A(14441));
 								}
 							}
@@ -124,7 +124,7 @@ using System.Collections.Generic;
 						/// </summary>
 						public void TryActivate(WD button)
 						{
-							if (this.activeButton == null && (int)button.get_A() == EW.A(14449))
+							if (this.activeButton == null && (int)button.State == EW.A(14449))
 							{
 								this.Activate(button);
 							}
@@ -141,7 +141,7 @@ using System.Collections.Generic;
 							button.A();
 							if (this.ButtonActivated != null)
 							{
-								EventArgs eventArgs = new ButtonGroup.ActivatedEventArgs(button);
+								EventArgs eventArgs = new ButtonGroup.DF(button);
 								this.ButtonActivated(this, eventArgs);
 							}
 						}
@@ -186,9 +186,9 @@ using System.Collections.Generic;
 						/// </summary>
 						protected void PlaySound(WD button)
 						{
-							if (button.get_A() != null)
+							if (button.Sound != null)
 							{
-								this.audioSource.PlayOneShot(button.get_A());
+								this.audioSource.PlayOneShot(button.Sound);
 							}
 							else if (this.DefaultSound != null)
 							{
@@ -236,7 +236,7 @@ using System.Collections.Generic;
 										if (this.pressedButton == null || this.pressedButton == hovered)
 										{
 											this.pressedButton = hovered;
-											if (hovered.get_A() != WD.TD.A && (int)hovered.get_A() != EW.A(14469))
+											if (hovered.State != WD.TD.A && (int)hovered.State != EW.A(14469))
 											{
 												focused = hovered;
 											}
@@ -266,19 +266,19 @@ using System.Collections.Generic;
 							}
 							if (focused != null)
 							{
-								switch ((int)focused.get_A() - EW.A(14489))
+								switch ((int)focused.State - EW.A(14489))
 								{
 								case 8:
 									break;
 								case 0:
 								case 1:
 									focused.set_A((WD.TD)EW.A(14493));
-									focused.get_A().set_A(EW.cgr(14497));
+									focused.Tween.set_A(EW.cgr(14497));
 									break;
 								case 5:
 									if (!flag && focused.B(this.input.get_A(), this.input.get_B()) && this.focusedButton != null)
 									{
-										focused.get_A().set_A(EW.cgr(14501));
+										focused.Tween.set_A(EW.cgr(14501));
 										focused.set_A((WD.TD)EW.A(14505));
 										this.PlaySound(focused);
 										this.Activate(focused);
@@ -312,8 +312,8 @@ using System.Collections.Generic;
 								// The value runs down at activateSpeed. ButtonCompleted fires only
 								// once it reaches its end.
 								case 7:
-									focused.get_A().cne(elapsedTime, this.activateSpeed);
-									if (focused.get_A().cna())
+									focused.Tween.cne(elapsedTime, this.activateSpeed);
+									if (focused.Tween.cna())
 									{
 										focused.set_A((WD.TD)EW.A(14521));
 										this.activeButton = focused;
@@ -323,19 +323,19 @@ using System.Collections.Generic;
 								}
 								if (focused != null)
 								{
-									if ((int)focused.get_A() == EW.A(14525) && !focused.get_A().B())
+									if ((int)focused.State == EW.A(14525) && !focused.Tween.B())
 									{
 										if (flag)
 										{
-											focused.get_A().C(elapsedTime, this.focusSpeed);
+											focused.Tween.C(elapsedTime, this.focusSpeed);
 											// Focus commits when value times focusSpeed reaches
 											// focusThreshold. For example, a value of 0.25 with
 											// focusSpeed 2 gives 0.5, which meets a threshold of
 											// 0.5.
-											if (focused.get_A().get_A() * this.focusSpeed >= this.focusThreshold)
+											if (focused.Tween.get_A() * this.focusSpeed >= this.focusThreshold)
 											{
 												this.focusedButton = focused;
-												if (focused.get_A().B())
+												if (focused.Tween.B())
 												{
 													focused.set_A((WD.TD)EW.A(14529));
 												}
@@ -354,66 +354,66 @@ using System.Collections.Generic;
 								{
 									if (focused != null)
 									{
-										switch ((int)focused.get_A() - EW.A(14533))
+										switch ((int)focused.State - EW.A(14533))
 										{
 										case 0:
 										case 1:
 										case 5:
 											button.set_A((WD.TD)EW.A(14537));
-											button.get_A().set_A(focused.get_A().get_A());
+											button.Tween.set_A(focused.Tween.get_A());
 											break;
 										case 7:
 											button.set_A((WD.TD)EW.A(14541));
-											button.get_A().set_A(focused.get_A().get_A());
+											button.Tween.set_A(focused.Tween.get_A());
 											break;
 										case 8:
 											button.set_A((WD.TD)EW.A(14545));
-											button.get_A().set_A(EW.cgr(14549));
+											button.Tween.set_A(EW.cgr(14549));
 											break;
 										default:
 											button.set_A((WD.TD)EW.A(14553));
-											button.get_A().set_A(EW.cgr(14557));
+											button.Tween.set_A(EW.cgr(14557));
 											break;
 										}
 									}
 									else
 									{
-										switch (button.get_A())
+										switch (button.State)
 										{
 										case WD.TD.A:
 											// A button animates at its own speed only while that
 											// speed exceeds the limit and the animation is
 											// unfinished. Otherwise it jumps straight to the next
 											// state.
-											if (!button.get_A().B() && button.get_B() > EW.cgr(14561))
+											if (!button.Tween.B() && button.get_B() > EW.cgr(14561))
 											{
-												button.get_A().C(elapsedTime, button.get_B());
+												button.Tween.C(elapsedTime, button.get_B());
 											}
 											else
 											{
 												button.set_A((WD.TD)EW.A(14565));
-												button.get_A().set_A(EW.cgr(14569));
+												button.Tween.set_A(EW.cgr(14569));
 											}
 											break;
 										case WD.TD.B:
-											button.get_A().C(elapsedTime, this.showSpeed);
-											if (button.get_A().B())
+											button.Tween.C(elapsedTime, this.showSpeed);
+											if (button.Tween.B())
 											{
 												button.set_A((WD.TD)EW.A(14573));
-												button.get_A().set_A(EW.cgr(14577));
+												button.Tween.set_A(EW.cgr(14577));
 											}
 											break;
 										case WD.TD.J:
-											button.get_A().cne(elapsedTime, this.activateSpeed);
-											if (button.get_A().cna())
+											button.Tween.cne(elapsedTime, this.activateSpeed);
+											if (button.Tween.cna())
 											{
 												button.set_A((WD.TD)EW.A(14581));
 											}
 											break;
 										case WD.TD.D:
 										case WD.TD.H:
-											button.get_A().cne(elapsedTime, this.resetSpeed);
-											if (button.get_A().cna())
+											button.Tween.cne(elapsedTime, this.resetSpeed);
+											if (button.Tween.cna())
 											{
 												button.set_A((WD.TD)EW.A(14585));
 											}
@@ -428,11 +428,11 @@ using System.Collections.Generic;
 							}
 						}
 					    
-						public sealed class ActivatedEventArgs : System.EventArgs
+						public sealed class DF : System.EventArgs
 						{
 							private WD button;
 							
-							public ActivatedEventArgs(WD button)
+							public DF(WD button)
 							{
 								this.button = button;
 							}
@@ -440,6 +440,16 @@ using System.Collections.Generic;
 							public WD GetButton()
 							{
 								return this.button;
+							}
+
+							public WD A()
+							{
+								return this.button;
+							}
+
+							public WD Button
+							{
+								get { return this.button; }
 							}
 						}
 						

@@ -684,7 +684,7 @@ namespace A
 				SI inventoryItem = this.game.SharedState.ItemManager.A(item.get_A()) as SI;
 				// hasSinglePrice must be known here, because it selects the first price, the
 				// caption key and whether the second button shows.
-				this.hasSinglePrice = ((ZG)inventoryItem).get_C();
+				this.hasSinglePrice = ((ZG)inventoryItem).C;
 
 				if (!this.hasSinglePrice)
 				{

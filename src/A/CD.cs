@@ -291,7 +291,7 @@ namespace A
                             score += battle.God.B(EWarrior.Mutant) * 3;
                         }
 
-                        score += battle.Game.World.A.A(side);
+                        score += battle.Game.World.A.A(side).Count;
                         break;
                 }
 

@@ -35,12 +35,23 @@ namespace A
 
 		protected Vector2 buttonOffset;
 
-		public WD get_C()
+		/// <summary>
+		/// The fields under the names the subclasses use.
+		/// </summary>
+		protected ref WD ue => ref this.leftButton;
+
+		protected ref WD uf => ref this.rightButton;
+
+		protected ref T ui => ref this.title;
+
+		protected ref JH uk => ref this.labelLinks;
+
+		public new WD get_C()
 		{
 			return leftButton;
 		}
 
-		public WD get_D()
+		public new WD get_D()
 		{
 			return rightButton;
 		}
@@ -120,9 +131,9 @@ namespace A
 		protected void C()
 		{
 			title.set_B(((AF)this).get_D());
-			leftButton.cih(((AF)this).get_D() + new Vector2(-((L)((AF)this).get_C()).get_B() / EW.cgr(10513) + buttonOffset.x, ((L)((AF)this).get_C()).get_C() / EW.cgr(10517) + buttonOffset.y));
+			leftButton.cih(((AF)this).get_D() + new Vector2(-this.acd.Width / EW.cgr(10513) + buttonOffset.x, this.acd.get_C() / EW.cgr(10517) + buttonOffset.y));
 			leftButton.C();
-			rightButton.cih(((AF)this).get_D() + new Vector2(((L)((AF)this).get_C()).get_B() / EW.cgr(10521) - buttonOffset.x, ((L)((AF)this).get_C()).get_C() / EW.cgr(10525) + buttonOffset.y));
+			rightButton.cih(((AF)this).get_D() + new Vector2(this.acd.Width / EW.cgr(10521) - buttonOffset.x, this.acd.get_C() / EW.cgr(10525) + buttonOffset.y));
 			rightButton.C();
 		}
 

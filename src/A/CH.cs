@@ -21,7 +21,7 @@ namespace A {
             return isShown;
         }
         protected LJ GetUnitInfo() {
-            return ((owner.get_B() as W).get_B() as LJ);
+            return ((owner.Unit as W).get_B() as LJ);
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace A {
                 isShown = (EW.A(29317) != 0);
             }
             LJ info = this.GetUnitInfo();
-            icon.set_B(owner.get_B().m_texAllEnchantments[(int)info.get_C()]);
+            icon.set_B(owner.get_B().m_texAllEnchantments[(int)info.Enchantment]);
             icon.D();
             this.B(EW.cgr(29321));
         }
@@ -76,9 +76,9 @@ namespace A {
             if (this.A()) {
                 LJ info = this.GetUnitInfo();
                 effect.set_G(info.get_G().get_A());
-                (icon as L).set_B(new UnityEngine.Vector2(owner.get_B().x, owner.get_B().y) - new UnityEngine.Vector2(owner.get_B() * EW.cgr(29329) - (icon as L).get_B() / EW.cgr(29333), (icon as L).get_C() / EW.cgr(29337) - TS.SS.QS.TR.SR.B));
+                (icon as L).set_B(new UnityEngine.Vector2(owner.ScreenPosition.x, owner.ScreenPosition.y) - new UnityEngine.Vector2(owner.Value * EW.cgr(29329) - (icon as L).Width / EW.cgr(29333), (icon as L).get_C() / EW.cgr(29337) - TS.SS.QS.TR.SR.B));
                 YE target = owner;
-                target.set_B(target.get_B() - new UnityEngine.Vector3(EW.cgr(29341), (icon as L).get_C() + owner.C(), EW.cgr(29345)));
+                target.set_B(target.ScreenPosition - new UnityEngine.Vector3(EW.cgr(29341), (icon as L).get_C() + owner.C(), EW.cgr(29345)));
             }
         }
     }

@@ -1,5 +1,8 @@
 namespace A
 {
+	/// <summary>
+	/// Kind of battle a level is set up for (InitialSettings, Battle.BattleType).
+	/// </summary>
 	public enum CT
 	{
 	}

@@ -46,7 +46,7 @@ public sealed class CampaignPath
 		visibleNodeCount = System.Math.Min(wonMapCount + EW.A(8813), mapCount);
 		// The group must exist before BuildNodes, because every node is built with it.
 		buttons = new FF(campaignMap.Game.Stylus, campaignMap.Game.SoundPlayer);
-		buttons.A += new System.EventHandler(OnButtonsChanged);
+		buttons.add_A(new System.EventHandler(OnButtonsChanged));
 		BuildNodes(campaignMap.Game, textures, nodeSound, layer + EW.A(8817));
 		campaignMap.E += new System.EventHandler(buttons.A);
 		// Reads nodePositions, so BuildNodes must run first; the sides walk the list from opposite
@@ -288,12 +288,12 @@ public sealed class CampaignPath
 			node.A(scroller.Offset(), zoom);
 			node.A(delta, zoom, tint);
 		}
-		Vector2 half = new Vector2(((L)background).get_B(), ((L)background).get_C()) / EW.cgr(8737);
+		Vector2 half = new Vector2(((L)background).Width, ((L)background).get_C()) / EW.cgr(8737);
 		teamLabel.set_D(zoom);
-		((L)teamLabel).set_B(((L)background).get_B() + (half + new Vector2(EW.cgr(8741) - ((L)teamLabel).get_B()
+		((L)teamLabel).set_B(((L)background).get_B() + (half + new Vector2(EW.cgr(8741) - ((L)teamLabel).Width
 			/ EW.cgr(8745) / Stage.FixNoStretch, EW.cgr(8749)) * Stage.FixNoStretch) * zoom);
 		accountLabel.set_D(zoom);
-		((L)accountLabel).set_B(((L)background).get_B() + (half + new Vector2(EW.cgr(8753) - ((L)accountLabel).get_B()
+		((L)accountLabel).set_B(((L)background).get_B() + (half + new Vector2(EW.cgr(8753) - ((L)accountLabel).Width
 			/ EW.cgr(8757) / Stage.FixNoStretch, EW.cgr(8761)) * Stage.FixNoStretch) * zoom);
 		Vector2 offset = scroller.Offset();
 		for (int i = EW.A(8765); i < trails.Count; i += EW.A(8785))

@@ -1,6 +1,6 @@
 namespace A
 {
-	public sealed class ColoredProgressBar : FI
+	public class ColoredProgressBar : FI
 	{
 		public ColoredProgressBar(YE owner) : base(owner)
 		{
@@ -40,8 +40,8 @@ namespace A
 			{
 				return;
 			}
-			float current = UnityEngine.Mathf.Round(this.bbx.get_B().get_C());
-			float maximum = UnityEngine.Mathf.Round(this.bbx.get_B().get_D());
+			float current = UnityEngine.Mathf.Round(this.bbx.Unit.get_C());
+			float maximum = UnityEngine.Mathf.Round(this.bbx.Unit.get_D());
 			// A non-positive maximum takes a fixed value instead of dividing. Otherwise the ratio
 			// of rounded values is clamped to 0..1.
 			this.set_G((maximum <= EW.cgr(11525)) ? EW.cgr(11529) : UnityEngine.Mathf.Clamp01(current / maximum));

@@ -26,10 +26,10 @@ namespace A
 			m_scale = EW.cgr(20101);
 			m_highlightValue = EW.A(20105);
 			m_label = battle.Game.World.A.A();
-			m_label.B = battle.FontResources;
-			m_label.B = battle.m_texFontResources;
-			((L)m_label).B = (int)battle.Game.SharedState.Side != EW.A(20109) ? TS.SS.QS.ER.F : TS.SS.QS.ER.B;
-			m_label.C = depth;
+			m_label.set_B(battle.FontResources);
+			m_label.set_B(battle.m_texFontResources);
+			((L)m_label).set_B((int)battle.Game.SharedState.Side != EW.A(20109) ? TS.SS.QS.ER.F : TS.SS.QS.ER.B);
+			m_label.set_C(depth);
 			// Applies highlight and pulse state once, so the label is set up before the first
 			// regular Update.
 			Update(EW.cgr(20113));
@@ -82,32 +82,32 @@ namespace A
 				if (value > m_value && m_pulseOnIncrease)
 					Pulse();
 				m_value = value;
-				m_label.B = value.ToString();
+				m_label.set_B(value.ToString());
 				Refresh();
 			}
 		}
 
 		public Vector2 Position
 		{
-			set { ((L)m_label).B = value; }
+			set { ((L)m_label).set_B(value); }
 		}
 
 		public void ShowPlaceholder()
 		{
 			// The placeholder is written only when it is not already shown. ShowValue restores the
 			// number only in the opposite case.
-			if (m_label.B[EW.A(20049)] != EW.A(20053))
+			if (m_label.get_B()[EW.A(20049)] != EW.A(20053))
 			{
-				m_label.B = DW.A(5613);
+				m_label.set_B(DW.A(5613));
 				Refresh();
 			}
 		}
 
 		public void ShowValue()
 		{
-			if (m_label.B[EW.A(20057)] == EW.A(20061))
+			if (m_label.get_B()[EW.A(20057)] == EW.A(20061))
 			{
-				m_label.B = Value.ToString();
+				m_label.set_B(Value.ToString());
 				Refresh();
 			}
 		}
@@ -117,9 +117,17 @@ namespace A
 			m_label.G();
 		}
 
+		/// <summary>
+		/// Pulse under the name the battle uses when a warrior of the counted kind spawns.
+		/// </summary>
+		public void D()
+		{
+			Pulse();
+		}
+
 		public void Pulse()
 		{
-			m_pulseTimer.A = EW.cgr(20065);
+			m_pulseTimer.set_A(EW.cgr(20065));
 		}
 
 		protected void UpdateHighlight(float deltaTime)
@@ -128,12 +136,12 @@ namespace A
 			if (highlighted)
 			{
 				m_highlightTimer.cnd(deltaTime, TS.SS.VP.VO.UO.bpr);
-				float wave = Mathf.Sin(m_highlightTimer.A * EW.cgr(20069));
-				m_label.F = Mathf.Lerp(TS.SS.VP.VO.UO.bps, EW.cgr(20073), wave);
+				float wave = Mathf.Sin(m_highlightTimer.get_A() * EW.cgr(20069));
+				m_label.set_F(Mathf.Lerp(TS.SS.VP.VO.UO.bps, EW.cgr(20073), wave));
 			}
 			else
 			{
-				m_label.F = EW.cgr(20077);
+				m_label.set_F(EW.cgr(20077));
 			}
 		}
 
@@ -142,7 +150,7 @@ namespace A
 			m_pulseTimer.C(deltaTime, TS.SS.QS.NS.A);
 			// Scale is m_scale times a sine-driven blend toward PulseScale, so changing Scale
 			// keeps any running pulse.
-			m_label.D = m_scale * Mathf.Lerp(EW.cgr(20081), m_pulseScale, Mathf.Sin(m_pulseTimer.A * EW.cgr(20085)));
+			m_label.set_D(m_scale * Mathf.Lerp(EW.cgr(20081), m_pulseScale, Mathf.Sin(m_pulseTimer.get_A() * EW.cgr(20085))));
 		}
 
 		public void Update(float deltaTime)

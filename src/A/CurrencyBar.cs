@@ -121,7 +121,7 @@ namespace A
 			this.mainIcon.set_B(new UnityEngine.Vector2(EW.cgr(10969) * Stage.FixX, EW.cgr(10973) * Stage.FixNoStretch));
 			// The effect's layer is derived from the main icon's layer, so mainIcon.set_C must run
 			// before this.
-			this.mainIconEffect = new FE(stage.Game.World, this.panelElements.m_texCurrencyBarPics[EW.A(10977)], this.mainIcon.get_C() + EW.A(10981));
+			this.mainIconEffect = new FE(stage.Game.World, this.panelElements.m_texCurrencyBarPics[EW.A(10977)], this.mainIcon.Order + EW.A(10981));
 			this.mainButton = XD.A(this.mainIcon);
 			this.mainButton.set_C(EW.cgr(10985));
 			this.buttonGroup.A(this.mainButton);
@@ -139,7 +139,7 @@ namespace A
 			this.goldIcon.set_D(this.goldIcon.get_D() * EW.cgr(11013));
 			// The gold icon is placed from the frame's position plus an offset built from the
 			// icon's scaled size and the frame's size. Moving the frame requires recomputing this.
-			this.goldIcon.set_B(this.goldFrame.get_B() + new UnityEngine.Vector2((this.goldIcon.get_B() * this.goldIcon.get_D() * EW.cgr(11017) - this.goldFrame.get_B()) * EW.cgr(11021) + EW.cgr(11025) * Stage.FixX, EW.cgr(11029) * Stage.FixNoStretch));
+			this.goldIcon.set_B(this.goldFrame.Position + new UnityEngine.Vector2((this.goldIcon.Width * this.goldIcon.get_D() * EW.cgr(11017) - this.goldFrame.Width) * EW.cgr(11021) + EW.cgr(11025) * Stage.FixX, EW.cgr(11029) * Stage.FixNoStretch));
 			this.goldCounter = new CurrencyCounter(stage.Game.World, font, fontTexture, layer + EW.A(11033), new UnityEngine.Vector2(EW.cgr(11037) * Stage.FixX, EW.cgr(11041) * Stage.FixNoStretch), this.game.SharedState.PlayerGold.cpm(), TS.SS.QS.ER.W, string.Empty);
 			this.goldPlusIcon = stage.Game.World.get_A().A();
 			// The plus icon takes the highlighted texture only when highlightPlusIcons is set.
@@ -151,7 +151,7 @@ namespace A
 			this.goldButton = XD.A(this.goldPlusIcon);
 			// The gold button's hit area is rebuilt from the frame's values, not the plus icon's.
 			// It therefore depends on goldFrame already being placed.
-			this.goldButton.get_A().set_B(new MB(this.goldFrame.get_B(), this.goldFrame.get_B() * TS.SS.VL.EL.D, this.goldFrame.get_C() * TS.SS.VL.EL.C));
+			this.goldButton.get_A().Batch = new MB(this.goldFrame.Position, this.goldFrame.Width * TS.SS.VL.EL.D, this.goldFrame.get_C() * TS.SS.VL.EL.C);
 			this.buttonGroup.A(this.goldButton);
 			this.diamondsFrame = stage.Game.World.get_A().A();
 			this.diamondsFrame.set_B(this.panelElements.m_texCurrencyBarPics[EW.A(11065)]);
@@ -163,7 +163,7 @@ namespace A
 			this.diamondsIcon.D();
 			this.diamondsIcon.set_C(layer + EW.A(11085));
 			this.diamondsIcon.set_D(this.diamondsIcon.get_D() * EW.cgr(11089));
-			this.diamondsIcon.set_B(this.diamondsFrame.get_B() + new UnityEngine.Vector2((this.diamondsIcon.get_B() * this.diamondsIcon.get_D() * EW.cgr(11093) - this.diamondsFrame.get_B()) * EW.cgr(11097) + EW.cgr(11101) * Stage.FixX, EW.cgr(11105) * Stage.FixNoStretch));
+			this.diamondsIcon.set_B(this.diamondsFrame.Position + new UnityEngine.Vector2((this.diamondsIcon.Width * this.diamondsIcon.get_D() * EW.cgr(11093) - this.diamondsFrame.Width) * EW.cgr(11097) + EW.cgr(11101) * Stage.FixX, EW.cgr(11105) * Stage.FixNoStretch));
 			this.diamondsCounter = new CurrencyCounter(stage.Game.World, font, fontTexture, layer + EW.A(11109), new UnityEngine.Vector2(EW.cgr(11113) * Stage.FixX, EW.cgr(11117) * Stage.FixNoStretch), this.game.SharedState.PlayerDiamonds.cpm(), TS.SS.QS.ER.AB, string.Empty);
 			this.diamondsPlusIcon = stage.Game.World.get_A().A();
 			this.diamondsPlusIcon.set_B(this.panelElements.m_texCurrencyBarPics[(!this.highlightPlusIcons) ? EW.A(11125) : EW.A(11121)]);
@@ -171,7 +171,7 @@ namespace A
 			this.diamondsPlusIcon.set_C(layer + EW.A(11129));
 			this.diamondsPlusIcon.set_B(new UnityEngine.Vector2(EW.cgr(11133) * Stage.FixX, EW.cgr(11137) * Stage.FixNoStretch));
 			this.diamondsButton = XD.A(this.diamondsPlusIcon);
-			this.diamondsButton.get_A().set_B(new MB(this.diamondsFrame.get_B(), this.diamondsFrame.get_B() * TS.SS.VL.EL.D, this.diamondsFrame.get_C() * TS.SS.VL.EL.C));
+			this.diamondsButton.get_A().Batch = new MB(this.diamondsFrame.Position, this.diamondsFrame.Width * TS.SS.VL.EL.D, this.diamondsFrame.get_C() * TS.SS.VL.EL.C);
 			this.buttonGroup.A(this.diamondsButton);
 			this.starsFrame = stage.Game.World.get_A().A();
 			this.starsFrame.set_B(this.panelElements.m_texCurrencyBarPics[EW.A(11141)]);
@@ -183,7 +183,7 @@ namespace A
 			this.starsIcon.D();
 			this.starsIcon.set_C(layer + EW.A(11161));
 			this.starsIcon.set_D(this.starsIcon.get_D() * EW.cgr(11165));
-			this.starsIcon.set_B(this.starsFrame.get_B() + new UnityEngine.Vector2((this.starsIcon.get_B() * this.starsIcon.get_D() * EW.cgr(11169) - this.starsFrame.get_B()) * EW.cgr(11173) + EW.cgr(11177) * Stage.FixX, EW.cgr(11181) * Stage.FixNoStretch));
+			this.starsIcon.set_B(this.starsFrame.Position + new UnityEngine.Vector2((this.starsIcon.Width * this.starsIcon.get_D() * EW.cgr(11169) - this.starsFrame.Width) * EW.cgr(11173) + EW.cgr(11177) * Stage.FixX, EW.cgr(11181) * Stage.FixNoStretch));
 			// Only the stars counter carries a suffix; gold and diamonds pass an empty one.
 			this.starsCounter = new CurrencyCounter(stage.Game.World, font, fontTexture, layer + EW.A(11185), new UnityEngine.Vector2(EW.cgr(11189) * Stage.FixX, EW.cgr(11193) * Stage.FixNoStretch), this.game.SharedState.PlayerStars.cpm(), TS.SS.QS.ER.BB, DW.A(9421) + TS.SS.VL.EL.A);
 			// The stars plus icon has no field of its own and is reachable only through
@@ -436,7 +436,7 @@ namespace A
 			{
 				// Each time the timer reports true, the sparkle gets a new random value in a fixed
 				// range.
-				sparkle.set_E(UnityEngine.Random.Range(EW.cgr(10857), EW.cgr(10861)));
+				sparkle.Rotation = UnityEngine.Random.Range(EW.cgr(10857), EW.cgr(10861));
 			}
 			sparkle.set_F(sparkleTimer.get_B());
 			sparkle.set_D(EW.cgr(10865) + sparkleTimer.get_A());
@@ -472,7 +472,7 @@ namespace A
 			this.UpdateButtonPulse(this.diamondsButton, deltaTime, this.diamondsPulseTimer, EW.cgr(10889), TS.SS.VL.EL.DL.CL.A);
 			this.mainIconEffect.A(deltaTime, UnityEngine.Vector2.zero, EW.cgr(10893));
 			this.mainButton.A((WD.UD)EW.A(10897)).set_C(UnityEngine.Mathf.Lerp(EW.cgr(10901), TS.SS.VL.EL.DL.CL.B, this.mainIconEffect.A()));
-			this.mainIconEffect.A(EW.cgr(10905), this.mainButton.get_A().get_B(), this.mainButton.get_A().get_B() * this.mainButton.get_A().get_D() / EW.cgr(10909));
+			this.mainIconEffect.A(EW.cgr(10905), this.mainButton.get_A().get_B(), this.mainButton.get_A().Width * this.mainButton.get_A().get_D() / EW.cgr(10909));
 		}
 
 		/// <summary>
@@ -562,7 +562,7 @@ namespace A
 				this.label.G();
 				// x moves left from anchor by a fraction of the scaled width, so the label keeps
 				// its anchor as the digit count changes.
-				this.label.set_B(new UnityEngine.Vector2(this.anchor.x - this.label.get_B() / EW.cgr(11265) * this.label.get_D(), this.anchor.y));
+				this.label.set_B(new UnityEngine.Vector2(this.anchor.x - this.label.Width / EW.cgr(11265) * this.label.get_D(), this.anchor.y));
 			}
 		}
 	}

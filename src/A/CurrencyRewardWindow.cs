@@ -107,13 +107,13 @@ using UnityEngine;
 							// the screen width minus the margin. For example, with text 900,
 							// padding 40, screen 1000 and margin 100, the label is clamped to 860
 							// and the window becomes 900.
-							if (((L)this.detailLabel).get_B () + this.detailPadding > ((L)base.get_C ()).get_B ())
+							if (this.detailLabel.Width + this.detailPadding > this.acd.Width)
 							{
-								if (((L)this.detailLabel).get_B () + this.detailPadding > (float)Screen.width - this.screenMargin)
+								if (this.detailLabel.Width + this.detailPadding > (float)Screen.width - this.screenMargin)
 								{
 									this.detailLabel.set_B ((float)Screen.width - this.screenMargin - this.detailPadding);
 								}
-								base.get_C ().set_B (((L)this.detailLabel).get_B () + this.detailPadding);
+								this.acd.set_B (this.detailLabel.Width + this.detailPadding);
 							}
 						}
 					    
@@ -124,11 +124,11 @@ using UnityEngine;
 						/// </summary>
 						public override void A (float elapsed) {
 							base.A (elapsed);
-							this.reasonLabel.set_B (base.get_D () + new Vector2 (EW.cgr(14609) * Stage.FixX - (((L)this.currencyIcon).get_B () * this.currencyIcon.get_D () / EW.cgr(14613)) - (((L)this.amountLabel).get_B () * this.amountLabel.get_D () / EW.cgr(14617)), EW.cgr(14621) * Stage.FixY));
-							this.currencyIcon.set_B (((L)this.reasonLabel).get_B () + new Vector2 (EW.cgr(14625) * Stage.FixX + (((L)this.reasonLabel).get_B () * this.reasonLabel.get_D () / EW.cgr(14629)), EW.cgr(14633) * Stage.FixY));
-							this.amountLabel.set_B (((L)this.currencyIcon).get_B () + new Vector2 (EW.cgr(14637) * Stage.FixX + (((L)this.amountLabel).get_B () * this.amountLabel.get_D () / EW.cgr(14641)), EW.cgr(14645) * Stage.FixY));
+							this.reasonLabel.set_B (base.get_D () + new Vector2 (EW.cgr(14609) * Stage.FixX - (this.currencyIcon.Width * this.currencyIcon.get_D () / EW.cgr(14613)) - (this.amountLabel.Width * this.amountLabel.get_D () / EW.cgr(14617)), EW.cgr(14621) * Stage.FixY));
+							this.currencyIcon.set_B (((L)this.reasonLabel).get_B () + new Vector2 (EW.cgr(14625) * Stage.FixX + (this.reasonLabel.Width * this.reasonLabel.get_D () / EW.cgr(14629)), EW.cgr(14633) * Stage.FixY));
+							this.amountLabel.set_B (((L)this.currencyIcon).get_B () + new Vector2 (EW.cgr(14637) * Stage.FixX + (this.amountLabel.Width * this.amountLabel.get_D () / EW.cgr(14641)), EW.cgr(14645) * Stage.FixY));
 							this.detailLabel.set_B (base.get_D () + new Vector2 (EW.cgr(14649) * Stage.FixX, EW.cgr(14653) * Stage.FixY));
-							this.okButton.cih (base.get_D () + new Vector2 (EW.cgr(14657) * Stage.FixNoStretch, ((L)base.get_C ()).get_C () / EW.cgr(14661)));
+							this.okButton.cih (base.get_D () + new Vector2 (EW.cgr(14657) * Stage.FixNoStretch, this.acd.get_C () / EW.cgr(14661)));
 							this.okButton.C ();
 						}
 					}

@@ -31,7 +31,7 @@ namespace A {
             return isShown;
         }
         protected LJ GetUnitInfo() {
-            return ((owner.get_B() as W).get_B() as LJ);
+            return ((owner.Unit as W).get_B() as LJ);
         }
 
         /// <summary>
@@ -79,9 +79,9 @@ namespace A {
         /// </summary>
         public void C(float a) {
             if (this.A()) {
-                (icon as L).set_B(new UnityEngine.Vector2(owner.get_B().x, owner.get_B().y) - new UnityEngine.Vector2(owner.get_B() * EW.cgr(29361) - (icon as L).get_B() / EW.cgr(29365), TS.SS.QS.WR.VR.B * Stage.FixNoStretch - (icon as L).get_C() / EW.cgr(29369)));
+                (icon as L).set_B(new UnityEngine.Vector2(owner.ScreenPosition.x, owner.ScreenPosition.y) - new UnityEngine.Vector2(owner.Value * EW.cgr(29361) - (icon as L).Width / EW.cgr(29365), TS.SS.QS.WR.VR.B * Stage.FixNoStretch - (icon as L).get_C() / EW.cgr(29369)));
                 UnityEngine.Vector3 anchor = new UnityEngine.Vector3(((icon as L).get_B()).x, (icon as L).get_B().y - TS.SS.QS.WR.UR.C * Stage.FixNoStretch, EW.cgr(29373));
-                effect.A(a, anchor, (icon as L).get_B());
+                effect.A(a, anchor, (icon as L).Width);
             }
         }
     }

@@ -36,7 +36,7 @@ namespace A
 			m_currentDay = currentDay;
 
 			m_buttons = new FF(m_game.Stylus, m_game.SoundPlayer);
-			m_buttons.A += new EventHandler(OnButtonPressed);
+			m_buttons.add_A(new EventHandler(OnButtonPressed));
 			// Stage events are forwarded to the button group, otherwise its buttons never receive
 			// them.
 			stage.E += new EventHandler(m_buttons.A);
@@ -57,46 +57,46 @@ namespace A
 			}
 
 			m_girl = m_world.A.A();
-			m_girl.B = m_elements.m_texRewardGirl;
+			m_girl.set_B(m_elements.m_texRewardGirl);
 			m_girl.D();
-			m_girl.C = depth + EW.A(20193);
+			m_girl.set_C(depth + EW.A(20193));
 			m_girlOffsetX = (int)m_game.SharedState.Side != EW.A(20197) ? EW.cgr(20205) * Stage.FixNoStretch : EW.cgr(20201) * Stage.FixNoStretch;
 
 			m_currency = m_world.A.A();
 			// The currency icon depends on whether currentDay is at most TS.SS.ZJ.B.
-			m_currency.B = m_common.m_texCurrency[currentDay <= TS.SS.ZJ.B ? EW.A(20213) : EW.A(20209)];
+			m_currency.set_B(m_common.m_texCurrency[currentDay <= TS.SS.ZJ.B ? EW.A(20213) : EW.A(20209)]);
 			m_currency.D();
-			m_currency.C = depth + EW.A(20217);
-			m_currency.D = EW.cgr(20221);
+			m_currency.set_C(depth + EW.A(20217));
+			m_currency.set_D(EW.cgr(20221));
 
 			m_rewardLabel = m_world.A.A();
-			m_rewardLabel.B = font;
-			m_rewardLabel.B = m_fontTexture;
-			m_rewardLabel.B = stage.Game.SharedState.Texts.A(DW.A(13060));
+			m_rewardLabel.set_B(font);
+			m_rewardLabel.set_B(m_fontTexture);
+			m_rewardLabel.set_B(stage.Game.SharedState.Texts.A(DW.A(13060)));
 			m_rewardLabel.G();
-			m_rewardLabel.C = depth + EW.A(20225);
-			m_rewardLabel.D = EW.cgr(20229);
-			((L)m_rewardLabel).B = TS.SS.QS.ER.DB;
+			m_rewardLabel.set_C(depth + EW.A(20225));
+			m_rewardLabel.set_D(EW.cgr(20229));
+			((L)m_rewardLabel).set_B(TS.SS.QS.ER.DB);
 
 			m_amountLabel = m_world.A.A();
-			m_amountLabel.B = font;
-			m_amountLabel.B = m_fontTexture;
-			m_amountLabel.B = CampaignMap.F(currentDay - EW.A(20233)).ToString();
+			m_amountLabel.set_B(font);
+			m_amountLabel.set_B(m_fontTexture);
+			m_amountLabel.set_B(CampaignMap.F(currentDay - EW.A(20233)).ToString());
 			m_amountLabel.G();
-			m_amountLabel.C = depth + EW.A(20237);
-			m_amountLabel.D = EW.cgr(20241);
-			((L)m_amountLabel).B = TS.SS.QS.ER.DB;
+			m_amountLabel.set_C(depth + EW.A(20237));
+			m_amountLabel.set_D(EW.cgr(20241));
+			((L)m_amountLabel).set_B(TS.SS.QS.ER.DB);
 
 			TB buttonSprite = m_world.A.A();
-			buttonSprite.B = m_common.m_texBtnGreat;
+			buttonSprite.set_B(m_common.m_texBtnGreat);
 			buttonSprite.D();
-			buttonSprite.C = depth + EW.A(20245);
+			buttonSprite.set_C(depth + EW.A(20245));
 			m_button = XD.A((L)buttonSprite);
 			m_buttons.A(m_button);
 
 			ach.D(EW.cgr(20249));
-			G = new Vector2(Stage.ScreenWidth * EW.cgr(20253), EW.cgr(20257) * Stage.FixY);
-			E = new Vector2((float)(Stage.ScreenWidth / EW.A(20261)), EW.cgr(20265) * Stage.FixY);
+			set_G(new Vector2(Stage.ScreenWidth * EW.cgr(20253), EW.cgr(20257) * Stage.FixY));
+			set_E(new Vector2((float)(Stage.ScreenWidth / EW.A(20261)), EW.cgr(20265) * Stage.FixY));
 		}
 
 		public AC World
@@ -117,7 +117,7 @@ namespace A
 				base.B = value;
 				// The button group's state follows the panel's B, so the buttons switch along with
 				// the panel.
-				m_buttons.B = base.B;
+				m_buttons.set_B(base.B);
 			}
 		}
 
@@ -152,20 +152,20 @@ namespace A
 			// from it.
 			base.A(deltaTime);
 
-			((L)m_girl).B = D + new Vector2(m_girlOffsetX, EW.cgr(20117) * Stage.FixNoStretch);
+			((L)m_girl).set_B(get_D() + new Vector2(m_girlOffsetX, EW.cgr(20117) * Stage.FixNoStretch));
 
 			foreach (DayMarker marker in m_dayMarkers)
-				marker.SetPosition(D);
+				marker.SetPosition(get_D());
 
 			// Half the scaled width of the reward label. Adding it to the offset places the label
 			// by its left edge, and the currency icon is pushed right by the same amount so it
 			// follows the text. The amount label uses its own scaled width the same way.
-			float halfWidth = ((L)m_rewardLabel).B * m_rewardLabel.D / EW.cgr(20121);
-			((L)m_rewardLabel).B = D + new Vector2(EW.cgr(20125) * Stage.FixNoStretch + halfWidth, EW.cgr(20129) * Stage.FixNoStretch);
-			((L)m_currency).B = ((L)m_rewardLabel).B + new Vector2(EW.cgr(20133) * Stage.FixNoStretch + halfWidth, EW.cgr(20137) * Stage.FixNoStretch);
-			((L)m_amountLabel).B = ((L)m_currency).B + new Vector2(EW.cgr(20141) * Stage.FixNoStretch + ((L)m_amountLabel).B * m_amountLabel.D / EW.cgr(20145), EW.cgr(20149) * Stage.FixNoStretch);
+			float halfWidth = m_rewardLabel.Width * m_rewardLabel.get_D() / EW.cgr(20121);
+			((L)m_rewardLabel).set_B(get_D() + new Vector2(EW.cgr(20125) * Stage.FixNoStretch + halfWidth, EW.cgr(20129) * Stage.FixNoStretch));
+			((L)m_currency).set_B(m_rewardLabel.Position + new Vector2(EW.cgr(20133) * Stage.FixNoStretch + halfWidth, EW.cgr(20137) * Stage.FixNoStretch));
+			((L)m_amountLabel).set_B(m_currency.Position + new Vector2(EW.cgr(20141) * Stage.FixNoStretch + m_amountLabel.Width * m_amountLabel.get_D() / EW.cgr(20145), EW.cgr(20149) * Stage.FixNoStretch));
 
-			m_button.cih(D + new Vector2(EW.cgr(20153) * Stage.FixNoStretch, EW.cgr(20157) * Stage.FixNoStretch));
+			m_button.cih(get_D() + new Vector2(EW.cgr(20153) * Stage.FixNoStretch, EW.cgr(20157) * Stage.FixNoStretch));
 			m_button.C();
 		}
 
@@ -185,31 +185,31 @@ namespace A
 				m_day = day;
 
 				m_marker = world.A.A();
-				m_marker.B = markerTexture;
+				m_marker.set_B(markerTexture);
 				m_marker.D();
-				m_marker.C = depth + EW.A(20305);
+				m_marker.set_C(depth + EW.A(20305));
 
 				m_dayLabel = world.A.A();
-				m_dayLabel.B = font;
-				m_dayLabel.B = fontTexture;
-				m_dayLabel.B = texts.A(DW.A(13085) + (day + EW.A(20309)));
+				m_dayLabel.set_B(font);
+				m_dayLabel.set_B(fontTexture);
+				m_dayLabel.set_B(texts.A(DW.A(13085) + (day + EW.A(20309))));
 				m_dayLabel.G();
-				m_dayLabel.C = depth + EW.A(20313);
-				m_dayLabel.D = EW.cgr(20317);
-				((L)m_dayLabel).B = TS.SS.QS.ER.DB;
+				m_dayLabel.set_C(depth + EW.A(20313));
+				m_dayLabel.set_D(EW.cgr(20317));
+				((L)m_dayLabel).set_B(TS.SS.QS.ER.DB);
 
 				if (!collected)
 				{
 					m_amountLabel = world.A.A();
-					m_amountLabel.B = font;
-					m_amountLabel.B = fontTexture;
-					m_amountLabel.B = amount.ToString();
+					m_amountLabel.set_B(font);
+					m_amountLabel.set_B(fontTexture);
+					m_amountLabel.set_B(amount.ToString());
 					m_amountLabel.G();
-					m_amountLabel.C = depth + EW.A(20321);
+					m_amountLabel.set_C(depth + EW.A(20321));
 					// Days below TS.SS.ZJ.B get a different amount scale and colour, and
 					// SetPosition uses a different offset for them.
-					m_amountLabel.D = day < TS.SS.ZJ.B ? EW.cgr(20329) : EW.cgr(20325);
-					((L)m_amountLabel).B = day < TS.SS.ZJ.B ? TS.SS.QS.ER.W : TS.SS.QS.ER.AB;
+					m_amountLabel.set_D(day < TS.SS.ZJ.B ? EW.cgr(20329) : EW.cgr(20325));
+					((L)m_amountLabel).set_B(day < TS.SS.ZJ.B ? TS.SS.QS.ER.W : TS.SS.QS.ER.AB);
 				}
 			}
 
@@ -219,17 +219,17 @@ namespace A
 			/// </summary>
 			public void SetPosition(Vector2 origin)
 			{
-				((L)m_marker).B = origin + new Vector2((EW.A(20269) + EW.A(20273) * m_day) * Stage.FixNoStretch, EW.cgr(20277) * Stage.FixNoStretch);
-				((L)m_dayLabel).B = ((L)m_marker).B + new Vector2(EW.cgr(20281) * Stage.FixNoStretch, EW.cgr(20285) * Stage.FixNoStretch);
+				((L)m_marker).set_B(origin + new Vector2((EW.A(20269) + EW.A(20273) * m_day) * Stage.FixNoStretch, EW.cgr(20277) * Stage.FixNoStretch));
+				((L)m_dayLabel).set_B(m_marker.Position + new Vector2(EW.cgr(20281) * Stage.FixNoStretch, EW.cgr(20285) * Stage.FixNoStretch));
 
 				// Collected days have no amount label to place.
 				if (m_amountLabel == null)
 					return;
 
 				if (m_day >= TS.SS.ZJ.B)
-					((L)m_amountLabel).B = ((L)m_marker).B + new Vector2(EW.cgr(20289) * Stage.FixNoStretch, EW.cgr(20293) * Stage.FixNoStretch);
+					((L)m_amountLabel).set_B(m_marker.Position + new Vector2(EW.cgr(20289) * Stage.FixNoStretch, EW.cgr(20293) * Stage.FixNoStretch));
 				else
-					((L)m_amountLabel).B = ((L)m_marker).B + new Vector2(EW.cgr(20297) * Stage.FixNoStretch, EW.cgr(20301) * Stage.FixNoStretch);
+					((L)m_amountLabel).set_B(m_marker.Position + new Vector2(EW.cgr(20297) * Stage.FixNoStretch, EW.cgr(20301) * Stage.FixNoStretch));
 			}
 		}
 	}

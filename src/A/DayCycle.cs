@@ -6,7 +6,7 @@ namespace A
 	/// Advances the day time by one step each time the timer elapses. Every bpu steps make one day,
 	/// and DayTimeChanged fires after each step.
 	/// </summary>
-	public sealed class DayCycle
+	public class DayCycle
 	{
 		protected int m_day;
 		protected bool m_paused;
@@ -48,7 +48,7 @@ namespace A
 		public float GetTime()
 		{
 			// Day count plus the elapsed steps and current timer as a share of bpu steps per day.
-			return m_day + (m_phase + m_timer.A) / TS.SS.VP.WO.bpu;
+			return m_day + (m_phase + m_timer.get_A()) / TS.SS.VP.WO.bpu;
 		}
 
 		public float GetSeconds()
@@ -89,13 +89,13 @@ namespace A
 		public float GetWeight(EDayTime dayTime)
 		{
 			float center = ((int)dayTime - EW.cgr(20005)) / TS.SS.VP.WO.bpu;
-			float weight = EW.cgr(20009) - Mathf.Abs(Mathf.Repeat(GetCycleTimer().A - center + EW.cgr(20013), EW.cgr(20017)) - EW.cgr(20021)) * EW.cgr(20025);
+			float weight = EW.cgr(20009) - Mathf.Abs(Mathf.Repeat(GetCycleTimer().get_A() - center + EW.cgr(20013), EW.cgr(20017)) - EW.cgr(20021)) * EW.cgr(20025);
 			return weight;
 		}
 
 		public US GetCycleTimer()
 		{
-			return new US(((int)m_dayTime - EW.A(20029) + m_timer.A) / TS.SS.VP.WO.bpu);
+			return new US(((int)m_dayTime - EW.A(20029) + m_timer.get_A()) / TS.SS.VP.WO.bpu);
 		}
 
 		public void Update(float deltaTime)

@@ -66,7 +66,7 @@ namespace A
 				frame.set_C(depth + EW.A(10765));
 				fill = world.get_A().A();
 				// The fill is inset by border on both sides, scaled like the frame.
-				fillWidth = ((L)frame).get_B() - border * EW.cgr(10769) * Stage.FixNoStretch;
+				fillWidth = ((L)frame).Width - border * EW.cgr(10769) * Stage.FixNoStretch;
 				fill.set_B(fillWidth);
 				fill.set_C(((L)frame).get_C() - border * EW.cgr(10773) * Stage.FixNoStretch);
 				fill.set_B(UnityEngine.Color.black);
@@ -84,8 +84,8 @@ namespace A
 			{
 				((L)label).set_B(a + new Vector2(EW.cgr(10721), (0f - ((L)frame).get_C()) / EW.cgr(10725)));
 				frame.set_B(a + new Vector2(EW.cgr(10729), ((L)frame).get_C() / EW.cgr(10733)));
-				float frameWidth = ((L)frame).get_B() * frame.get_D();
-				float fillScaledWidth = ((L)fill).get_B() * fill.get_D();
+				float frameWidth = ((L)frame).Width * frame.get_D();
+				float fillScaledWidth = ((L)fill).Width * fill.get_D();
 				// The horizontal offset uses both scaled widths so the fill stays against the
 				// frame's inner edge, border in, as its width shrinks.
 				fill.set_B(((L)frame).get_B() + new Vector2(frameWidth / EW.cgr(10737) - border - fillScaledWidth / EW.cgr(10741), EW.cgr(10745)));
@@ -305,7 +305,7 @@ namespace A
 			float bottomHeight = ((L)bottomBar).get_C();
 			float num5 = EW.cgr(10681);
 			bottomBar.set_B(new Vector2(Stage.ScreenWidth / EW.A(10685), Mathf.Lerp(num4, (float)Stage.ScreenHeight - bottomHeight / num5, slide.get_A())));
-			skipButton.cih(((L)topBar).get_B() + new Vector2(EW.cgr(10689) * Stage.FixX - skipButton.get_A().get_B() / EW.cgr(10693), EW.cgr(10697)));
+			skipButton.cih(((L)topBar).get_B() + new Vector2(EW.cgr(10689) * Stage.FixX - skipButton.get_A().Width / EW.cgr(10693), EW.cgr(10697)));
 			// The shared alpha uz is reapplied every frame so changing it fades all parts
 			// together.
 			skipButton.D(uz);

@@ -52,8 +52,8 @@ namespace A
 			// and TwitterButton return null, so callers must check.
 			if ((int)this.abr.SharedState.LastGame == EW.A(11401))
 			{
-				this.facebookButton = new global::TS.SS.MP.ShareCheckBox(this.abr, world, this, endGame.m_texVirality, commonElements.m_texCurrency[EW.A(11405)], font, fontTexture, (global::TS.SS.MP.ShareCheckBox.ShareTarget)EW.A(11409), new UnityEngine.Vector2(this.acd.get_B() * EW.cgr(11413), this.acd.get_C() * EW.cgr(11417)), EW.A(11421) != 0, layer);
-				this.twitterButton = new global::TS.SS.MP.ShareCheckBox(this.abr, world, this, endGame.m_texVirality, commonElements.m_texCurrency[EW.A(11425)], font, fontTexture, (global::TS.SS.MP.ShareCheckBox.ShareTarget)EW.A(11429), new UnityEngine.Vector2(this.acd.get_B() * EW.cgr(11433), this.acd.get_C() * EW.cgr(11437)), EW.A(11441) != 0, layer);
+				this.facebookButton = new global::TS.SS.MP.ShareCheckBox(this.abr, world, this, endGame.m_texVirality, commonElements.m_texCurrency[EW.A(11405)], font, fontTexture, (global::TS.SS.MP.ShareCheckBox.ShareTarget)EW.A(11409), new UnityEngine.Vector2(this.acd.Width * EW.cgr(11413), this.acd.get_C() * EW.cgr(11417)), EW.A(11421) != 0, layer);
+				this.twitterButton = new global::TS.SS.MP.ShareCheckBox(this.abr, world, this, endGame.m_texVirality, commonElements.m_texCurrency[EW.A(11425)], font, fontTexture, (global::TS.SS.MP.ShareCheckBox.ShareTarget)EW.A(11429), new UnityEngine.Vector2(this.acd.Width * EW.cgr(11433), this.acd.get_C() * EW.cgr(11437)), EW.A(11441) != 0, layer);
 				SharedState sharedState = this.abr.SharedState;
 				// Reward status is kept per side and per map. Side picks the Order or Chaos array,
 				// and MapNumber must be a valid index into both.

@@ -31,7 +31,7 @@ using UnityEngine;
 							this.banner.set_F(EW.cgr(14849));
 							// The label box is sized to the banner's dimensions at construction
 							// and is not resized later.
-							Vector2 vector2 = new Vector2(((L)this.banner).get_B(), ((L)this.banner).get_C());
+							Vector2 vector2 = new Vector2(((L)this.banner).Width, ((L)this.banner).get_C());
 							this.label = new T(endGame.Game.World, font, fontTexture, endGame.Game.SharedState.Side, EW.cgr(14853));
 							this.label.B(Vector2.zero, vector2, endGame.Game.SharedState.Texts.A(DW.A(12032)));
 							this.label.A(depth + EW.A(14857));
@@ -70,7 +70,7 @@ using UnityEngine;
                             // The offset grows with the constant minus scale, keeping the banner
                             // anchored while it scales. No offset is applied when scale equals
                             // that constant.
-                            Vector2 vector2 = this.basePosition + new Vector2(((L)this.banner).get_B() * EW.cgr(14829), EW.cgr(14833)) * (EW.cgr(14837) - scale);
+                            Vector2 vector2 = this.basePosition + new Vector2(((L)this.banner).Width * EW.cgr(14829), EW.cgr(14833)) * (EW.cgr(14837) - scale);
                             ((L)this.banner).set_B(vector2);
                             this.label.set_B(vector2 + new Vector2(EW.cgr(14841) * Stage.FixX, EW.cgr(14845) * Stage.FixY));
                         }

@@ -62,7 +62,7 @@ namespace A
 				float num = Mathf.Cos((EW.cgr(10789) + phase) * EW.cgr(10793));
 				alpha = Mathf.Cos(num * EW.cgr(10797) * EW.cgr(10801));
 				((L)sprite).set_B(b + new Vector2(Mathf.Sin(angle), 0f - Mathf.Cos(angle)) * g * num * distance);
-				sprite.set_E(angle);
+				sprite.Rotation = angle;
 				sprite.set_D(alpha);
 				sprite.set_F(EW.cgr(10805));
 			}

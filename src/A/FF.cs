@@ -1,15 +1,82 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace A
 {
 	/// <summary>
-	/// Group of touch buttons.
+	/// The button group under the names its callers use. Its event args are ButtonGroup.DF.
 	/// </summary>
 	public sealed class FF : ButtonGroup
 	{
 		public FF(PJ input, AudioSource audioSource)
 			: base(input, audioSource)
 		{
+		}
+
+		public void add_A(EventHandler handler)
+		{
+			this.ButtonActivated += handler;
+		}
+
+		public List<WD> get_A()
+		{
+			return this.Buttons;
+		}
+
+		public void set_A(bool value)
+		{
+			this.Locked = value;
+		}
+
+		public bool get_B()
+		{
+			return this.Enabled;
+		}
+
+		public void set_B(bool value)
+		{
+			this.Enabled = value;
+		}
+
+		public void A(WD button)
+		{
+			this.Add(button);
+		}
+
+		public void B(WD button)
+		{
+			this.Remove(button);
+		}
+
+		public void C(WD button)
+		{
+			this.TryActivate(button);
+		}
+
+		public void D(WD button)
+		{
+			this.Activate(button);
+		}
+
+		public void A()
+		{
+			this.Reset();
+		}
+
+		public WD B(int x, int y)
+		{
+			return this.FindButtonAt(x, y);
+		}
+
+		public bool A(Vector2 point)
+		{
+			return this.HitTest(point);
+		}
+
+		public void A(object sender, EventArgs e)
+		{
+			this.OnUpdate(sender, e);
 		}
 	}
 }

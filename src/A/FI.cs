@@ -107,12 +107,12 @@ namespace A {
 				return;
 			}
 			float thickness = Mathf.Round(TS.SS.QS.LR.A * Stage.FixNoStretch);
-			bbz = bbx.get_B().get_A().A();
+			bbz = bbx.World.get_A().A();
 			bbz.set_C(EW.A(36621));
 			bbz.set_B(Color.black);
 			bbz.set_C(thickness);
 			bbz.set_F(EW.cgr(36625));
-			bca = bbx.get_B().get_A().A();
+			bca = bbx.World.get_A().A();
 			bca.set_C(EW.A(36629));
 			bca.set_B(fillColor);
 			bca.set_C(thickness);
@@ -124,8 +124,8 @@ namespace A {
 			if (!C()) {
 				return;
 			}
-			bbx.get_B().get_A().A(bca);
-			bbx.get_B().get_A().A(bbz);
+			bbx.World.get_A().A(bca);
+			bbx.World.get_A().A(bbz);
 			bca = null;
 			bbz = null;
 			bby = EW.A(36641) != 0;
@@ -180,20 +180,20 @@ namespace A {
 			if (bbx.B()) {
 				// Same layout as A, but width and position come from bbx, and the filled width is
 				// rounded rather than floored.
-				float filledWidth = Mathf.Round(bbx.get_B() * bce);
+				float filledWidth = Mathf.Round(bbx.Value * bce);
 				if (bce > EW.cgr(36685)) {
 					filledWidth = Mathf.Max(E, filledWidth);
 				}
-				float emptyWidth = bbx.get_B() - filledWidth;
+				float emptyWidth = bbx.Value - filledWidth;
 				float height = J();
 				float left;
 				float bottom;
 				float right;
 				float top;
-				Vector3 position = bbx.get_B();
-				left = Mathf.Floor(position.x - bbx.get_B() / EW.cgr(36689));
-				bottom = Mathf.Floor(bbx.get_B().y - height);
-				right = left + bbx.get_B();
+				Vector3 position = bbx.ScreenPosition;
+				left = Mathf.Floor(position.x - bbx.Value / EW.cgr(36689));
+				bottom = Mathf.Floor(bbx.ScreenPosition.y - height);
+				right = left + bbx.Value;
 				top = bottom + height;
 				if (filledWidth > EW.cgr(36693)) {
 					bca.G(left, bottom, left + filledWidth, top);
@@ -210,7 +210,7 @@ namespace A {
 					bbz.set_F(EW.cgr(36709));
 				}
 				// Afterwards, subtracts the bar height plus bbx.C() from the owner's stored y.
-				bbx.set_B(bbx.get_B() - new Vector3(EW.cgr(36713), J() + bbx.C(), EW.cgr(36717)));
+				bbx.set_B(bbx.ScreenPosition - new Vector3(EW.cgr(36713), J() + bbx.C(), EW.cgr(36717)));
 			}
 			else {
 				bca.set_F(EW.cgr(36721));

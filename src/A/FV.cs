@@ -34,11 +34,20 @@ namespace A
             public int C;
             public int D;
             public int E;
+
+            /// <summary>
+            /// E, the pen's advance, under the name PurchasePanel uses.
+            /// </summary>
+            public int Advance
+            {
+                get { return this.E; }
+            }
         }
 
         protected int m_fontSize = 0;
         protected CV[] m_chars;
         public CV[] Chars { get{ return m_chars; } }
+        public CV[] Glyphs { get{ return m_chars; } }
         public bool A(TextAsset a)
         {
 
@@ -64,7 +73,7 @@ namespace A
                     UnityEngine.Rect uvRect = g.UVRect;
                     offsetX = (uvRect.xMin - b.UVRect.xMin) * ((Texture)b.Texture).width;
                     // g's vertical offset counts half the texture height when it uses shader EA.B.
-                    float scaleY = (g.Shader == FastTexture.EA.B) ? 0.5f : 1f;
+                    float scaleY = (g.Shader == BT.B) ? 0.5f : 1f;
                     { UnityEngine.Rect rect = g.UVRect; offsetY = (rect.yMax - b.UVRect.yMax) * ((Texture)b.Texture).height * scaleY + b.Height - g.Height; }
                 }
             }

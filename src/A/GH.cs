@@ -73,12 +73,12 @@ namespace A {
         /// starts the fade timer and the first state.
         /// </summary>
         public void B() {
-            fadeOverlay = layer.get_A().A();
+            fadeOverlay = (NB)layer.get_A().A();
             fadeOverlay.H();
             fadeOverlay.set_C(baseDepth);
             (fadeOverlay as NB).set_B((battle.Game.SharedState.Side != (ESide)EW.A(29865) ? TS.SS.CQ.AQ.B : TS.SS.CQ.AQ.C));
             fadeOverlay.set_F(EW.cgr(29869));
-            loadingImage = (layer.get_A().A() as L);
+            loadingImage = (TB)layer.get_A().A();
             (loadingImage as TB).set_B(battle.m_texLoading);
             (loadingImage as TB).H();
             loadingImage.set_B(new UnityEngine.Vector2((float)(Stage.ScreenWidth / EW.A(29873)), (float)(Stage.ScreenHeight / EW.A(29877))));
@@ -216,7 +216,7 @@ namespace A {
                     break;
                 case 2:
                     // Treats the GUI condition as a click and enters the same fade-out path.
-                    if ((battle.BattleGUI.get_A() as AF).get_C().cna()) {
+                    if (((AF)battle.BattleGUI.MissionPanel).Tween.cna()) {
                         this.A(this, null);
                     }
                     break;

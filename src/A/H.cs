@@ -93,7 +93,7 @@ namespace A
 			// travelTime is recomputed whenever the speed factor changes. For example, a distance
 			// of 10 at speed 5 gives 2 seconds.
 			this.travelTime = (this.endPosition - this.startPosition).magnitude / this.speed;
-			this.orbitSpeed = this.speed / (EW.cgr(592) * ((Z)this.Target.get_A()).Radius) * EW.cgr(596) * EW.cgr(600);
+			this.orbitSpeed = this.speed / (EW.cgr(592) * ((Z)this.Target.Owner).Radius) * EW.cgr(596) * EW.cgr(600);
 			this.orbitSpeed *= this.orbitDirection;
 		}
 
@@ -103,12 +103,12 @@ namespace A
 			this.previousPosition = a;
 			this.nextPosition = a;
 			this.target = b;
-			this.endPosition = ((M)b.get_A()).get_B();
+			this.endPosition = ((M)b.Owner).get_B();
 			this.direction = (this.endPosition - this.startPosition).normalized;
 			// The end point stops short of the target along the travel direction. orbitAxisA below
 			// is measured from this adjusted point.
-			this.endPosition -= this.direction * ((Z)b.get_A()).Radius;
-			float num = (b.get_C() - EW.A(604) + b.get_A() / b.get_B()) / TS.SS.VP.TO.bpp;
+			this.endPosition -= this.direction * ((Z)b.Owner).Radius;
+			float num = (b.Level - EW.A(604) + b.Health / b.MaxHealth) / TS.SS.VP.TO.bpp;
 			this.arcHeight = Mathf.Lerp(TS.SS.VP.TO.TN.C, TS.SS.VP.TO.TN.D, num * num);
 			this.orbitAngle = EW.cgr(608);
 			if (TS.VJ.get_A() < EW.cgr(612))
@@ -119,17 +119,17 @@ namespace A
 			{
 				this.orbitDirection = EW.A(620);
 			}
-			this.baseSpeed = TS.SS.VP.TO.TN.A * r.D(b.get_A()) / TS.SS.VP.TO.YN.I;
+			this.baseSpeed = TS.SS.VP.TO.TN.A * r.D(b.Warrior) / TS.SS.VP.TO.YN.I;
 			// C reads Target, the adjusted endPosition and baseSpeed, so those must be set before
 			// this call.
 			this.C(w);
-			this.orbitAxisA = ((M)b.get_A()).get_B() - this.endPosition;
+			this.orbitAxisA = ((M)b.Owner).get_B() - this.endPosition;
 			this.orbitAxisB = Vector3.Cross(this.orbitAxisA, new Vector3(EW.cgr(624), EW.cgr(628), EW.cgr(632)));
 			for (int i = EW.A(636); i < this.wobbles.Length; i += EW.A(640))
 			{
 				this.wobbles[i] = new H.Wobble();
 			}
-			float num2 = r.E(b.get_A()) * Mathf.Pow(TS.SS.VP.TO.WN.F, (float)(b.get_C() - EW.A(644))) / TS.SS.VP.TO.AO.I;
+			float num2 = r.E(b.Warrior) * Mathf.Pow(TS.SS.VP.TO.WN.F, (float)(b.Level - EW.A(644))) / TS.SS.VP.TO.AO.I;
 			// The scaling multiplies in place, so each call of this overload compounds it.
 			this.minIntensity *= num2;
 			this.maxIntensity *= num2;
@@ -173,7 +173,7 @@ namespace A
 				// is reported exactly once.
 				if (this.travelTimer.B())
 				{
-					b.Add(this.target.get_A().get_B());
+					b.Add(this.target.Owner.get_B());
 				}
 			}
 			// Orbiting begins only after arrival. The angle is wrapped to keep it bounded.

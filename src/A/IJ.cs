@@ -1,5 +1,8 @@
 namespace A
 {
+	/// <summary>
+	/// Something a scene object can target.
+	/// </summary>
 	public interface IJ
 	{
 	}

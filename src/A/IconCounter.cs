@@ -26,8 +26,8 @@ namespace A
 			{
 				this.active = value;
 				float f = (!this.active ? 1.5f : 1.1f);
-				this.icon.F = f;
-				this.label.F = f;
+				this.icon.set_F(f);
+				this.label.set_F(f);
 			}
 		}
 
@@ -40,12 +40,12 @@ namespace A
 			set
 			{
 				this.position = value;
-				float num = ((L) this.icon).B * this.icon.D;
+				float num = this.icon.Width * this.icon.get_D();
 				float num2 = 65f * Stage.FixNoStretch;
-				float num3 = ((L) this.label).B * this.label.D;
+				float num3 = this.label.Width * this.label.get_D();
 				float num4 = num + num2 + num3;
-				((L) this.icon).B = this.position + new Vector2((num - num4) / 2f, 75f * Stage.FixNoStretch);
-				((L) this.label).B = this.position + new Vector2((num4 - num3) / 2f, -55f * Stage.FixNoStretch);
+				((L) this.icon).set_B(this.position + new Vector2((num - num4) / 2f, 75f * Stage.FixNoStretch));
+				((L) this.label).set_B(this.position + new Vector2((num4 - num3) / 2f, -55f * Stage.FixNoStretch));
 			}
 		}
 
@@ -58,7 +58,7 @@ namespace A
 			set
 			{
 				this.count = value;
-				this.label.B = this.count.ToString();
+				this.label.set_B(this.count.ToString());
 				this.label.G();
 				this.Position = this.position;
 			}
@@ -68,16 +68,16 @@ namespace A
 		{
 			this.active = true;
 			this.icon = context.A.A();
-			this.icon.B = iconTexture;
+			this.icon.set_B(iconTexture);
 			this.icon.D();
-			this.icon.C = layer;
-			this.icon.D = scale * 0.7f;
+			this.icon.set_C(layer);
+			this.icon.set_D(scale * 0.7f);
 			this.label = context.A.A();
-			this.label.B = font;
-			this.label.B = fontTexture;
-			this.label.C = layer;
-			this.label.D = scale;
-			((L) this.label).B = color;
+			this.label.set_B(font);
+			this.label.set_B(fontTexture);
+			this.label.set_C(layer);
+			this.label.set_D(scale);
+			((L) this.label).set_B(color);
 			this.position = new Vector2(Stage.ScreenWidth / 3, Stage.ScreenHeight / 3);
 			this.Count = count;
 		}

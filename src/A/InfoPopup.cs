@@ -100,7 +100,7 @@ namespace A
 			for (int i = EW.A(11557); i < labels.Length; i += EW.A(11561))
 			{
 				VB label = labels[i];
-				maxWidth = UnityEngine.Mathf.Max(maxWidth, label.get_B() * label.get_D());
+				maxWidth = UnityEngine.Mathf.Max(maxWidth, label.Width * label.get_D());
 			}
 			this.text.set_B(savedScale);
 			maxWidth += EW.cgr(11565) * Stage.FixX;
@@ -110,7 +110,7 @@ namespace A
 		protected void ResizeBackground()
 		{
 			this.background.set_B(this.MeasureWidth());
-			this.background.set_C((EW.A(11569) + EW.A(11573) * this.text.get_A()) * Stage.FixY);
+			this.background.set_C((EW.A(11569) + EW.A(11573) * this.text.LineCount) * Stage.FixY);
 		}
 
 		public void Hide()

@@ -37,7 +37,7 @@ namespace A
 			particleEmitter.B(deltaTime);
 			// The offset is not scaled by deltaTime, so the distance travelled depends on how many
 			// frames run.
-			this.set_B(((YE)this).get_B() + new UnityEngine.Vector3(EW.cgr(16317), TS.SS.QS.QR.C * Stage.FixNoStretch, EW.cgr(16321)));
+			this.set_B(this.ScreenPosition + new UnityEngine.Vector3(EW.cgr(16317), TS.SS.QS.QR.C * Stage.FixNoStretch, EW.cgr(16321)));
 			itemRenderer.B(deltaTime);
 			if (particleEmitter.get_G() >= EW.cgr(16325) || itemRenderer.get_G() == EW.cgr(16329))
 			{

@@ -56,7 +56,7 @@ namespace A
 			// The loop does not stop at a match, so the last matching unit wins.
 			foreach (H h in this.warriors)
 			{
-				if (h.get_A().get_A() == warrior)
+				if (h.get_A().Warrior == warrior)
 				{
 					found = h;
 				}
@@ -73,7 +73,7 @@ namespace A
 			H found = null;
 			foreach (H h in this.warriors)
 			{
-				if (h.get_A().get_A() == warrior)
+				if (h.get_A().Warrior == warrior)
 				{
 					found = h;
 				}
@@ -110,7 +110,7 @@ namespace A
 			{
 				this.engagedWarriors.Remove(owner);
 			}
-			this.warriors.RemoveAll(h => h.get_A().get_A() == owner);
+			this.warriors.RemoveAll(h => h.get_A().Owner == owner);
 		}
 
 		public EJ cgx(W owner)
@@ -136,7 +136,7 @@ namespace A
 			}
 			foreach (H h in this.warriors)
 			{
-				if (h.cgu() && h.get_A().get_A() == owner)
+				if (h.cgu() && h.get_A().Owner == owner)
 				{
 					h.A();
 					this.engagedWarriors.Add(owner, h);
@@ -152,7 +152,7 @@ namespace A
 		/// </summary>
 		private void DecreaseCounts(H warrior)
 		{
-			switch (warrior.get_A().get_A())
+			switch (warrior.get_A().Warrior)
 			{
 			case EWarrior.Mercenary:
 				this.sideCounts[(ESide)EW.A(712)] -= EW.A(716);
@@ -173,7 +173,7 @@ namespace A
 				this.sideCounts[(ESide)EW.A(752)] -= EW.A(756);
 				break;
 			}
-			this.warriorCounts[warrior.get_A().get_A()] -= EW.A(760);
+			this.warriorCounts[warrior.get_A().Warrior] -= EW.A(760);
 		}
 
 		public void B(W owner)
@@ -182,13 +182,13 @@ namespace A
 			// returned to warriors.
 			H h = this.engagedWarriors[owner];
 			this.engagedWarriors.Remove(owner);
-			ESide side = AH.ckc(h.get_A().get_A());
-			h.get_A().set_A(h.get_A().get_B());
+			ESide side = AH.ckc(h.get_A().Warrior);
+			h.get_A().Health = h.get_A().MaxHealth;
 			bool flag = this.battle.coq(side);
-			this.battle.God.A(h.get_A().get_A(), h.get_A(), flag);
-			if (h.get_A().get_A() != null)
+			this.battle.God.A(h.get_A().Owner, h.get_A(), flag);
+			if (h.get_A().Owner != null)
 			{
-				this.battle.God.cjq(h.get_A().get_A());
+				this.battle.God.cjq(h.get_A().Warrior);
 			}
 			this.DecreaseCounts(h);
 		}
@@ -215,7 +215,7 @@ namespace A
 			// Units already on this side are rescaled, and new ones pick the value up at spawn.
 			foreach (H h in this.warriors)
 			{
-				EWarrior warrior = h.get_A().get_A();
+				EWarrior warrior = h.get_A().Warrior;
 				ESide side2 = AH.ckc(warrior);
 				if (side2 == side)
 				{
@@ -226,7 +226,7 @@ namespace A
 
 		private bool CanSpawn(EJ unit)
 		{
-			return unit.get_A() == null ? EW.A(772) != 0 : ((Z)unit.get_A()).get_C() > EW.cgr(768);
+			return unit.Owner == null ? EW.A(772) != 0 : ((Z)unit.Owner).get_C() > EW.cgr(768);
 		}
 
 		public H A(Vector3 position, EJ unit, OJ target)
@@ -237,10 +237,10 @@ namespace A
 			}
 			H h = new H();
 			Vector3 value = new Vector3(position.x, position.y, position.z);
-			ESide side = AH.ckc(unit.get_A());
+			ESide side = AH.ckc(unit.Warrior);
 			float scale = this.sideScales[side];
 			h.A(value, unit, target, this.battle.ItemManager, scale);
-			switch (unit.get_A())
+			switch (unit.Warrior)
 			{
 			case EWarrior.Mercenary:
 				this.sideCounts[(ESide)EW.A(776)] += EW.A(780);
@@ -261,7 +261,7 @@ namespace A
 				this.sideCounts[(ESide)EW.A(816)] += EW.A(820);
 				break;
 			}
-			this.warriorCounts[unit.get_A()] += EW.A(824);
+			this.warriorCounts[unit.Warrior] += EW.A(824);
 			this.warriors.Add(h);
 			return h;
 		}
@@ -293,7 +293,7 @@ namespace A
 				// Swaps y and z, the same mapping M.Position uses.
 				array[num].position = new Vector3(h2.Position.x, h2.Position.z, h2.Position.y);
 				array[num].lifetime = EW.cgr(876);
-				ESide side2 = AH.ckc(h2.get_A().get_A());
+				ESide side2 = AH.ckc(h2.get_A().Warrior);
 				// One side gets start and every other side gets color.
 				array[num].color = ((int)side2 != EW.A(880)) ? color : start;
 				array[num].size = h2.Intensity;

@@ -1,6 +1,13 @@
 namespace A
 {
-	public sealed class JE
+	/// <summary>
+	/// The coloured progress bar under the name its callers use.
+	/// </summary>
+	public sealed class JE : ColoredProgressBar
 	{
+		public JE(YE owner)
+			: base(owner)
+		{
+		}
 	}
 }

@@ -1,6 +1,10 @@
 namespace A
 {
-	public class KB
+	/// <summary>
+	/// A hit shape: A tells whether a screen point lies inside it.
+	/// </summary>
+	public abstract class KB
 	{
+		public abstract bool A(int x, int y);
 	}
 }

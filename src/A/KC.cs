@@ -164,13 +164,34 @@ namespace A
             this.Unregister(warrior);
             ((Z)warrior).A = null;
         }
+        /// <summary>
+        /// The warrior of the list nearest to position in x and y among those with C above zero,
+        /// or null when there is none. On equal distances the first one is kept.
+        /// </summary>
+        protected YB FindNearest(Vector2 position, LinkedList<YB> candidates)
+        {
+            YB nearest = null;
+            float bestDistance = 0f;
+            foreach (var warrior in candidates)
+            {
+                if (((Z)warrior).C <= 0)
+                    continue;
+                float distance = (new UnityEngine.Vector2(((M)warrior).B.x, ((M)warrior).B.y) - position).sqrMagnitude;
+                if (nearest == null || distance < bestDistance)
+                {
+                    nearest = warrior;
+                    bestDistance = distance;
+                }
+            }
+            return nearest;
+        }
         public Z FindClosest(Vector2 position, ESide side)
         {
-            return this.world.A<YB>(position, this.GetWarriors(side));
+            return this.FindNearest(position, this.GetWarriors(side));
         }
         public Z FindClosest(Vector2 position, EWarrior type)
         {
-            return this.world.A<YB>(position, this.GetWarriors(type));
+            return this.FindNearest(position, this.GetWarriors(type));
         }
         /// <summary>
         /// Picks one warrior from the side among those with C above zero, warrior.C set, and within

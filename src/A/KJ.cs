@@ -89,6 +89,38 @@ namespace A
             }
         }
 
+        /// <summary>
+        /// bih under the name the battle intro sets it by: while it is set, A runs the timed pans,
+        /// zooms and rotations.
+        /// </summary>
+        public bool InputLocked
+        {
+            get
+            {
+                return this.bih;
+            }
+            set
+            {
+                this.bih = value;
+            }
+        }
+
+        /// <summary>
+        /// C(point) under the name the battle intro calls it by.
+        /// </summary>
+        public Vector3 OffsetTo(Vector3 point)
+        {
+            return this.C(point);
+        }
+
+        /// <summary>
+        /// D(point, duration) under the name the battle intro calls it by.
+        /// </summary>
+        public void MoveTo(Vector3 point, float duration)
+        {
+            this.D(point, duration);
+        }
+
         public PB View
         {
             get

@@ -349,8 +349,8 @@ namespace A
 
 		/// <summary>
 		/// The properties under the accessor names their callers use: B the position (also the
-		/// colour and the width when set), C the height (the order when set from an int), D the
-		/// scale, F the alpha.
+		/// colour and the width when set), C the height (set, the draw order), D the scale, F the
+		/// alpha.
 		/// </summary>
 		public Vector2 get_B()
 		{
@@ -384,7 +384,7 @@ namespace A
 
 		public void set_C(float value)
 		{
-			this.Height = value;
+			this.Order = (int)value;
 		}
 
 		public float get_D()

@@ -33,6 +33,22 @@ namespace A
                 return this.opponent;
             }
         }
+
+        /// <summary>
+        /// The opponent, as the tutorial reads it.
+        /// </summary>
+        public BattleAi get_A()
+        {
+            return this.opponent;
+        }
+
+        /// <summary>
+        /// Update under the name the battle calls it by.
+        /// </summary>
+        public void A(float deltaTime)
+        {
+            this.Update(deltaTime);
+        }
         /// <summary>
         /// Each manual gets entries only for marketplace items the battle reports as owned. Manuals
         /// are added to the result in the order built.

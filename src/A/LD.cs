@@ -12,20 +12,20 @@ namespace A
 			battle =	battleState;
 
 			primary =	factory.A.A();
-			primary.B =	this.GetPrimaryTexture(battle.BattleTime);
+			primary.set_B(this.GetPrimaryTexture(battle.BattleTime));
 			primary.D();
-			primary.C =	EW.A(6737);
+			primary.set_C(EW.A(6737));
 
 			secondary =	factory.A.A();
-			secondary.B =	this.GetSecondaryTexture(battle.BattleTime);
+			secondary.set_B(this.GetSecondaryTexture(battle.BattleTime));
 			secondary.D();
-			secondary.C =	EW.A(6741);
+			secondary.set_C(EW.A(6741));
 
 			this.overlay =	factory.A.A();
 			// The overlay texture is set only here and never refreshed.
-			this.overlay.B =	((int)battle.Game.SharedState.Side != EW.A(6745)) ? battle.m_texAllGUIPics[EW.A(6753)] : battle.m_texAllGUIPics[EW.A(6749)];
+			this.overlay.set_B(((int)battle.Game.SharedState.Side != EW.A(6745)) ? battle.m_texAllGUIPics[EW.A(6753)] : battle.m_texAllGUIPics[EW.A(6749)]);
 			this.overlay.D();
-			this.overlay.C =	EW.A(6757);
+			this.overlay.set_C(EW.A(6757));
 		}
 		
 		protected FastTexture GetPrimaryTexture(HG	time)
@@ -64,27 +64,27 @@ namespace A
 		{
 			// Textures are chosen again on every call because battle time moves on, so those set
 			// in the constructor would go stale.
-			primary.B =	this.GetPrimaryTexture(battle.BattleTime);
+			primary.set_B(this.GetPrimaryTexture(battle.BattleTime));
 			primary.C();
-			secondary.B =	this.GetSecondaryTexture(battle.BattleTime);
+			secondary.set_B(this.GetSecondaryTexture(battle.BattleTime));
 			secondary.C();
-			((L)primary).B	=	position;
-			((L)secondary).B	=	position;
-			((L)this.overlay).B	=	position;
+			((L)primary).set_B(position);
+			((L)secondary).set_B(position);
+			((L)this.overlay).set_B(position);
 
 			float		progress = battle.BattleTime.A.A;
 			bool		isLate =	progress >	EW.cgr(6705);
 			if(isLate) {
-				primary.F =	EW.cgr(6709);
-				secondary.F =	EW.cgr(6713);
+				primary.set_F(EW.cgr(6709));
+				secondary.set_F(EW.cgr(6713));
 			}else{
-				primary.F =	EW.cgr(6717);
-				secondary.F =	EW.cgr(6721);
+				primary.set_F(EW.cgr(6717));
+				secondary.set_F(EW.cgr(6721));
 			}
 			float		scale =	(battle.BattleTime.cji().A +	EW.cgr(6725)) * EW.cgr(6729) * EW.cgr(6733);
 			// Both layers take one scale so they stay the same size.
-			primary.E	=	scale;
-			secondary.E	=	scale;
+			primary.set_E(scale);
+			secondary.set_E(scale);
 		}
 	}
 }

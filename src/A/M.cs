@@ -55,7 +55,7 @@ namespace A
 		/// Position, Rotation and Scale under the names their callers use (get_B, set_B and set_E
 		/// are in MCalls).
 		/// </summary>
-		public Vector3 B
+		public new Vector3 B
 		{
 			get { return this.Position; }
 			set { this.Position = value; }

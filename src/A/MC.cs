@@ -14,6 +14,13 @@ namespace A
             this.nr = (ID.HD)EW.A(4925);
             this.warrior = warrior;
         }
+        /// <summary>
+        /// The warrior, as the battle reads it.
+        /// </summary>
+        public MJ get_A()
+        {
+            return this.warrior;
+        }
         public MJ Warrior
         {
             get

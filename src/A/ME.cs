@@ -56,8 +56,8 @@ namespace A {
             slideOutTime = TS.SS.VL.OL.C;
             // Both B timers are reassigned here, offset from the gold A timer, which replaces the
             // instances made above. Keeps each B sparkle at a fixed lag behind it.
-            diamondSparkleTimerB = new US(goldSparkleTimerA.A + EW.cgr(11885));
-            goldSparkleTimerB = new US(goldSparkleTimerA.A + EW.cgr(11889));
+            diamondSparkleTimerB = new US(goldSparkleTimerA.get_A() + EW.cgr(11885));
+            goldSparkleTimerB = new US(goldSparkleTimerA.get_A() + EW.cgr(11889));
             game = battle.Game;
             this.battle = battle;
             panels = sharedPanels;
@@ -65,75 +65,75 @@ namespace A {
             menu = new FF(battle.Game.Stylus, battle.Game.SoundPlayer);
             // Menu events come back through OnMenuEvent, and the battle's E event is forwarded
             // into the menu.
-            menu.A += new EventHandler(this.OnMenuEvent);
+            menu.add_A(new EventHandler(this.OnMenuEvent));
             battle.E += new EventHandler(menu.A);
             background = battle.Game.World.A.A();
             // The background is stretched to the full screen width. Its height uses FixNoStretch
             // so it keeps its aspect on wide screens.
-            background.B = panels.m_texCurrencyBarPics[EW.A(11893)];
-            background.C = depth;
-            background.B = Stage.ScreenWidth;
-            background.C = EW.cgr(11897) * Stage.FixNoStretch;
+            background.set_B(panels.m_texCurrencyBarPics[EW.A(11893)]);
+            background.set_C(depth);
+            background.set_B(Stage.ScreenWidth);
+            background.set_C(EW.cgr(11897) * Stage.FixNoStretch);
             goldBar = battle.Game.World.A.A();
-            goldBar.B = panels.m_texCurrencyBarPics[EW.A(11901)];
+            goldBar.set_B(panels.m_texCurrencyBarPics[EW.A(11901)]);
             goldBar.D();
-            goldBar.C = depth + EW.A(11905);
+            goldBar.set_C(depth + EW.A(11905));
             goldCoin = battle.Game.World.A.A();
-            goldCoin.B = common.m_texCurrency[EW.A(11909)];
+            goldCoin.set_B(common.m_texCurrency[EW.A(11909)]);
             goldCoin.D();
-            goldCoin.C = depth + EW.A(11913);
-            goldCoin.D *= EW.cgr(11917);
+            goldCoin.set_C(depth + EW.A(11913));
+            goldCoin.set_D(goldCoin.get_D() * EW.cgr(11917));
             goldLabel = new LE(battle.Game.World, font, fontTexture, depth + EW.A(11921), new Vector2(EW.cgr(11925) *
              Stage.FixX, EW.cgr(11929) * Stage.FixNoStretch), game.SharedState.PlayerGold.cpm(), TS.SS.QS.ER.W,
              string.Empty);
             goldFrame = battle.Game.World.A.A();
             // The frame texture depends on the highlight state. ClearHighlight swaps it back
             // later.
-            goldFrame.B = panels.m_texCurrencyBarPics[!highlighted ? EW.A(11937) : EW.A(11933)];
+            goldFrame.set_B(panels.m_texCurrencyBarPics[!highlighted ? EW.A(11937) : EW.A(11933)]);
             goldFrame.D();
-            goldFrame.C = depth + EW.A(11941);
-            goldFrame.F = EW.cgr(11945);
+            goldFrame.set_C(depth + EW.A(11941));
+            goldFrame.set_F(EW.cgr(11945));
             goldIcon = XD.A(goldFrame);
             // The touch area follows the bar rather than the frame. UpdateLayout rebuilds it every
             // frame so it tracks the slide.
-            goldIcon.A.B = new MB(goldBar.B, goldBar.B * TS.SS.VL.EL.D, goldBar.C * TS.SS.VL.EL.C);
+            goldIcon.get_A().Batch = new MB(((L)goldBar).get_B(), goldBar.Width * TS.SS.VL.EL.D, goldBar.Height * TS.SS.VL.EL.C);
             menu.A(goldIcon);
             diamondBar = battle.Game.World.A.A();
-            diamondBar.B = panels.m_texCurrencyBarPics[EW.A(11949)];
+            diamondBar.set_B(panels.m_texCurrencyBarPics[EW.A(11949)]);
             diamondBar.D();
-            diamondBar.C = depth + EW.A(11953);
+            diamondBar.set_C(depth + EW.A(11953));
             diamondGem = battle.Game.World.A.A();
-            diamondGem.B = common.m_texCurrency[EW.A(11957)];
+            diamondGem.set_B(common.m_texCurrency[EW.A(11957)]);
             diamondGem.D();
-            diamondGem.C = depth + EW.A(11961);
-            diamondGem.D *= EW.cgr(11965);
+            diamondGem.set_C(depth + EW.A(11961));
+            diamondGem.set_D(diamondGem.get_D() * EW.cgr(11965));
             diamondLabel = new LE(battle.Game.World, font, fontTexture, depth + EW.A(11969), new Vector2(EW.cgr(11973) *
              Stage.FixX, EW.cgr(11977) * Stage.FixNoStretch), game.SharedState.PlayerDiamonds.cpm(), TS.SS.QS.ER.AB,
              string.Empty);
             diamondFrame = battle.Game.World.A.A();
-            diamondFrame.B = panels.m_texCurrencyBarPics[!highlighted ? EW.A(11985) : EW.A(11981)];
+            diamondFrame.set_B(panels.m_texCurrencyBarPics[!highlighted ? EW.A(11985) : EW.A(11981)]);
             diamondFrame.D();
-            diamondFrame.C = depth + EW.A(11989);
-            diamondFrame.F = EW.cgr(11993);
+            diamondFrame.set_C(depth + EW.A(11989));
+            diamondFrame.set_F(EW.cgr(11993));
             diamondIcon = XD.A(diamondFrame);
-            diamondIcon.A.B = new MB(diamondBar.B, diamondBar.B * TS.SS.VL.EL.D, diamondBar.C * TS.SS.VL.EL.C);
+            diamondIcon.get_A().Batch = new MB(((L)diamondBar).get_B(), diamondBar.Width * TS.SS.VL.EL.D, diamondBar.Height * TS.SS.VL.EL.C);
             menu.A(diamondIcon);
             goldSparkleA = battle.Game.World.A.A();
-            goldSparkleA.B = panels.m_texCurrencyBarPics[EW.A(11997)];
+            goldSparkleA.set_B(panels.m_texCurrencyBarPics[EW.A(11997)]);
             goldSparkleA.D();
-            goldSparkleA.C = depth + EW.A(12001);
+            goldSparkleA.set_C(depth + EW.A(12001));
             goldSparkleB = battle.Game.World.A.A();
-            goldSparkleB.B = panels.m_texCurrencyBarPics[EW.A(12005)];
+            goldSparkleB.set_B(panels.m_texCurrencyBarPics[EW.A(12005)]);
             goldSparkleB.D();
-            goldSparkleB.C = depth + EW.A(12009);
+            goldSparkleB.set_C(depth + EW.A(12009));
             diamondSparkleA = battle.Game.World.A.A();
-            diamondSparkleA.B = panels.m_texCurrencyBarPics[EW.A(12013)];
+            diamondSparkleA.set_B(panels.m_texCurrencyBarPics[EW.A(12013)]);
             diamondSparkleA.D();
-            diamondSparkleA.C = depth + EW.A(12017);
+            diamondSparkleA.set_C(depth + EW.A(12017));
             diamondSparkleB = battle.Game.World.A.A();
-            diamondSparkleB.B = panels.m_texCurrencyBarPics[EW.A(12021)];
+            diamondSparkleB.set_B(panels.m_texCurrencyBarPics[EW.A(12021)]);
             diamondSparkleB.D();
-            diamondSparkleB.C = depth + EW.A(12025);
+            diamondSparkleB.set_C(depth + EW.A(12025));
             // Lays everything out once so the first drawn frame isn't at default positions.
             UpdateLayout(EW.cgr(12029));
         }
@@ -141,8 +141,8 @@ namespace A {
             get { return menu; }
         }
         public bool MenuEnabled {
-            get { return menu.B; }
-            set { menu.B = value; }
+            get { return menu.get_B(); }
+            set { menu.set_B(value); }
         }
         public bool PulseEnabled {
             get { return pulseEnabled; }
@@ -186,7 +186,7 @@ namespace A {
             get { return shown; }
             set {
                 shown = value;
-                menu.B = value;
+                menu.set_B(value);
             }
         }
         public float SlideInTime {
@@ -196,6 +196,24 @@ namespace A {
         public float SlideOutTime {
             get { return slideOutTime; }
             set { slideOutTime = value; }
+        }
+        /// <summary>
+        /// The gold and diamond icons under the names the menu uses.
+        /// </summary>
+        public WD A {
+            get { return goldIcon; }
+        }
+        public WD B {
+            get { return diamondIcon; }
+        }
+        /// <summary>
+        /// Update and Shown under the names the buy panel calls them by.
+        /// </summary>
+        public void F(float deltaTime) {
+            Update(deltaTime);
+        }
+        public void set_D(bool value) {
+            Shown = value;
         }
         protected void OnMenuEvent(object sender, EventArgs e) {
             menu.A();
@@ -210,11 +228,11 @@ namespace A {
         /// </summary>
         protected void PulseIcon(WD icon, float deltaTime, US timer, float period, float maxScale) {
             timer.cnd(deltaTime, period);
-            if (menu.B && PulseEnabled) {
+            if (menu.get_B() && PulseEnabled) {
                 // A sine raised to a power gives a short peak and a long rest at the base scale.
-                float pulse = Mathf.Pow(Mathf.Sin(timer.A * EW.cgr(11657)), EW.cgr(11661));
-                icon.A((WD.UD)EW.A(11665)).C = Mathf.Lerp(EW.cgr(11669)
-                 , maxScale, pulse);
+                float pulse = Mathf.Pow(Mathf.Sin(timer.get_A() * EW.cgr(11657)), EW.cgr(11661));
+                icon.A((WD.UD)EW.A(11665)).set_C(Mathf.Lerp(EW.cgr(11669)
+                 , maxScale, pulse));
             }
         }
         public void ClearHighlight() {
@@ -223,19 +241,19 @@ namespace A {
                 return;
             }
             highlighted = EW.A(11673) != 0;
-            goldFrame.B = panels.m_texCurrencyBarPics[EW.A(11677)];
+            goldFrame.set_B(panels.m_texCurrencyBarPics[EW.A(11677)]);
             goldFrame.C();
-            diamondFrame.B = panels.m_texCurrencyBarPics[EW.A(11681)];
+            diamondFrame.set_B(panels.m_texCurrencyBarPics[EW.A(11681)]);
             diamondFrame.C();
         }
         protected void AnimateSparkle(ref US timer, TB sparkle, float deltaTime) {
             // Each time cnb reports true, the sparkle gets a fresh random E value for its next
             // cycle.
             if (timer.cnb(deltaTime)) {
-                sparkle.E = UnityEngine.Random.Range(EW.cgr(11685), EW.cgr(11689));
+                sparkle.set_E(UnityEngine.Random.Range(EW.cgr(11685), EW.cgr(11689)));
             }
-            sparkle.F = timer.B;
-            sparkle.D = EW.cgr(11693) + timer.A;
+            sparkle.set_F(timer.get_B());
+            sparkle.set_D(EW.cgr(11693) + timer.get_A());
         }
         /// <summary>
         /// When inactive, all four sparkles are set to fixed F values instead of being animated.
@@ -247,10 +265,10 @@ namespace A {
                 AnimateSparkle(ref diamondSparkleTimerA, diamondSparkleA, deltaTime);
                 AnimateSparkle(ref diamondSparkleTimerB, diamondSparkleB, deltaTime);
             } else {
-                diamondSparkleA.F = EW.cgr(11697);
-                diamondSparkleB.F = EW.cgr(11701);
-                goldSparkleA.F = EW.cgr(11705);
-                goldSparkleB.F = EW.cgr(11709);
+                diamondSparkleA.set_F(EW.cgr(11697));
+                diamondSparkleB.set_F(EW.cgr(11701));
+                goldSparkleA.set_F(EW.cgr(11705));
+                goldSparkleB.set_F(EW.cgr(11709));
             }
         }
         public void UpdateLayout(float deltaTime) {
@@ -262,31 +280,31 @@ namespace A {
                 slideTimer.cne(deltaTime, SlideOutTime);
             }
             // Eased progress from 0 to 1 between the hidden and shown positions.
-            float progress = EW.cgr(11713) - Mathf.Pow(slideTimer.B, EW.cgr(11717));
+            float progress = EW.cgr(11713) - Mathf.Pow(slideTimer.get_B(), EW.cgr(11717));
             Vector2 hiddenPosition = new Vector2(EW.cgr(11721) * Stage.FixX, EW.cgr(11725) * Stage.FixNoStretch);
             Vector2 shownPosition = new Vector2(EW.cgr(11729) * Stage.FixX, EW.cgr(11733) * Stage.FixNoStretch);
             anchor = Vector2.Lerp(hiddenPosition, shownPosition, progress);
-            background.B = anchor + new Vector2(EW.cgr(11737), EW.cgr(11741) * Stage.FixNoStretch);
-            goldBar.B = anchor + new Vector2(EW.cgr(11745) * Stage.FixX, EW.cgr(11749) * Stage.FixNoStretch);
+            background.set_B(anchor + new Vector2(EW.cgr(11737), EW.cgr(11741) * Stage.FixNoStretch));
+            goldBar.set_B(anchor + new Vector2(EW.cgr(11745) * Stage.FixX, EW.cgr(11749) * Stage.FixNoStretch));
             // The coin is placed using its own scaled width relative to the bar, so a different
             // coin texture or scale keeps it aligned.
-            goldCoin.B = goldBar.B + new Vector2((goldCoin.B * goldCoin.D * EW.cgr(11753) - goldBar.B) * EW.cgr(11757)
-             + EW.cgr(11761) * Stage.FixX, EW.cgr(11765) * Stage.FixNoStretch);
-            goldFrame.B = anchor + new Vector2(EW.cgr(11769) * Stage.FixX, EW.cgr(11773) * Stage.FixNoStretch);
-            diamondBar.B = anchor + new Vector2(EW.cgr(11777) * Stage.FixX, EW.cgr(11781) * Stage.FixNoStretch);
-            diamondGem.B = diamondBar.B + new Vector2((diamondGem.B * diamondGem.D * EW.cgr(11785) - diamondBar.B) * EW.cgr(11789)
-             + EW.cgr(11793) * Stage.FixX, EW.cgr(11797) * Stage.FixNoStretch);
-            diamondFrame.B = anchor + new Vector2(EW.cgr(11801) * Stage.FixX, EW.cgr(11805) * Stage.FixNoStretch);
+            goldCoin.set_B(((L)goldBar).get_B() + new Vector2((goldCoin.Width * goldCoin.get_D() * EW.cgr(11753) - goldBar.Width) * EW.cgr(11757)
+             + EW.cgr(11761) * Stage.FixX, EW.cgr(11765) * Stage.FixNoStretch));
+            goldFrame.set_B(anchor + new Vector2(EW.cgr(11769) * Stage.FixX, EW.cgr(11773) * Stage.FixNoStretch));
+            diamondBar.set_B(anchor + new Vector2(EW.cgr(11777) * Stage.FixX, EW.cgr(11781) * Stage.FixNoStretch));
+            diamondGem.set_B(((L)diamondBar).get_B() + new Vector2((diamondGem.Width * diamondGem.get_D() * EW.cgr(11785) - diamondBar.Width) * EW.cgr(11789)
+             + EW.cgr(11793) * Stage.FixX, EW.cgr(11797) * Stage.FixNoStretch));
+            diamondFrame.set_B(anchor + new Vector2(EW.cgr(11801) * Stage.FixX, EW.cgr(11805) * Stage.FixNoStretch));
             // Sparkles sit exactly on their frames and must be set after the frames move.
-            goldSparkleA.B = goldFrame.B;
-            goldSparkleB.B = goldFrame.B;
-            diamondSparkleA.B = diamondFrame.B;
-            diamondSparkleB.B = diamondFrame.B;
+            goldSparkleA.set_B(((L)goldFrame).get_B());
+            goldSparkleB.set_B(((L)goldFrame).get_B());
+            diamondSparkleA.set_B(((L)diamondFrame).get_B());
+            diamondSparkleB.set_B(((L)diamondFrame).get_B());
             goldLabel.Position = anchor + new Vector2(EW.cgr(11809) * Stage.FixX, EW.cgr(11813) * Stage.FixNoStretch);
             diamondLabel.Position = anchor + new Vector2(EW.cgr(11817) * Stage.FixX, EW.cgr(11821) * Stage.FixNoStretch);
             // Hit areas are recomputed after the bars have moved this frame.
-            goldIcon.A.B = new MB(goldBar.B, goldBar.B * TS.SS.VL.EL.D, goldBar.C * TS.SS.VL.EL.C);
-            diamondIcon.A.B = new MB(diamondBar.B, diamondBar.B * TS.SS.VL.EL.D, diamondBar.C * TS.SS.VL.EL.C);
+            goldIcon.get_A().Batch = new MB(((L)goldBar).get_B(), goldBar.Width * TS.SS.VL.EL.D, goldBar.Height * TS.SS.VL.EL.C);
+            diamondIcon.get_A().Batch = new MB(((L)diamondBar).get_B(), diamondBar.Width * TS.SS.VL.EL.D, diamondBar.Height * TS.SS.VL.EL.C);
         }
         public void UpdateState(float deltaTime) {
             // During the battle intro, fixed menu, icon and sparkle settings are used. Afterwards,
@@ -325,11 +343,11 @@ namespace A {
             public LE(AC world, FV font, FastTexture fontTexture, int depth, Vector2 labelPosition, int value, Color color, string
              labelSuffix) {
                 text = world.A.A();
-                text.B = font;
-                text.B = fontTexture;
-                text.C = depth + EW.A(12057);
-                text.B = color;
-                text.D = EW.cgr(12061);
+                text.set_B(font);
+                text.set_B(fontTexture);
+                text.set_C(depth + EW.A(12057));
+                text.set_B(color);
+                text.set_D(EW.cgr(12061));
                 // From and to both start at the initial value, so nothing counts on creation. The
                 // Update call shows the value at once.
                 fromValue = value;
@@ -350,7 +368,7 @@ namespace A {
             public int CurrentValue() {
                 // The same toValue <= fromValue test as in SetTarget picks the easing exponent.
                 // Equal values take the decrease branch.
-                float progress = EW.cgr(12033) - Mathf.Pow(countTimer.B, toValue <= fromValue ? EW.cgr(12041) : EW.cgr
+                float progress = EW.cgr(12033) - Mathf.Pow(countTimer.get_B(), toValue <= fromValue ? EW.cgr(12041) : EW.cgr
                  (12037));
                 int value = TS.WJ.C(fromValue, toValue, progress);
                 return value;
@@ -364,7 +382,7 @@ namespace A {
                 if (target != toValue) {
                     fromValue = toValue;
                     toValue = target;
-                    countTimer.A = EW.cgr(12049);
+                    countTimer.set_A(EW.cgr(12049));
                 }
                 // Decreases and increases use different durations.
                 float duration = toValue <= fromValue ? TS.SS.VL.EL.B : TS.SS.VL.EL.bog;
@@ -372,12 +390,12 @@ namespace A {
             }
             public void Update(float deltaTime, int target) {
                 SetTarget(deltaTime, target);
-                text.B = CurrentValue().ToString() + suffix;
+                text.set_B(CurrentValue().ToString() + suffix);
                 // G runs before the width is read, so the centring below uses the new text.
                 text.G();
                 // Shifts x by a share of the scaled text width. This keeps the label in place as
                 // the number of digits changes.
-                text.B = new Vector2(position.x - text.B / EW.cgr(12053) * text.D, position.y);
+                text.set_B(new Vector2(position.x - text.Width / EW.cgr(12053) * text.get_D(), position.y));
             }
         }
     }

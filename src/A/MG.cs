@@ -30,8 +30,8 @@ namespace A
 
         protected Battle battle;
         protected Marketplace marketplace;
-        protected Z rangeMarker;
-        protected Z baseMarker;
+        protected SceneObject rangeMarker;
+        protected SceneObject baseMarker;
         protected float radius;
         protected float baseMarkerScale;
         protected US pulse = new US();
@@ -71,7 +71,7 @@ namespace A
                 if (baseSlot != null)
                 {
                     this.baseMarker = this.battle.Game.World.get_A().A(this.battle.m_prfbSpellRange);
-                    this.baseMarker.set_B(TS.SS.VP.UM.TM.bpc);
+                    this.baseMarker.Color = TS.SS.VP.UM.TM.bpc;
                     ((M)this.baseMarker).set_B(new Vector3(((M)baseSlot).get_B().x, ((M)baseSlot).get_B().y, TS.SS.VP.UM.TM.B));
                     ((M)this.baseMarker).set_B(scale);
                     // Remembered so SetBaseMarkerHighlight can restore this size after shrinking
@@ -272,7 +272,7 @@ namespace A
                             ESpell spell = Marketplace.B(selection.get_A());
                             // One spell checks every unit; all others check only units of the
                             // local side.
-                            LinkedList<YB> units = (int)spell != EW.A(20433) ? this.battle.Game.World.get_A().A(side) : this.battle.Game.World.get_A().get_A();
+                            LinkedList<YB> units = (int)spell != EW.A(20433) ? this.battle.Game.World.get_A().Warriors.GetWarriors(side) : this.battle.Game.World.get_A().get_A();
                             if ((int)spell == EW.A(20437))
                             {
                                 foreach (YB unit in units)
@@ -281,7 +281,7 @@ namespace A
                                     // reach plus ((Z)unit).get_B(). Squared values avoid a square
                                     // root. For example, reach 3 plus 1 gives span 4, so any
                                     // offset with sqrMagnitude up to 16 counts.
-                                    float span = reach + ((Z)unit).get_B();
+                                    float span = reach + ((Z)unit).Radius;
                                     float spanSq = span * span;
                                     // Eligibility compares get_C with a threshold and checks
                                     // get_F. Ineligible units are given a fixed state every frame,
@@ -306,7 +306,7 @@ namespace A
                             {
                                 foreach (YB unit in units)
                                 {
-                                    float span = reach + ((Z)unit).get_B();
+                                    float span = reach + ((Z)unit).Radius;
                                     float spanSq = span * span;
                                     // For this spell, eligibility comes from get_B().cmk() instead
                                     // of the get_C/get_F test.
@@ -327,7 +327,7 @@ namespace A
                             {
                                 foreach (YB unit in units)
                                 {
-                                    float span = reach + ((Z)unit).get_B();
+                                    float span = reach + ((Z)unit).Radius;
                                     float spanSq = span * span;
                                     bool eligible = ((Z)unit).get_C() > EW.cgr(20489) ? (unit.get_F() ? 1 : 0) == EW.A(20493) : EW.A(20497) != 0;
                                     if (eligible)
@@ -361,7 +361,7 @@ namespace A
                                 // Only slots the enchantment affects are range-tested; the rest
                                 // take the third state.
                                 bool inRange = affected
-                                    ? ((flat - position).sqrMagnitude <= (reach + ((Z)slot).get_B()) * (reach + ((Z)slot).get_B()) ? 0 : 1) == EW.A(20521)
+                                    ? ((flat - position).sqrMagnitude <= (reach + ((Z)slot).Radius) * (reach + ((Z)slot).Radius) ? 0 : 1) == EW.A(20521)
                                     : EW.A(20525) != 0;
                                 if (inRange)
                                 {
@@ -413,8 +413,8 @@ namespace A
                             {
                                 // A slot is a candidate when either test passes. Both tests
                                 // compare the slot's current content with the selected approach.
-                                bool open = (slot.get_B() != approach || ((MJ)slot.get_B()).get_E() >= limit ? EW.A(20585) : (((Z)slot).get_C() > EW.cgr(20581) ? 1 : 0)) != 0;
-                                bool free = ((int)slot.get_B() != 0 || !slot.get_C() || ((Z)slot).get_B() != approachSide || (int)approach == EW.A(20589) ? EW.A(20601) : (((int)approach == EW.A(20593) ? 1 : 0) == EW.A(20597) ? 1 : 0)) != 0;
+                                bool open = (slot.ObjectType != approach || ((MJ)slot.get_B()).get_E() >= limit ? EW.A(20585) : (((Z)slot).get_C() > EW.cgr(20581) ? 1 : 0)) != 0;
+                                bool free = ((int)slot.ObjectType != 0 || !slot.Enabled || ((Z)slot).get_B() != approachSide || (int)approach == EW.A(20589) ? EW.A(20601) : (((int)approach == EW.A(20593) ? 1 : 0) == EW.A(20597) ? 1 : 0)) != 0;
                                 if (open || free)
                                 {
                                     Vector3 slotPosition = ((M)slot).get_B();
@@ -499,13 +499,13 @@ namespace A
 
                 if (hidden)
                 {
-                    this.rangeMarker.set_B(Color.black);
+                    this.rangeMarker.Color = Color.black;
                     ((M)this.rangeMarker).set_B(EW.cgr(20665));
                 }
                 else
                 {
                     Color tint = targetFound ? TS.SS.VP.UM.TM.bpc : TS.SS.VP.UM.TM.bpd;
-                    this.rangeMarker.set_B(TS.WJ.A(Color.black, tint, level));
+                    this.rangeMarker.Color = TS.WJ.A(Color.black, tint, level);
                     ((M)this.rangeMarker).set_B(new Vector3(position.x, position.y, TS.SS.VP.UM.TM.B));
                     ((M)this.rangeMarker).set_B(reach);
                 }

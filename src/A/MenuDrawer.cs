@@ -95,9 +95,9 @@ namespace A
 			if (!this.battle.E())
 			{
 				this.missionPanel = new BattleMissionsPanel(battle, battle.MissionElements, battle.CommonElements, battle.FontMain, battle.m_texFontMain, battle.FontSmall, battle.m_texFontSmall, null, EW.A(8081));
-				((AF)this.missionPanel).C.A = battle.m_sndMenuClick;
-				this.missionPanel.D.A += new EventHandler(this.OnMissionPanelQuit);
-				((XE)this.missionPanel).C.A += new EventHandler(this.OnMissionPanelContinue);
+				((AF)this.missionPanel).CornerButton.set_A(battle.m_sndMenuClick);
+				this.missionPanel.SecondaryIcon.add_A(new EventHandler(this.OnMissionPanelQuit));
+				((XE)this.missionPanel).PrimaryIcon.add_A(new EventHandler(this.OnMissionPanelContinue));
 				((XE)this.missionPanel).A(EW.cgr(8085));
 			}
 		}
@@ -298,7 +298,7 @@ namespace A
 			// leaves the text as it is.
 			if (value != this.displayedObjectiveValue)
 			{
-				this.objectiveText.B = this.battle.Game.SharedState.Texts.A(DW.A(8837)) + DW.A(8547) + TS.XJ.cmw(value);
+				this.objectiveText.set_B(this.battle.Game.SharedState.Texts.A(DW.A(8837)) + DW.A(8547) + TS.XJ.cmw(value));
 				this.objectiveText.G();
 				this.objectiveText.I();
 				this.displayedObjectiveValue = value;
@@ -312,8 +312,8 @@ namespace A
 		{
 			this.offerPanel = new SuperchargedOfferPanel(this.battle, this.battle.CommonElements, this.battle.SharedElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(6765), this.battle.ShopElements, this.clickSound, this.offerItem);
 			this.offerPanel.C = this.offerItem;
-			((AF)this.offerPanel).C.A += new EventHandler(this.OnOfferClosed);
-			this.offerPanel.C.A.A += new EventHandler(this.OnOfferPurchased);
+			((AF)this.offerPanel).CornerButton.add_A(new EventHandler(this.OnOfferClosed));
+			this.offerPanel.C.A.add_A(new EventHandler(this.OnOfferPurchased));
 		}
 
 		/// <summary>
@@ -333,20 +333,20 @@ namespace A
 		protected void OnOfferClosed(object sender, EventArgs e)
 		{
 			this.offerPanel.B = (EW.A(6773) != 0);
-			this.notification.A = (GH.FH)EW.A(6777);
+			this.notification.set_A((GH.FH)EW.A(6777));
 			this.notification.A(this, null);
 		}
 
 		public void HideObjectivePanel()
 		{
-			this.objectivePanel.F = EW.cgr(6781);
-			this.objectiveText.F = EW.cgr(6785);
+			this.objectivePanel.set_F(EW.cgr(6781));
+			this.objectiveText.set_F(EW.cgr(6785));
 		}
 
 		public void ShowObjectivePanel()
 		{
-			this.objectivePanel.F = EW.cgr(6789);
-			this.objectiveText.F = EW.cgr(6793);
+			this.objectivePanel.set_F(EW.cgr(6789));
+			this.objectiveText.set_F(EW.cgr(6793));
 		}
 
 		/// <summary>
@@ -374,8 +374,8 @@ namespace A
 					this.HideObjectivePanel();
 				}
 			}
-			((L)this.objectivePanel).B = this.GetObjectivePanelPosition();
-			((L)this.objectiveText).B = this.GetObjectivePanelPosition() + new Vector2(EW.cgr(6797), ((L)this.objectivePanel).C * EW.cgr(6801) / EW.cgr(6805));
+			((L)this.objectivePanel).Position = this.GetObjectivePanelPosition();
+			((L)this.objectiveText).Position = this.GetObjectivePanelPosition() + new Vector2(EW.cgr(6797), ((L)this.objectivePanel).Height * EW.cgr(6801) / EW.cgr(6805));
 		}
 
 		protected Vector2 GetObjectivePanelPosition()
@@ -395,10 +395,10 @@ namespace A
 		/// </summary>
 		protected float GetObjectivePanelOffset()
 		{
-			float timerValue = this.objectiveTimer.A;
+			float timerValue = this.objectiveTimer.get_A();
 			if (this.objectiveVisible)
 			{
-				if (this.objectiveTimer.A <= TS.SS.QS.MQ.C)
+				if (this.objectiveTimer.get_A() <= TS.SS.QS.MQ.C)
 				{
 					float scale = timerValue / TS.SS.QS.MQ.C;
 					return TS.SS.QS.MQ.A * scale * scale;
@@ -419,23 +419,23 @@ namespace A
 		{
 			if (this.bounceActive)
 			{
-				if (this.bounceTimer.A <= TS.SS.QS.JR.C)
+				if (this.bounceTimer.get_A() <= TS.SS.QS.JR.C)
 				{
-					float timerValue = this.bounceTimer.A / TS.SS.QS.JR.C;
+					float timerValue = this.bounceTimer.get_A() / TS.SS.QS.JR.C;
 					return TS.SS.QS.JR.A * timerValue * timerValue * Stage.FixNoStretch;
 				}
-				float bounce = (this.bounceTimer.A - TS.SS.QS.JR.C) / (EW.cgr(6837) - TS.SS.QS.JR.C);
+				float bounce = (this.bounceTimer.get_A() - TS.SS.QS.JR.C) / (EW.cgr(6837) - TS.SS.QS.JR.C);
 				return (TS.SS.QS.JR.A - TS.SS.QS.JR.B * Mathf.Sin(bounce * EW.cgr(6841))) * Stage.FixNoStretch;
 			}
-			return TS.SS.QS.JR.A * this.bounceTimer.A * this.bounceTimer.A * Stage.FixNoStretch;
+			return TS.SS.QS.JR.A * this.bounceTimer.get_A() * this.bounceTimer.get_A() * Stage.FixNoStretch;
 		}
 
 		protected Vector2 GetHudPanelPosition()
 		{
-			float hiddenY = ((L)this.hudPanel).C / EW.cgr(6845);
+			float hiddenY = ((L)this.hudPanel).Height / EW.cgr(6845);
 			float shownY = EW.cgr(6849) * Stage.FixY;
-			float t = Mathf.Pow(this.panelSlideTimer.A, EW.cgr(6853));
-			return new Vector2(((L)this.hudPanel).B / EW.cgr(6857), Mathf.Lerp(hiddenY, shownY, t));
+			float t = Mathf.Pow(this.panelSlideTimer.get_A(), EW.cgr(6853));
+			return new Vector2(((L)this.hudPanel).Width / EW.cgr(6857), Mathf.Lerp(hiddenY, shownY, t));
 		}
 
 		/// <summary>
@@ -475,8 +475,8 @@ namespace A
 
 		protected float GetRightPanelSlideOffset()
 		{
-			float width = ((L)this.rightHudPanel).B;
-			float offset = (EW.cgr(6873) - Mathf.Pow(this.panelSlideTimer.B, EW.cgr(6877))) * width;
+			float width = ((L)this.rightHudPanel).Width;
+			float offset = (EW.cgr(6873) - Mathf.Pow(this.panelSlideTimer.get_B(), EW.cgr(6877))) * width;
 			return offset;
 		}
 
@@ -484,8 +484,8 @@ namespace A
 		{
 			// Width is negated so the left panel slides the opposite way to the right one for the
 			// same timer value.
-			float width = -((L)this.leftHudPanel).B;
-			float offset = (EW.cgr(6881) - Mathf.Pow(this.panelSlideTimer.B, EW.cgr(6885))) * width;
+			float width = -((L)this.leftHudPanel).Width;
+			float offset = (EW.cgr(6881) - Mathf.Pow(this.panelSlideTimer.get_B(), EW.cgr(6885))) * width;
 			return offset;
 		}
 
@@ -493,12 +493,12 @@ namespace A
 		{
 			// Floor snaps the x coordinate to a whole pixel. The slide offset is added after
 			// flooring, so it can still be fractional.
-			return new Vector2(Mathf.Floor(((L)this.leftHudPanel).B / EW.cgr(6889)) + this.GetLeftPanelSlideOffset(), ((L)this.leftHudPanel).C / EW.cgr(6893));
+			return new Vector2(Mathf.Floor(((L)this.leftHudPanel).Width / EW.cgr(6889)) + this.GetLeftPanelSlideOffset(), ((L)this.leftHudPanel).Height / EW.cgr(6893));
 		}
 
 		protected Vector2 GetRightPanelPosition()
 		{
-			return new Vector2(Stage.ScreenWidth - ((L)this.rightHudPanel).B / EW.cgr(6897) + this.GetRightPanelSlideOffset(), ((L)this.rightHudPanel).C / EW.cgr(6901));
+			return new Vector2(Stage.ScreenWidth - ((L)this.rightHudPanel).Width / EW.cgr(6897) + this.GetRightPanelSlideOffset(), ((L)this.rightHudPanel).Height / EW.cgr(6901));
 		}
 
 		/// <summary>
@@ -562,65 +562,65 @@ namespace A
 			if ((int)this.game.SharedState.Side == EW.A(6973))
 			{
 				this.hudPanel = content.A.A();
-				this.hudPanel.B = this.battle.m_texAllGUIPics[EW.A(6977)];
+				this.hudPanel.set_B(this.battle.m_texAllGUIPics[EW.A(6977)]);
 				this.hudPanel.B();
-				this.hudPanel.B = ((L)this.hudPanel).B * Stage.FixX;
-				this.hudPanel.C = ((L)this.hudPanel).C * Stage.FixNoStretch;
-				((L)this.hudPanel).B = new Vector2(Stage.ScreenWidth / EW.cgr(6981), ((L)this.hudPanel).C / EW.cgr(6985));
-				this.hudPanel.C = EW.A(6989);
+				this.hudPanel.Width = ((L)this.hudPanel).Width * Stage.FixX;
+				this.hudPanel.Height = ((L)this.hudPanel).Height * Stage.FixNoStretch;
+				((L)this.hudPanel).Position = new Vector2(Stage.ScreenWidth / EW.cgr(6981), ((L)this.hudPanel).Height / EW.cgr(6985));
+				this.hudPanel.set_C(EW.A(6989));
 			}
 			else
 			{
 				this.rightHudPanel = content.A.A();
-				this.rightHudPanel.B = this.battle.m_texAllGUIPics[EW.A(6993)];
+				this.rightHudPanel.set_B(this.battle.m_texAllGUIPics[EW.A(6993)]);
 				this.rightHudPanel.D();
-				((L)this.rightHudPanel).B = this.GetRightPanelPosition();
-				this.rightHudPanel.C = EW.A(6997);
+				((L)this.rightHudPanel).Position = this.GetRightPanelPosition();
+				this.rightHudPanel.set_C(EW.A(6997));
 				this.leftHudPanel = content.A.A();
-				this.leftHudPanel.B = this.battle.m_texAllGUIPics[EW.A(7001)];
+				this.leftHudPanel.set_B(this.battle.m_texAllGUIPics[EW.A(7001)]);
 				this.leftHudPanel.D();
 				// Sizes are floored before GetLeftPanelPosition uses them, so left-panel
 				// coordinates land on whole pixels.
-				this.leftHudPanel.B = Mathf.Floor(((L)this.leftHudPanel).B);
-				this.leftHudPanel.C = Mathf.Floor(((L)this.leftHudPanel).C);
-				((L)this.leftHudPanel).B = this.GetLeftPanelPosition();
-				this.leftHudPanel.C = EW.A(7005);
+				this.leftHudPanel.Width = Mathf.Floor(((L)this.leftHudPanel).Width);
+				this.leftHudPanel.Height = Mathf.Floor(((L)this.leftHudPanel).Height);
+				((L)this.leftHudPanel).Position = this.GetLeftPanelPosition();
+				this.leftHudPanel.set_C(EW.A(7005));
 			}
 			this.primaryResourceIndicator = new CounterLabel(this.battle, EW.A(7009));
-			this.primaryResourceIndicator.Label.B = string.Empty;
+			this.primaryResourceIndicator.Label.set_B(string.Empty);
 			this.primaryResourceIndicator.PulseOnIncrease = (EW.A(7013) != 0);
 			this.primaryResourceIndicator.PulseScale = TS.SS.QS.NS.MS.B;
 			this.primaryResourceIndicator.Scale = EW.cgr(7017);
-			this.primaryResourceIndicator.Label.C = EW.A(7021);
+			this.primaryResourceIndicator.Label.set_C(EW.A(7021));
 			if ((int)this.game.SharedState.Side == EW.A(7025))
 			{
-				this.primaryResourceIndicator.HighlightValue = DG.B((EBattleResource)EW.A(7029));
+				this.primaryResourceIndicator.HighlightValue = DG.B(this.primaryResource = (EBattleResource)EW.A(7029));
 				this.primaryResourceIndicator.Position = new Vector2(EW.cgr(7033) * Stage.FixX, EW.cgr(7037) * Stage.FixNoStretch);
 			}
 			else
 			{
-				this.primaryResourceIndicator.HighlightValue = DG.B((EBattleResource)EW.A(7041));
+				this.primaryResourceIndicator.HighlightValue = DG.B(this.primaryResource = (EBattleResource)EW.A(7041));
 				// GetPrimaryResourcePosition reads leftHudPanel's position, which is only set a
 				// few lines up. Keep this after it.
 				this.primaryResourceIndicator.Position = this.GetPrimaryResourcePosition();
 			}
 			this.secondaryResourceIndicator = new CounterLabel(this.battle, EW.A(7045));
-			this.secondaryResourceIndicator.Label.B = string.Empty;
+			this.secondaryResourceIndicator.Label.set_B(string.Empty);
 			this.secondaryResourceIndicator.PulseOnIncrease = (EW.A(7049) != 0);
 			this.secondaryResourceIndicator.PulseScale = TS.SS.QS.NS.MS.B;
 			this.secondaryResourceIndicator.Scale = EW.cgr(7053);
-			this.secondaryResourceIndicator.Label.C = EW.A(7057);
+			this.secondaryResourceIndicator.Label.set_C(EW.A(7057));
 			if ((int)this.game.SharedState.Side == EW.A(7061))
 			{
 				this.secondaryResourceIndicator.Position = new Vector2(EW.cgr(7065) * Stage.FixX, EW.cgr(7069) * Stage.FixNoStretch);
-				((L)this.secondaryResourceIndicator.Label).B = TS.SS.QS.ER.B;
-				this.secondaryResourceIndicator.HighlightValue = DG.B((EBattleResource)EW.A(7073));
+				((L)this.secondaryResourceIndicator.Label).Color = TS.SS.QS.ER.B;
+				this.secondaryResourceIndicator.HighlightValue = DG.B(this.secondaryResource = (EBattleResource)EW.A(7073));
 			}
 			else
 			{
 				this.secondaryResourceIndicator.Position = this.GetSecondaryResourcePosition();
-				((L)this.secondaryResourceIndicator.Label).B = TS.SS.QS.ER.J;
-				this.secondaryResourceIndicator.HighlightValue = DG.B((EBattleResource)EW.A(7077));
+				((L)this.secondaryResourceIndicator.Label).Color = TS.SS.QS.ER.J;
+				this.secondaryResourceIndicator.HighlightValue = DG.B(this.secondaryResource = (EBattleResource)EW.A(7077));
 			}
 			this.firstWarriorIndicator = new CounterLabel(this.battle, EW.A(7081));
 			this.firstWarriorIndicator.Value = EW.A(7085);
@@ -635,7 +635,7 @@ namespace A
 			}
 			this.firstWarriorIndicator.Position = size;
 			this.firstWarriorIndicator.Scale = EW.cgr(7109);
-			this.firstWarriorIndicator.Label.C = EW.A(7113);
+			this.firstWarriorIndicator.Label.set_C(EW.A(7113));
 			this.secondWarriorIndicator = new CounterLabel(this.battle, EW.A(7117));
 			this.secondWarriorIndicator.Value = EW.A(7121);
 			Vector2 size2;
@@ -649,7 +649,7 @@ namespace A
 			}
 			this.secondWarriorIndicator.Position = size2;
 			this.secondWarriorIndicator.Scale = EW.cgr(7145);
-			this.secondWarriorIndicator.Label.C = EW.A(7149);
+			this.secondWarriorIndicator.Label.set_C(EW.A(7149));
 			this.thirdWarriorIndicator = new CounterLabel(this.battle, EW.A(7153));
 			this.thirdWarriorIndicator.Value = EW.A(7157);
 			Vector2 size3;
@@ -663,95 +663,95 @@ namespace A
 			}
 			this.thirdWarriorIndicator.Position = size3;
 			this.thirdWarriorIndicator.Scale = EW.cgr(7181);
-			this.thirdWarriorIndicator.Label.C = EW.A(7185);
+			this.thirdWarriorIndicator.Label.set_C(EW.A(7185));
 			if ((int)this.game.SharedState.Side == EW.A(7189))
 			{
 				this.pauseButtonSprite = content.A.A();
-				this.pauseButtonSprite.B = this.battle.m_texAllGUIPics[EW.A(7193)];
+				this.pauseButtonSprite.set_B(this.battle.m_texAllGUIPics[EW.A(7193)]);
 				this.pauseButtonSprite.D();
-				this.pauseButtonSprite.C = EW.A(7197);
+				this.pauseButtonSprite.set_C(EW.A(7197));
 				this.spawnButtonSprite = content.A.A();
-				this.spawnButtonSprite.B = this.battle.m_texAllGUIPics[EW.A(7201)];
+				this.spawnButtonSprite.set_B(this.battle.m_texAllGUIPics[EW.A(7201)]);
 				this.spawnButtonSprite.B();
-				this.spawnButtonSprite.B = ((L)this.spawnButtonSprite).B * Stage.FixX;
-				this.spawnButtonSprite.C = ((L)this.spawnButtonSprite).C * Stage.FixNoStretch;
-				this.spawnButtonSprite.C = EW.A(7205);
+				this.spawnButtonSprite.Width = ((L)this.spawnButtonSprite).Width * Stage.FixX;
+				this.spawnButtonSprite.Height = ((L)this.spawnButtonSprite).Height * Stage.FixNoStretch;
+				this.spawnButtonSprite.set_C(EW.A(7205));
 			}
 			else
 			{
 				this.pauseButtonSprite = content.A.A();
-				this.pauseButtonSprite.B = this.battle.m_texAllGUIPics[EW.A(7209)];
+				this.pauseButtonSprite.set_B(this.battle.m_texAllGUIPics[EW.A(7209)]);
 				this.pauseButtonSprite.D();
-				this.pauseButtonSprite.C = EW.A(7213);
+				this.pauseButtonSprite.set_C(EW.A(7213));
 				this.spawnButtonSprite = content.A.A();
-				this.spawnButtonSprite.B = this.battle.m_texAllGUIPics[EW.A(7217)];
+				this.spawnButtonSprite.set_B(this.battle.m_texAllGUIPics[EW.A(7217)]);
 				this.spawnButtonSprite.D();
-				this.spawnButtonSprite.C = EW.A(7221);
+				this.spawnButtonSprite.set_C(EW.A(7221));
 			}
 			this.resourceBar = new LD(content, this.battle);
-			this.spawnButtonSprite.B = (KB)new LB(((L)this.spawnButtonSprite).B.x, ((L)this.spawnButtonSprite).B.y, (((L)this.spawnButtonSprite).B + ((L)this.spawnButtonSprite).C) / EW.cgr(7225));
+			this.spawnButtonSprite.Batch = (KB)new LB(((L)this.spawnButtonSprite).Position.x, ((L)this.spawnButtonSprite).Position.y, (((L)this.spawnButtonSprite).Width + ((L)this.spawnButtonSprite).Height) / EW.cgr(7225));
 			this.spawnButton = XD.A((L)this.spawnButtonSprite);
-			this.spawnButton.A += new EventHandler(this.OnSpawnClicked);
-			this.spawnButton.A = this.battle.m_sndMenuClick;
+			this.spawnButton.add_A(new EventHandler(this.OnSpawnClicked));
+			this.spawnButton.set_A(this.battle.m_sndMenuClick);
 			this.buttons.A(this.spawnButton);
 			// pauseButton exists only when battle.E() is false. LayoutHudPanel and
 			// LayoutSidePanels place pauseButtonSprite directly when it is null.
 			if (!this.battle.E())
 			{
 				this.pauseButton = XD.A((L)this.pauseButtonSprite);
-				this.pauseButton.A += new EventHandler(this.OnPauseClicked);
+				this.pauseButton.add_A(new EventHandler(this.OnPauseClicked));
 				this.buttons.A(this.pauseButton);
 			}
 			this.notification.A(this.battle, this.game.World, EW.A(7229));
-			this.notification.A += new EventHandler(this.OnNotificationClosed);
+			this.notification.add_A(new EventHandler(this.OnNotificationClosed));
 			this.confirmationPanel = new WE(this.battle, this.battle.CommonElements.m_texPanelBackground, EW.cgr(7233) * Stage.FixX, EW.cgr(7237) * Stage.FixY, this.battle.CommonElements.m_texTitleBackground, this.battle.CommonElements.m_texBtnPay, this.battle.CommonElements.m_texBtnX, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7241), this.battle.Game.SharedState.Texts.A(DW.A(8866)), this.battle.Game.SharedState.Texts.A(DW.A(8887)), this.battle.Game.SharedState.Texts.A(DW.A(8936)));
-			this.confirmationPanel.C.A += new EventHandler(this.OnConfirmationAccepted);
-			((AF)this.confirmationPanel).C.A += new EventHandler(this.OnConfirmationClosed);
-			((AF)this.confirmationPanel).C.A = this.battle.m_sndMenuClick;
+			this.confirmationPanel.ButtonWidget.add_A(new EventHandler(this.OnConfirmationAccepted));
+			((AF)this.confirmationPanel).CornerButton.add_A(new EventHandler(this.OnConfirmationClosed));
+			((AF)this.confirmationPanel).CornerButton.set_A(this.battle.m_sndMenuClick);
 			this.marketplace = new CG(this.game, this.battle, this.battleResources);
 			this.marketplace.ciz();
 			this.objectiveText = content.A.A();
 			this.objectivePanel = content.A.A();
-			this.objectiveText.B = this.battle.FontSmall;
-			this.objectiveText.B = this.battle.m_texFontSmall;
-			((L)this.objectiveText).B = this.GetObjectivePanelPosition();
-			this.objectivePanel.B = this.battle.m_texObjectivePanel;
-			((L)this.objectivePanel).B = this.GetObjectivePanelPosition();
-			this.objectiveText.F = EW.cgr(7245);
-			((L)this.objectiveText).B = Color.black;
-			this.objectiveText.D = EW.cgr(7249);
-			this.objectiveText.C = EW.A(7253);
-			this.objectivePanel.F = EW.cgr(7257);
-			this.objectivePanel.D = EW.cgr(7261);
-			this.objectivePanel.C = EW.A(7265);
+			this.objectiveText.set_B(this.battle.FontSmall);
+			this.objectiveText.set_B(this.battle.m_texFontSmall);
+			((L)this.objectiveText).Position = this.GetObjectivePanelPosition();
+			this.objectivePanel.set_B(this.battle.m_texObjectivePanel);
+			((L)this.objectivePanel).Position = this.GetObjectivePanelPosition();
+			this.objectiveText.set_F(EW.cgr(7245));
+			((L)this.objectiveText).Color = Color.black;
+			this.objectiveText.set_D(EW.cgr(7249));
+			this.objectiveText.set_C(EW.A(7253));
+			this.objectivePanel.set_F(EW.cgr(7257));
+			this.objectivePanel.set_D(EW.cgr(7261));
+			this.objectivePanel.set_C(EW.A(7265));
 			this.objectivePanel.D();
 			this.flashOverlay = this.game.World.A.A();
 			this.flashOverlay.H();
-			this.flashOverlay.B = Color.white;
-			this.flashOverlay.F = EW.cgr(7269);
-			this.flashOverlay.C = EW.A(7273);
+			this.flashOverlay.set_B(Color.white);
+			this.flashOverlay.set_F(EW.cgr(7269));
+			this.flashOverlay.set_C(EW.A(7273));
 			TB screenshotButtonSprite = content.A.A();
-			screenshotButtonSprite.B = this.battle.m_texBtnScreenshot;
+			screenshotButtonSprite.set_B(this.battle.m_texBtnScreenshot);
 			screenshotButtonSprite.C();
-			screenshotButtonSprite.C = EW.A(7277);
+			screenshotButtonSprite.set_C(EW.A(7277));
 			this.screenshotButton = XD.A((L)screenshotButtonSprite);
-			this.screenshotButton.A += new EventHandler(this.OnScreenshotClicked);
+			this.screenshotButton.add_A(new EventHandler(this.OnScreenshotClicked));
 			this.buttons.A(this.screenshotButton);
 			this.sharePanel = new CE(this.battle, this.battle.CommonElements.m_texPanelBackground, EW.cgr(7281) * Stage.FixX, EW.cgr(7285) * Stage.FixY, this.battle.CommonElements.m_texTitleBackground, this.battle.CommonElements.m_texBtnPay, this.battle.CommonElements.m_texBtnX, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7289), this.battle.Game.SharedState.Texts.A(DW.A(8955)), this.battle.Game.SharedState.Texts.A(DW.A(8978)), this.battle.Game.SharedState.Texts.A(DW.A(9025)), this.battle.Game.SharedState.Texts.A(DW.A(9038)));
-			this.sharePanel.C.A += new EventHandler(this.OnShareClicked);
-			((AF)this.sharePanel).C.A = this.battle.m_sndMenuClick;
-			this.sharePanel.D.A += new EventHandler(this.OnFacebookShareClicked);
-			((AF)this.sharePanel).C.A += new EventHandler(this.CloseSharePanel);
+			this.sharePanel.get_C().add_A(new EventHandler(this.OnShareClicked));
+			((AF)this.sharePanel).CornerButton.set_A(this.battle.m_sndMenuClick);
+			this.sharePanel.get_D().add_A(new EventHandler(this.OnFacebookShareClicked));
+			((AF)this.sharePanel).CornerButton.add_A(new EventHandler(this.CloseSharePanel));
 			this.screenshotCapture = new BattleScreenshot(this.battle.Game.World.A.A, this.battle.m_texScreenshotFrame);
 			// Needs all three warrior indicators, which are created above.
 			this.UpdateWarriorIndicators();
 			this.loginPanel = new SocialLoginPanel(this.battle, this.battle.CommonElements, this.battle.LoginPanelElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7293));
-			((AF)this.loginPanel).C.A += new EventHandler(this.CloseLoginPanel);
-			((AF)this.loginPanel).C.A = this.battle.m_sndMenuClick;
-			this.loginPanel.FacebookButton.A += new EventHandler(this.OnFacebookLoginClicked);
-			this.loginPanel.FacebookButton.A = this.battle.m_sndMenuClick;
-			this.loginPanel.TwitterButton.A += new EventHandler(this.OnTwitterLoginClicked);
-			this.loginPanel.TwitterButton.A = this.battle.m_sndMenuClick;
+			((AF)this.loginPanel).CornerButton.add_A(new EventHandler(this.CloseLoginPanel));
+			((AF)this.loginPanel).CornerButton.set_A(this.battle.m_sndMenuClick);
+			this.loginPanel.FacebookButton.add_A(new EventHandler(this.OnFacebookLoginClicked));
+			this.loginPanel.FacebookButton.set_A(this.battle.m_sndMenuClick);
+			this.loginPanel.TwitterButton.add_A(new EventHandler(this.OnTwitterLoginClicked));
+			this.loginPanel.TwitterButton.set_A(this.battle.m_sndMenuClick);
 			// TwitterManager.loginSucceededEvent is static, so it holds a reference to this drawer
 			// until Release removes it. Without Release, OnTwitterLoginSucceeded keeps firing on a
 			// drawer whose battle has ended.
@@ -762,34 +762,34 @@ namespace A
 			// load.
 			bool hasOffer = this.offerValidUntil > DateTime.Now;
 			this.marketPanel = new BuyPanel(this.battle, this.battle.CommonElements, this.battle.MarketElements, this.battle.SharedElements, this.battle.ShopElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7297), hasOffer);
-			((AF)this.marketPanel).C.A += new EventHandler(this.CloseMarket);
-			((AF)this.marketPanel).C.A = this.battle.m_sndMenuClick;
-			this.marketPanel.FirstPayButtonControl.A += new EventHandler(this.OnBuyWithPrimaryPrice);
-			this.marketPanel.SecondPayButtonControl.A += new EventHandler(this.OnBuyWithSecondaryPrice);
-			this.marketPanel.InfoBar.A.A += new EventHandler(this.ToggleGoldPurchasePanel);
-			this.marketPanel.InfoBar.A.A = this.clickSound;
-			this.marketPanel.InfoBar.B.A += new EventHandler(this.ToggleDiamondPurchasePanel);
-			this.marketPanel.InfoBar.B.A = this.clickSound;
+			((AF)this.marketPanel).CornerButton.add_A(new EventHandler(this.CloseMarket));
+			((AF)this.marketPanel).CornerButton.set_A(this.battle.m_sndMenuClick);
+			this.marketPanel.FirstPayButtonControl.add_A(new EventHandler(this.OnBuyWithPrimaryPrice));
+			this.marketPanel.SecondPayButtonControl.add_A(new EventHandler(this.OnBuyWithSecondaryPrice));
+			this.marketPanel.InfoBar.A.add_A(new EventHandler(this.ToggleGoldPurchasePanel));
+			this.marketPanel.InfoBar.A.set_A(this.clickSound);
+			this.marketPanel.InfoBar.B.add_A(new EventHandler(this.ToggleDiamondPurchasePanel));
+			this.marketPanel.InfoBar.B.set_A(this.clickSound);
 			// Must stay before the two PurchasePanel constructors, which take offerValidUntil as
 			// it is at that moment.
 			this.LoadOfferExpiry();
 			this.goldPurchasePanel = new PurchasePanel(this.battle, null, this.battle.CommonElements, this.battle.SharedElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, (ECurrency)EW.A(7301), this.offerValidUntil, EW.A(7305));
-			((AF)this.goldPurchasePanel).C.A += new EventHandler(this.ClosePanel);
-			((AF)this.goldPurchasePanel).C.A = this.clickSound;
+			((AF)this.goldPurchasePanel).CornerButton.add_A(new EventHandler(this.ClosePanel));
+			((AF)this.goldPurchasePanel).CornerButton.set_A(this.clickSound);
 			this.diamondPurchasePanel = new PurchasePanel(this.battle, null, this.battle.CommonElements, this.battle.SharedElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, (ECurrency)EW.A(7309), this.offerValidUntil, EW.A(7313));
-			((AF)this.diamondPurchasePanel).C.A += new EventHandler(this.ClosePanel);
-			((AF)this.diamondPurchasePanel).C.A = this.clickSound;
+			((AF)this.diamondPurchasePanel).CornerButton.add_A(new EventHandler(this.ClosePanel));
+			((AF)this.diamondPurchasePanel).CornerButton.set_A(this.clickSound);
 			this.notEnoughDiamondsPanel = new QE(this.battle, this.battle.CommonElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, this.battle.CommonElements.m_texCurrency[EW.A(7317)], this.game.SharedState.Texts.A(DW.A(9055)), this.game.SharedState.Texts.A(DW.A(9090)), this.game.SharedState.Texts.A(DW.A(9143)), EW.A(7321));
-			((AF)this.notEnoughDiamondsPanel).C.A += new EventHandler(this.ClosePanel);
-			this.notEnoughDiamondsPanel.C.A += new EventHandler(this.OpenDiamondPurchasePanel);
-			((AF)this.notEnoughDiamondsPanel).C.A = this.clickSound;
+			((AF)this.notEnoughDiamondsPanel).CornerButton.add_A(new EventHandler(this.ClosePanel));
+			this.notEnoughDiamondsPanel.ButtonWidget.add_A(new EventHandler(this.OpenDiamondPurchasePanel));
+			((AF)this.notEnoughDiamondsPanel).CornerButton.set_A(this.clickSound);
 			this.notEnoughGoldPanel = new QE(this.battle, this.battle.CommonElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, this.battle.CommonElements.m_texCurrency[EW.A(7325)], this.game.SharedState.Texts.A(DW.A(9152)), this.game.SharedState.Texts.A(DW.A(9090)), this.game.SharedState.Texts.A(DW.A(9143)), EW.A(7329));
-			((AF)this.notEnoughGoldPanel).C.A += new EventHandler(this.ClosePanel);
-			this.notEnoughGoldPanel.C.A += new EventHandler(this.OpenGoldPurchasePanel);
-			((AF)this.notEnoughGoldPanel).C.A = this.clickSound;
+			((AF)this.notEnoughGoldPanel).CornerButton.add_A(new EventHandler(this.ClosePanel));
+			this.notEnoughGoldPanel.ButtonWidget.add_A(new EventHandler(this.OpenGoldPurchasePanel));
+			((AF)this.notEnoughGoldPanel).CornerButton.set_A(this.clickSound);
 			this.rewardPanel = new GF(this.battle, this.battle.CommonElements, this.battle.SharedElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7333));
-			this.rewardPanel.OkButton.A += new EventHandler(this.OnRewardCollected);
-			this.rewardPanel.OkButton.A = this.battle.SharedElements.m_sndGoldReward;
+			this.rewardPanel.OkButton.add_A(new EventHandler(this.OnRewardCollected));
+			this.rewardPanel.OkButton.set_A(this.battle.SharedElements.m_sndGoldReward);
 		}
 
 		public void ClosePanel(object sender, EventArgs e)
@@ -884,11 +884,11 @@ namespace A
 		/// </summary>
 		protected void LayoutHudPanel()
 		{
-			((L)this.hudPanel).B = this.GetHudPanelPosition();
-			this.firstWarriorIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7373) * Stage.FixX, EW.cgr(7377) * Stage.FixNoStretch);
-			this.secondWarriorIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7381) * Stage.FixX, EW.cgr(7385) * Stage.FixNoStretch);
-			this.thirdWarriorIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7389) * Stage.FixX, EW.cgr(7393) * Stage.FixNoStretch);
-			Vector2 pausePosition = ((L)this.hudPanel).B + new Vector2(EW.cgr(7397) * Stage.FixX, EW.cgr(7401) * Stage.FixNoStretch);
+			((L)this.hudPanel).Position = this.GetHudPanelPosition();
+			this.firstWarriorIndicator.Position = ((L)this.hudPanel).Position + new Vector2(EW.cgr(7373) * Stage.FixX, EW.cgr(7377) * Stage.FixNoStretch);
+			this.secondWarriorIndicator.Position = ((L)this.hudPanel).Position + new Vector2(EW.cgr(7381) * Stage.FixX, EW.cgr(7385) * Stage.FixNoStretch);
+			this.thirdWarriorIndicator.Position = ((L)this.hudPanel).Position + new Vector2(EW.cgr(7389) * Stage.FixX, EW.cgr(7393) * Stage.FixNoStretch);
+			Vector2 pausePosition = ((L)this.hudPanel).Position + new Vector2(EW.cgr(7397) * Stage.FixX, EW.cgr(7401) * Stage.FixNoStretch);
 			if (this.pauseButton != null)
 			{
 				this.pauseButton.cih(pausePosition);
@@ -896,13 +896,13 @@ namespace A
 			}
 			else
 			{
-				((L)this.pauseButtonSprite).B = pausePosition;
+				((L)this.pauseButtonSprite).Position = pausePosition;
 			}
-			this.resourceBar.A(((L)this.hudPanel).B + new Vector2(EW.cgr(7405) * Stage.FixX, EW.cgr(7409) * Stage.FixNoStretch));
-			this.spawnButton.cih(((L)this.hudPanel).B + new Vector2(EW.cgr(7413) * Stage.FixX, ((L)this.spawnButtonSprite).C / EW.cgr(7417) - EW.cgr(7421) * Stage.FixNoStretch));
+			this.resourceBar.A(((L)this.hudPanel).Position + new Vector2(EW.cgr(7405) * Stage.FixX, EW.cgr(7409) * Stage.FixNoStretch));
+			this.spawnButton.cih(((L)this.hudPanel).Position + new Vector2(EW.cgr(7413) * Stage.FixX, ((L)this.spawnButtonSprite).Height / EW.cgr(7417) - EW.cgr(7421) * Stage.FixNoStretch));
 			this.spawnButton.C();
-			this.primaryResourceIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7425) * Stage.FixX, EW.cgr(7429) * Stage.FixNoStretch);
-			this.secondaryResourceIndicator.Position = ((L)this.hudPanel).B + new Vector2(EW.cgr(7433) * Stage.FixX, EW.cgr(7437) * Stage.FixNoStretch);
+			this.primaryResourceIndicator.Position = ((L)this.hudPanel).Position + new Vector2(EW.cgr(7425) * Stage.FixX, EW.cgr(7429) * Stage.FixNoStretch);
+			this.secondaryResourceIndicator.Position = ((L)this.hudPanel).Position + new Vector2(EW.cgr(7433) * Stage.FixX, EW.cgr(7437) * Stage.FixNoStretch);
 		}
 
 		protected void UpdateScreenshotButton(float deltaTime)
@@ -929,7 +929,7 @@ namespace A
 			float hiddenY = Stage.ScreenHeight + EW.cgr(7449) * Stage.FixY;
 			float shownY = Stage.ScreenHeight - EW.cgr(7453) * Stage.FixY;
 			// The timer is raised to a power before the lerp, so the slide is not linear in time.
-			float t = Mathf.Pow(this.screenshotButtonTimer.A, EW.cgr(7457));
+			float t = Mathf.Pow(this.screenshotButtonTimer.get_A(), EW.cgr(7457));
 			this.screenshotButton.cih(new Vector2(Stage.ScreenWidth - EW.cgr(7461) * Stage.FixX, Mathf.Lerp(hiddenY, shownY, t)));
 		}
 
@@ -951,11 +951,11 @@ namespace A
 					{
 						this.flashTimer.C(deltaTime, TS.SS.QS.KR.A);
 					}
-					this.flashOverlay.F = this.flashTimer.B;
+					this.flashOverlay.set_F(this.flashTimer.get_B());
 				}
 				else
 				{
-					this.flashTimer.A = EW.cgr(7469);
+					this.flashTimer.set_A(EW.cgr(7469));
 					this.battle.R();
 					this.battle.O();
 					this.sharePanel.B = (EW.A(7473) != 0);
@@ -1085,7 +1085,7 @@ namespace A
 				this.battle.Q();
 				this.battle.BattleInput.D = (EW.A(7529) != 0);
 				this.MenuOpen = (EW.A(7533) != 0);
-				this.pauseButton.A = (EW.A(7537) != 0);
+				this.pauseButton.set_A((EW.A(7537) != 0));
 				this.battle.Overlay.B = (EW.A(7541) != 0);
 				this.showResources = (EW.A(7545) != 0);
 				this.showWarriorBar = (EW.A(7549) != 0);
@@ -1111,7 +1111,7 @@ namespace A
 				this.battle.R();
 				this.battle.BattleInput.D = (EW.A(7557) != 0);
 				this.MenuOpen = (EW.A(7561) != 0);
-				this.pauseButton.A = (EW.A(7565) != 0);
+				this.pauseButton.set_A((EW.A(7565) != 0));
 				this.battle.Overlay.B = (EW.A(7569) != 0);
 				this.showResources = (EW.A(7573) != 0);
 				this.showWarriorBar = (EW.A(7577) != 0);
@@ -1320,9 +1320,9 @@ namespace A
 			this.battle.Q();
 			this.screenshotCapture.TakeScreenshot();
 			this.skipFlashFrame = (EW.A(7653) != 0);
-			this.flashOverlay.F = EW.cgr(7657);
+			this.flashOverlay.set_F(EW.cgr(7657));
 			this.flashActive = (EW.A(7661) != 0);
-			this.screenshotButton.A = (EW.A(7665) != 0);
+			this.screenshotButton.set_A((EW.A(7665) != 0));
 		}
 
 		protected void OnShareClicked(object sender, EventArgs e)
@@ -1361,7 +1361,7 @@ namespace A
 			this.sharePanel.B = (EW.A(7693) != 0);
 			this.battle.P();
 			this.buttons.A();
-			this.screenshotButton.A = (EW.A(7697) != 0);
+			this.screenshotButton.set_A((EW.A(7697) != 0));
 		}
 
 		protected void OnSpawnClicked(object sender, EventArgs e)
@@ -1410,7 +1410,7 @@ namespace A
 			// satisfy cna(). Otherwise the press is swallowed.
 			if (this.battle.HasBattleIntro && !this.MissionPanel.B && !this.ConfirmationPanel.B)
 			{
-				if (((AF)this.MissionPanel).C.cna() && ((AF)this.ConfirmationPanel).C.cna())
+				if (((AF)this.MissionPanel).Tween.cna() && ((AF)this.ConfirmationPanel).Tween.cna())
 				{
 					this.battle.BattleIntro.F();
 					this.Pause();
@@ -1497,12 +1497,12 @@ namespace A
 
 		protected Vector2 GetPrimaryResourcePosition()
 		{
-			return ((L)this.leftHudPanel).B + new Vector2(EW.cgr(7773) * Stage.FixNoStretch, EW.cgr(7777) * Stage.FixNoStretch);
+			return ((L)this.leftHudPanel).Position + new Vector2(EW.cgr(7773) * Stage.FixNoStretch, EW.cgr(7777) * Stage.FixNoStretch);
 		}
 
 		protected Vector2 GetSecondaryResourcePosition()
 		{
-			return ((L)this.leftHudPanel).B + new Vector2(EW.cgr(7781) * Stage.FixNoStretch, EW.cgr(7785) * Stage.FixNoStretch);
+			return ((L)this.leftHudPanel).Position + new Vector2(EW.cgr(7781) * Stage.FixNoStretch, EW.cgr(7785) * Stage.FixNoStretch);
 		}
 
 		/// <summary>
@@ -1516,8 +1516,8 @@ namespace A
 			this.firstWarriorIndicator.Position = new Vector2(Stage.ScreenWidth - EW.cgr(7789) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7793) * Stage.FixNoStretch);
 			this.secondWarriorIndicator.Position = new Vector2(Stage.ScreenWidth - EW.cgr(7797) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7801) * Stage.FixNoStretch);
 			this.thirdWarriorIndicator.Position = new Vector2(Stage.ScreenWidth - EW.cgr(7805) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7809) * Stage.FixNoStretch);
-			((L)this.spawnButtonSprite).B = new Vector2(Stage.ScreenWidth - EW.cgr(7813) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7817) * Stage.FixNoStretch);
-			this.spawnButton.cih(((L)this.spawnButtonSprite).B);
+			((L)this.spawnButtonSprite).Position = new Vector2(Stage.ScreenWidth - EW.cgr(7813) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7817) * Stage.FixNoStretch);
+			this.spawnButton.cih(((L)this.spawnButtonSprite).Position);
 			Vector2 buttonPosition = this.GetLeftPanelPosition() + new Vector2(EW.cgr(7821) * Stage.FixNoStretch, EW.cgr(7825) * Stage.FixNoStretch);
 			if (this.pauseButton != null)
 			{
@@ -1526,7 +1526,7 @@ namespace A
 			}
 			else
 			{
-				((L)this.pauseButtonSprite).B = buttonPosition;
+				((L)this.pauseButtonSprite).Position = buttonPosition;
 			}
 			// Uses the same slide offset as the right panel so the bar stays attached to it.
 			this.resourceBar.A(new Vector2(Stage.ScreenWidth - EW.cgr(7829) * Stage.FixNoStretch + this.GetRightPanelSlideOffset(), EW.cgr(7833) * Stage.FixNoStretch));
@@ -1557,14 +1557,14 @@ namespace A
 		/// </summary>
 		protected void SetSpawnButtonActive(bool active)
 		{
-			(((L)this.spawnButtonSprite).B as LB).B = ((L)this.spawnButtonSprite).B.x;
-			(((L)this.spawnButtonSprite).B as LB).C = ((L)this.spawnButtonSprite).B.y;
+			(((L)this.spawnButtonSprite).Batch as LB).B = ((L)this.spawnButtonSprite).Position.x;
+			(((L)this.spawnButtonSprite).Batch as LB).C = ((L)this.spawnButtonSprite).Position.y;
 			int textureIndex = EW.A(7853);
 			if (active)
 			{
 				if (!this.spawnButton.A)
 				{
-					this.spawnButton.A = (EW.A(7857) != 0);
+					this.spawnButton.set_A((EW.A(7857) != 0));
 				}
 				if ((int)this.battle.Game.SharedState.Side == EW.A(7861))
 				{
@@ -1579,7 +1579,7 @@ namespace A
 			{
 				if (this.spawnButton.A)
 				{
-					this.spawnButton.A = (EW.A(7881) != 0);
+					this.spawnButton.set_A((EW.A(7881) != 0));
 				}
 				if ((int)this.battle.Game.SharedState.Side == EW.A(7885))
 				{
@@ -1590,7 +1590,7 @@ namespace A
 					textureIndex = !this.battle.SpawnChaosWarriors ? EW.A(7901) : EW.A(7897);
 				}
 			}
-			this.spawnButtonSprite.B = this.battle.m_texAllGUIPics[textureIndex];
+			this.spawnButtonSprite.set_B(this.battle.m_texAllGUIPics[textureIndex]);
 		}
 	}
 }

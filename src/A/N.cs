@@ -57,26 +57,46 @@ namespace A
             }
         }
 
+        public void set_A(Battle value)
+        {
+            this.battle = value;
+        }
+
+        public void set_A(AC value)
+        {
+            this.gui = value;
+        }
+
+        public void set_A(ArrayList value)
+        {
+            this.finished = value;
+        }
+
+        public void set_A(int value)
+        {
+            this.layer = value;
+        }
+
         public void A(Vector3 position, string message)
         {
-            this.timer.A = EW.cgr(1196);
+            this.timer.set_A(EW.cgr(1196));
             this.startPos = position;
             this.endPos = position + new Vector3(EW.cgr(1200), EW.cgr(1204), TS.SS.QS.OS.B);
             this.scale = EW.cgr(1208);
             this.text = this.gui.A.A();
-            this.text.B = this.battle.FontSmall;
-            this.text.B = this.battle.m_texFontSmall;
-            this.text.B = message;
+            this.text.set_B(this.battle.FontSmall);
+            this.text.set_B(this.battle.m_texFontSmall);
+            this.text.set_B(message);
             this.text.G();
-            this.text.C = this.layer;
-            this.text.B = ((int)this.battle.Game.SharedState.Side != EW.A(1212)) ? TS.SS.QS.ER.L : TS.SS.QS.ER.K;
+            this.text.set_C(this.layer);
+            this.text.set_B(((int)this.battle.Game.SharedState.Side != EW.A(1212)) ? TS.SS.QS.ER.L : TS.SS.QS.ER.K);
             this.icon = null;
             this.UpdatePosition();
         }
 
         public void A(Vector3 position, int amount)
         {
-            this.timer.A = EW.cgr(1216);
+            this.timer.set_A(EW.cgr(1216));
             this.startPos = position;
             this.endPos = position + new Vector3(EW.cgr(1220), EW.cgr(1224), TS.SS.QS.OS.B);
             string text = amount.ToString();
@@ -96,13 +116,13 @@ namespace A
             }
             this.scale = EW.cgr(1232);
             this.text = this.gui.A.A();
-            this.text.B = this.battle.FontResources;
-            this.text.B = this.battle.m_texFontResources;
-            this.text.B = text;
+            this.text.set_B(this.battle.FontResources);
+            this.text.set_B(this.battle.m_texFontResources);
+            this.text.set_B(text);
             this.text.G();
-            this.text.D = EW.cgr(1236);
-            this.text.C = this.layer;
-            this.text.B = TS.SS.QS.ER.J;
+            this.text.set_D(EW.cgr(1236));
+            this.text.set_C(this.layer);
+            this.text.set_B(TS.SS.QS.ER.J);
             this.icon = null;
             this.UpdatePosition();
         }
@@ -112,27 +132,27 @@ namespace A
             // Runs the plain amount setup first, which takes the text element from the pool. The
             // lines below then overwrite its colour, scale and string, and add an icon.
             this.A(position, amount);
-            this.text.B = ((int)this.battle.Game.SharedState.Side != EW.A(1240)) ? TS.SS.QS.ER.F : TS.SS.QS.ER.B;
-            this.text.D = EW.cgr(1244);
+            this.text.set_B(((int)this.battle.Game.SharedState.Side != EW.A(1240)) ? TS.SS.QS.ER.F : TS.SS.QS.ER.B);
+            this.text.set_D(EW.cgr(1244));
             // Only positive amounts get the prefix. Zero has no prefix, and negatives already
             // carry a minus sign from ToString.
             string sign = (amount > EW.A(1248)) ? DW.A(5616) : string.Empty;
-            this.text.B = sign + amount.ToString();
+            this.text.set_B(sign + amount.ToString());
             this.icon = this.gui.A.A();
-            this.icon.B = this.battle.m_texAllResources[(int)resource];
+            this.icon.set_B(this.battle.m_texAllResources[(int)resource]);
             this.icon.D();
-            this.icon.C = this.layer;
-            this.icon.D = EW.cgr(1252);
+            this.icon.set_C(this.layer);
+            this.icon.set_D(EW.cgr(1252));
             EBattleResource ebattleResource = resource;
             // Only two resource values, counted from the base offset, change the colour. Every
             // other resource keeps the colour set above.
             switch ((int)ebattleResource - EW.A(1256))
             {
                 case 0:
-                    this.text.B = TS.SS.QS.ER.J;
+                    this.text.set_B(TS.SS.QS.ER.J);
                     break;
                 case 2:
-                    this.text.B = TS.SS.QS.ER.H;
+                    this.text.set_B(TS.SS.QS.ER.H);
                     break;
             }
             this.UpdatePosition();
@@ -152,7 +172,7 @@ namespace A
                     this.gui.A.A(this.icon);
                     this.icon = null;
                 }
-                this.timer.A = EW.cgr(1260);
+                this.timer.set_A(EW.cgr(1260));
             }
         }
 
@@ -160,7 +180,7 @@ namespace A
         {
             // Mixes the timer with its square by a fixed weight, so the rise does not move at
             // constant speed.
-            float t = Mathf.Lerp(this.timer.A, this.timer.A * this.timer.A, EW.cgr(1264));
+            float t = Mathf.Lerp(this.timer.get_A(), this.timer.get_A() * this.timer.get_A(), EW.cgr(1264));
             Vector3 worldPos = Vector3.Lerp(this.startPos, this.endPos, t);
             Vector3? screenPos = this.gui.A.B(worldPos);
             // With no screen position, the elements are hidden through the same field the fade
@@ -173,20 +193,20 @@ namespace A
                     // With an icon, the text is pushed one way and the icon placed on the other
                     // side. Both offsets come from the elements' widths times their scale, so the
                     // pair sits around the anchor.
-                    this.text.B = new Vector2(pos.x + this.icon.B * this.icon.D / EW.cgr(1268), pos.y);
-                    this.icon.B = new Vector2(pos.x - this.text.B * this.text.D / EW.cgr(1272) - this.icon.B * this.icon.D / EW.cgr(1276), pos.y);
+                    this.text.set_B(new Vector2(pos.x + this.icon.Width * this.icon.get_D() / EW.cgr(1268), pos.y));
+                    this.icon.set_B(new Vector2(pos.x - this.text.Width * this.text.get_D() / EW.cgr(1272) - this.icon.Width * this.icon.get_D() / EW.cgr(1276), pos.y));
                 }
                 else
                 {
-                    this.text.B = (Vector2)pos;
+                    this.text.set_B((Vector2)pos);
                 }
             }
             else
             {
-                this.text.F = EW.cgr(1280);
+                this.text.set_F(EW.cgr(1280));
                 if (this.icon != null)
                 {
-                    this.icon.F = EW.cgr(1284);
+                    this.icon.set_F(EW.cgr(1284));
                 }
             }
         }
@@ -202,21 +222,21 @@ namespace A
             this.timer.C(deltaTime, TS.SS.QS.OS.C);
             // Fades in while timer.B is below D, then holds at a fixed level. The result is
             // multiplied by the caller's global alpha.
-            float num = ((this.timer.B >= TS.SS.QS.OS.D) ? EW.cgr(1288) : (this.timer.B / TS.SS.QS.OS.D)) * alpha;
+            float num = ((this.timer.get_B() >= TS.SS.QS.OS.D) ? EW.cgr(1288) : (this.timer.get_B() / TS.SS.QS.OS.D)) * alpha;
             float num2 = EW.cgr(1292);
             // The size bounce only runs while the timer is below E, and the base factor applies
             // after that. The factor is squared below, which sharpens the bounce.
-            if (this.timer.A < TS.SS.QS.OS.E)
+            if (this.timer.get_A() < TS.SS.QS.OS.E)
             {
-                US us = new US(this.timer.A / TS.SS.QS.OS.E);
-                num2 = us.A + us.B * Mathf.Sin((EW.cgr(1296) - us.B * us.B) * EW.cgr(1300) * EW.cgr(1304));
+                US us = new US(this.timer.get_A() / TS.SS.QS.OS.E);
+                num2 = us.get_A() + us.get_B() * Mathf.Sin((EW.cgr(1296) - us.get_B() * us.get_B()) * EW.cgr(1300) * EW.cgr(1304));
             }
-            this.text.F = num;
-            this.text.D = num2 * num2 * this.scale;
+            this.text.set_F(num);
+            this.text.set_D(num2 * num2 * this.scale);
             if (this.icon != null)
             {
-                this.icon.F = num;
-                this.icon.D = num2 * num2 * EW.cgr(1308);
+                this.icon.set_F(num);
+                this.icon.set_D(num2 * num2 * EW.cgr(1308));
             }
             this.UpdatePosition();
             // Queued rather than removed directly, because the owner is enumerating its active

@@ -181,8 +181,8 @@ namespace A
 
             if (battle.Tutorial != null)
             {
-                battle.Tutorial.A.B = true;
-                battle.Tutorial.A = true;
+                battle.Tutorial.Story.ShowPortrait = true;
+                battle.Tutorial.ArrowsSpinning = true;
             }
 
             if (this.showPortrait == true)
@@ -359,9 +359,9 @@ namespace A
                     {
                         battle.StoryManager.F();
 
-                        if (battle.Tutorial != null && battle.Tutorial.A.A != string.Empty)
+                        if (battle.Tutorial != null && battle.Tutorial.Story.Text != string.Empty)
                         {
-                            battle.Tutorial.A.A = "NAME";
+                            battle.Tutorial.Story.Text = "NAME";
                         }
 
                         this.FadeOut();
@@ -418,7 +418,7 @@ namespace A
                 // Clears the tutorial flag that Show set, once the portrait timer passes 0.9.
                 if (portraitTimer.A >= 0.9f && battle.Tutorial != null)
                 {
-                    battle.Tutorial.A = false;
+                    battle.Tutorial.ArrowsSpinning = false;
                 }
             }
         }

@@ -54,6 +54,14 @@ namespace A
         /// <summary>
         /// Compares the fade goal with a looked-up threshold only while a fade is active.
         /// </summary>
+        /// <summary>
+        /// True once both levels have reached their end: the fade is done.
+        /// </summary>
+        public bool A()
+        {
+            return this.currentLevel.B() && this.nextLevel.B();
+        }
+
         public bool C()
         {
             return this.IsActive() ? this.currentGoal > EW.cgr(20693) : EW.A(20697) != 0;

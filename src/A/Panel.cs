@@ -33,28 +33,28 @@ namespace A {
             this.hideSpeed = TS.SS.VL.OL.C;
             this.controls = new FF(stage.Game.Stylus, stage.Game.SoundPlayer);
             this.controls.add_A(new EventHandler(this.OnControlsEvent));
-            this.controls.B = EW.A(13465) != 0;
+            this.controls.set_B(EW.A(13465) != 0);
             stage.add_E(new EventHandler(this.controls.A));
             this.background = stage.Game.World.A.A();
-            this.background.B = backgroundTexture;
-            this.background.B = width;
-            this.background.C = height;
-            this.background.C = layer + EW.A(13469);
+            this.background.set_B(backgroundTexture);
+            this.background.set_B(width);
+            this.background.set_C(height);
+            this.background.set_C(layer + EW.A(13469));
             if (titleBarTexture != null) {
                 this.titleBar = stage.Game.World.A.A();
-                this.titleBar.B = titleBarTexture;
+                this.titleBar.set_B(titleBarTexture);
                 this.titleBar.D();
                 TB bar = this.titleBar;
                 // The bar's C is scaled by one of two factors, picked by the shared Side value.
-                bar.C *= ((int) stage.Game.SharedState.Side != EW.A(13473)) ? EW.cgr(13481) : EW.cgr(13477);
-                this.titleBar.C = layer;
+                bar.set_C(bar.get_C() * (((int) stage.Game.SharedState.Side != EW.A(13473)) ? EW.cgr(13481) : EW.cgr(13477)));
+                this.titleBar.set_C(layer);
                 this.titleText = stage.Game.World.A.A();
-                this.titleText.B = titleFont;
-                this.titleText.B = titleFontTexture;
-                this.titleText.C = layer + EW.A(13485);
-                this.titleText.D = TS.SS.QS.KQ.A;
-                this.titleText.B = ((int) stage.Game.SharedState.Side != EW.A(13489)) ? TS.SS.QS.ER.LB : TS.SS.QS.ER.KB;
-                this.titleText.B = title;
+                this.titleText.set_B(titleFont);
+                this.titleText.set_B(titleFontTexture);
+                this.titleText.set_C(layer + EW.A(13485));
+                this.titleText.set_D(TS.SS.QS.KQ.A);
+                this.titleText.set_B(((int) stage.Game.SharedState.Side != EW.A(13489)) ? TS.SS.QS.ER.LB : TS.SS.QS.ER.KB);
+                this.titleText.set_B(title);
                 // FitTitleBar reads the text's B, so it runs only after the new text is set and
                 // G() is called.
                 this.titleText.G();
@@ -62,10 +62,10 @@ namespace A {
             }
             if (cornerButtonTexture != null) {
                 TB buttonSprite = stage.Game.World.A.A();
-                buttonSprite.B = cornerButtonTexture;
+                buttonSprite.set_B(cornerButtonTexture);
                 buttonSprite.D();
-                buttonSprite.C = layer + EW.A(13493);
-                buttonSprite.F = EW.cgr(13497);
+                buttonSprite.set_C(layer + EW.A(13493));
+                buttonSprite.set_F(EW.cgr(13497));
                 this.cornerButton = XD.A(buttonSprite);
                 this.controls.A(this.cornerButton);
             }
@@ -124,7 +124,7 @@ namespace A {
             }
             set {
                 this.isActive = value;
-                this.controls.B = value;
+                this.controls.set_B(value);
             }
         }
 
@@ -153,11 +153,11 @@ namespace A {
         /// </summary>
         public Vector2 Position {
             get {
-                return this.background.B;
+                return this.background.Position;
             }
             protected set {
-                if (this.background.B != value) {
-                    this.background.B = value;
+                if (this.background.Position != value) {
+                    this.background.set_B(value);
                     this.UpdateLayout();
                 }
             }
@@ -165,33 +165,33 @@ namespace A {
 
         public float Scale {
             get {
-                return this.background.D;
+                return this.background.get_D();
             }
             set {
-                if (this.background.D != value) {
-                    this.background.D = value;
+                if (this.background.get_D() != value) {
+                    this.background.set_D(value);
                     this.UpdateLayout();
                 }
             }
         }
 
         protected void UpdateLayout() {
-            Vector2 vector = this.background.B;
-            float num = this.background.D;
+            Vector2 vector = this.background.Position;
+            float num = this.background.get_D();
             if (this.titleBar != null) {
                 // The title bar is placed first, because the title text copies its position on the
                 // next lines.
-                this.titleBar.B = new Vector2(vector.x, vector.y - (this.background.C + this.titleBar.C * EW.cgr(13425)) * num * EW.cgr(13429));
-                this.titleBar.D = num;
-                this.titleText.B = this.titleBar.B;
-                this.titleText.D = TS.SS.QS.KQ.A * num;
+                this.titleBar.set_B(new Vector2(vector.x, vector.y - (this.background.get_C() + this.titleBar.get_C() * EW.cgr(13425)) * num * EW.cgr(13429)));
+                this.titleBar.set_D(num);
+                this.titleText.set_B(this.titleBar.Position);
+                this.titleText.set_D(TS.SS.QS.KQ.A * num);
             }
             if (this.cornerButton != null) {
                 Vector2 buttonPosition;
                 // Only the x offset is multiplied by the panel scale as a whole. In y, the
                 // button-size term is added after scaling.
-                buttonPosition.x = vector.x + (this.background.B + this.cornerButton.A.B * this.cornerButtonOffset.x) * num * EW.cgr(13433);
-                buttonPosition.y = vector.y - this.background.C * num * EW.cgr(13437) + this.cornerButton.A.C * this.cornerButtonOffset.y;
+                buttonPosition.x = vector.x + (this.background.Width + this.cornerButton.get_A().Width * this.cornerButtonOffset.x) * num * EW.cgr(13433);
+                buttonPosition.y = vector.y - this.background.get_C() * num * EW.cgr(13437) + this.cornerButton.get_A().get_C() * this.cornerButtonOffset.y;
                 this.cornerButton.cih(buttonPosition);
                 this.cornerButton.C();
             }
@@ -253,7 +253,7 @@ namespace A {
         /// transition point.
         /// </summary>
         protected Vector2 GetAnimatedPosition() {
-            float t = EW.cgr(13441) - Mathf.Pow(this.tween.B, EW.cgr(13445));
+            float t = EW.cgr(13441) - Mathf.Pow(this.tween.get_B(), EW.cgr(13445));
             return Vector2.Lerp(this.GetTransitionPosition(), this.ShownPosition, t);
         }
 
@@ -263,10 +263,10 @@ namespace A {
         /// </summary>
         public string Title {
             get {
-                return this.titleText.B;
+                return this.titleText.get_B();
             }
             set {
-                this.titleText.B = value;
+                this.titleText.set_B(value);
                 this.titleText.G();
                 this.FitTitleBar();
             }
@@ -295,8 +295,8 @@ namespace A {
         /// width plus padding scaled by the bar's C.
         /// </summary>
         protected void FitTitleBar() {
-            float num = this.background.B * EW.cgr(13449);
-            this.titleBar.B = Mathf.Max(num, this.titleText.B + this.titleBar.C * EW.cgr(13453));
+            float num = this.background.Width * EW.cgr(13449);
+            this.titleBar.set_B(Mathf.Max(num, this.titleText.Width + this.titleBar.get_C() * EW.cgr(13453)));
         }
 
         protected void OnControlsEvent(object sender, EventArgs e) {

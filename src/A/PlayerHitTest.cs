@@ -26,7 +26,7 @@ namespace A {
 		}
 				
 		public float Radius {
-			get { return player.get_B(); }
+			get { return player.Radius; }
 		}
 	}
 }

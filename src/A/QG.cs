@@ -210,6 +210,34 @@ namespace A
             this.PlayOverlay();
         }
 
+        /// <summary>
+        /// Whether the gameplay music plays: clearing it pauses the music for the overlay (E),
+        /// setting it resumes (C).
+        /// </summary>
+        public bool Enabled
+        {
+            get { return !this.activePaused && !this.fadingPaused; }
+            set
+            {
+                if (value)
+                {
+                    this.C();
+                }
+                else
+                {
+                    this.E();
+                }
+            }
+        }
+
+        /// <summary>
+        /// After the game was in the background the battle's music pauses, as on a pause (E).
+        /// </summary>
+        public void HandlePause()
+        {
+            this.E();
+        }
+
         protected void Prepare(HG state)
         {
         }

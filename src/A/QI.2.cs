@@ -8,9 +8,9 @@ namespace A
 	/// object's OI keeps its cell (A) and its neighbours in the chain (bdn before it, B after it).
 	/// </summary>
 	public sealed partial class QI<T0>
-		where T0 : Z
+		where T0 : SceneObject
 	{
-		private Dictionary<Z, QI<T0>.OI> records = new Dictionary<Z, QI<T0>.OI>();
+		private Dictionary<SceneObject, QI<T0>.OI> records = new Dictionary<SceneObject, QI<T0>.OI>();
 
 		/// <summary>
 		/// Files an object in the cell of its position.
@@ -46,7 +46,7 @@ namespace A
 			}
 		}
 
-		private void Link(Z item, QI<T0>.OI record, int cell)
+		private void Link(SceneObject item, QI<T0>.OI record, int cell)
 		{
 			record.A = cell;
 			record.bdn = null;
@@ -58,7 +58,7 @@ namespace A
 			this.bdm[cell] = item;
 		}
 
-		private void Unlink(QI<T0>.OI record, Z item)
+		private void Unlink(QI<T0>.OI record, SceneObject item)
 		{
 			if (record.bdn != null)
 			{

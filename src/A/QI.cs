@@ -12,7 +12,7 @@ namespace A
 	/// 	Spatial partitioning of game objects.
 	/// </summary>
 	public sealed partial class QI<T0>
-		where T0 : Z
+		where T0 : SceneObject
 		{
 			protected float bde;
 			protected float bdf;
@@ -24,7 +24,7 @@ namespace A
 			protected int bdj;
 			protected int bdk;
 			protected int bdl;
-			protected Z[] bdm;
+			protected SceneObject[] bdm;
 
 			/// <summary>
 			/// Each bound is divided by the cell size and rounded to a whole cell index. For
@@ -46,7 +46,7 @@ namespace A
 				// bdm holds one entry per cell. Its length is the row width bdl times the number
 				// of rows between bdj and bdk.
 				int cellCount = this.bdl * (this.bdk - this.bdj + EW.A(37313));
-				this.bdm = new Z[cellCount];
+				this.bdm = new SceneObject[cellCount];
 			}
 
 			/// <param name="position">coordinates in game space</param>
@@ -68,8 +68,8 @@ namespace A
 			public sealed class OI
 			{
 				public int A;
-				public Z bdn;
-				public Z B;
+				public SceneObject bdn;
+				public SceneObject B;
 				public OI()
 				{
 				}
@@ -86,7 +86,7 @@ namespace A
 				internal int F;
 				internal System.Collections.Generic.LinkedList<T0> cen;
 				internal int G;
-				internal Z ceo;
+				internal SceneObject ceo;
 				internal int H;
 				internal T0 cep;
 				internal UnityEngine.Vector3 ceq;

@@ -38,9 +38,33 @@ namespace A
 		/// <summary>
 		/// The help area under the point, or null.
 		/// </summary>
-		public ShopHint.HintArea A(Vector2 point)
+		public R.P A(Vector2 point)
 		{
-			return this.hint.FindArea(point);
+			ShopHint.HintArea area = this.hint.FindArea(point);
+			return area != null ? new R.P(area) : null;
+		}
+
+		/// <summary>
+		/// A screen area with help (ShopHint.HintArea): where it lies and which help it shows.
+		/// </summary>
+		public sealed class P
+		{
+			protected ShopHint.HintArea area;
+
+			public P(ShopHint.HintArea area)
+			{
+				this.area = area;
+			}
+
+			public Rect Area
+			{
+				get { return this.area.Area; }
+			}
+
+			public DU Ware
+			{
+				get { return this.area.Ware; }
+			}
 		}
 
 		public sealed class Q

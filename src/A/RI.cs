@@ -188,6 +188,17 @@ namespace A
 			}
 		}
 
+		/// <summary>
+		/// 	The action button, under the name the map calls it by.
+		/// </summary>
+		public WD C
+		{
+			get
+			{
+				return button;
+			}
+		}
+
 		protected void OnButtonEvent(object sender, EventArgs e)
 		{
 			buttons.A();

@@ -40,47 +40,47 @@ namespace A {
 		/// </summary>
 		protected List<QC> FindTargets(TargetFilter filter, List<XT> categories, TargetScorer[] scorers, float[] factors, ref float total) {
 			List<QC> targets = new List<QC>();
-			GC world = mu.Game.World.get_A();
+			AC.Parts world = mu.Game.World.get_A();
 			
 			foreach (var building in world.A(side)) {
-				if (building.get_B().get_C() != ELevelObj.Building)
+				if (building.get_B().State != (XT)ELevelObj.Building)
 					continue;
 				switch (filter) {
 				case TargetFilter.Barracks:
-					if (building.get_B() != ELevelObj.Barracks
-						&& building.get_B() != ELevelObj.ArcherBarracks
-						&& building.get_B() != ELevelObj.KnightBarracks)
+					if (building.ObjectType != ELevelObj.Barracks
+						&& building.ObjectType != ELevelObj.ArcherBarracks
+						&& building.ObjectType != ELevelObj.KnightBarracks)
 						continue;
 					break;
 				case TargetFilter.Defences:
-					if (building.get_B() != ELevelObj.Barricade
-						&& building.get_B() != ELevelObj.Watchtower)
+					if (building.ObjectType != ELevelObj.Barricade
+						&& building.ObjectType != ELevelObj.Watchtower)
 						continue;
 					break;
 				case TargetFilter.Resource:
-					if (AH.cjz(building.get_B()) != ELevelObj.MiscRes)
+					if (AH.cjz(building.ObjectType) != ELevelObj.MiscRes)
 						continue;
 					break;
 				case TargetFilter.Bastion:
-					if (building.get_B() != ELevelObj.Bastion)
+					if (building.ObjectType != ELevelObj.Bastion)
 						continue;
 					break;
 				case TargetFilter.Camps:
-					if (building.get_B() != ELevelObj.FighterCamp
-						&& building.get_B() != ELevelObj.ViperCamp)
+					if (building.ObjectType != ELevelObj.FighterCamp
+						&& building.ObjectType != ELevelObj.ViperCamp)
 						continue;
 					break;
 				case TargetFilter.Workshops:
-					if (building.get_B() != ELevelObj.Foundry
-						&& building.get_B() != ELevelObj.Workshop)
+					if (building.ObjectType != ELevelObj.Foundry
+						&& building.ObjectType != ELevelObj.Workshop)
 						continue;
 					break;
 				case TargetFilter.Forges:
-					if (AH.cjz(building.get_B()) != ELevelObj.Forge)
+					if (AH.cjz(building.ObjectType) != ELevelObj.Forge)
 						continue;
 					break;
 				}
-				if (!categories.Contains(building.get_B().get_C()))
+				if (!categories.Contains(building.get_B().State))
 					continue;
 				
 				float score = 0f;
@@ -111,7 +111,7 @@ namespace A {
 		protected float ScoreOccupied(W building) {
 			float ratio = building.get_C() / building.get_D();
 			float condition = Mathf.InverseLerp(0f, 0.5f, ratio);
-			int occupants = ((Z)building).get_B();
+			int occupants = building.Counter;
 			float occupancy = Mathf.Clamp01(occupants / 16f);
 			float score = condition * occupancy;
 			score *= score;
@@ -124,7 +124,7 @@ namespace A {
 		protected float ScoreOccupiedSturdy(W building) {
 			float ratio = building.get_C() / building.get_D();
 			float condition = Mathf.InverseLerp(0.1f, 1.2f, ratio);
-			int occupants = ((Z)building).get_B();
+			int occupants = building.Counter;
 			float occupancy = Mathf.Clamp01(occupants / 16f);
 			float score = condition * occupancy;
 			score *= score;
@@ -143,7 +143,7 @@ namespace A {
 		protected float ScoreOccupiedSound(W building) {
 			float ratio = building.get_C() / building.get_D();
 			float condition = Mathf.InverseLerp(0.1f, 0.8f, ratio);
-			int occupants = ((Z)building).get_B();
+			int occupants = building.Counter;
 			float occupancy = Mathf.Clamp01(occupants / 16f);
 			float score = condition * occupancy;
 			score *= score;
@@ -155,8 +155,8 @@ namespace A {
 		/// </summary>
 		protected float ScoreDefence(W building) {
 			float score = 0f;
-			if (building.get_B() == ELevelObj.Barricade || building.get_B() == ELevelObj.Watchtower) {
-				if (((Z)building).get_B() > 0) {
+			if (building.ObjectType == ELevelObj.Barricade || building.ObjectType == ELevelObj.Watchtower) {
+				if (building.Counter > 0) {
 					float ratio = building.get_C() / building.get_D();
 					float condition = Mathf.InverseLerp(0f, 0.1f, ratio);
 					score = condition * condition * condition;
@@ -170,7 +170,7 @@ namespace A {
 		/// </summary>
 		protected float ScoreGarrison(W building) {
 			float score = 0f;
-			if (building.get_B() == ELevelObj.Barracks || building.get_B() == ELevelObj.Bastion) {
+			if (building.ObjectType == ELevelObj.Barracks || building.ObjectType == ELevelObj.Bastion) {
 				float ratio = building.get_C() / building.get_D();
 				float condition = Mathf.InverseLerp(0.1f, 0.5f, ratio);
 				score = condition * condition * condition;
@@ -198,7 +198,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Resource;
 					List<XT> categories = new List<XT>() {
-						ELevelObj.Castle
+						(XT)ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						ScoreOccupiedSound,
@@ -215,7 +215,7 @@ namespace A {
 				if (!mu.coq(ESide.Order)) {
 					TargetFilter filter = TargetFilter.Resource;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Castle
+						(XT)ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreIntegrity,
@@ -229,7 +229,7 @@ namespace A {
 				} else {
 					TargetFilter filter = TargetFilter.Workshops;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Castle
+						(XT)ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreIntegrity,
@@ -246,7 +246,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Camps;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Castle
+						(XT)ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreOccupied,
@@ -261,7 +261,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Barracks;
 					List<XT> categories = new List<XT> {
-						ELevelObj.CarpenterShop
+						(XT)ELevelObj.CarpenterShop
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreOccupied,
@@ -273,8 +273,8 @@ namespace A {
 				} else {
 					TargetFilter filter = TargetFilter.Defences;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Bastion,
-						ELevelObj.Workshop,
+						(XT)ELevelObj.Bastion,
+						(XT)ELevelObj.Workshop,
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreIntact,
@@ -289,7 +289,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Resource;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Castle
+						(XT)ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreOccupiedSturdy,
@@ -306,7 +306,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Barracks;
 					List<XT> categories = new List<XT> {
-						ELevelObj.CarpenterShop
+						(XT)ELevelObj.CarpenterShop
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreOccupied,
@@ -318,8 +318,8 @@ namespace A {
 				} else {
 					TargetFilter filter = TargetFilter.Defences;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Bastion,
-						ELevelObj.Workshop,
+						(XT)ELevelObj.Bastion,
+						(XT)ELevelObj.Workshop,
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreIntact,
@@ -334,7 +334,7 @@ namespace A {
 				if (!opponentFlag) {
 					TargetFilter filter = TargetFilter.Resource;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Castle
+						(XT)ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreIntegrity,
@@ -348,7 +348,7 @@ namespace A {
 				} else {
 					TargetFilter filter = TargetFilter.Forges;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Castle
+						(XT)ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						ScoreGarrison,
@@ -363,7 +363,7 @@ namespace A {
 				if (opponentFlag) {
 					TargetFilter filter = TargetFilter.Camps;
 					List<XT> categories = new List<XT> {
-						ELevelObj.Castle
+						(XT)ELevelObj.Castle
 					};
 					TargetScorer[] scorers = new TargetScorer[] {
 						this.ScoreOccupied,

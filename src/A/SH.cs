@@ -208,8 +208,8 @@ namespace A
 					break;
 				}
 				((L) this.missionIcons[i]).set_B(b + new Vector2(EW.cgr(34149) * Stage.FixNoStretch, (offsetY - EW.cgr(34153) + spacing) * Stage.FixNoStretch));
-				((L) this.missionBackgrounds[i]).set_B(((L) this.missionIcons[i]).get_B() + new Vector2(((L) this.missionBackgrounds[i]).get_B() / EW.cgr(34157) * this.missionBackgrounds[i].get_D(), EW.cgr(34161)));
-				((L) this.missionLabels[i]).set_B(b + new Vector2(EW.cgr(34165) * Stage.FixNoStretch + ((L) this.missionLabels[i]).get_B() / EW.cgr(34169) * this.missionLabels[i].get_D(), (offsetY - EW.cgr(34173) + spacing) * Stage.FixNoStretch));
+				((L) this.missionBackgrounds[i]).set_B(((L) this.missionIcons[i]).get_B() + new Vector2(this.missionBackgrounds[i].Width / EW.cgr(34157) * this.missionBackgrounds[i].get_D(), EW.cgr(34161)));
+				((L) this.missionLabels[i]).set_B(b + new Vector2(EW.cgr(34165) * Stage.FixNoStretch + this.missionLabels[i].Width / EW.cgr(34169) * this.missionLabels[i].get_D(), (offsetY - EW.cgr(34173) + spacing) * Stage.FixNoStretch));
 			}
 			for (int i = EW.A(34181); i < DS.bqo; i += EW.A(34213))
 			{

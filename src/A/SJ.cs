@@ -138,11 +138,11 @@ namespace A {
             FastTexture texture = whiteTexture;
             TB sprite;
             if ((sprite = element as TB) != null) {
-                texture = sprite.B;
+                texture = sprite.Texture;
             }
             VB label;
             if ((label = element as VB) != null) {
-                texture = label.B;
+                texture = label.FontTexture;
             }
             BT shaderType = texture.Shader;
             // Only the one shader type compared here gets the alternate material. A zero shader
@@ -167,38 +167,38 @@ namespace A {
             foreach (L element in container.A()) {
                 // A layer change ends the current batch before the material is switched. Otherwise
                 // quads already queued would be drawn with the new texture.
-                if (currentLayer != element.B) {
+                if (currentLayer != element.Layer) {
                     Flush();
                     SelectMaterial(element);
-                    currentLayer = element.B;
+                    currentLayer = element.Layer;
                 }
                 TB sprite;
                 if ((sprite = element as TB) != null) {
                     Quad quad = NextQuad();
-                    Matrix4x4 matrix = sprite.B();
-                    float halfWidth = sprite.B * EW.cgr(44665);
-                    float halfHeight = sprite.C * EW.cgr(44669);
+                    Matrix4x4 matrix = ((L)sprite).B();
+                    float halfWidth = sprite.Width * EW.cgr(44665);
+                    float halfHeight = sprite.Height * EW.cgr(44669);
                     quad.BottomLeft = matrix.MultiplyPoint(new Vector3(-halfWidth, -halfHeight, EW.cgr(44673)));
                     quad.BottomRight = matrix.MultiplyPoint(new Vector3(halfWidth, -halfHeight, EW.cgr(44677)));
                     quad.TopLeft = matrix.MultiplyPoint(new Vector3(-halfWidth, halfHeight, EW.cgr(44681)));
                     quad.TopRight = matrix.MultiplyPoint(new Vector3(halfWidth, halfHeight, EW.cgr(44685)));
-                    quad.Tint = sprite.B;
+                    quad.Tint = sprite.Color;
                     quad.U0 = EW.cgr(44689);
                     quad.V0 = EW.cgr(44693);
                     quad.U1 = EW.cgr(44697);
                     quad.V1 = EW.cgr(44701);
-                    CommitQuad(sprite.B, quad);
+                    CommitQuad(sprite.Texture, quad);
                 }
                 else {
                     VB label;
                     if ((label = element as VB) != null) {
-                        FV font = label.B;
-                        FastTexture fontTexture = label.B;
+                        FV font = label.Font;
+                        FastTexture fontTexture = label.FontTexture;
                         float texelWidth = EW.cgr(44705) / fontTexture.Width;
                         float texelHeight = EW.cgr(44709) / fontTexture.Height;
-                        string text = label.B;
-                        float width = label.B;
-                        float height = label.C;
+                        string text = label.Text;
+                        float width = label.Width;
+                        float height = label.Height;
                         float startX = -width * EW.cgr(44713);
                         float startY = -height * EW.cgr(44717);
                         FV.EV metrics = font.A(text, EW.cgr(44721));
@@ -207,7 +207,7 @@ namespace A {
                         float scaleY = height / metrics.B;
                         float penX = startX;
                         float penY = startY;
-                        Matrix4x4 matrix = label.B();
+                        Matrix4x4 matrix = ((L)label).B();
                         for (int i = EW.A(44725); i < text.Length; i += EW.A(44769)) {
                             char ch = text[i];
                             // These three characters are all drawn with one substitute glyph.
@@ -217,8 +217,8 @@ namespace A {
                             // Characters beyond the font's glyph table are skipped and do not
                             // advance the pen. penY never changes, so a label always lays out on a
                             // single line.
-                            if (ch < font.A.Length) {
-                                FV.CV glyph = font.A[ch];
+                            if (ch < font.Chars.Length) {
+                                FV.CV glyph = font.Chars[ch];
                                 float offsetX = glyph.C * scaleX;
                                 float offsetY = glyph.D * scaleY;
                                 float advance = glyph.E * scaleX;
@@ -233,12 +233,12 @@ namespace A {
                                 quad.BottomRight = matrix.MultiplyPoint(new Vector3(penX + offsetX + glyphWidth, -(penY + offsetY), EW.cgr(44757)));
                                 quad.TopLeft = matrix.MultiplyPoint(new Vector3(penX + offsetX, -(penY + offsetY + glyphHeight), EW.cgr(44761)));
                                 quad.TopRight = matrix.MultiplyPoint(new Vector3(penX + offsetX + glyphWidth, -(penY + offsetY + glyphHeight), EW.cgr(44765)));
-                                quad.Tint = label.B;
+                                quad.Tint = label.Color;
                                 quad.U0 = glyph.A * texelWidth;
                                 quad.V0 = glyph.B * texelHeight;
                                 quad.U1 = (glyph.A + glyph.bsq) * texelWidth;
                                 quad.V1 = (glyph.B - glyph.bsr) * texelHeight;
-                                CommitQuad(label.B, quad);
+                                CommitQuad(label.FontTexture, quad);
                                 penX += advance;
                             }
                         }
@@ -247,15 +247,15 @@ namespace A {
                         NB rect;
                         if ((rect = element as NB) != null) {
                             Quad quad = NextQuad();
-                            Matrix4x4 matrix = rect.B();
-                            float halfWidth = rect.B * EW.cgr(44773);
-                            float halfHeight = rect.C * EW.cgr(44777);
+                            Matrix4x4 matrix = ((L)rect).B();
+                            float halfWidth = rect.Width * EW.cgr(44773);
+                            float halfHeight = rect.Height * EW.cgr(44777);
                             quad.BottomLeft = matrix.MultiplyPoint(new Vector3(-halfWidth, -halfHeight, EW.cgr(44781)));
                             quad.BottomRight = matrix.MultiplyPoint(new Vector3(halfWidth, -halfHeight, EW.cgr(44785)));
                             quad.TopLeft = matrix.MultiplyPoint(new Vector3(-halfWidth, halfHeight, EW.cgr(44789)));
                             quad.TopRight = matrix.MultiplyPoint(new Vector3(halfWidth, halfHeight, EW.cgr(44793)));
                             // Alpha comes from rect.F, not from the colour's own alpha.
-                            quad.Tint = new Color(rect.B.r, rect.B.g, rect.B.b, rect.F);
+                            quad.Tint = new Color(rect.Color.r, rect.Color.g, rect.Color.b, rect.Alpha);
                             float insetU = EW.cgr(44797) / whiteTexture.Width;
                             float insetV = EW.cgr(44801) / whiteTexture.Height;
                             // The UVs are inset from each edge of the white texture by insetU and

@@ -324,7 +324,7 @@ namespace A
 	{
 		public TypeThreeItem()
 		{
-			B = 3;
+			Layer = 3;
 		}// TypeThreeItem
 	}// TypeThreeItem
 
@@ -858,7 +858,7 @@ namespace A
 
 		public void Restart(float duration)
 		{
-			primaryTimer.A = 0f;
+			primaryTimer.set_A(0f);
 			primaryDuration = duration;
 			// Rotation scales with duration so the spin rate stays G per unit of time.
 			totalRotation = duration * TS.SS.VP.LP.FP.G;
@@ -868,17 +868,17 @@ namespace A
 		{
 			primaryTimer.C(deltaTime, primaryDuration);
 			secondaryTimer.cnd(deltaTime, secondaryPeriod);
-			float value = Mathf.Lerp(TS.SS.VP.LP.FP.D, TS.SS.VP.LP.FP.E, primaryTimer.A);
-			float value2 = Mathf.Lerp(TS.SS.VP.LP.FP.bpy, TS.SS.VP.LP.FP.C, Mathf.Sin(primaryTimer.A * 4f));
-			float value3 = Mathf.Sin((2f - Mathf.Pow(primaryTimer.B, (float)TS.SS.VP.LP.FP.F)) * 1.5f);
-			float phase = secondaryTimer.A;
+			float value = Mathf.Lerp(TS.SS.VP.LP.FP.D, TS.SS.VP.LP.FP.E, primaryTimer.get_A());
+			float value2 = Mathf.Lerp(TS.SS.VP.LP.FP.bpy, TS.SS.VP.LP.FP.C, Mathf.Sin(primaryTimer.get_A() * 4f));
+			float value3 = Mathf.Sin((2f - Mathf.Pow(primaryTimer.get_B(), (float)TS.SS.VP.LP.FP.F)) * 1.5f);
+			float phase = secondaryTimer.get_A();
 			float value4 = Mathf.Sin(phase * 6.28f);
-			float value5 = (!(secondaryTimer.A >= 0.5f)) ? (secondaryTimer.A + 0.75f) : (secondaryTimer.A - 0.75f);
+			float value5 = (!(secondaryTimer.get_A() >= 0.5f)) ? (secondaryTimer.get_A() + 0.75f) : (secondaryTimer.get_A() - 0.75f);
 			float value6 = Mathf.Sin(value5 * 6.28f);
 			float value7 = Mathf.Clamp01(value2 + value3 * (float)TS.SS.VP.LP.FP.L) * TS.SS.VP.LP.FP.I;
 			innerSize = ((Z)unit).Radius * TS.SS.VP.LP.FP.H * (value + value3 * (float)TS.SS.VP.LP.FP.J);
 			innerAlpha = value7 * Mathf.Lerp(1f, value4, TS.SS.VP.LP.FP.K);
-			innerRotation = primaryTimer.A * totalRotation;
+			innerRotation = primaryTimer.get_A() * totalRotation;
 			outerSize = innerSize;
 			outerAlpha = value7 * Mathf.Lerp(1f, value6, TS.SS.VP.LP.FP.K);
 			// The inner angle rises while the outer falls by the same amount, so the two layers

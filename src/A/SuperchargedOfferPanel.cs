@@ -323,7 +323,7 @@ public class SuperchargedOfferPanel : global::A.AF
     protected void OnShow()
     {
         int index = (int)m_DefenceState.get_C();
-        m_txtTopTitle.set_B(Shop.C(m_texShopItemPics, m_DefenceState.get_C(), m_fShow));
+        m_txtTopTitle.set_B(Shop.buyIcons(m_texShopItemPics, m_DefenceState.get_C(), m_fShow));
         m_txtTopTitle.D();
         if(!m_DefenceState.get_C())
         {
@@ -339,7 +339,7 @@ public class SuperchargedOfferPanel : global::A.AF
             // state's index.
             m_DefenceIndex = index;
             OnPostShow();
-            ItemId = m_ItemInfo.asf;
+            ItemId = m_ItemInfo.Item;
         }
         DisableBuyButton();
     }
@@ -533,6 +533,15 @@ public sealed class OF
 
         m_txtJapaneseName.set_B(V);
     }
+
+    /* the names the hints' callers use */
+    public void set_A(bool goingOut) { GoingOut = goingOut; }
+    public void A() { FlipVertical(); }
+    public void B() { FlipHorizontal(); }
+    public void A(Vector2 offset) { SetOffset(offset); }
+    public void C() { ResetFade(); }
+    public void B(float tm, Vector2 point, float aspect) { AnimateAt(tm, point, aspect); }
+    public void A(float tm) { Animate(tm); }
 }
 
 public sealed class PF : CE
@@ -557,7 +566,7 @@ public sealed class PF : CE
         m_PackBackground.set_B(
             acd.get_B() + new Vector2(EW.cgr(15969), acd.get_C() * acd.get_D() * EW.cgr(15973) 
             + m_PackBackground.get_C() * m_PackBackground.get_D() * EW.cgr(15977)));
-        uk.A(m_PackBackground, acd);
+        labelLinks.A(m_PackBackground, acd);
 
         Color sh = TS.SS.QS.ER.LB;
         Color TextSh = Color.black;
@@ -605,40 +614,40 @@ public sealed class PF : CE
         m_ImageCoins = stage.Game.World.get_A().A();
         m_ImageCoins.set_B(common.m_texCurrency[EW.A(16021)]);
         m_ImageCoins.C();
-        m_ImageCoins.set_C(ue.get_A().get_C() + EW.A(16025));
+        m_ImageCoins.set_C(leftButton.get_A().get_C() + EW.A(16025));
         m_ImageCoins.set_D(EW.cgr(16029));
 
         m_CountCoins = stage.Game.World.get_A().A();
         m_CountCoins.set_B(font);
         m_CountCoins.set_B(fontTexture);
-        m_CountCoins.set_C(ue.get_A().get_C() + EW.A(16033));
+        m_CountCoins.set_C(leftButton.get_A().get_C() + EW.A(16033));
         m_CountCoins.set_D(EW.cgr(16037));
         m_CountCoins.set_B(TS.SS.QS.ER.AB);
 
-        uk.A(m_ImageCoins, ue.get_A());
-        uk.A(m_CountCoins, ue.get_A());
+        labelLinks.A(m_ImageCoins, leftButton.get_A());
+        labelLinks.A(m_CountCoins, leftButton.get_A());
         
         // Second row
         m_ImageGold = stage.Game.World.get_A().A();
         m_ImageGold.set_B(common.m_texCurrency[EW.A(16041)]);
         m_ImageGold.C();
-        m_ImageGold.set_C(ue.get_A().get_C() + EW.A(16045));
+        m_ImageGold.set_C(leftButton.get_A().get_C() + EW.A(16045));
         m_ImageGold.set_D(EW.cgr(16049));
 
         m_ValueGold = stage.Game.World.get_A().A();
         m_ValueGold.set_B(font);
         m_ValueGold.set_B(fontTexture);
-        m_ValueGold.set_C(ue.get_A().get_C() + EW.A(16053));
+        m_ValueGold.set_C(leftButton.get_A().get_C() + EW.A(16053));
         m_ValueGold.set_D(EW.cgr(16057));
         m_ValueGold.set_B(TS.SS.QS.ER.AB);
 
-        uk.A(m_ImageGold, uf.get_A());
-        uk.A(m_ValueGold, uf.get_A()); 
+        labelLinks.A(m_ImageGold, rightButton.get_A());
+        labelLinks.A(m_ValueGold, rightButton.get_A()); 
 
         // set layout size
         ((AF)this).set_C(new Vector2(EW.cgr(16061), EW.cgr(16065)));
         set_E(new Vector2((float)(Stage.ScreenWidth / EW.A(16069)), EW.cgr(16073) * Stage.FixY));
-        set_C(new Vector2(EW.cgr(16077) * Stage.FixNoStretch, EW.cgr(16081) * Stage.FixNoStretch));
+        set_ButtonOffset(new Vector2(EW.cgr(16077) * Stage.FixNoStretch, EW.cgr(16081) * Stage.FixNoStretch));
     }
 
     protected void SetPackValues(int g_value, int gold_value)
@@ -655,17 +664,17 @@ public sealed class PF : CE
 
         // Both rows call the single-argument uk.A before moving and the two-argument uk.A after.
         // Keep that pairing when changing either row.
-        uk.A(m_ImageCoins);
-        uk.A(m_CountCoins);
+        labelLinks.A(m_ImageCoins);
+        labelLinks.A(m_CountCoins);
         
         // Centres icon and number as one group. For example, w1 = 40, w2 = 10 and w3 = 50 give
         // Width 100, an icon offset of -60/k and a number offset of 50/k.
-        m_ImageCoins.set_B(ue.get_A().get_B() + new Vector2((w1 - Width) / EW.cgr(15905),
+        m_ImageCoins.set_B(leftButton.get_A().get_B() + new Vector2((w1 - Width) / EW.cgr(15905),
             EW.cgr(15909) * Stage.FixY));
-        m_CountCoins.set_B(ue.get_A().get_B() + new Vector2((Width - w3) / EW.cgr(15913),
+        m_CountCoins.set_B(leftButton.get_A().get_B() + new Vector2((Width - w3) / EW.cgr(15913),
             EW.cgr(15917) * Stage.FixY));
-        uk.A(m_ImageCoins, ue.get_A());
-        uk.A(m_CountCoins, ue.get_A());
+        labelLinks.A(m_ImageCoins, leftButton.get_A());
+        labelLinks.A(m_CountCoins, leftButton.get_A());
         
         //second row
         m_ValueGold.set_B(gold_value.ToString());
@@ -677,16 +686,16 @@ public sealed class PF : CE
         float w33 = m_ValueGold.get_B() * m_ValueGold.get_D();
         float Width2 = w11 + w22 + w33;
 
-        uk.A(m_ImageGold);
-        uk.A(m_ValueGold);
+        labelLinks.A(m_ImageGold);
+        labelLinks.A(m_ValueGold);
 
 
-        m_ImageGold.set_B(uf.get_A().get_B() + new Vector2((w11 - Width2) / EW.cgr(15925),
+        m_ImageGold.set_B(rightButton.get_A().get_B() + new Vector2((w11 - Width2) / EW.cgr(15925),
             EW.cgr(15929) * Stage.FixY));
-        m_ValueGold.set_B(uf.get_A().get_B() + new Vector2((Width2 - w33) / EW.cgr(15933),
+        m_ValueGold.set_B(rightButton.get_A().get_B() + new Vector2((Width2 - w33) / EW.cgr(15933),
             EW.cgr(15937) * Stage.FixY));
-        uk.A(m_ImageGold, uf.get_A());
-        uk.A(m_ValueGold, uf.get_A());
+        labelLinks.A(m_ImageGold, rightButton.get_A());
+        labelLinks.A(m_ValueGold, rightButton.get_A());
     }
 
     public void Show(int gold)
@@ -696,18 +705,21 @@ public sealed class PF : CE
         SetPackValues(c_value, g_value);
     }
 
+    public void C(int gold) { Show(gold); }
+    public WD D { get { return base.get_D(); } }
+
     public override void A(float tm)
     {
         base.A(tm);
 
-        ui.set_B(get_D());
+        title.set_B(get_D());
         Vector2 s = new Vector2(EW.cgr(15941) * Stage.FixNoStretch, EW.cgr(15945) * Stage.FixNoStretch);
 
-        m_Title.set_B(ue.get_A().get_B() + new Vector2(EW.cgr(15949), EW.cgr(15953) * Stage.FixNoStretch));
+        m_Title.set_B(leftButton.get_A().get_B() + new Vector2(EW.cgr(15949), EW.cgr(15953) * Stage.FixNoStretch));
         // Each dummy holds the same text in black and follows its label at offset s every frame.
         m_TitleDummy.set_B(m_Title.get_B() + s);
 
-        m_Description.set_B(uf.get_A().get_B() + new Vector2(EW.cgr(15957), EW.cgr(15961) * Stage.FixNoStretch));
+        m_Description.set_B(rightButton.get_A().get_B() + new Vector2(EW.cgr(15957), EW.cgr(15961) * Stage.FixNoStretch));
         m_DescriptionDummy.set_B(m_Description.get_B() + s);
     }
 }
@@ -794,17 +806,17 @@ public sealed class QF : WE
         m_itemTitle             = stage.Game.World.get_A().A();
         m_itemTitle.set_B(titleImage);
         m_itemTitle.D();
-		m_itemTitle.set_C(abm.get_A().get_C() + EW.A(16293));
+		m_itemTitle.set_C(buttonWidget.get_A().get_C() + EW.A(16293));
         m_itemTitle.set_D(EW.cgr(16297));
         ability                 = stage.Game.World.get_A().A();
         ability.set_B(font);
         ability.set_B(fontTexture);
-        ability.set_C(abm.get_A().get_C() + EW.A(16301));
+        ability.set_C(buttonWidget.get_A().get_C() + EW.A(16301));
         ability.set_D(EW.cgr(16305));
         ability.set_B(TS.SS.QS.ER.AB);
-        abq.A(m_itemTitle, abm.get_A());
-        abq.A(ability, abm.get_A());
-        abq.A(m_itemImage, acd);
+        aligner.A(m_itemTitle, buttonWidget.get_A());
+        aligner.A(ability, buttonWidget.get_A());
+        aligner.A(m_itemImage, acd);
         set_G(new Vector2((float)(Stage.ScreenWidth / EW.A(16309)), EW.cgr(16313) * Stage.FixY));
     }
 
@@ -820,16 +832,16 @@ public sealed class QF : WE
         float w3 = ability.get_B() * ability.get_D();
         float Width = w1 + w2 + w3;
 
-		abq.A(m_itemTitle);
-		abq.A(ability);
+		aligner.A(m_itemTitle);
+		aligner.A(ability);
 
 		// Same centring as the pack rows. For example, w1 = 40, w2 = 10 and w3 = 50 give Width
 		// 100, a title offset of -60/k and a number offset of 50/k.
-		m_itemTitle.set_B(abm.get_A().get_B() + new Vector2((w1 - Width) / EW.cgr(16089), EW.cgr(16093) * Stage.FixNoStretch));
-        ability.set_B(abm.get_A().get_B() + new Vector2((Width - w3) / EW.cgr(16097), EW.cgr(16101) * Stage.FixNoStretch));
+		m_itemTitle.set_B(buttonWidget.get_A().get_B() + new Vector2((w1 - Width) / EW.cgr(16089), EW.cgr(16093) * Stage.FixNoStretch));
+        ability.set_B(buttonWidget.get_A().get_B() + new Vector2((Width - w3) / EW.cgr(16097), EW.cgr(16101) * Stage.FixNoStretch));
 
-		abq.A(m_itemTitle, abm.get_A());
-		abq.A(ability, abm.get_A());
+		aligner.A(m_itemTitle, buttonWidget.get_A());
+		aligner.A(ability, buttonWidget.get_A());
     }
 
     public void Show(DI H)
@@ -837,17 +849,17 @@ public sealed class QF : WE
         // lvl indexes m_Texts and textsT (eight entries each) and ItemImages. A value outside any
         // of them throws IndexOutOfRangeException.
         int lvl  = H.get_B();
-        get_C().set_A((float)lvl);
+        ButtonWidget.set_A((float)lvl);
 
         set_C(m_Texts[lvl]);
         m_itemImage.set_B(ItemImages[lvl]);
         m_itemImage.D();
 
-        abo.set_A(new Vector2(acd.get_B() - m_itemImage.get_B() * EW.cgr(16105), acd.get_C()));
+        textBox.set_A(new Vector2(acd.get_B() - m_itemImage.get_B() * EW.cgr(16105), acd.get_C()));
         string text = textsT[lvl];
         // Replace swaps every occurrence of the placeholder, not just the first.
         text = text.Replace(DW.A(8524), H.get_A().ToString());
-        abo.A(text);
+        textBox.A(text);
         SetLayoutProps(H.get_D());
     }
 
@@ -857,7 +869,7 @@ public sealed class QF : WE
 
         // Recomputed every frame, so abo tracks get_D() with an offset scaled from the current
         // picture.
-        abo.set_B(get_D() + new Vector2(m_itemImage.get_B() * EW.cgr(16109), EW.cgr(16113)));
+        textBox.set_B(get_D() + new Vector2(m_itemImage.get_B() * EW.cgr(16109), EW.cgr(16113)));
     }
 }
 

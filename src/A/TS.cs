@@ -669,20 +669,20 @@ namespace A
 			public static VB A(AC context, XS strings, FV font, FastTexture texture, ESide side, float value, int order)
 			{
 				VB node = context.A.A();
-				node.B = font;
-				node.B = texture;
-				node.B = strings.A("less");
+				node.set_B(font);
+				node.set_B(texture);
+				node.set_B(strings.A("less"));
 				// The position is computed from ((L)node).B and C as they stand after G() runs, so
 				// G() must stay ahead of it. ER.J or ER.H is chosen by comparing side with a
 				// constant.
 				node.G();
 
-				((L)node).B = new Vector2(Stage.ScreenWidth - ((L)node).B * EW.cgr(45853), Stage.ScreenHeight - ((L)node).C * EW.cgr(45857));
-				((L)node).B = ((int)side != EW.A(45861) ? TS.SS.QS.ER.J : TS.SS.QS.ER.H);
-				node.C = order;
-				node.D = EW.cgr(45865);
-				node.F = value;
-				node.E = EW.cgr(45869);
+				((L)node).set_B(new Vector2(Stage.ScreenWidth - ((L)node).Width * EW.cgr(45853), Stage.ScreenHeight - ((L)node).Height * EW.cgr(45857)));
+				((L)node).set_B((int)side != EW.A(45861) ? TS.SS.QS.ER.J : TS.SS.QS.ER.H);
+				node.set_C(order);
+				node.set_D(EW.cgr(45865));
+				node.set_F(value);
+				node.Rotation = EW.cgr(45869);
 				return node;
 			}
 			
@@ -693,14 +693,14 @@ namespace A
 			public static TB A(AC context, FastTexture texture, ESide side, float value, int order)
 			{
 				TB node = context.A.A();
-				node.B = texture;
+				node.set_B(texture);
 
 				node.C();
 
-				((L)node).B = ((int)side != EW.A(45873) ? new Vector2(EW.cgr(45885) * Stage.FixX, EW.cgr(45889) * Stage.FixY) : new Vector2(EW.cgr(45877) * Stage.FixX, EW.cgr(45881) * Stage.FixY));
+				((L)node).set_B((int)side != EW.A(45873) ? new Vector2(EW.cgr(45885) * Stage.FixX, EW.cgr(45889) * Stage.FixY) : new Vector2(EW.cgr(45877) * Stage.FixX, EW.cgr(45881) * Stage.FixY));
 				
-				node.C = order;
-				node.F = value;
+				node.set_C(order);
+				node.set_F(value);
 				return node;
 			}
 			
@@ -711,13 +711,13 @@ namespace A
 			public static TB A(AC context, FastTexture texture, float value, int order)
 			{
 				TB node = context.A.A();
-				node.B = texture;
+				node.set_B(texture);
 
 				node.C();
 				
-				((L)node).B = new Vector2((float)(Screen.width / EW.A(45893)), EW.cgr(45897) * Stage.FixY);
-				node.C = order;
-				node.F = value;
+				((L)node).set_B(new Vector2((float)(Screen.width / EW.A(45893)), EW.cgr(45897) * Stage.FixY));
+				node.set_C(order);
+				node.set_F(value);
 				return node;
 			}
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace A
 {
-    public sealed class TextNode : NB
+    public class TextNode : NB
     {
         public static string SharedText;
 
@@ -23,7 +23,7 @@ namespace A
                 if ((object)fontTexture != (object)value)
                 {
                     fontTexture = value;
-                    Text = fontTexture == null ? "@NIL" : fontTexture.MainTextureUniqueID;
+                    Text = fontTexture == null ? "@NIL" : fontTexture.MainTextureUniqueID.ToString();
                 }
             }
         }
@@ -42,8 +42,8 @@ namespace A
             // Measures from the font alone; UpdateSizeWithText measures Text.
             font.A(out width, out height);
 
-            B = width;
-            C = height;
+            Width = width;
+            Height = height;
         }
 
         public void UpdateSizeScaled()
@@ -51,15 +51,15 @@ namespace A
             // Measuring first means repeated calls never compound the factor. FixX and FixY may
             // differ, while the NoStretch forms scale both axes alike.
             UpdateSize();
-            B = ((L)this).B * Stage.FixX;
-            C = ((L)this).C * Stage.FixY;
+            Width = Width * Stage.FixX;
+            Height = Height * Stage.FixY;
         }
 
         public void UpdateSizeNoStretch()
         {
             UpdateSize();
-            B = ((L)this).B * Stage.FixNoStretch;
-            C = ((L)this).C * Stage.FixNoStretch;
+            Width = Width * Stage.FixNoStretch;
+            Height = Height * Stage.FixNoStretch;
         }
 
         // Update the size of this TextNode for line wrapping purposes, measuring its text.
@@ -70,22 +70,22 @@ namespace A
 
             font.A(out width, out height, Text);
 
-            B = width;
-            C = height;
+            Width = width;
+            Height = height;
         }
 
         public void UpdateSizeWithTextScaled()
         {
             UpdateSizeWithText();
-            B = ((L)this).B * Stage.FixX;
-            C = ((L)this).C * Stage.FixY;
+            Width = Width * Stage.FixX;
+            Height = Height * Stage.FixY;
         }
 
         public void UpdateSizeWithTextNoStretch()
         {
             UpdateSizeWithText();
-            B = ((L)this).B * Stage.FixNoStretch;
-            C = ((L)this).C * Stage.FixNoStretch;
+            Width = Width * Stage.FixNoStretch;
+            Height = Height * Stage.FixNoStretch;
         }
     }
 }

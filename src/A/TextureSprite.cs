@@ -5,6 +5,10 @@ namespace A
     public sealed class TextureSprite : L
     {
         FastTexture texture;
+        /// <summary>
+        /// The texture's MainTextureUniqueID, kept for batching; a fixed value without texture.
+        /// </summary>
+        public int TextureName;
         public FastTexture Texture
         {
             get

@@ -28,11 +28,6 @@ namespace A
 			this.narrator = narrator;
 		}
 
-		public NarratorMessage Narrator
-		{
-			get { return this.narrator; }
-		}
-
 		/// <summary>
 		/// True from Open until Close or until the player dismisses the message (F).
 		/// </summary>
@@ -83,6 +78,15 @@ namespace A
 		{
 			get { return this.narrator.Side; }
 			set { this.narrator.Side = value; }
+		}
+
+		/// <summary>
+		/// The text Open shows.
+		/// </summary>
+		public string Text
+		{
+			get { return this.text; }
+			set { this.text = value; }
 		}
 
 		public void SetText(string a)

@@ -81,7 +81,7 @@ namespace A
 		public UH.TH clf(int a)
 		{
 			QH mission = this.A(a);
-			switch (mission.get_A())
+			switch ((EMission)mission.get_A())
 			{
 			case EMission.DestroyAllBuildings:
 			{

@@ -142,5 +142,48 @@ namespace A
 		{
 			return new Vector2(cng(from.x, to.x), cng(from.y, to.y));
 		}
+		
+		/// <summary>
+		/// cnd and the fraction under the names PurchasePanel uses.
+		/// </summary>
+		public void Update(float amount, float scale)
+		{
+			cnd(amount, scale);
+		}
+		
+		public float Value
+		{
+			get { return fraction; }
+			set { fraction = value; }
+		}
+		
+		/// <summary>
+		/// The names BattleIntro uses: Forward and Backward move toward the end or the start and
+		/// stop there (C, cne), Loop wraps (cnd), IsAtStart and IsAtEnd are cna and B.
+		/// </summary>
+		public void Forward(float amount, float scale)
+		{
+			C(amount, scale);
+		}
+		
+		public void Backward(float amount, float scale)
+		{
+			cne(amount, scale);
+		}
+		
+		public void Loop(float amount, float scale)
+		{
+			cnd(amount, scale);
+		}
+		
+		public bool IsAtStart()
+		{
+			return cna();
+		}
+		
+		public bool IsAtEnd()
+		{
+			return B();
+		}
 	}
 }

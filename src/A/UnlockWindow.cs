@@ -147,9 +147,9 @@ namespace A {
                 // Only the texture's vertical offset is scaled the same way; the icon and count
                 // use fixed -120 and -100.
                 float offset = 20f * Stage.FixNoStretch;
-                float iconWidth = ((L)WindowIcon).get_B() * WindowIcon.get_D();
-                float textureWidth = ((L)windowIconTexture).get_B() * windowIconTexture.get_D();
-                float countWidth = ((L)Count).get_B() * Count.get_D();
+                float iconWidth = WindowIcon.Width * WindowIcon.get_D();
+                float textureWidth = windowIconTexture.Width * windowIconTexture.get_D();
+                float countWidth = Count.Width * Count.get_D();
                 // Worked example with a gap of 20: icon 40, texture 60 and count 30 give a total
                 // of 170. The icon shifts by (40 - 170) / 2 = -65, the texture by (40 - 30) / 2 =
                 // 5 and the count by (170 - 30) / 2 = 70.

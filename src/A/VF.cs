@@ -48,6 +48,9 @@ namespace A {
         protected MG dragIndicator;
         protected bool inputEnabled;
         protected XG pendingPurchase;
+        protected bool allowZoom;
+        protected bool allowKeyboard;
+        protected bool quickSelect;
         public VF(Battle battle, AC view, FF guiLayer, PJ pointer, CG marketplace) {
             // Every initial flag, the start phase and the list capacities come from the EW table,
             // not from literals.
@@ -201,6 +204,109 @@ namespace A {
             set {
                 this.pendingPurchase = value;
             }
+        }
+        
+        /// <summary>
+        /// The selected object under the accessor names the battle calls.
+        /// </summary>
+        public Z get_A() {
+            return this.selectedObject;
+        }
+        
+        public void set_A(Z selected) {
+            this.selectedObject = selected;
+        }
+        
+        /// <summary>
+        /// The switches the tutorial turns, in the order VF declares them: A panning, B the
+        /// marketplace scroll, C the horizontal drag lock, D input.
+        /// </summary>
+        public void set_A(bool enabled) {
+            this.panningEnabled = enabled;
+        }
+        
+        public void set_B(bool enabled) {
+            this.marketplaceScrollEnabled = enabled;
+        }
+        
+        public void set_C(bool locked) {
+            this.lockHorizontalDrag = locked;
+        }
+        
+        public void set_D(bool enabled) {
+            this.inputEnabled = enabled;
+        }
+        
+        /// <summary>
+        /// The switches the battle intro turns under its own names: clicks are InputEnabled, drag
+        /// is PanningEnabled, and the menu's easy mode is LockHorizontalDrag. Zoom, keyboard and
+        /// quick select are only kept, as nothing here reads them.
+        /// </summary>
+        public bool AllowClicks {
+            get {
+                return this.inputEnabled;
+            }
+            set {
+                this.inputEnabled = value;
+            }
+        }
+        
+        public bool AllowDrag {
+            get {
+                return this.panningEnabled;
+            }
+            set {
+                this.panningEnabled = value;
+            }
+        }
+        
+        public bool AllowZoom {
+            get {
+                return this.allowZoom;
+            }
+            set {
+                this.allowZoom = value;
+            }
+        }
+        
+        public bool AllowKeyboard {
+            get {
+                return this.allowKeyboard;
+            }
+            set {
+                this.allowKeyboard = value;
+            }
+        }
+        
+        public VF MenuInputs {
+            get {
+                return this;
+            }
+        }
+        
+        public bool QuickSelect {
+            get {
+                return this.quickSelect;
+            }
+            set {
+                this.quickSelect = value;
+            }
+        }
+        
+        public bool EasyMode {
+            get {
+                return this.lockHorizontalDrag;
+            }
+            set {
+                this.lockHorizontalDrag = value;
+            }
+        }
+        
+        /// <summary>
+        /// Update under the name the battle calls it by.
+        /// </summary>
+        public void C(float deltaTime) {
+            this.Update(deltaTime);
         }
         
         /// <summary>
@@ -613,7 +719,7 @@ namespace A {
                                                 float relativeZoomSpeed = zoomSpeed / TS.SS.VP.XO.R;
                                                 float zoomScale = Mathf.Clamp(Mathf.Pow(relativeZoomSpeed, EW.cgr(16857)), EW.cgr(16861), EW.cgr(16865));
                                                 zoomFactor = Mathf.Pow(zoomFactor, zoomScale);
-                                                Vector3 toCenter = camera.B - after.Center;
+                                                Vector3 toCenter = ((M)camera).B - after.Center;
                                                 float cameraDistance = toCenter.magnitude;
                                                 float zoomRate = cameraDistance * (zoomFactor - EW.cgr(16869)) / deltaTime;
                                                 this.zoomVelocity = this.zoomVelocity * EW.cgr(16873) + zoomRate * EW.cgr(16877);
@@ -678,7 +784,7 @@ namespace A {
                         // tap starts over.
                         if (this.SelectedObject != null && (object)this.SelectedObject == (object)this.lastTappedBuilding) {
                             W building = this.SelectedObject as W;
-                            if (building != null && (int)building.B != EW.A(16953)) {
+                            if (building != null && (int)building.ObjectType != EW.A(16953)) {
                                 float tipOffset = (!(this.pointer.A / Stage.FixY < TS.SS.QS.JQ.FQ.A) ? TS.SS.QS.JQ.FQ.B : TS.SS.QS.JQ.FQ.C) * Stage.FixY;
                                 Vector2 tipPosition = new Vector2((float)this.pointer.A, (float)this.pointer.B + tipOffset);
                                 this.battle.Helper.A(new R.Q(this.texts, this.side, building), tipPosition, EW.A(16957) != 0);
@@ -693,7 +799,7 @@ namespace A {
                             if (previousTapDistance < TS.SS.QS.OQ.A * (float)Stage.FixNoStretch && sincePreviousTap < TS.SS.VP.XO.I && !this.battle.E() && !this.battle.HasBattleIntro) {
                                 PB camera = this.battle.God.A();
                                 if (camera != null) {
-                                    camera.B.C(this.lastTouch);
+                                    camera.Focus.C(this.lastTouch);
                                 }
                                 // This overwrites lastTapTime, which the next press copies into
                                 // previousTapTime, so the next double-tap test measures from this
@@ -745,26 +851,26 @@ namespace A {
                                 W nearestBuilding = null;
                                 LinkedList<W> buildings = this.battle.Game.World.A.A(buildingSide);
                                 foreach (W candidate in buildings) {
-                                    Vector3 candidatePosition = candidate.B;
+                                    Vector3 candidatePosition = ((M)candidate).B;
                                     // z is replaced by a constant so the distance comparison
                                     // ignores height.
-                                    Vector3 flatPosition = new Vector3(candidatePosition.x, candidate.B.y, EW.cgr(17025));
-                                    bool matchesType = (byte)(candidate.B != buildingType ? EW.A(17033) : candidate.C > EW.cgr(17029) ? 1 : 0) != 0;
+                                    Vector3 flatPosition = new Vector3(candidatePosition.x, ((M)candidate).B.y, EW.cgr(17025));
+                                    bool matchesType = (byte)(candidate.ObjectType != buildingType ? EW.A(17033) : candidate.C > EW.cgr(17029) ? 1 : 0) != 0;
                                     // A candidate counts as a usable slot if it already holds this
                                     // building type with a positive C, or if it passes the
                                     // free-slot test. nearestSlot is chosen only among those,
                                     // while nearestBuilding is chosen among all candidates.
-                                    bool isFreeSlot = (byte)((int)candidate.B != 0 || candidate.B != buildingSide || candidate.B != buildingSide || (int)buildingType == EW.A(17037) ? EW.A(17049) : ((int)buildingType == EW.A(17041) ? 1 : 0) == EW.A(17045) ? 1 : 0) != 0;
+                                    bool isFreeSlot = (byte)((int)candidate.ObjectType != 0 || ((Z)candidate).B != buildingSide || ((Z)candidate).B != buildingSide || (int)buildingType == EW.A(17037) ? EW.A(17049) : ((int)buildingType == EW.A(17041) ? 1 : 0) == EW.A(17045) ? 1 : 0) != 0;
                                     if (matchesType || isFreeSlot) {
                                         if (nearestSlot == null) {
                                             nearestSlot = candidate;
-                                        } else if (WJ.A(flatPosition, nearestSlot.B, target)) {
+                                        } else if (WJ.A(flatPosition, ((M)nearestSlot).B, target)) {
                                             nearestSlot = candidate;
                                         }
                                     }
                                     if (nearestBuilding == null) {
                                         nearestBuilding = candidate;
-                                    } else if (WJ.A(flatPosition, nearestBuilding.B, target)) {
+                                    } else if (WJ.A(flatPosition, ((M)nearestBuilding).B, target)) {
                                         nearestBuilding = candidate;
                                     }
                                 }
@@ -773,14 +879,14 @@ namespace A {
                                 // then the fallback message.
                                 bool handled = false;
                                 if (nearestSlot != null) {
-                                    Vector3 slotPosition = nearestSlot.B;
-                                    Vector3 toTarget = new Vector3(slotPosition.x, nearestSlot.B.y, EW.cgr(17053)) - target;
+                                    Vector3 slotPosition = ((M)nearestSlot).B;
+                                    Vector3 toTarget = new Vector3(slotPosition.x, ((M)nearestSlot).B.y, EW.cgr(17053)) - target;
                                     // A slot is in reach when the drop point lies within its own
                                     // radius plus RN.WM.E.
-                                    if (toTarget.magnitude < nearestSlot.B + TS.SS.VP.RN.WM.E) {
-                                        if (nearestSlot.B == buildingType && nearestSlot.B.E >= TS.SS.VP.RN.WM.A) {
+                                    if (toTarget.magnitude < nearestSlot.Radius + TS.SS.VP.RN.WM.E) {
+                                        if (nearestSlot.ObjectType == buildingType && ((MJ)nearestSlot.B).get_E() >= TS.SS.VP.RN.WM.A) {
                                             this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17057)), item.A, EW.A(17061) != 0);
-                                        } else if (nearestSlot.B == buildingType && nearestSlot.B.E >= this.battle.cop(buildingSide) && (int)buildingType != EW.A(17065) && (int)buildingType != EW.A(17069)) {
+                                        } else if (nearestSlot.ObjectType == buildingType && ((MJ)nearestSlot.B).get_E() >= this.battle.cop(buildingSide) && (int)buildingType != EW.A(17065) && (int)buildingType != EW.A(17069)) {
                                             if (!this.battle.E() && !this.battle.HasBattleIntro) {
                                                 this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17073)), item.A, EW.A(17077) != 0);
                                             }
@@ -790,7 +896,7 @@ namespace A {
                                             // FinishItemDrop below still runs with used false, so
                                             // the item snaps back now and the stored action
                                             // completes it later.
-                                            this.pendingPurchase.A = new XG.TG(item, nearestSlot, buildingType);
+                                            this.pendingPurchase.LevelObjRequest = new XG.TG(item, nearestSlot, buildingType);
                                             int missing = item.A - item.B();
                                             this.battle.BattleGUI.A(item, missing);
                                         } else {
@@ -800,8 +906,8 @@ namespace A {
                                     }
                                 }
                                 if (!handled && nearestBuilding != null) {
-                                    Vector3 buildingPosition = nearestBuilding.B;
-                                    if ((new Vector3(buildingPosition.x, nearestBuilding.B.y, EW.cgr(17081)) - target).magnitude < nearestBuilding.B + TS.SS.VP.RN.WM.E && (int)nearestBuilding.B == 0 && nearestBuilding.B == AH.A(buildingSide)) {
+                                    Vector3 buildingPosition = ((M)nearestBuilding).B;
+                                    if ((new Vector3(buildingPosition.x, ((M)nearestBuilding).B.y, EW.cgr(17081)) - target).magnitude < nearestBuilding.Radius + TS.SS.VP.RN.WM.E && (int)nearestBuilding.ObjectType == 0 && ((Z)nearestBuilding).B == AH.A(buildingSide)) {
                                         this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17085)), item.A, EW.A(17089) != 0);
                                         handled = true;
                                     }
@@ -1007,10 +1113,10 @@ namespace A {
                 // flags are reset.
                 if (this.pendingPurchase.B) {
                     bool purchased = EW.A(17317) != 0;
-                    if (this.pendingPurchase.A != null) {
-                        purchased = this.PlaceBuilding(this.pendingPurchase.A.A, this.pendingPurchase.A.aro, this.pendingPurchase.A.arp);
-                        this.FinishItemDrop(this.pendingPurchase.A.A, purchased);
-                        this.pendingPurchase.A = null;
+                    if (this.pendingPurchase.LevelObjRequest != null) {
+                        purchased = this.PlaceBuilding(this.pendingPurchase.LevelObjRequest.A, this.pendingPurchase.LevelObjRequest.aro, this.pendingPurchase.LevelObjRequest.arp);
+                        this.FinishItemDrop(this.pendingPurchase.LevelObjRequest.A, purchased);
+                        this.pendingPurchase.LevelObjRequest = null;
                     }
                     if (this.pendingPurchase.ark != null) {
                         purchased = this.PlaceWarrior(this.pendingPurchase.ark.A, this.pendingPurchase.ark.arq, this.pendingPurchase.ark.arr);
@@ -1045,15 +1151,15 @@ namespace A {
             case 4:
             case 5:
             case 6: {
-                LinkedList<YB> units = this.battle.Game.World.A.A(targetSide);
+                LinkedList<YB> units = this.battle.Game.World.A.Warriors.GetWarriors(targetSide);
                 foreach (YB unit in units) {
-                    float reach = radius + unit.B;
+                    float reach = radius + unit.Radius;
                     float reachSquared = reach * reach;
                     // Squared distances are compared against (radius + unit radius)². Units
                     // failing the C or F test are ignored, and the first unit in reach ends the
                     // search.
                     if (unit.C > EW.cgr(17337) && !unit.F) {
-                        Vector3 offset = unit.B - target;
+                        Vector3 offset = ((M)unit).B - target;
                         if (offset.sqrMagnitude <= reachSquared) {
                             canCast = EW.A(17341) != 0;
                             break;
@@ -1063,12 +1169,12 @@ namespace A {
                 break;
             }
             case 3: {
-                LinkedList<YB> units = this.battle.Game.World.A.A(targetSide);
+                LinkedList<YB> units = this.battle.Game.World.A.Warriors.GetWarriors(targetSide);
                 foreach (YB unit in units) {
-                    float reach = radius + unit.B;
+                    float reach = radius + unit.Radius;
                     float reachSquared = reach * reach;
                     if (unit.C > EW.cgr(17345) && !unit.F) {
-                        Vector3 offset = unit.B - target;
+                        Vector3 offset = ((M)unit).B - target;
                         if (offset.sqrMagnitude <= reachSquared) {
                             canCast = EW.A(17349) != 0;
                             break;
@@ -1078,14 +1184,14 @@ namespace A {
                 break;
             }
             case 7: {
-                LinkedList<YB> corpses = this.battle.Game.World.A.A;
+                LinkedList<YB> corpses = this.battle.Game.World.A.get_A();
                 foreach (YB corpse in corpses) {
-                    float reach = radius + corpse.B;
+                    float reach = radius + corpse.Radius;
                     float reachSquared = reach * reach;
                     // This case looks at corpses instead of living units and counts only those
                     // passing cmk().
                     if (corpse.B.cmk()) {
-                        if ((corpse.B - target).sqrMagnitude <= reachSquared) {
+                        if ((((M)corpse).B - target).sqrMagnitude <= reachSquared) {
                             canCast = EW.A(17353) != 0;
                             break;
                         }
@@ -1112,12 +1218,12 @@ namespace A {
                 case 4:
                 case 5:
                 case 6: {
-                    LinkedList<YB> units = this.battle.Game.World.A.A(targetSide);
+                    LinkedList<YB> units = this.battle.Game.World.A.Warriors.GetWarriors(targetSide);
                     foreach (YB unit in units) {
-                        float reach = radius + unit.B;
+                        float reach = radius + unit.Radius;
                         float reachSquared = reach * reach;
                         if (unit.C > EW.cgr(17365) && !unit.F) {
-                            Vector3 offset = unit.B - target;
+                            Vector3 offset = ((M)unit).B - target;
                             // Unlike CanCastSpell, this does not stop at the first hit. Every live
                             // unit in reach gets the spell.
                             if (offset.sqrMagnitude <= reachSquared) {
@@ -1133,12 +1239,12 @@ namespace A {
                     // positions at cast time, and the clones come in after the walk over the unit
                     // list has finished.
                     LinkedList<YB> affected = new LinkedList<YB>();
-                    LinkedList<YB> units = this.battle.Game.World.A.A(targetSide);
+                    LinkedList<YB> units = this.battle.Game.World.A.Warriors.GetWarriors(targetSide);
                     foreach (YB unit in units) {
-                        float reach = radius + unit.B;
+                        float reach = radius + unit.Radius;
                         float reachSquared = reach * reach;
                         if (unit.C > EW.cgr(17373) && !unit.F) {
-                            Vector3 offset = unit.B - target;
+                            Vector3 offset = ((M)unit).B - target;
                             if (offset.sqrMagnitude <= reachSquared) {
                                 affected.AddLast(unit);
                             }
@@ -1149,26 +1255,26 @@ namespace A {
                     cast = affected.Count > EW.A(17377);
                     foreach (YB source in affected) {
                         Vector3 spawnOffset = new Vector3(VJ.A * EW.cgr(17381) - EW.cgr(17385), VJ.A * EW.cgr(17389) - EW.cgr(17393), EW.cgr(17397));
-                        YB clone = this.battle.God.A(source.B, source.B + spawnOffset);
-                        clone.B.E = source.B.E;
+                        YB clone = this.battle.God.A(source.Warrior, ((M)source).B + spawnOffset);
+                        clone.B.ScaleMult = source.B.ScaleMult;
                         clone.C = source.C;
                         clone.D = source.D;
-                        clone.B.D = null;
-                        clone.B.C = EW.A(17401) != 0;
+                        clone.B.Home = null;
+                        clone.B.Forced = EW.A(17401) != 0;
                         clone.B.J();
-                        clone.B = EW.A(17405) != 0;
+                        clone.Active = EW.A(17405) != 0;
                         clone.F = EW.A(17409) != 0;
                     }
                     break;
                 }
                 case 7: {
                     LinkedList<YB> raised = new LinkedList<YB>();
-                    LinkedList<YB> corpses = this.battle.Game.World.A.A;
+                    LinkedList<YB> corpses = this.battle.Game.World.A.get_A();
                     foreach (YB corpse in corpses) {
-                        float reach = radius + corpse.B;
+                        float reach = radius + corpse.Radius;
                         float reachSquared = reach * reach;
                         if (corpse.B.cmk()) {
-                            if ((corpse.B - target).sqrMagnitude <= reachSquared) {
+                            if ((((M)corpse).B - target).sqrMagnitude <= reachSquared) {
                                 raised.AddLast(corpse);
                             }
                         }
@@ -1177,35 +1283,35 @@ namespace A {
                     foreach (YB corpse in raised) {
                         corpse.B.E();
                         this.view.A.A(corpse.B);
-                        YB zombie = this.battle.God.A(corpse.B, corpse.B);
-                        zombie.B.E = corpse.B.E;
+                        YB zombie = this.battle.God.A(corpse.Warrior, ((M)corpse).B);
+                        zombie.B.ScaleMult = corpse.B.ScaleMult;
                         zombie.C = corpse.D;
                         zombie.D = corpse.D;
-                        zombie.B.D = null;
-                        zombie.B.C = EW.A(17417) != 0;
+                        zombie.B.Home = null;
+                        zombie.B.Forced = EW.A(17417) != 0;
                         zombie.B.J();
-                        zombie.B = EW.A(17421) != 0;
-                        if ((int)zombie.B == EW.A(17425)) {
+                        zombie.Active = EW.A(17421) != 0;
+                        if ((int)((Z)zombie).B == EW.A(17425)) {
                             // Moving a unit to another side means removing its stored node from
                             // one side's list, then storing the new node returned by AddLast.
                             // Otherwise a later removal through zombie.B.B would act on the wrong
                             // list.
-                            this.battle.Game.World.A.A((ESide)EW.A(17429)).Remove(zombie.B.B);
-                            zombie.B.B = this.battle.Game.World.A.A((ESide)EW.A(17433)).AddLast(zombie);
-                            zombie.B = (ESide)EW.A(17437);
+                            this.battle.Game.World.A.Warriors.GetWarriors((ESide)EW.A(17429)).Remove(zombie.Config.SideNode);
+                            zombie.Config.SideNode = this.battle.Game.World.A.Warriors.GetWarriors((ESide)EW.A(17433)).AddLast(zombie);
+                            ((Z)zombie).B = (ESide)EW.A(17437);
                             zombie.B.T();
-                            if (zombie.C != null) {
-                                this.view.A.Remove(zombie.C);
-                                zombie.C = null;
+                            if (zombie.WorldNode != null) {
+                                this.view.A.Remove(zombie.WorldNode);
+                                zombie.WorldNode = null;
                             }
                         }
                         zombie.B.J();
-                        zombie.C = this.battle.m_texZombie;
-                        zombie.E = EW.A(17441) != 0;
+                        zombie.SecondaryTexture = this.battle.m_texZombie;
+                        zombie.UseSecondaryTexture = EW.A(17441) != 0;
                         zombie.B.C((ESpell)EW.A(17445));
                         OJ stats = zombie.B;
-                        stats.C = stats.C * TS.SS.VP.LP.KP.U;
-                        zombie.F = zombie.F * TS.SS.VP.LP.KP.V;
+                        stats.DamageMult = stats.DamageMult * TS.SS.VP.LP.KP.U;
+                        ((M)zombie).Scale = ((M)zombie).Scale * TS.SS.VP.LP.KP.V;
                         OJ combat = zombie.B;
                         combat.K = combat.K * TS.SS.VP.LP.KP.W;
                     }
@@ -1233,7 +1339,7 @@ namespace A {
                     // This uses the plain distance; a building qualifies when the target lies
                     // within the enchantment radius plus the building's own radius and the
                     // building accepts this enchantment.
-                    if ((building.B - target).magnitude <= radius + building.B) {
+                    if ((((M)building).B - target).magnitude <= radius + building.Radius) {
                         canEnchant = EW.A(17461) != 0;
                         break;
                     }
@@ -1324,7 +1430,7 @@ namespace A {
                 // the placed or target object. When that object is off-screen, the drop point is
                 // used.
                 if ((int)item.A != EW.A(17545) && (int)item.A != EW.A(17549) && this.selectedObject != null) {
-                    Vector3? screenPosition = this.view.A.B(this.selectedObject.B);
+                    Vector3? screenPosition = this.view.A.B(((M)this.selectedObject).B);
                     if (screenPosition.HasValue) {
                         Vector3 point = screenPosition.Value;
                         effectPosition = new Vector2(point.x, point.y);
@@ -1338,14 +1444,14 @@ namespace A {
             this.marketplace.cko();
             this.state = (InputState)EW.A(17553);
             this.selectedObject = null;
-            this.holdTimer.A = EW.cgr(17557);
+            this.holdTimer.set_A(EW.cgr(17557));
             this.dragIndicator.G();
         }
         
         private bool PlaceBuilding(PH item, W slot, ELevelObj buildingType) {
             // Placing into a slot that already holds a building counts as an upgrade, and upgrades
             // skip the build counters except for the two types always counted.
-            bool upgrade = ((int)slot.B == EW.A(17561) ? 1 : 0) == EW.A(17565);
+            bool upgrade = ((int)slot.ObjectType == EW.A(17561) ? 1 : 0) == EW.A(17565);
             GameObject prefab = this.battle.E(buildingType);
             bool placed = this.battle.E(prefab, slot);
             if (placed) {

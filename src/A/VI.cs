@@ -76,7 +76,7 @@ namespace A
 			{
 				return EW.cgr(37885);
 			}
-			float cooldown = ((MJ)bel).get_C().ItemManager.C(spell);
+			float cooldown = ((MJ)bel).Battle.ItemManager.C(spell);
 			if (cooldown == EW.cgr(37889))
 			{
 				cooldown = count;

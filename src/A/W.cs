@@ -35,5 +35,24 @@ namespace A
 			get { return weapon; }
 			set { weapon = value; }
 		}
+
+		/// <summary>
+		/// The names the selection (et.cs) reads a building by: alive while its health is above
+		/// zero, its controller as Data, and its radius as Size.
+		/// </summary>
+		public bool Alive
+		{
+			get { return C > 0f; }
+		}
+
+		public LJ Data
+		{
+			get { return ev; }
+		}
+
+		public float Size
+		{
+			get { return Radius; }
+		}
 	}
 }

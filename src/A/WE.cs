@@ -59,6 +59,13 @@ namespace A
 			this.aligner.A(this.buttonLabel, this.buttonImage);
 		}
 		
+		/// <summary>
+		/// The fields under the names the subclasses use.
+		/// </summary>
+		protected ref WD abm => ref this.buttonWidget;
+
+		protected ref JH abq => ref this.aligner;
+
 		public WD ButtonWidget
 		{
 			get
@@ -100,7 +107,7 @@ namespace A
 		protected void UpdateLayout()
 		{
 			this.textBox.set_B(base.get_D());
-			this.buttonWidget.cih(base.get_D() + new Vector2(EW.cgr(13297) * Stage.FixNoStretch, base.get_C().get_C() / EW.cgr(13301)));
+			this.buttonWidget.cih(base.get_D() + new Vector2(EW.cgr(13297) * Stage.FixNoStretch, base.acd.get_C() / EW.cgr(13301)));
 			this.buttonWidget.C();
 		}
 		

@@ -37,7 +37,7 @@ namespace A
 		public float A(ESide side)
 		{
 			int total = EW.A(37913);
-			foreach (YB unit in battle.Game.World.get_A().A(side))
+			foreach (YB unit in battle.Game.World.get_A().Warriors.GetWarriors(side))
 			{
 				total += (int)((Z)unit).get_C();
 			}
@@ -46,7 +46,7 @@ namespace A
 			{
 				foreach (EJ entry in structure.get_B().get_C().get_A())
 				{
-					total += (int)entry.get_B();
+					total += (int)entry.MaxHealth;
 				}
 			}
 			return total;
@@ -58,7 +58,7 @@ namespace A
 		public int cls(ESide side)
 		{
 			int count = EW.A(37929);
-			foreach (YB unit in battle.Game.World.get_A().A(side))
+			foreach (YB unit in battle.Game.World.get_A().Warriors.GetWarriors(side))
 			{
 				if (((Z)unit).get_C() > EW.cgr(37933))
 				{
@@ -70,7 +70,7 @@ namespace A
 			{
 				foreach (EJ entry in structure.get_B().get_C().get_A())
 				{
-					if (entry.get_A() > EW.cgr(37953))
+					if (entry.Health > EW.cgr(37953))
 					{
 						count += EW.A(37957);
 					}
@@ -84,7 +84,7 @@ namespace A
 			int total = EW.A(37961);
 			foreach (W structure in battle.Game.World.get_A().A(side))
 			{
-				if ((int)structure.get_B() != 0)
+				if ((int)structure.ObjectType != 0)
 				{
 					total += (int)((Z)structure).get_C();
 				}

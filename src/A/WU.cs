@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 namespace A
 {
@@ -48,6 +49,14 @@ namespace A
 				WU.startPending = false;
 				this.game.SharedState.StartCoroutine(this.cnj());
 			}
+		}
+		/// <summary>
+		/// The connection's coroutine. Nothing in the code gives the address it connects to, so it
+		/// ends at once: get_A stays false and written lines are dropped.
+		/// </summary>
+		protected IEnumerator cnj()
+		{
+			yield break;
 		}
 	}
 }

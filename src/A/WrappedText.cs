@@ -96,7 +96,7 @@ namespace A {
                 lines[i].set_B(texture);
                 ((L)lines[i]).set_B(color);
                 lines[i].set_C(layer);
-                lines[i].set_E(depth);
+                lines[i].Rotation = depth;
                 lines[i].set_F(opacity);
                 lines[i].set_B(string.Empty);
                 lines[i].set_D(scale * fontScale);
@@ -175,7 +175,7 @@ namespace A {
         public void SetDepth(float newDepth) {
             depth = newDepth;
             for (int i = EW.A(1972); i < lines.Length; i += EW.A(1976)) {
-                lines[i].set_E(newDepth);
+                lines[i].Rotation = newDepth;
             }
         }
         /// <summary>
@@ -191,10 +191,10 @@ namespace A {
                 case WrappedText.TextAlign.Center:
                     break;
                 case WrappedText.TextAlign.Left:
-                    offsetX = ((L)line).get_B() * line.get_D() / EW.cgr(1988);
+                    offsetX = line.Width * line.get_D() / EW.cgr(1988);
                     break;
                 case WrappedText.TextAlign.Right:
-                    offsetX = -((L)line).get_B() * line.get_D() / EW.cgr(1992);
+                    offsetX = -line.Width * line.get_D() / EW.cgr(1992);
                     break;
                 }
                 // The vertical offset is linear in the line index i, scaled by lineHeight, total
@@ -220,7 +220,7 @@ namespace A {
             float maxWidth = EW.cgr(2024);
             for (int i = EW.A(2028); i < lines.Length; i += EW.A(2032)) {
                 VB line = lines[i];
-                maxWidth = ((L)line).get_B() > maxWidth ? ((L)line).get_B() : maxWidth;
+                maxWidth = line.Width > maxWidth ? line.Width : maxWidth;
             }
             return maxWidth;
         }

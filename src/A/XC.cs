@@ -32,27 +32,27 @@ namespace A {
 			if (count == 0f) {
 				float totalWeight = 0f;
 				List<Candidate> candidates = new List<Candidate>();
-				GC world = battle.Game.World.get_A();
+				AC.Parts world = battle.Game.World.get_A();
 				
 				foreach (W building in world.A(side)) {
-					if (building.get_B() == 0
-						|| building.get_B() == headquarters
+					if (building.ObjectType == 0
+						|| building.ObjectType == headquarters
 						|| building.get_C() <= 0f
-						|| building.get_B().get_C() != ELevelObj.Building
-						|| building.get_B().get_D() != ELevelObj.Building
+						|| building.get_B().State != (XT)ELevelObj.Building
+						|| building.get_B().State != (XT)ELevelObj.Building
 						|| building.get_B().get_D().get_A().Count + building.get_B().get_C().get_A().Count != 0)
 						continue;
 					float threshold = 15f;
 					float ratio = building.get_C() / building.get_D();
 					// Non-stronghold buildings with ratio above 15 are skipped, and strongholds
 					// are always kept.
-					if (!(building.get_B() != stronghold && ratio > threshold))
+					if (!(building.ObjectType != stronghold && ratio > threshold))
 					{
 						Candidate candidate = new Candidate();
 						candidate.building = building;
 						// For kept non-strongholds the weight is 30 minus ratio, so ratio 6 gives
 						// 24. Strongholds get the full 30.
-						candidate.weight = (building.get_B() != stronghold
+						candidate.weight = (building.ObjectType != stronghold
 							? 30f - ratio / threshold * 15f
 							: 30f);
 						candidates.Add(candidate);

@@ -29,6 +29,27 @@ namespace A
 			base.set_G(new Vector2((float)Stage.ScreenWidth * EW.cgr(13409), EW.cgr(13413) * Stage.FixY));
 		}
 		
+		/// <summary>
+		/// The fields under the names the subclasses use.
+		/// </summary>
+		protected ref Game abr => ref this.game;
+
+		protected ref WD abt => ref this.primaryIcon;
+
+		protected ref WD abu => ref this.secondaryIcon;
+
+		protected ref FastTexture[] abv => ref this.iconTextures;
+
+		public new SH get_C()
+		{
+			return this.selector;
+		}
+
+		protected void C(ref WD widget, QU kind)
+		{
+			this.CreateIcon(ref widget, kind);
+		}
+
 		public SH Selector
 		{
 			get
@@ -65,7 +86,7 @@ namespace A
 			TB image = this.game.World.get_A().A();
 			image.set_B(this.iconTextures[(int)kind]);
 			image.D();
-			image.set_C(this.acd.get_C() + EW.A(13365));
+			image.set_C(this.acd.Order + EW.A(13365));
 			widget = XD.A(image);
 			base.get_C().A(widget);
 		}

@@ -30,9 +30,25 @@ namespace A
 			Highlight = (WarriorModel.HighlightMode)highlight;
 		}
 
+		/// <summary>
+		/// Active under the name the battle files set it by.
+		/// </summary>
+		public void set_B(bool active)
+		{
+			Active = active;
+		}
+
 		public bool get_F()
 		{
 			return F;
+		}
+
+		/// <summary>
+		/// Alive while its health is above zero, as the selection (et.cs) reads it.
+		/// </summary>
+		public bool IsAlive
+		{
+			get { return C > 0f; }
 		}
 	}
 }

@@ -68,6 +68,35 @@ namespace A
 			}
 		}
 		
+		/// <summary>
+		/// The battle, the screen position and the per-frame update under the names their callers
+		/// use; B() is IsVisible and C() GetScaledOffset.
+		/// </summary>
+		public Battle get_B()
+		{
+			return this.battle;
+		}
+
+		public void set_B(Vector3 value)
+		{
+			this.screenPosition = value;
+		}
+
+		public bool B()
+		{
+			return this.IsVisible();
+		}
+
+		public float C()
+		{
+			return this.GetScaledOffset();
+		}
+
+		public virtual void A(float deltaTime)
+		{
+			this.Update(deltaTime);
+		}
+
 		public bool IsVisible()
 		{
 			return this.visible;
@@ -81,7 +110,7 @@ namespace A
 		public virtual void Update(float deltaTime)
 		{
 			float height = this.unit.get_E() * (float)this.unit.get_C() + TS.SS.QS.MR.A;
-			Vector3 worldEyePos = this.unit.get_B() + new Vector3(EW.cgr(13417), EW.cgr(13421), height);
+			Vector3 worldEyePos = ((M)this.unit).get_B() + new Vector3(EW.cgr(13417), EW.cgr(13421), height);
 			Vector3? projected = this.world.get_A().B(worldEyePos);
 			// When the projection has no value, screenPosition keeps its last visible value.
 			this.visible = projected.HasValue;

@@ -1,4 +1,7 @@
 namespace A
 {
-	public delegate void YV(EDayTime a);
+	/// <summary>
+	/// Handler of DayCycle.DayTimeChanged: gets the new day time.
+	/// </summary>
+	public delegate void YV(EDayTime dayTime);
 }

@@ -61,6 +61,11 @@ namespace A
 			return D;
 		}
 
+		public void set_D(float health)
+		{
+			D = health;
+		}
+
 		public float get_E()
 		{
 			return E;
@@ -91,6 +96,14 @@ namespace A
 		{
 			get { return worldNode; }
 			set { worldNode = value; }
+		}
+
+		/// <summary>
+		/// Orc for the Chaos side; the selection skips None.
+		/// </summary>
+		public ERace Race
+		{
+			get { return B == ESide.Chaos ? ERace.Orc : ERace.None; }
 		}
 	}
 }

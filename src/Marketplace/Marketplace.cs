@@ -5,9 +5,10 @@ using A;
 /// paladin are Order's, the next sixteen and the super mutant Chaos'), its kind (OT: building A,
 /// enchantment B, warrior C, spell D; buildings and warriors are the upgradable kinds), and the
 /// building, warrior, enchantment or spell it stands for. Items outside these have no side and no
-/// kind.
+/// kind. The battle's marketplace strip is a Marketplace too: it derives from MarketplaceBase
+/// (BattleIntro casts its MarketplaceBase to it).
 /// </summary>
-public partial class Marketplace
+public partial class Marketplace : MarketplaceBase
 {
 	private static readonly EMarketplaceItem[] buildings = new EMarketplaceItem[]
 	{

@@ -24,13 +24,13 @@ namespace TS.SS.MP
         protected FastTexture m_texYellow;
         protected AudioClip m_sndRadio;
 
-        protected HE m_wNewOffers;
+        protected CurrencyBar m_wNewOffers;
         protected ShopElements m_seShopEls;
         protected CommonElements m_ceCommonEls;
         protected SharedPanelsElements m_spePurchasePanelEls;
         protected PurchasePanel m_ppDiamondsPurchasePanel;
         protected PurchasePanel m_ppGoldPurchasePanel;
-        protected EI m_wSelectSpells;
+        protected MarketplacePanel m_wSelectSpells;
         protected GF m_wSure;
         protected Shop m_wStartShops;
         protected Shop m_wStartShopsNoOrder;
@@ -122,7 +122,7 @@ namespace TS.SS.MP
             }
         }
 
-        public HE NewOffers
+        public CurrencyBar NewOffers
         {
             get { return m_wNewOffers; }
         }
@@ -133,7 +133,7 @@ namespace TS.SS.MP
             set { m_spePurchasePanelEls = value; }
         }
 
-        public EI SelectSpells
+        public MarketplacePanel SelectSpells
         {
             get { return m_wSelectSpells; }
             set { m_wSelectSpells = value; }
@@ -217,65 +217,65 @@ namespace TS.SS.MP
             // Checked once here; expiry after this point is handled in Update.
             var isOfferValid = m_dtDateOfExpiration > DateTime.Now;
             // Each screen gets m_iOfferReduce plus its own offset.
-            m_wNewOffers = new HE(m_stgStage, commonElements, m_spePurchasePanelEls, m_texBlurry, m_texBlank, isOfferValid, m_iOfferReduce + EW.A(14877));
-            m_wNewOffers.A.A += OnShopClicked;
-            m_wNewOffers.A.A = m_sndRadio;
-            m_wNewOffers.B.A += OnGoldClicked;
-            m_wNewOffers.B.A = m_sndRadio;
-            m_wNewOffers.C.A += OnDiamondsClicked;
-            m_wNewOffers.C.A = m_sndRadio;
-            m_wNewOffers.D.A += OnFreeOffersClicked;
-            m_wNewOffers.D.A = m_sndRadio;
+            m_wNewOffers = new CurrencyBar(m_stgStage, commonElements, m_spePurchasePanelEls, m_texBlurry, m_texBlank, isOfferValid, m_iOfferReduce + EW.A(14877));
+            m_wNewOffers.MainButton.add_A(OnShopClicked);
+            m_wNewOffers.MainButton.set_A(m_sndRadio);
+            m_wNewOffers.GoldButton.add_A(OnGoldClicked);
+            m_wNewOffers.GoldButton.set_A(m_sndRadio);
+            m_wNewOffers.DiamondsButton.add_A(OnDiamondsClicked);
+            m_wNewOffers.DiamondsButton.set_A(m_sndRadio);
+            m_wNewOffers.StarsButton.add_A(OnFreeOffersClicked);
+            m_wNewOffers.StarsButton.set_A(m_sndRadio);
 
             m_ppGoldPurchasePanel = new PurchasePanel(m_stgStage, m_wNewOffers, m_ceCommonEls, m_spePurchasePanelEls,
                                                       m_texBlurry, m_texBlank, m_tilWords, m_texYellow,
                                                       (ECurrency) EW.A(14881), m_dtDateOfExpiration,
                                                       m_iOfferReduce + EW.A(14885));
-            ((AF) m_ppGoldPurchasePanel).C.A += OnBack;
-            ((AF) m_ppGoldPurchasePanel).C.A = m_sndRadio;
+            m_ppGoldPurchasePanel.CornerButton.add_A(OnBack);
+            m_ppGoldPurchasePanel.CornerButton.set_A(m_sndRadio);
 
             m_ppDiamondsPurchasePanel = new PurchasePanel(m_stgStage, m_wNewOffers, m_ceCommonEls, m_spePurchasePanelEls,
                                                           m_texBlurry, m_texBlank, m_tilWords, m_texYellow,
                                                           (ECurrency) EW.A(14889), m_dtDateOfExpiration,
                                                           m_iOfferReduce + EW.A(14893));
-            ((AF) m_ppDiamondsPurchasePanel).C.A += OnBack;
-            ((AF) m_ppDiamondsPurchasePanel).C.A = m_sndRadio;
+            m_ppDiamondsPurchasePanel.CornerButton.add_A(OnBack);
+            m_ppDiamondsPurchasePanel.CornerButton.set_A(m_sndRadio);
 
-            m_wSelectSpells = new EI(m_stgStage, commonElements, m_spePurchasePanelEls, m_texBlurry, m_texBlank, m_tilWords,
+            m_wSelectSpells = new MarketplacePanel(m_stgStage, commonElements, m_spePurchasePanelEls, m_texBlurry, m_texBlank, m_tilWords,
                                      m_texYellow, m_iOfferReduce + EW.A(14897));
-            ((AF) m_wSelectSpells).C.A += OnBack;
-            m_wSelectSpells.C.A += OnNormalStartClicked;
-            m_wSelectSpells.D.A += OnBoostedStartClicked;
-            m_wSelectSpells.E.A += OnPremiumStartClicked;
-            m_wSelectSpells.C.A += OnSpellClicked;
-            ((AF) m_wSelectSpells).C.A = m_sndRadio;
-            m_wSelectSpells.C.A = m_sndRadio;
+            m_wSelectSpells.CornerButton.add_A(OnBack);
+            m_wSelectSpells.FirstPayButton.add_A(OnNormalStartClicked);
+            m_wSelectSpells.SecondPayButton.add_A(OnBoostedStartClicked);
+            m_wSelectSpells.ThirdPayButton.add_A(OnPremiumStartClicked);
+            m_wSelectSpells.ItemButtons.add_A(OnSpellClicked);
+            m_wSelectSpells.CornerButton.set_A(m_sndRadio);
+            m_wSelectSpells.FirstPayButton.set_A(m_sndRadio);
             m_wStartShops = new Shop(m_stgStage, commonElements, m_spePurchasePanelEls, m_texBlurry, m_texBlank, m_tilWords,
                                       m_texYellow, m_iOfferReduce, m_seShopEls, m_sndRadio);
             // Taken only after m_wStartShops exists, because GetUpgradesItemIndex reads its C when
             // an offer is open.
             int itemIndex = GetUpgradesItemIndex();
-            m_wStartShops.C = m_wStartShops.C.B(itemIndex);
-            ((AF) m_wStartShops).C.A += OnBack;
-            ((AF) m_wStartShops).C.A = m_sndRadio;
-            this.m_wStartShops.C += ShowLimitedOffer;
-            this.m_wStartShops.D += ShowTripleOffer;
+            m_wStartShops.CurItem = m_wStartShops.Carousel.GetItem(itemIndex);
+            m_wStartShops.CornerButton.add_A(OnBack);
+            m_wStartShops.CornerButton.set_A(m_sndRadio);
+            this.m_wStartShops.NotEnoughGold += ShowLimitedOffer;
+            this.m_wStartShops.NotEnoughDiamonds += ShowTripleOffer;
             
             m_wStartShopsNoOrder = new Shop(m_stgStage, commonElements, m_spePurchasePanelEls, m_texBlurry, m_texBlank,
                                             m_tilWords, m_texYellow, m_iOfferReduce, m_seShopEls, null);
             // Placed left of the main shop, by the main shop's B plus a gap scaled by Stage.FixX.
             // Its item index is shifted by a constant, and it is linked as the main shop's A
             // neighbour. No sound is passed to either side shop.
-            m_wStartShopsNoOrder.C((AF) m_wStartShops, new Vector2(-((L) ((AF) m_wStartShops).C).B - EW.cgr(14901) * Stage.FixX, EW.cgr(14905)));
-            m_wStartShopsNoOrder.C = m_wStartShopsNoOrder.C.B(itemIndex - EW.A(14909));
-            m_wStartShops.C.A = m_wStartShopsNoOrder;
+            m_wStartShopsNoOrder.AttachTo(m_wStartShops, new Vector2(-m_wStartShops.Panel.Width - EW.cgr(14901) * Stage.FixX, EW.cgr(14905)));
+            m_wStartShopsNoOrder.CurItem = m_wStartShopsNoOrder.Carousel.GetItem(itemIndex - EW.A(14909));
+            m_wStartShops.Carousel.Left = m_wStartShopsNoOrder;
             m_wStartShopsNoChaos = new Shop(m_stgStage, commonElements, m_spePurchasePanelEls, m_texBlurry, m_texBlank,
                                             m_tilWords, m_texYellow, m_iOfferReduce, m_seShopEls, null);
             // The mirror image on the right, with the index shifted the other way and linked as
             // the B neighbour.
-            m_wStartShopsNoChaos.C((AF) m_wStartShops, new Vector2(((L) ((AF) m_wStartShops).C).B + EW.cgr(14913) * Stage.FixX, EW.cgr(14917)));
-            m_wStartShopsNoChaos.C = m_wStartShopsNoChaos.C.B(itemIndex + EW.A(14921));
-            m_wStartShops.C.B = m_wStartShopsNoChaos;
+            m_wStartShopsNoChaos.AttachTo(m_wStartShops, new Vector2(m_wStartShops.Panel.Width + EW.cgr(14913) * Stage.FixX, EW.cgr(14917)));
+            m_wStartShopsNoChaos.CurItem = m_wStartShopsNoChaos.Carousel.GetItem(itemIndex + EW.A(14921));
+            m_wStartShops.Carousel.Right = m_wStartShopsNoChaos;
 
             m_wTripleOffer =
                 new QE(m_stgStage, commonElements, m_texBlurry, m_texBlank, m_tilWords, m_texYellow,
@@ -284,11 +284,11 @@ namespace TS.SS.MP
                        m_gApp.SharedState.Texts.A(DW.A(9090)),
                        m_gApp.SharedState.Texts.A(DW.A(9143)),
                        m_iOfferReduce + EW.A(14929));
-            ((AF) m_wTripleOffer).C.A += OnBack;
+            m_wTripleOffer.CornerButton.add_A(OnBack);
             // The triple offer leads on to the diamonds panel, and the limited offer below leads
             // to the gold panel.
-            m_wTripleOffer.C.A += ShowDiamondsPurchasePanel;
-            ((AF) m_wTripleOffer).C.A = m_sndRadio;
+            m_wTripleOffer.ButtonWidget.add_A(ShowDiamondsPurchasePanel);
+            m_wTripleOffer.CornerButton.set_A(m_sndRadio);
             m_wLimitedOffer =
                 new QE(m_stgStage, commonElements, m_texBlurry, m_texBlank, m_tilWords, m_texYellow,
                        commonElements.m_texCurrency[EW.A(14933)],
@@ -296,21 +296,21 @@ namespace TS.SS.MP
                        m_gApp.SharedState.Texts.A(DW.A(9090)),
                        m_gApp.SharedState.Texts.A(DW.A(9143)),
                        m_iOfferReduce + EW.A(14937));
-            ((AF) m_wLimitedOffer).C.A += OnBack;
-            m_wLimitedOffer.C.A += ShowGoldPurchasePanel;
-            ((AF) m_wLimitedOffer).C.A = m_sndRadio;
+            m_wLimitedOffer.CornerButton.add_A(OnBack);
+            m_wLimitedOffer.ButtonWidget.add_A(ShowGoldPurchasePanel);
+            m_wLimitedOffer.CornerButton.set_A(m_sndRadio);
             m_wTripleUpgradesSelect = new QF(m_stgStage, commonElements, m_spePurchasePanelEls,
                                                          m_texBlurry, m_texBlank, m_tilWords,
                                                          m_texYellow,
                                                          commonElements.m_texCurrency[EW.A(14941)],
                                                          m_iOfferReduce + EW.A(14945));
-            ((AF) m_wTripleUpgradesSelect).C.A += OnBack;
-            ((WE) m_wTripleUpgradesSelect).C.A += OnTripleUpgradeBought;
-            ((AF) m_wTripleUpgradesSelect).C.A = m_sndRadio;
+            m_wTripleUpgradesSelect.CornerButton.add_A(OnBack);
+            m_wTripleUpgradesSelect.ButtonWidget.add_A(OnTripleUpgradeBought);
+            m_wTripleUpgradesSelect.CornerButton.set_A(m_sndRadio);
             m_wSure = new GF(m_stgStage, commonElements, PurchasePanelElements, m_texBlurry, m_texBlank, m_tilWords, m_texYellow, m_iOfferReduce + EW.A(14949));
-            m_wSure.C.A += OnSureConfirmed;
+            m_wSure.OkButton.add_A(OnSureConfirmed);
             // Confirming plays the gold reward sound instead of the radio sound used elsewhere.
-            m_wSure.C.A = m_spePurchasePanelEls.m_sndGoldReward;  
+            m_wSure.OkButton.set_A(m_spePurchasePanelEls.m_sndGoldReward);  
         }
 
         /// <summary>
@@ -320,20 +320,20 @@ namespace TS.SS.MP
         /// </summary>
         protected void OnSureConfirmed(object sender, EventArgs e)
         {
-            if ((int) m_wSure.C == EW.A(14953))
+            if ((int) m_wSure.Currency == EW.A(14953))
             {
-                m_gApp.SharedState.PlayerDiamonds.C(m_wSure.C);
-                if ((int) m_wSure.C != EW.A(14957))
+                m_gApp.SharedState.PlayerDiamonds.C(m_wSure.Amount);
+                if ((int) m_wSure.Amount != EW.A(14957))
                 {
-                    Game.AndroidWrappers.A(m_wSure.C, (EW.A(14961) != 0));
+                    Game.AndroidWrappers.A(m_wSure.Amount, (EW.A(14961) != 0));
                 }
             }
             else
             {
-                m_gApp.SharedState.PlayerGold.C(m_wSure.C);
-                if ((int) m_wSure.C != EW.A(14965))
+                m_gApp.SharedState.PlayerGold.C(m_wSure.Amount);
+                if ((int) m_wSure.Amount != EW.A(14965))
                 {
-                    Game.AndroidWrappers.A(m_wSure.C, (EW.A(14969) != 0));
+                    Game.AndroidWrappers.A(m_wSure.Amount, (EW.A(14969) != 0));
                 }
             }
             m_gApp.W();
@@ -354,7 +354,7 @@ namespace TS.SS.MP
         /// </summary>
         public void OnShopClicked(object sender, EventArgs e)
         {
-            if ((m_ndrRoot.A == m_wStartShops) || (!m_wNewOffers.C))
+            if ((m_ndrRoot.Current == m_wStartShops) || (!m_wNewOffers.Flag))
             {
                 OnBack(sender, e);
                 return;
@@ -362,8 +362,8 @@ namespace TS.SS.MP
             RaiseFrontMenuRequested();
             m_stgStage.Game.SharedState.ShowClickOnShopFirstTime = EW.A(14973) != 0;
             m_stgStage.Game.SharedState.ShowClickOnShopOffer = EW.A(14977) != 0;
-            m_stgStage.Game.SharedState.ShopOffers.A(this.m_wStartShops.C);
-            m_wNewOffers.C = (EW.A(14981) != 0);
+            m_stgStage.Game.SharedState.ShopOffers.A(this.m_wStartShops.CurItem);
+            m_wNewOffers.Flag = (EW.A(14981) != 0);
             m_ndrRoot.A(m_wStartShops);
         }
 
@@ -373,7 +373,7 @@ namespace TS.SS.MP
         /// </summary>
         public void OnGoldClicked(object sender, EventArgs e)
         {
-            if (this.m_ndrRoot.A == this.m_ppGoldPurchasePanel)
+            if (this.m_ndrRoot.Current == this.m_ppGoldPurchasePanel)
             {
                 OnBack(sender, e);
                 return;
@@ -384,7 +384,7 @@ namespace TS.SS.MP
 
         public void OnDiamondsClicked(object sender, EventArgs e)
         {
-            if (this.m_ndrRoot.A == this.m_ppDiamondsPurchasePanel)
+            if (this.m_ndrRoot.Current == this.m_ppDiamondsPurchasePanel)
             {
                 OnBack(sender, e);
                 return;
@@ -459,16 +459,16 @@ namespace TS.SS.MP
         /// </summary>
         protected void StartBattle()
         {
-            var enumerator = m_wSelectSpells.C.GetEnumerator();
+            var enumerator = m_wSelectSpells.Spells.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
                 {
                     var spell = enumerator.Current;
-                    if (spell.A && spell.C)
+                    if (spell.Selected && spell.Charged)
                     {
-                        m_gApp.MainServerCommunications.A(DW.A(12131), DW.A(12181), DW.A(12194), spell.A(),
-                                                          -(spell.C), DW.A(2185));
+                        m_gApp.MainServerCommunications.A(DW.A(12131), DW.A(12181), DW.A(12194), spell.Name(),
+                                                          -(spell.GoldPrice), DW.A(2185));
                     }
                 }
             }
@@ -498,50 +498,50 @@ namespace TS.SS.MP
         {
             var args = e as FF.DF;
             var text = args.A();
-            var spell = m_wSelectSpells.C[(int) text.A];
-            if (spell.A != 0)
+            var spell = m_wSelectSpells.Spells[text.Id];
+            if (spell.Upgrades != 0)
             {
                 ShowTripleUpgradesSelect(spell);
                 return;
             }
-            if (spell.A)
+            if (spell.Selected)
             {
                 // Deselecting gives back what selecting took: the same amount returns to
                 // PlayerGold and comes off GoldSpentOnPowerups.
-                spell.A = EW.A(15009) != 0;
-                if (spell.C > EW.A(15013))
+                spell.Selected = EW.A(15009) != 0;
+                if (spell.GoldPrice > EW.A(15013))
                 {
-                    m_gApp.SharedState.PlayerGold.C(spell.C);
-                    Game.AndroidWrappers.A(spell.C, (EW.A(15017) != 0));
-                    m_gApp.SharedState.GoldSpentOnPowerups -= spell.C;
-                    spell.C = EW.A(15021) != 0;
+                    m_gApp.SharedState.PlayerGold.C(spell.GoldPrice);
+                    Game.AndroidWrappers.A(spell.GoldPrice, (EW.A(15017) != 0));
+                    m_gApp.SharedState.GoldSpentOnPowerups -= spell.GoldPrice;
+                    spell.Charged = EW.A(15021) != 0;
                 }
-                m_gApp.SharedState.SelectedSpells.Remove(spell.A);
+                m_gApp.SharedState.SelectedSpells.Remove(spell.Item);
             }
-            else if (m_gApp.SharedState.PlayerGold.cpm() < spell.C)
+            else if (m_gApp.SharedState.PlayerGold.cpm() < spell.GoldPrice)
             {
                 // Not enough gold, so nothing is selected and the limited offer opens.
                 ShowLimitedOffer(sender, e);
             }
             else
             {
-                spell.A = EW.A(15025) != 0;
-                if (spell.C > EW.A(15029))
+                spell.Selected = EW.A(15025) != 0;
+                if (spell.GoldPrice > EW.A(15029))
                 {
-                    m_gApp.SharedState.PlayerGold.D(spell.C);
-                    Game.AndroidWrappers.B(spell.C, (EW.A(15033) != 0));
-                    m_gApp.SharedState.GoldSpentOnPowerups += spell.C;
-                    spell.C = EW.A(15037) != 0;
+                    m_gApp.SharedState.PlayerGold.D(spell.GoldPrice);
+                    Game.AndroidWrappers.B(spell.GoldPrice, (EW.A(15033) != 0));
+                    m_gApp.SharedState.GoldSpentOnPowerups += spell.GoldPrice;
+                    spell.Charged = EW.A(15037) != 0;
                 }
-                m_gApp.SharedState.SelectedSpells.Add(spell.A);
+                m_gApp.SharedState.SelectedSpells.Add(spell.Item);
             }
             // Redraws the list after every outcome, including the limited-offer case.
-            m_wSelectSpells.C();
+            m_wSelectSpells.RefreshSlots();
         }
 
         protected void ShowTripleUpgradesSelect(DI spell)
         {
-            m_wTripleUpgradesSelect.C(spell);
+            m_wTripleUpgradesSelect.Show(spell);
             m_ndrRoot.A(m_wTripleUpgradesSelect);
         }
 
@@ -564,21 +564,21 @@ namespace TS.SS.MP
         {
             var args = e as FF.DF;
             var text = args.A();
-            var index = Mathf.RoundToInt(text.A);
-            var spell = m_wSelectSpells.C[index];
+            var index = text.Id;
+            var spell = m_wSelectSpells.Spells[index];
             if (m_gApp.SharedState.PlayerDiamonds.cpm() >= spell.D)
             {
                 m_gApp.SharedState.PlayerDiamonds.D(spell.D);
                 Game.AndroidWrappers.B(spell.D, (EW.A(15041) != 0));
-                m_gApp.MainServerCommunications.A(DW.A(12131), DW.A(9253), DW.A(12194), spell.A(), -(spell.D),
+                m_gApp.MainServerCommunications.A(DW.A(12131), DW.A(9253), DW.A(12194), spell.Name(), -(spell.D),
                                                   DW.A(2194));
-                spell.C();
-                spell.A = EW.A(15045) != 0;
-                m_gApp.SharedState.SelectedSpells.Add(spell.A);
+                spell.Unlock();
+                spell.Selected = EW.A(15045) != 0;
+                m_gApp.SharedState.SelectedSpells.Add(spell.Item);
                 // Assumes the item is an SI; otherwise item is null and the next line throws.
-                var item = m_gApp.SharedState.ItemManager.A(m_wSelectSpells.C[index].A) as SI;
+                var item = m_gApp.SharedState.ItemManager.A(m_wSelectSpells.Spells[index].Item) as SI;
                 ((ZG) item).C = EW.A(15049) != 0;
-                item.C = (DateTime.Now - new TimeSpan(EW.A(15053), EW.A(15057), EW.A(15061), EW.A(15065)));
+                item.PurchaseDate = (DateTime.Now - new TimeSpan(EW.A(15053), EW.A(15057), EW.A(15061), EW.A(15065)));
                 m_ndrRoot.D();
                 return;
             }
@@ -595,16 +595,16 @@ namespace TS.SS.MP
             {
                 return;
             }
-            if (m_ndrRoot.A == null)
+            if (m_ndrRoot.Current == null)
             {
                 RaiseNewOffersRequested();
                 return;
             }
             // Leaving the start shop resets m_wNewOffers.C and notifies the server before the
             // screen is left.
-            if (m_ndrRoot.A == m_wStartShops)
+            if (m_ndrRoot.Current == m_wStartShops)
             {
-                m_wNewOffers.C = (EW.A(15069) != 0);
+                m_wNewOffers.Flag = (EW.A(15069) != 0);
                 m_gApp.MainServerCommunications.G();
             }
             m_ndrRoot.D();
@@ -615,21 +615,21 @@ namespace TS.SS.MP
             // After expiry this runs every frame, not just once. It waits while either purchase
             // panel is shown, so that panel's offers are not withdrawn while the player is looking
             // at it.
-            if ((m_dtDateOfExpiration < DateTime.Now) && (this.m_ndrRoot.A != this.m_ppDiamondsPurchasePanel) &&
-                (m_ndrRoot.A != m_ppGoldPurchasePanel))
+            if ((m_dtDateOfExpiration < DateTime.Now) && (this.m_ndrRoot.Current != this.m_ppDiamondsPurchasePanel) &&
+                (m_ndrRoot.Current != m_ppGoldPurchasePanel))
             {
-                m_ppGoldPurchasePanel.C();
-                m_ppDiamondsPurchasePanel.C();
-                m_wNewOffers.A();
+                m_ppGoldPurchasePanel.EndSpecialOffer();
+                m_ppDiamondsPurchasePanel.EndSpecialOffer();
+                m_wNewOffers.DisableHighlight();
             }
             // Every screen is ticked every frame, whether shown or not.
             m_wSelectSpells.A(deltaTime);
             m_ppGoldPurchasePanel.A(deltaTime);
             m_ppDiamondsPurchasePanel.A(deltaTime);
-            m_wStartShops.A(deltaTime);
-            m_wStartShopsNoOrder.A(deltaTime);
-            m_wStartShopsNoChaos.A(deltaTime);
-            m_wNewOffers.D(deltaTime);
+            m_wStartShops.Update(deltaTime);
+            m_wStartShopsNoOrder.Update(deltaTime);
+            m_wStartShopsNoChaos.Update(deltaTime);
+            m_wNewOffers.Update(deltaTime);
             m_wTripleOffer.A(deltaTime);
             m_wLimitedOffer.A(deltaTime);
             m_wTripleUpgradesSelect.A(deltaTime);
