@@ -121,9 +121,9 @@ public class AutoSpawn
 				position.y = swap;
 				global::A.YB spawned = m_Battle.God.A (info.Warrior, position);
 				global::A.OJ unit = spawned.B;
-				unit.C = info.ForceAttack;
-				if (unit.C) {
-					unit.D = null;
+				unit.Forced = info.ForceAttack;
+				if (unit.Forced) {
+					unit.Home = null;
 				}  else {
 					m_Battle.God.cjq (info.Warrior);
 					if (!m_Battle.coq (((global::A.Z)spawned).B)) {
@@ -131,18 +131,18 @@ public class AutoSpawn
 					}
 				}
 				((global::A.MJ)unit).E = info.Level;
-				unit.E = info.ScaleMult;
-				unit.G = info.DamageMult;
-				unit.F = info.HealthMult;
+				unit.ScaleMult = info.ScaleMult;
+				unit.DamageMult = info.DamageMult;
+				unit.HealthMult = info.HealthMult;
 				unit.H = info.HealAtHome;
 				unit.J ();
 				((global::A.Z)spawned).C = ((global::A.Z)spawned).D;
 				m_Battle.God.A (spawned);
 				if (info.CustomMaterial != null) {
-					spawned.B (info.CustomMaterial);
+					spawned.SetMaterial (info.CustomMaterial);
 				}
 				if (info.SkinTexture != null) {
-					spawned.B (info.SkinTexture);
+					spawned.SetTexture (info.SkinTexture);
 				}
 			}
 		}

@@ -175,6 +175,12 @@ public partial class Battle: Stage
 	protected int bwg;
 	protected global::A.US bwh = new global::A.US(0f);
 	protected bool bwi = true;
+	/// <summary>
+	/// The soul whose building shows its related buttons (V), and the soul of the warrior levelled
+	/// for the tutorial.
+	/// </summary>
+	protected global::A.LJ buf;
+	protected global::A.OJ buv;
 	private static Comparison<GameObject> s_spotComparison;
 	
 	
@@ -525,10 +531,10 @@ public partial class Battle: Stage
 			if (remaining == 0)
 			{
 				bwc.Remove(a);
-				((Marketplace)bva.get_A()).get_A().Remove(a);
-				foreach (global::A.PH button in ((Marketplace)bva.get_A()).get_A())
+				((Marketplace)bva.Marketplace).get_A().Remove(a);
+				foreach (PH button in ((Marketplace)bva.Marketplace).Items)
 				{
-					if (button.get_A() == a)
+					if (button.Item == a)
 					{
 						button.A();
 					}
@@ -536,9 +542,9 @@ public partial class Battle: Stage
 			}
 			else
 			{
-				foreach (global::A.PH button in ((Marketplace)bva.get_A()).get_A())
+				foreach (PH button in ((Marketplace)bva.Marketplace).Items)
 				{
-					if (button.get_A() == a)
+					if (button.Item == a)
 					{
 						button.D();
 					}
@@ -757,6 +763,156 @@ public partial class Battle: Stage
 		m_texBigResourceSpell.A();
 		m_texBattleTowersLogo.A();
 	}
+
+	/// <summary>
+	/// Enters the battle. Order matters: the fonts and panel elements come first; F installs the
+	/// battle's systems in the context before Z turns the level's spots into buildings; the
+	/// initial settings (E) need the castles; the GUI, the input and the story manager must exist
+	/// before the intro or the tutorial, whose constructors read them. The battle then waits,
+	/// paused (N), for the GUI's play button (P).
+	/// </summary>
+	public override void A(global::A.AC a)
+	{
+		base.A(a);
+		H();
+		G();
+		ESide side = this.Game.SharedState.Side;
+		bsw = new global::A.FV();
+		bsw.A(m_fontResourcesAsset);
+		bsx = new global::A.FV();
+		bsx.A(m_fontMainAsset);
+		bsx.B(m_fontMainAssetRU, m_texFontMain, m_texFontMainRU);
+		bsy = new global::A.FV();
+		bsy.A(m_fontSmallAsset);
+		bsy.B(m_fontSmallAssetRU, m_texFontSmall, m_texFontSmallRU);
+		// The panel elements are looked up by the names the other stages use for them. Nothing in
+		// the code names the tutorial's and the marketplace's elements, so those stay unset.
+		btk = global::A.JD.A<MissionsPanelElements>(global::A.DW.A(31295), side);
+		global::A.JD.A(btk);
+		bti = global::A.JD.A<CommonElements>(global::A.DW.A(31375), side);
+		global::A.JD.A(bti);
+		btl = global::A.JD.A<LoginPanelElements>(global::A.DW.A(31338), side);
+		global::A.JD.A(btl);
+		btj = global::A.JD.A<SharedPanelsElements>(global::A.DW.A(12065), side);
+		global::A.JD.A(btj);
+		btm = global::A.JD.A<ShopElements>(global::A.DW.A(12106), side);
+		global::A.JD.A(btm);
+		btu = this.Game.SharedState.ItemManager;
+		btt = new global::A.SG(this.Game, this, a);
+		F(a);
+		btr = new global::A.DG();
+		bux = new global::A.UH(this);
+		btw = btt.A().Focus;
+		btn.Init(this);
+		bsz = new global::A.ShipTrailRenderer(m_texProjectileTails);
+		btq = new global::A.FF(this.Game.Stylus, this.Game.SoundPlayer);
+		this.add_E(btq.A);
+		btx = new global::A.R(a, this, bti.m_texContextHelp, m_sndContextHelpPopup, bsy, m_texFontSmall, 0);
+		btb = new global::A.QG(this, base.gameObject, base.gameObject.AddComponent<AudioSource>(), m_musicMorning, m_musicDay, m_musicEvening, m_musicNight, m_musicPause);
+		cof();
+		Z();
+		E(a);
+		global::A.NB fadeQuad = a.A.A();
+		fadeQuad.H();
+		buy = new global::A.OG(fadeQuad);
+		buy.add_A(new EventHandler(this.E));
+		this.add_E(buy.A);
+		bva = new MD(this.Game, this, m_sndMenuClick, btr, btq);
+		bva.Initialize(a);
+		bts = new global::A.VF(this, a, btq, this.Game.Stylus, bva.Marketplace);
+		btf = new global::A.UB(this, new global::A.NarratorMessage(a, this, btq, m_sndContextHelpPopup, side, 0));
+		btz.Initialize(this, this.Game);
+		bvr = new AutoSpawn();
+		bvr.A(this);
+		if (bul)
+		{
+			E(side);
+		}
+		// The parkour levels are the tutorial; a level flagged HasBattleIntro runs the intro of
+		// its map. Nothing in the code gives their sprites' layers, so both take 0.
+		if (this.E())
+		{
+			bvl = new Tutorial(this);
+			bvl.Setup(this.Game.World, 0, 0);
+		}
+		else if (HasBattleIntro)
+		{
+			bvm = new BattleIntro(this);
+			bvm.SetupMarketplace(this.Game.World, 0, 0);
+		}
+		btb.A(bty.DayTime, bty.Timer.get_A());
+		I();
+		N();
+	}
+
+	/// <summary>
+	/// The narrator calls this with an empty text whenever a message appears: the context help is
+	/// hidden so that it does not cover the message.
+	/// </summary>
+	public void H(string a)
+	{
+		if (string.IsNullOrEmpty(a))
+		{
+			btx.A();
+		}
+	}
+
+	/// <summary>
+	/// The world's sprite pools and battle systems, which the HUD parts take their sprites from.
+	/// </summary>
+	public global::A.AC.Parts get_A()
+	{
+		return this.Game.World.A;
+	}
+
+	/// <summary>
+	/// Q and R under the names the intro calls, as the tutorial uses them to hold and release the
+	/// battle around its dialogues; IsPaused is coo, which the tutorial saves at the same place.
+	/// </summary>
+	public void Pause()
+	{
+		Q();
+	}
+
+	public void Resume()
+	{
+		R();
+	}
+
+	public bool IsPaused()
+	{
+		return coo();
+	}
+
+	/// <summary>
+	/// True once the battle has ended (E(FastTexture, AudioClip) chose its end picture).
+	/// </summary>
+	public bool IsFinished()
+	{
+		return bvd != null;
+	}
+
+	public bool IsBattleOver()
+	{
+		return IsFinished();
+	}
+
+	/// <summary>
+	/// Called when the game goes to the background during a battle. The battle records no
+	/// achievements of its own (E(UU) and E(UU, int) keep nothing), so there is none to add.
+	/// </summary>
+	public void AddRelevantAchievements()
+	{
+	}
+
+	/// <summary>
+	/// Whether the GUI shows the opponent's resources beside the player's: only in multiplayer.
+	/// </summary>
+	protected bool cot()
+	{
+		return bul;
+	}
+
 	public override void B(global::A.AC a)
 	{
 		// The GUI handles the call before the base stage.
@@ -767,7 +923,7 @@ public partial class Battle: Stage
 	protected void I()
 	{
 		int a = cop(this.Game.SharedState.Side);
-		bva.get_A().ckn(a);
+		bva.Marketplace.ckn(a);
 	}
 	
 	protected void E(ESide a)
@@ -1158,7 +1314,7 @@ public partial class Battle: Stage
 		if ((int)itemType == 6 || (int)itemType == 3)
 		{
 			global::A.DJ item = this.Game.SharedState.ItemManager.A(a) as global::A.DJ;
-			if (item.C < 10)
+			if (global::A.DJCalls.C(item) < 10)
 			{
 				return true;
 			}
@@ -1302,7 +1458,7 @@ public partial class Battle: Stage
 			b.get_B().get_F().set_A(Mathf.Min(b.get_B().get_F().get_A(), 2f - global::A.TS.SS.VP.RN.XM.D / b.get_B().BuildTime));
 			b.get_B().State = (global::A.XT)1;
 			global::A.LJ soul = b.get_B();
-			soul.set_E(((global::A.MJ)soul).get_E() + 1);
+			((global::A.MJ)soul).set_E(((global::A.MJ)soul).get_E() + 1);
 			// Reaching level WM.A counts by upgraded type; every other upgrade counts in J.
 			if (((global::A.MJ)b.get_B()).get_E() == global::A.TS.SS.VP.RN.WM.A)
 			{
@@ -1356,7 +1512,7 @@ public partial class Battle: Stage
 		{
 			return;
 		}
-		// Places without the validity checks or statistics that E(GameObject, global::A.W) applies.
+		// Places without the validity checks or statistics that E(GameObject, A.W) applies.
 		global::A.W building = btt.A(a, b);
 		building.get_B().F();
 	}
@@ -2793,7 +2949,7 @@ public partial class Battle: Stage
 		{
 			return false;
 		}
-		ELevelObj type = a.get_B();
+		ELevelObj type = a.ObjectType;
 		if ((int)type == 5 || (int)type == 6 || (int)type == 7 || (int)type == 0)
 		{
 			return false;
@@ -2803,7 +2959,7 @@ public partial class Battle: Stage
 		{
 			return false;
 		}
-		if ((int)soul.get_C() != 1)
+		if ((int)soul.State != 1)
 		{
 			return false;
 		}

@@ -911,7 +911,7 @@ public partial class BattleIntro
     this.m_hand = a_world.A.CreateSprite();
     this.m_hand.Texture = this.m_tutorialElements.m_texHandFloating;
     this.m_hand.C();
-    this.m_hand.Layer = a_handLayer;
+    this.m_hand.Depth = a_handLayer;
     this.m_hand.Alpha = Constants.Float(18785);
     // Uses the hand's Width and Height, so it must come after the texture is set and the sprite is
     // Reset.
@@ -927,7 +927,7 @@ public partial class BattleIntro
       this.m_priceArrows[index] = a_world.A.CreateSprite();
       this.m_priceArrows[index].Texture = this.m_tutorialElements.m_texOrderArrow;
       this.m_priceArrows[index].C();
-      this.m_priceArrows[index].Layer = a_arrowLayer;
+      this.m_priceArrows[index].Depth = a_arrowLayer;
       this.m_priceArrows[index].Alpha = Constants.Float(18809);
     }
     this.m_battle.BattleGUI.ImportantElementsEnabled = Constants.Int(18817) != 0;

@@ -354,7 +354,7 @@ public class CampaignMap : Stage
 		((global::A.AF)m_specialStagePanel).CornerButton.set_A(m_sndMenuClick);
 		m_specialStagePanel.ButtonWidget.add_A(OnSpecialStageClick);
 		m_specialStagePanel.ButtonWidget.set_A(m_sndMenuClick);
-		m_specialStagePanel.G = new Vector2((float)(-Stage.ScreenWidth / global::A.EW.A(55709)), global::A.EW.cgr(55713) * Stage.FixY);
+		m_specialStagePanel.set_G(new Vector2((float)(-Stage.ScreenWidth / global::A.EW.A(55709)), global::A.EW.cgr(55713) * Stage.FixY));
 		m_missionPanel = new global::A.BE(this, m_missionsElements, m_commonElements, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, m_commonElements.m_texBtnX, global::A.EW.A(55729));
 		m_missionPanel.SecondaryIcon.add_A(OnDifficultyClick);
 		((global::A.XE)m_missionPanel).PrimaryIcon.add_A(OnMissionAccept);
@@ -406,7 +406,7 @@ public class CampaignMap : Stage
 		// These static event subscriptions must stay paired with the removals in B.
 		TwitterManager.loginSucceededEvent += OnTwitterLoginSucceeded;
 		TwitterManager.loginFailedEvent += OnTwitterLoginFailed;
-		m_battleMap = new global::A.CampaignPath(this, m_sharedPanels.NewOffers.A, m_topButtons.get_Menu(), m_fontSmall, m_texFontSmall, m_sndMenuClick, m_texBattleMap, m_texBattleMarkerPics, global::A.EW.A(55841));
+		m_battleMap = new global::A.CampaignPath(this, m_sharedPanels.NewOffers.ButtonGroup, m_topButtons.get_Menu(), m_fontSmall, m_texFontSmall, m_sndMenuClick, m_texBattleMap, m_texBattleMarkerPics, global::A.EW.A(55841));
 		m_battleMap.Buttons.add_A(OnBattleMarkerClick);
 		LoadSpecialOffer();
 		m_helper = new global::A.R(ac, this, m_commonElements.m_texContextHelp, m_sndContextHelpPopup, m_fontSmall, m_texFontSmall, global::A.EW.A(55845));
@@ -704,8 +704,8 @@ public class CampaignMap : Stage
 			m_specialOfferPanel = new global::A.RI(this, m_commonElements, fastTexture, m_specialOffer, m_fontMain, m_texFontMain, m_fontSmall, m_texFontSmall, global::A.EW.A(56037));
 			((global::A.AF)m_specialOfferPanel).CornerButton.add_A(m_sharedPanels.OnBack);
 			((global::A.AF)m_specialOfferPanel).CornerButton.set_A(m_sndMenuClick);
-			m_specialOfferPanel.C.A += OnSpecialOfferClick;
-			m_specialOfferPanel.C.A = m_sndMenuClick;
+			m_specialOfferPanel.C.add_A(OnSpecialOfferClick);
+			m_specialOfferPanel.C.set_A(m_sndMenuClick);
 			m_panels.A(m_specialOfferPanel);
 			OnPanelOpened(this, null);
 			m_specialOfferDone = global::A.EW.A(56041) != 0;
@@ -729,8 +729,8 @@ public class CampaignMap : Stage
 		{
 			Vector2 position = l.Position + new Vector2(global::A.EW.cgr(56057), global::A.EW.cgr(56061) * FixY);
 			Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, index), position, global::A.EW.A(56065) != 0);
-			m_sharedPanels.NewOffers.A.A();
-			m_sharedPanels.NewOffers.A.A = global::A.EW.A(56069) != 0;
+			m_sharedPanels.NewOffers.ButtonGroup.A();
+			m_sharedPanels.NewOffers.ButtonGroup.set_A(global::A.EW.A(56069) != 0);
 			m_battleMap.Buttons.A();
 			m_battleMap.Buttons.set_A(global::A.EW.A(56073) != 0);
 		}
@@ -767,22 +767,22 @@ public class CampaignMap : Stage
 				// drags do not count as long presses.
 				if (magnitude < global::A.TS.SS.QS.OQ.A * Stage.FixNoStretch)
 				{
-					if (m_sharedPanels.SelectSpells.B && !m_sharedPanels.SelectSpells.C.A)
+					if (m_sharedPanels.SelectSpells.B && !m_sharedPanels.SelectSpells.ItemButtons.Locked)
 					{
-						global::A.WD wD = m_sharedPanels.SelectSpells.C.B(Game.Stylus.A, Game.Stylus.B);
+						global::A.WD wD = m_sharedPanels.SelectSpells.ItemButtons.B(Game.Stylus.A, Game.Stylus.B);
 
 						if (wD != null)
 						{
-							global::A.DI dI = m_sharedPanels.SelectSpells.C[wD.Id];
+							global::A.DI dI = m_sharedPanels.SelectSpells.Spells[wD.Id];
 							Vector2 position = wD.Sprite.Position + new Vector2(global::A.EW.cgr(56081), global::A.EW.cgr(56085) * FixY);
 							Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.Ware), position, global::A.EW.A(56089) != 0);
-							m_sharedPanels.SelectSpells.C.A();
-							m_sharedPanels.SelectSpells.C.A = global::A.EW.A(56093) != 0;
+							m_sharedPanels.SelectSpells.ItemButtons.A();
+							m_sharedPanels.SelectSpells.ItemButtons.set_A(global::A.EW.A(56093) != 0);
 						}
 					}
 
-					ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.A, (global::A.DU)global::A.EW.A(56097));
-					ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.B, (global::A.DU)global::A.EW.A(56101));
+					ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.GoldFrame, (global::A.DU)global::A.EW.A(56097));
+					ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.DiamondsFrame, (global::A.DU)global::A.EW.A(56101));
 				}
 			}
 		}
@@ -792,7 +792,7 @@ public class CampaignMap : Stage
 			// reset so the next press starts fresh.
 			if (m_touchTime != global::A.EW.cgr(56105))
 			{
-				ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.C, (global::A.DU)global::A.EW.A(56109));
+				ShowHelpIfTouched((global::A.L)m_sharedPanels.NewOffers.StarsFrame, (global::A.DU)global::A.EW.A(56109));
 			}
 
 			m_touchTime = global::A.EW.cgr(56113);
@@ -1297,7 +1297,7 @@ public class CampaignMap : Stage
 			if (Game.SharedState.ShowClickOnShopFirstTime || Game.SharedState.ShowClickOnShopOffer)
 			{
 				// Hints show only when no visible panel is on top and the fader's B.B() holds.
-				m_hintShop.A = ((m_panels.Current == null || !m_panels.Current.B) && m_fader.get_B().B() ? global::A.EW.A(56437) : global::A.EW.A(56433)) != 0;
+				m_hintShop.set_A(((m_panels.Current == null || !m_panels.Current.B) && m_fader.get_B().B() ? global::A.EW.A(56437) : global::A.EW.A(56433)) != 0);
 				m_hintShop.A(num);
 			}
 			else
@@ -1323,7 +1323,7 @@ public class CampaignMap : Stage
 		{
 			if (Game.SharedState.Side == (ESide)global::A.EW.A(56449) && Game.SharedState.ShowClickOnChaos)
 			{
-				m_hintClickChaos.A = ((m_panels.Current == null || !m_panels.Current.B) && m_fader.get_B().B() ? global::A.EW.A(56457) : global::A.EW.A(56453)) != 0;
+				m_hintClickChaos.set_A(((m_panels.Current == null || !m_panels.Current.B) && m_fader.get_B().B() ? global::A.EW.A(56457) : global::A.EW.A(56453)) != 0);
 				m_hintClickChaos.A(num);
 			}
 			else
@@ -1415,7 +1415,7 @@ public class CampaignMap : Stage
 			{
 				if (m_sharedPanels.SelectSpells.B)
 				{
-					m_sharedPanels.SelectSpells.C.A();
+					m_sharedPanels.SelectSpells.FirstPayButton.A();
 					Game.SharedState.DebugStabilityTimer += global::A.EW.cgr(56505);
 				}
 				else if (m_missionPanel.B)

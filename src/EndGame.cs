@@ -289,13 +289,13 @@ public partial class EndGame : Stage
 		foreach (EMarketplaceItem current in Game.SharedState.SelectedSpells)
 		{
 			A.SI spellInformation = Game.SharedState.ItemManager.A(current) as A.SI;
-			spellInformation.C = DateTime.Now;
+			spellInformation.PurchaseDate = DateTime.Now;
 		}
 		Game.SharedState.SelectedSpells.Clear();
 		m_sharedPanels = new global::TS.SS.MP.ShopPanels(this, m_transition, m_frpMain, m_texFontMain, m_frpSmall, m_texFontSmall, m_sndMenuClick, 1);
 		m_sharedPanels.GoOnRequested += OnPlayAgain;
 		m_sharedPanels.Initialize(m_commonElements);
-		m_sharedPanels.SelectSpells.G = new Vector2(-Stage.ScreenWidth / 2, ((A.AF)m_sharedPanels.SelectSpells).E.y);
+		m_sharedPanels.SelectSpells.set_G(new Vector2(-Stage.ScreenWidth / 2, ((A.AF)m_sharedPanels.SelectSpells).get_E().y));
 		// The game types compared here are SharedState.GameType's values (A.ET) 0 and 1.
 		bool flag = Game.SharedState.GameType == (A.ET)0 && Game.SharedState.LastGame == ELastGame.Victory;
 		if (flag && Game.SharedState.MapNumber == global::A.TS.SS.VL.KL.A)
@@ -333,8 +333,8 @@ public partial class EndGame : Stage
 		{
 			m_panelResults.set_C((Game.SharedState.LastGame != ELastGame.Victory) ? Game.SharedState.Texts.A(global::A.DW.A(32434)) : Game.SharedState.Texts.A(global::A.DW.A(32403)));
 		}
-		m_panelResults.E = new Vector2(Stage.ScreenWidth - ((A.AF)m_panelResults).Background.Width / global::A.EW.cgr(56894) - global::A.EW.cgr(56898) * Stage.FixNoStretch, ((A.AF)m_panelResults).E.y);
-		m_panelResults.G = new Vector2(((A.AF)m_panelResults).E.x, -200f * Stage.FixY);
+		m_panelResults.set_E(new Vector2(Stage.ScreenWidth - ((A.AF)m_panelResults).Background.Width / global::A.EW.cgr(56894) - global::A.EW.cgr(56898) * Stage.FixNoStretch, ((A.AF)m_panelResults).get_E().y));
+		m_panelResults.set_G(new Vector2(((A.AF)m_panelResults).get_E().x, -200f * Stage.FixY));
 		// The two result buttons are wired the other way round for each game type. Whichever
 		// button is wired, OnRateOrContinue is the one G() and the stability test press.
 		if (Game.SharedState.LastGame == ELastGame.Victory)
@@ -440,7 +440,7 @@ public partial class EndGame : Stage
 				global::Game.AndroidWrappers.ap(num4);
 			}
 		}
-		m_sharedPanels.NewOffers.A = false;
+		m_sharedPanels.NewOffers.ButtonsEnabled = false;
 		Game.SharedState.GoldSpentOnPowerups = 0;
 		Game.SharedState.BattleStartType = EBattleStartType.Unknown;
 		// This runs while stars are still pending, which the star total below depends on.
@@ -571,8 +571,8 @@ public partial class EndGame : Stage
 		{
 			Vector2 vector3 = a.Position + new Vector2(0f, 85f * Stage.FixNoStretch);
 			Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, b), vector3, false);
-			m_sharedPanels.NewOffers.A.A();
-			m_sharedPanels.NewOffers.A.A = true;
+			m_sharedPanels.NewOffers.ButtonGroup.A();
+			m_sharedPanels.NewOffers.ButtonGroup.set_A(true);
 		}
 	}
 
@@ -616,27 +616,27 @@ public partial class EndGame : Stage
 			bool flag = m_helperTimer > global::A.TS.SS.QS.JQ.A;
 			if (!num && flag)
 			{
-				if (m_sharedPanels.SelectSpells.B && !m_sharedPanels.SelectSpells.C.A)
+				if (m_sharedPanels.SelectSpells.B && !m_sharedPanels.SelectSpells.ItemButtons.Locked)
 				{
-					A.WD item = m_sharedPanels.SelectSpells.C.B(Game.Stylus.A, Game.Stylus.B);
+					A.WD item = m_sharedPanels.SelectSpells.ItemButtons.B(Game.Stylus.A, Game.Stylus.B);
 					if (item != null)
 					{
-						A.DI dI = m_sharedPanels.SelectSpells.C[item.Id];
+						A.DI dI = m_sharedPanels.SelectSpells.Spells[item.Id];
 						Vector2 vector = item.Sprite.Position + new Vector2(0f, 85f * Stage.FixNoStretch);
 						Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.Ware), vector, false);
-						m_sharedPanels.SelectSpells.C.A();
-						m_sharedPanels.SelectSpells.C.A = true;
+						m_sharedPanels.SelectSpells.ItemButtons.A();
+						m_sharedPanels.SelectSpells.ItemButtons.set_A(true);
 					}
 				}
-				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.A, global::A.DU.V);
-				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.B, global::A.DU.E);
+				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.GoldFrame, global::A.DU.V);
+				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.DiamondsFrame, global::A.DU.E);
 			}
 		}
 		else
 		{
 			if (m_helperTimer != 14f)
 			{
-				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.C, global::A.DU.Q);
+				ShowHelpIfTouched((A.L)m_sharedPanels.NewOffers.StarsFrame, global::A.DU.Q);
 			}
 			// Releasing always clears the hold time, so the next press starts again from zero.
 			m_helperTimer = 0f;
@@ -1126,7 +1126,7 @@ public partial class EndGame : Stage
 		// The star counter on the results panel goes up one for each collected star.
 		A.IconCounter diamondsCounter = m_panelResults.DiamondsReward;
 		diamondsCounter.Count = diamondsCounter.Count + 1;
-		m_sharedPanels.NewOffers.B.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerDiamonds.cpm());
+		m_sharedPanels.NewOffers.DiamondsCounter.Update(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerDiamonds.cpm());
 		int mapNumber = sharedState.MapNumber;
 		// This needs CompletedMissionsList to be non-empty. GrantBattleRewards takes the star
 		// reward from this list's count, and each collection removes one entry, so the two must
@@ -1138,7 +1138,7 @@ public partial class EndGame : Stage
 		((A.XE)m_panelResults).get_C().A(collectedMissionIndex);
 		Game.SoundPlayer.PlayOneShot(m_sndStarReward);
 		sharedState.PlayerStars.C(1);
-		m_sharedPanels.NewOffers.C.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerStars.cpm());
+		m_sharedPanels.NewOffers.StarsCounter.Update(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerStars.cpm());
 		m_sharedPanels.StartShops.I();
 		m_sharedPanels.StartShopsNoOrder.I();
 		m_sharedPanels.StartShopsNoChaos.I();
@@ -1218,9 +1218,9 @@ public partial class EndGame : Stage
 			if (Game.SharedState.PlayerStars.cpm() >= starsNeeded)
 			{
 				Game.SharedState.ItemManager.A(key).C = false;
-				m_sharedPanels.SelectSpells.C[i].Unlock();
+				m_sharedPanels.SelectSpells.Spells[i].Unlock();
 			}
-			m_sharedPanels.SelectSpells.C[i].D = (!Game.SharedState.ItemManager.A(key).C) ? starsNeeded : 1;
+			m_sharedPanels.SelectSpells.Spells[i].D = (!Game.SharedState.ItemManager.A(key).C) ? starsNeeded : 1;
 			key = array4[i];
 			spellInformation = Game.SharedState.ItemManager.A(key) as A.SI;
 			starsNeeded = spellInformation.E;
@@ -1241,7 +1241,7 @@ public partial class EndGame : Stage
 		Game.SharedState.PlayerGold.C(a);
 		global::Game.AndroidWrappers.A(a, false);
 		Game.SharedState.RewardGold.D(a);
-		m_sharedPanels.NewOffers.A.B(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerGold.cpm());
+		m_sharedPanels.NewOffers.GoldCounter.Update(global::A.TS.SS.VL.EL.bog, Game.SharedState.PlayerGold.cpm());
 		m_sharedPanels.StartShops.I();
 		m_sharedPanels.StartShopsNoOrder.I();
 		m_sharedPanels.StartShopsNoChaos.I();
@@ -1254,7 +1254,7 @@ public partial class EndGame : Stage
 		if (!m_panelResults.B)
 		{
 			m_transition.A((A.AF)m_panelResults);
-			m_sharedPanels.NewOffers.A = false;
+			m_sharedPanels.NewOffers.ButtonsEnabled = false;
 		}
 	}
 
@@ -1363,7 +1363,7 @@ public partial class EndGame : Stage
 		{
 			if (Game.SharedState.ShowClickOnShopFirstTime || Game.SharedState.ShowClickOnShopOffer)
 			{
-				m_tapHere.A = m_panelResults.B;
+				m_tapHere.set_A(m_panelResults.B);
 				m_tapHere.A(gi);
 			}
 			else

@@ -61,12 +61,17 @@ public sealed class ItemCarousel
 	}
 
 	/// <summary>
-	/// The item at an index, wrapped into the list: -1 is the last item.
+	/// The item at an index, wrapped into the list: -1 is the last item. With no items it is the
+	/// default item.
 	/// </summary>
 	public EMarketplaceItem GetItem(int index)
 	{
 		List<EMarketplaceItem> items = this.Items;
 		int count = items.Count;
+		if (count == 0)
+		{
+			return default(EMarketplaceItem);
+		}
 		return items[((index % count) + count) % count];
 	}
 

@@ -1430,6 +1430,17 @@ public class Shop : ResponsiveDialogue
     }
 
     /// <summary>
+    /// Sends the unlocks and upgrades queued so far, as hiding does, and starts new queues so that
+    /// hiding later does not send them again.
+    /// </summary>
+    public void HandleBackgrounding()
+    {
+        FlushUnlocks();
+        arrUnlockedItems = new List<EMarketplaceItem>();
+        arrUpgradedItems = new List<UpgradeData>();
+    }
+
+    /// <summary>
     /// UpdatePrices under the name the end-of-battle screen calls it by.
     /// </summary>
     public void I()

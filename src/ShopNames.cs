@@ -132,3 +132,19 @@ public static class ShopWidgetNames
 		}
 	}
 }
+
+/// <summary>
+/// What Game calls on the shop panels' shown screen when the app goes to the background. A shop
+/// sends what it has queued; any other screen, or none, has nothing to do.
+/// </summary>
+public static class ShopPanelNames
+{
+	public static void HandleBackgrounding(this A.AF panel)
+	{
+		Shop shop = panel as Shop;
+		if (shop != null)
+		{
+			shop.HandleBackgrounding();
+		}
+	}
+}

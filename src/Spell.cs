@@ -8,6 +8,10 @@ public partial class Spell
 	protected US timer;
 	protected float duration;
 	protected ESpell kind;
+	/// <summary>
+	/// The warrior's soul the spell is on.
+	/// </summary>
+	protected OJ bed;
 
 	/// <summary>
 	/// duration is read once from the item manager. Later changes there do not affect a spell that
@@ -18,7 +22,7 @@ public partial class Spell
 		timer = new US();
 		effects = host;
 		bed = owner;
-		duration = ((MJ)owner).get_C().ItemManager.A(spell);
+		duration = ((MJ)owner).Battle.ItemManager.A(spell);
 		kind = spell;
 	}
 
@@ -46,12 +50,12 @@ public partial class Spell
 			case 1:
 				bed.get_D().set_H(global::A.EW.A(37509) != 0);
 				bed.cmj();
-				((MJ)bed).get_C().God.A(bed.get_D());
+				((MJ)bed).Battle.God.A(bed.get_D());
 				break;
 			case 0:
 				bed.set_I(global::A.EW.cgr(37513));
 				bed.cmj();
-				((MJ)bed).get_C().God.A(bed.get_D());
+				((MJ)bed).Battle.God.A(bed.get_D());
 				break;
 			case 2:
 				bed.J();
@@ -63,13 +67,13 @@ public partial class Spell
 				break;
 			case 4:
 				bed.J();
-				bed.set_C(global::A.EW.A(37521) != 0);
+				bed.Forced = global::A.EW.A(37521) != 0;
 				bed.T();
 				bed.get_D().set_G(global::A.EW.A(37525) != 0);
 				break;
 			case 6:
 				bed.get_D().set_C(global::A.EW.A(37529) != 0);
-				((MJ)bed).get_C().J(bed.get_D());
+				((MJ)bed).Battle.J(bed.get_D());
 				break;
 		}
 		effects.A(bed.get_D(), duration);
@@ -86,7 +90,7 @@ public partial class Spell
 		{
 			case 0:
 				bed.cmj();
-				((MJ)bed).get_C().God.A(bed.get_D());
+				((MJ)bed).Battle.God.A(bed.get_D());
 				if (bed.get_C().A((ESpell)global::A.EW.A(37537)) == global::A.EW.cgr(37541))
 				{
 					bed.get_D().set_H(global::A.EW.A(37545) != 0);
@@ -106,8 +110,8 @@ public partial class Spell
 				bed.J();
 				if (bed.get_C().A((ESpell)global::A.EW.A(37561)) == global::A.EW.cgr(37565))
 				{
-					bed.set_C(bed.get_D() == null);
-					if (!bed.get_C())
+					bed.Forced = bed.Home == null;
+					if (!bed.Forced)
 					{
 						bed.T();
 					}

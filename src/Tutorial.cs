@@ -330,9 +330,9 @@ public partial class Tutorial {
   /// </summary>
   public void DrawHintAllowed(EMarketplaceItem allowedItem) {
     foreach (MarketButton marketButton in ((Marketplace)marketplace).Items) {
-      if (marketButton.get_A() == allowedItem) {
-        marketButton.set_B(true);
-        marketButton.H();
+      if (marketButton.Item == allowedItem) {
+        marketButton.Enabled = true;
+        marketButton.Refresh();
       }
     }
   }
@@ -343,9 +343,9 @@ public partial class Tutorial {
   /// </summary>
   public void DrawHintDisallowed(EMarketplaceItem disallowedItem) {
     foreach (MarketButton marketButton in ((Marketplace)marketplace).Items) {
-      if (marketButton.get_A() == disallowedItem) {
-        marketButton.set_B(false);
-        marketButton.H();
+      if (marketButton.Item == disallowedItem) {
+        marketButton.Enabled = false;
+        marketButton.Refresh();
       }
     }
   }
@@ -401,8 +401,8 @@ public partial class Tutorial {
 
       WarriorInfo warriorView = battle.God.A(EWarrior.ChiefPaladin, dir);
       OrkEffects warEffects = warriorView.get_B();
-      warEffects.set_C(false);
-      warEffects.set_D((Building)null);
+      warEffects.Forced = false;
+      warEffects.Home = null;
       ((WarriorEffects)warEffects).set_E(0);
       warEffects.J();
       warriorView.set_C(warriorView.get_D());
@@ -447,8 +447,8 @@ public partial class Tutorial {
         battle.God.A(EWarrior.Orc, dir);
 
       OrkEffects warEffects = warriorInfo.get_B();
-      warEffects.set_C(false);
-      warEffects.set_D((Building)null);
+      warEffects.Forced = false;
+      warEffects.Home = null;
       ((WarriorEffects)warEffects).set_E(0);
       warEffects.J();
       float num2 = 0f;
@@ -644,11 +644,11 @@ public partial class Tutorial {
             storyManager.B(texts.Get(KeysConvertToString.o1));
             battle.Overlay.Show(BuildingRole.kh);
             storyManager.A();
-            world.A.A(ELevelObj.MainCamp).First.Value.set_B(false);
+            world.A.A(ELevelObj.MainCamp).First.Value.Enabled = false;
             step++;
             break;
           case TutorialStep.ShowTargetHelp:
-            if (!stylus.get_B()) {
+            if (!stylus.B) {
               helpPopup.Show(
                 new Vector2(830f * Stage.FixNoStretch,
                             810f * Stage.FixNoStretch),
@@ -851,7 +851,7 @@ public partial class Tutorial {
             battle.BattleGUI.set_G(false);
             marketplace.Select(EMarketplaceItem.k5);
             foreach (Building levelBuilding in world.A.A(ELevelObj.BuildingPlace)) {
-              levelBuilding.set_C(false);
+              levelBuilding.Marked = false;
             }
 
             step++;
@@ -861,7 +861,7 @@ public partial class Tutorial {
               marketplace.PointAt(dt, EMarketplaceItem.k5);
             } else {
               building = GetStartBuilding();
-              building.set_C(false);
+              building.Marked = false;
               marketplace.Position = (Vector2)world.get_A().B(building.Position).Value;
 
               DrawHintAllowed(EMarketplaceItem.k5);
@@ -913,7 +913,7 @@ public partial class Tutorial {
               battle.R();
               stylus.set_A(false);
               building = GetStartBuilding();
-              building.set_C(false);
+              building.Marked = false;
               cameraTarget = building.Position;
               distance =
                 battle.CameraSoul.C(cameraTarget);
@@ -962,7 +962,7 @@ public partial class Tutorial {
               battle.R();
               stylus.set_A(false);
               building = GetStartBuilding();
-              building.set_C(false);
+              building.Marked = false;
               cameraTarget = building.Position;
               distance =
                 battle.CameraSoul.C(cameraTarget);
@@ -1051,7 +1051,7 @@ public partial class Tutorial {
               foreach (Building sideBuilding in world.A.A(ESide.Chaos)) {
                 // Among the orc-side buildings, only k2 buildings get true; every other building
                 // gets false.
-                sideBuilding.set_B((sideBuilding.ObjectType !=
+                sideBuilding.Enabled = ((sideBuilding.ObjectType !=
                                     ELevelObj.BuildingPlace
                                      ? false
                                      : true));
@@ -1128,7 +1128,7 @@ public partial class Tutorial {
               battle.Game.SendLeaveEvent(FlurryPluginWrapper.TutorialTag,
                                          EventIdTypeConvertToString.tk);
               step++;
-            } else if (!stylus.get_B()) {
+            } else if (!stylus.B) {
               if (!helpPopup.IsShown) {
                 helpPopup.Show(new Vector2(830f * Stage.FixNoStretch,
                                         830f * Stage.FixNoStretch),
@@ -1186,7 +1186,7 @@ public partial class Tutorial {
               input.set_D(false);
               storyManager.set_A(false);
               cameraTarget =
-                world.get_A().A(EWarrior.Orc) + OrkAICore.boc;
+                WarriorsCenter(EWarrior.Orc) + OrkAICore.boc;
               distance = battle.CameraSoul.C(cameraTarget);
               num = distance.magnitude / 500f;
               battle.CameraSoul.D(cameraTarget, num);
@@ -1220,7 +1220,7 @@ public partial class Tutorial {
             }
 
             // Also runs every frame of this step. z is forced to 3 after adding OrkAICore.boc.
-            cameraTarget = world.get_A().A(EWarrior.Orc) +
+            cameraTarget = WarriorsCenter(EWarrior.Orc) +
                            OrkAICore.boc;
             // The depth is pinned to 3 regardless of where the orcs stand.
             cameraTarget = new Vector3(cameraTarget.x, cameraTarget.y, 3f);
@@ -1272,7 +1272,7 @@ public partial class Tutorial {
             if (marketplace.State != EMarketplaceUiState.kk) {
               marketplace.PointAt(dt, EMarketplaceItem.k5);
             } else {
-              marketplace.set_A(new Vector2(10f * Stage.FixX,
+              marketplace.Position = (new Vector2(10f * Stage.FixX,
                                             OrkAICore.N * Stage.FixY));
 
               DrawHintAllowed(EMarketplaceItem.k5);
@@ -1368,7 +1368,7 @@ public partial class Tutorial {
             input.set_D(false);
             foreach (Building sideBuilding in world.A.A(ESide.Chaos)) {
               // Same pattern as in ShowHero: among the orc-side buildings, only k8 gets true.
-              sideBuilding.set_B((sideBuilding.ObjectType !=
+              sideBuilding.Enabled = ((sideBuilding.ObjectType !=
                                   ELevelObj.MainCamp
                                    ? false
                                    : true));
@@ -1426,7 +1426,7 @@ public partial class Tutorial {
             step++;
             break;
           case TutorialStep.ShowEnemyTargetHelp:
-            if (!stylus.get_B()) {
+            if (!stylus.B) {
               if (!helpPopup.IsShown) {
                 helpPopup.Show(
                   new Vector2(860f * Stage.FixNoStretch,
@@ -1510,6 +1510,21 @@ public partial class Tutorial {
       (Vector2)building.Position,
       ELevelObj.BuildingPlace, side);
     return building2;
+  }
+
+  /// <summary>
+  /// The mean place of the living warriors of a type, or zero when there is none.
+  /// </summary>
+  protected Vector3 WarriorsCenter(EWarrior type) {
+    Vector3 sum = Vector3.zero;
+    int count = 0;
+    foreach (WarriorInfo warrior in world.A.Warriors.GetWarriors(type)) {
+      if (warrior.get_C() > 0f) {
+        sum += warrior.Position;
+        count++;
+      }
+    }
+    return count == 0 ? Vector3.zero : sum / count;
   }
 
   public void UpdateHandHint(float dt) {
@@ -1635,7 +1650,7 @@ public partial class Tutorial {
   public void Setup(World gui, int count, int id) {
     battle.AI.get_A().set_A(AIBehaviour.Normal);
     battle.BattleTime.set_A(EDayTime.Noon);
-    battle.BattleTime.get_A().set_A(0.5f);
+    battle.BattleTime.Timer.set_A(0.5f);
 
     DrawHintDisallowed(EMarketplaceItem.k5);
     DrawHintDisallowed(EMarketplaceItem.k6);
@@ -1651,7 +1666,7 @@ public partial class Tutorial {
     // The hand is offset by half its width and by half its height minus 100, with the scale
     // factors applied as written.
     handOffset = new Vector2(
-      ((A.L)handButton).get_B() / 2f * Stage.FixX,
+      ((A.L)handButton).Width / 2f * Stage.FixX,
       ((A.L)handButton).get_C() / 2f -
       100f * Stage.FixY);
 
@@ -1746,7 +1761,7 @@ public partial class Tutorial {
         (arrowButtons[0].get_F() == 1f ? true : false), storyManager.get_J(),
         helpPopup.IsShown, (warriorsGUI.uz == 1f ? true : false),
         battle.Overlay.A, battle.Overlay.Type,
-        battle.coo(), stylus.get_A(), storyManager.get_A());
+        battle.coo(), stylus.A, storyManager.get_A());
       HideTutorialUi();
       // HideTutorialUi set Opacity to 0; this call runs after it, so its effect is not
       // overwritten.

@@ -191,14 +191,14 @@ public sealed class YI
 		Color color = new Color(num, num, num);
 		foreach (XI selectedWarrior in SelectedWarriors)
 		{
-			selectedWarrior.MapObject.UpdateEffects(fElapsed, EffectConst.C);
+			selectedWarrior.MapObject.Timer += fElapsed * EffectConst.C;
 			// 12.566372 is 4π, so the pulse runs 8 cycles per unit of Anim around a factor of
 			// 2.75.
-			float z = 2.75f + Mathf.Sin(selectedWarrior.MapObject.Anim * 12.566372f * 4f) * EffectConst.D;
+			float z = 2.75f + Mathf.Sin(selectedWarrior.MapObject.Timer * 12.566372f * 4f) * EffectConst.D;
 			selectedWarrior.Effect.Position = new Vector3(selectedWarrior.MapObject.Position.x, selectedWarrior.MapObject.Position.y, EffectConst.B);
 			selectedWarrior.Effect.Scale = selectedWarrior.MapObject.Scale * EffectConst.A * z;
 			MapObject builder = selectedWarrior.Effect;
-			builder.AnimGridU += fElapsed * EffectConst.E;
+			builder.Offset += fElapsed * EffectConst.E;
 			selectedWarrior.Effect.Color = color;
 		}
 	}
@@ -295,8 +295,8 @@ public sealed class ZI
 		Quad = oTexturePool.A.CreateSprite();
 		Quad.Texture = oTexture;
 		Quad.C();
-		Quad.Layer = EW.A(38137);
-		Quad.Scale = new Vector2((float)(Stage.ScreenWidth / 14), Quad.Height / 100f);
+		Quad.Depth = EW.A(38137);
+		Quad.Width = (float)(Stage.ScreenWidth / 14); Quad.Height = Quad.Height / 100f;
 		mScale = SpeedConst.A;
 	}
 
@@ -311,7 +311,7 @@ public sealed class ZI
 			float num2 = (0f - Quad.Height) / 200f - 0.3f * Stage.FixY;
 			float num3 = Quad.Height / 200f;
 			float value = Mathf.Lerp(num2, num3, num);
-			Quad.Scale = new Vector2((float)(Stage.ScreenWidth / 14), value);
+			Quad.Width = (float)(Stage.ScreenWidth / 14); Quad.Height = value;
 		}
 	}
 }

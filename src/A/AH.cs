@@ -1620,18 +1620,18 @@ namespace A
         public EJ A(YB unit)
         {
             EJ info = new EJ();
-            info.Warrior = unit.B;
-            info.Level = ((MJ)unit.B).E;
-            info.Index = ((MJ)unit.B).C;
-            info.Count = ((MJ)unit.B).D;
+            info.Warrior = unit.Warrior;
+            info.Level = ((MJ)unit.B).Order;
+            info.Index = ((MJ)unit.B).Index;
+            info.Count = ((MJ)unit.B).Count;
             info.MaxHealth = ((Z)unit).D;
             info.Health = ((Z)unit).C;
-            info.Owner = unit.B.D;
+            info.Owner = unit.B.Home;
             info.Carried = unit.B.I;
-            info.Flag = unit.B;
-            info.DamageMult = (unit.B == null) ? 1f : unit.B.G;
-            info.HealthMult = (unit.B == null) ? 100f : unit.B.F;
-            info.ScaleMult = (unit.B == null) ? 100f : unit.B.E;
+            info.Flag = unit.Active;
+            info.DamageMult = (unit.B == null) ? 1f : unit.B.DamageMult;
+            info.HealthMult = (unit.B == null) ? 100f : unit.B.HealthMult;
+            info.ScaleMult = (unit.B == null) ? 100f : unit.B.ScaleMult;
             info.HealAtHome = (unit.B == null) ? TS.SS.VP.TO.OB : unit.B.H;
             return info;
         }

@@ -83,10 +83,10 @@ namespace A
 		{
 			base.Update(deltaTime);
 			float d = base.Battle.Game.World.A.D;
-			this.topPanel.D = d;
+			this.topPanel.set_D(d);
 			this.markerPanel.B(d);
-			this.firstGauge.D = d;
-			this.secondGauge.D = d;
+			this.firstGauge.set_D(d);
+			this.secondGauge.set_D(d);
 			this.statusPanel.A(d);
 			this.topPanel.B(deltaTime);
 			this.markerPanel.C(deltaTime);
@@ -100,16 +100,16 @@ namespace A
 			: base(battle, context, layout, NR.bqj * Stage.FixNoStretch)
 		{
 			this.topPanel = new JE(this);
-			this.topPanel.H = NR.E * Stage.FixNoStretch;
+			this.topPanel.set_H(NR.E * Stage.FixNoStretch);
 			this.infoPanel = new HF(this);
 			this.firstGauge = new FI(this);
-			this.firstGauge.C = OR.bqk;
-			this.firstGauge.F = OR.A;
-			this.firstGauge.E = OR.B;
+			this.firstGauge.set_C(OR.bqk);
+			this.firstGauge.set_F(OR.A);
+			this.firstGauge.set_E(OR.B);
 			this.secondGauge = new FI(this);
-			this.secondGauge.C = PR.bql;
-			this.secondGauge.F = PR.A;
-			this.secondGauge.E = PR.B;
+			this.secondGauge.set_C(PR.bql);
+			this.secondGauge.set_F(PR.A);
+			this.secondGauge.set_E(PR.B);
 			this.statusPanel = new CH(this);
 			this.markerPanel = new DH(this);
 			this.sellButton = new SellBuildingButton(this);

@@ -153,9 +153,9 @@ namespace A
 				{
 					this.position = value;
 					float spacing = EW.cgr(12917) * Stage.FixX;
-					float labelWidth = ((L)this.label).get_B() * this.label.get_D();
-					float iconWidth = ((L)this.icon).get_B() * this.icon.get_D();
-					float amountWidth = ((L)this.amountText).get_B() * this.amountText.get_D();
+					float labelWidth = this.label.Width * this.label.Scale;
+					float iconWidth = this.icon.Width * this.icon.Scale;
+					float amountWidth = this.amountText.Width * this.amountText.Scale;
 					// Example: label 60, icon 20, spacing 4, amount 16 gives total 100. The label
 					// spans -50..10, the icon 10..30 and the amount 34..50 around position.x.
 					float totalWidth = labelWidth + iconWidth + spacing + amountWidth;
@@ -317,7 +317,7 @@ namespace A
 			// Screen.width and Screen.height are ints, so these divisions truncate: 1920/50 gives
 			// 38, and 1080/60 gives 18.
 			this.descriptionText.B(new Vector2(Screen.width / 50, Screen.height / 60),
-				new Vector2(((L)this.acd).get_B() / 100, ((L)this.acd).get_C() / 9.5f), string.Empty);
+				new Vector2(this.acd.Width / 100, this.acd.Height / 9.5f), string.Empty);
 			this.descriptionText.A(depth + 10);
 			this.descriptionText.A(ER.DB);
 			this.descriptionText.set_C(2.5f);
@@ -668,27 +668,27 @@ namespace A
 		/// </summary>
 		public void ShowItem(PH item)
 		{
-			this.marketplaceItem = item.get_A();
+			this.marketplaceItem = item.Item;
 			// Clears the resource so the panel state describes only the item.
 			this.battleResource = 0;
 
-			OT itemType = Marketplace.ckq(item.get_A());
+			OT itemType = Marketplace.ckq(item.Item);
 
-			BH itemInfo = new BH(this.texts, item.get_A());
+			BH itemInfo = new BH(this.texts, item.Item);
 
 			bool isInventoryItem = (int)itemType == 1
 				|| (int)itemType == 0;
 
 			if (isInventoryItem)
 			{
-				SI inventoryItem = this.game.SharedState.ItemManager.A(item.get_A()) as SI;
+				SI inventoryItem = this.game.SharedState.ItemManager.A(item.Item) as SI;
 				// hasSinglePrice must be known here, because it selects the first price, the
 				// caption key and whether the second button shows.
 				this.hasSinglePrice = ((ZG)inventoryItem).C;
 
 				if (!this.hasSinglePrice)
 				{
-					this.firstPrice = inventoryItem.get_E();
+					this.firstPrice = inventoryItem.E;
 				}
 				else
 				{
@@ -716,7 +716,7 @@ namespace A
 			// this order is fine.
 			this.UpdatePayButtons(this.firstCurrency, this.secondCurrency, this.firstPrice, this.secondPrice);
 			R.Q itemName = new R.Q(this.game.SharedState.Texts, this.game.SharedState.Side,
-				item.get_A());
+				item.Item);
 			this.descriptionText.A(itemName.get_A());
 			this.firstCurrencyIcon.set_F(1f);
 			this.firstButtonCaption.set_F(0f);
@@ -727,12 +727,12 @@ namespace A
 			this.quantityCaption.set_F(0f);
 			this.quantityText.set_F(0f);
 			this.saleCaption.set_F(0f);
-			this.itemImage.set_B((!isInventoryItem) ? Shop.C(this.shopElements.m_texShopItemPics, item.get_A())
-				: item.get_A());
+			this.itemImage.set_B((!isInventoryItem) ? Shop.buyIcons(this.shopElements.m_texShopItemPics, item.Item, false)
+				: item.UnlockedFrame);
 			this.itemImage.C();
 			this.itemImage.set_D(2f);
 			this.set_C((!isInventoryItem)
-				? itemInfo.asf : this.GetItemDescription(item.get_A()));
+				? itemInfo.asf : this.GetItemDescription(item.Item));
 
 			this.firstButtonCaption.set_B(!this.hasSinglePrice
 				? this.texts.A("SHOP_BTN_BUY") : this.texts.A("SHOP_MODULE_BUTTON_BUY"));
@@ -948,7 +948,7 @@ namespace A
 			this.hasSinglePrice = false;
 			this.firstCurrency = 0;
 			this.secondCurrency = 0;
-			this.battleResource = item.get_A();
+			this.battleResource = item.PriceResource;
 			this.marketplaceItem = EMarketplaceItem.Unknown;
 			this.layoutMode = ELayoutMode.ResourceSale;
 
@@ -1030,7 +1030,7 @@ namespace A
 			this.quantityText.set_B(quantity.ToString());
 			this.quantityText.F();
 
-			OT itemType = Marketplace.ckq(item.get_A());
+			OT itemType = Marketplace.ckq(item.Item);
 			string text = string.Empty;
 
 			// Cases are offset by 37: case 0 matches type 37, case 2 matches type 39, and cases 1
@@ -1076,9 +1076,9 @@ namespace A
 		/// </summary>
 		public void LayoutPayButtons()
 		{
-			float iconWidth = ((L)this.firstCurrencyIcon).get_B() * this.firstCurrencyIcon.get_D();
+			float iconWidth = this.firstCurrencyIcon.Width * this.firstCurrencyIcon.Scale;
 			float spacing = 2f * Stage.FixNoStretch;
-			float priceWidth = ((L)this.firstPriceText).get_B() * this.firstPriceText.get_D();
+			float priceWidth = this.firstPriceText.Width * this.firstPriceText.Scale;
 			float totalWidth = iconWidth + spacing + priceWidth;
 
 			((L)this.firstCurrencyIcon).set_B(
@@ -1099,9 +1099,9 @@ namespace A
 			this.layoutHelper.A((L)this.firstPriceText,
 				this.firstPayButtonControl.get_A());
 
-			iconWidth = ((L)this.secondCurrencyIcon).get_B() * this.secondCurrencyIcon.get_D();
+			iconWidth = this.secondCurrencyIcon.Width * this.secondCurrencyIcon.Scale;
 			spacing = 2f * Stage.FixNoStretch;
-			priceWidth = ((L)this.secondPriceText).get_B() * this.secondPriceText.get_D();
+			priceWidth = this.secondPriceText.Width * this.secondPriceText.Scale;
 			totalWidth = iconWidth + spacing + priceWidth;
 			this.layoutHelper.A((L)this.secondCurrencyIcon);
 			this.layoutHelper.A((L)this.secondPriceText);
@@ -1140,7 +1140,7 @@ namespace A
 			float margin = 0.3f * Stage.FixX;
 			float spacing = 0.5f * Stage.FixX;
 			float halfWidth = 400f;
-			float imageWidth = ((L)this.itemImage).get_B() * this.itemImage.get_D();
+			float imageWidth = this.itemImage.Width * this.itemImage.Scale;
 			float quantityRowWidth = 400f;
 			float captionRowWidth = 400f;
 			float contentWidth = 65f;
@@ -1150,15 +1150,15 @@ namespace A
 
 			case ELayoutMode.Item:
 			{
-				descriptionWidth = this.descriptionText.D() * this.descriptionText.get_A() * this.descriptionText.get_B();
+				descriptionWidth = this.descriptionText.D() * this.descriptionText.FontScale * this.descriptionText.get_B();
 				// The panel is seven margins wider than image plus content. Example: with FixX of
 				// 1, a margin of 0.3, image 200 and description 300 give 502.1.
 				this.acd.set_B(margin * 3f + imageWidth + margin + descriptionWidth + margin * 3f);
-				this.acd.set_C(600f * Stage.FixY);
-				halfWidth = ((L)this.acd).get_B() / 2f;
+				this.acd.Height = 600f * Stage.FixY;
+				halfWidth = this.acd.Width / 2f;
 
 				((L)this.itemImage).set_B(
-					((L)this.acd).get_B() +
+					this.acd.Position +
 					new Vector2(-halfWidth + margin * 4f + imageWidth / 2f, 530f * Stage.FixY)
 				);
 
@@ -1171,13 +1171,13 @@ namespace A
 			}
 			case ELayoutMode.Resource:
 			{
-				descriptionWidth = this.descriptionText.D() * this.descriptionText.get_A() * this.descriptionText.get_B();
+				descriptionWidth = this.descriptionText.D() * this.descriptionText.FontScale * this.descriptionText.get_B();
 				this.acd.set_B(margin * 3f + imageWidth + margin + descriptionWidth + margin * 3f);
-				this.acd.set_C(530f * Stage.FixY);
-				halfWidth = ((L)this.acd).get_B() / 2f;
+				this.acd.Height = 530f * Stage.FixY;
+				halfWidth = this.acd.Width / 2f;
 
 				((L)this.itemImage).set_B(
-					((L)this.acd).get_B() +
+					this.acd.Position +
 					new Vector2(-halfWidth + margin * 4f + imageWidth / 2f, 460f * Stage.FixY)
 				);
 
@@ -1192,18 +1192,18 @@ namespace A
 			{
 				// All widths here are size times scale, and they come from the texts set by
 				// ShowResourceSale.
-				float quantityCaptionWidth = ((L)this.quantityCaption).get_B() * this.quantityCaption.get_D();
-				float saleIconWidth = ((L)this.saleResourceIcon).get_B() * this.saleResourceIcon.get_D();
-				float quantityWidth = ((L)this.quantityText).get_B() * this.quantityText.get_D();
-				float saleCaptionWidth = ((L)this.saleCaption).get_B() * this.saleCaption.get_D();
+				float quantityCaptionWidth = this.quantityCaption.Width * this.quantityCaption.Scale;
+				float saleIconWidth = this.saleResourceIcon.Width * this.saleResourceIcon.Scale;
+				float quantityWidth = this.quantityText.Width * this.quantityText.Scale;
+				float saleCaptionWidth = this.saleCaption.Width * this.saleCaption.Scale;
 				quantityRowWidth = quantityCaptionWidth + saleIconWidth + spacing + quantityWidth;
 				captionRowWidth = saleCaptionWidth;
 				// The content width is the wider of the quantity row and the sale caption, so
 				// neither overflows the panel.
 				contentWidth = ((quantityRowWidth > captionRowWidth) ? quantityRowWidth : captionRowWidth);
 				this.acd.set_B(margin * 3f + imageWidth + margin + contentWidth + margin * 3f);
-				this.acd.set_C(485f * Stage.FixY);
-				halfWidth = ((L)this.acd).get_B() / 2f;
+				this.acd.Height = 485f * Stage.FixY;
+				halfWidth = this.acd.Width / 2f;
 
 				((L)this.itemImage).set_B(
 					 this.get_D() +
@@ -1240,17 +1240,17 @@ namespace A
 			// With two prices, the first button moves left by the width read from get_C() divided
 			// by 1.75; for example, 700 gives -400. With a single price it uses a fixed, unscaled
 			// 585.
-			float buttonOffsetX = (!this.hasSinglePrice) ? (-((L)this.get_C()).get_B() / 1.75f) : 585f;
+			float buttonOffsetX = (!this.hasSinglePrice) ? (-this.acd.Width / 1.75f) : 585f;
 
 			this.firstPayButtonControl.cih(
 				this.get_D() +
-				new Vector2(buttonOffsetX, ((L)this.get_C()).get_C() / 2f)
+				new Vector2(buttonOffsetX, this.acd.Height / 2f)
 			);
 			this.firstPayButtonControl.C();
 
 			this.secondPayButtonControl.cih(
 				this.get_D() +
-				new Vector2(((L)this.get_C()).get_B() / 2f, ((L)this.get_C()).get_C() / 2f)
+				new Vector2(this.acd.Width / 2f, this.acd.Height / 2f)
 			);
 			this.secondPayButtonControl.C();
 

@@ -9,11 +9,11 @@ namespace A
 	{
 		public EWarrior Warrior;
 		/// <summary>
-		/// The level, copied to and from the warrior action's MJ.E.
+		/// The level, copied to and from the warrior action's Order (MJ).
 		/// </summary>
 		public int Level;
 		/// <summary>
-		/// Copied to and from the warrior action's MJ.C and MJ.D.
+		/// Copied to and from the warrior action's Index and Count (MJ).
 		/// </summary>
 		public int Index;
 		public int Count;
@@ -28,12 +28,12 @@ namespace A
 		/// </summary>
 		public float Carried;
 		/// <summary>
-		/// Copied to and from the warrior's own flag B.
+		/// Copied to and from the warrior's Active flag.
 		/// </summary>
 		public bool Flag;
 		/// <summary>
-		/// Copied to and from the warrior action's E, G, F and H, which AutoSpawn sets from its
-		/// ScaleMult, DamageMult, HealthMult and HealAtHome.
+		/// Copied to and from the warrior action's ScaleMult, DamageMult, HealthMult and H, which
+		/// AutoSpawn sets from its own settings of those names.
 		/// </summary>
 		public float ScaleMult;
 		public float DamageMult;

@@ -169,8 +169,9 @@ namespace A
 		}
 
 		/// <summary>
-		/// The nearest living enemy of the side (the side's opponents, per AH.A) to the point, or
-		/// null; exclude is skipped. Buildings come from here, warriors from KC.
+		/// The living object of the side nearest to the point (built level objects from here,
+		/// warriors from KC), or null; exclude is skipped. Battle passes the side it searches for
+		/// targets.
 		/// </summary>
 		public Z A(Vector3 position, ESide side, W exclude, bool targetable)
 		{
@@ -346,7 +347,7 @@ namespace A
 		{
 			foreach (W item in this.A(side))
 			{
-				if (((Z)item).C != NativeBridge.ConstantTable.Float(3557) && item.B != null && (int)item.B.C != NativeBridge.ConstantTable.Int(3561))
+				if (((Z)item).C != NativeBridge.ConstantTable.Float(3557) && item.B != null && (int)item.B.State != NativeBridge.ConstantTable.Int(3561))
 				{
 					return NativeBridge.ConstantTable.Int(3565) != 0;
 				}

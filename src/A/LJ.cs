@@ -47,13 +47,14 @@ namespace A
 		protected XT state;
 		protected Queue waiting = new Queue();
 		protected Queue counted = new Queue();
-		protected EEnchantment enchantment;
+		protected EEnchantment enchantment = EEnchantment.Unknown;
 		protected Z target;
 		protected BattleHud hud;
 		protected US phase = new US(0f);
 		protected US progress = new US(1f);
 		protected US spawnTimer = new US(0f);
 		protected US fireTimer = new US(0f);
+		protected US enchantTimer = new US(1f);
 		protected float buildTime;
 		protected float animation;
 
@@ -123,6 +124,14 @@ namespace A
 		}
 
 		/// <summary>
+		/// How much of the enchantment's time has passed, 1 when it is over.
+		/// </summary>
+		public US get_G()
+		{
+			return this.enchantTimer;
+		}
+
+		/// <summary>
 		/// Build progress, 1 when done.
 		/// </summary>
 		public US get_F()
@@ -147,7 +156,8 @@ namespace A
 			this.state = XT.Chaos;
 			this.waiting.get_A().Clear();
 			this.counted.get_A().Clear();
-			this.enchantment = (EEnchantment)0;
+			this.enchantment = EEnchantment.Unknown;
+			this.enchantTimer.set_A(1f);
 			this.target = null;
 			this.spawnTimer.set_A(0f);
 			this.fireTimer.set_A(0f);
@@ -200,11 +210,14 @@ namespace A
 		}
 
 		/// <summary>
-		/// Puts an enchantment on it; a repair brings its health back to full.
+		/// Puts an enchantment on it for the enchantment's time (AH.A) and shows its icon; a repair
+		/// brings its health back to full.
 		/// </summary>
 		public void E(EEnchantment a)
 		{
 			this.enchantment = a;
+			this.enchantTimer.set_A(0f);
+			this.hud.StatusPanel.ckj();
 			if (a == EEnchantment.Repair || a == EEnchantment.PatchUp)
 			{
 				((Z)this.building).C = ((Z)this.building).D;
@@ -262,6 +275,23 @@ namespace A
 			}
 			ESide side = ((Z)this.building).B;
 			ELevelObj type = this.building.ObjectType;
+			if (!this.enchantTimer.B())
+			{
+				float duration = this.Battle.ItemManager.A(this.enchantment);
+				if (duration > 0f)
+				{
+					this.enchantTimer.C(deltaTime, duration);
+				}
+				else
+				{
+					this.enchantTimer.set_A(1f);
+				}
+				if (this.enchantTimer.B())
+				{
+					this.enchantment = EEnchantment.Unknown;
+					this.hud.StatusPanel.B();
+				}
+			}
 			// One waiting warrior per spawn period while the side spawns.
 			float period = this.Battle.ItemManager.B(type);
 			if (this.Battle.coq(side) && this.counted.get_A().Count > 0 && period > 0f && this.spawnTimer.cnd(deltaTime, period))

@@ -1052,6 +1052,16 @@ namespace A
             return ((int)battle.Game.SharedState.Side != EW.A(33777) ? TS.SS.QS.ER.G : TS.SS.QS.ER.D).a;
         }
 
+        /// <summary>
+        /// Keeps an unlocked item's price label at the highlight value, as ResetVisuals sets it.
+        /// </summary>
+        private void H()
+        {
+            if (battle != null && isUnlocked) {
+                priceLabel.set_F(GetHighlightValue());
+            }
+        }
+
         public static int GetBaseValue(EMarketplaceItem marketplaceItem)
         {
             // Ignores marketplaceItem and returns the same value for every item.
@@ -1099,7 +1109,7 @@ namespace A
             }
 
             foreach (W placed in game.World.get_A().A(levelObj)) {
-                if (((MJ)placed.get_B()).get_E() < requiredLevel) {
+                if (((MJ)placed.get_B()).Order < requiredLevel) {
                     isAvailable = EW.A(33813) != 0;
                     return;
                 }

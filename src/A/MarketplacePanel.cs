@@ -97,7 +97,7 @@ namespace A
 				SI itemState = this.game.SharedState.ItemManager.A(marketplaceItem) as SI;
 				int amount = itemState.get_D();
 				int itemDuration = itemState.CurrentValue;
-				int owned = itemState.get_E();
+				int owned = itemState.E;
 				int initialCount = owned;
 				// When this flag is set, owned and initialCount are replaced by fixed values
 				// instead of the stored count.

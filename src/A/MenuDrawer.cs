@@ -311,9 +311,9 @@ namespace A
 		public void CreateOfferPanel()
 		{
 			this.offerPanel = new SuperchargedOfferPanel(this.battle, this.battle.CommonElements, this.battle.SharedElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(6765), this.battle.ShopElements, this.clickSound, this.offerItem);
-			this.offerPanel.C = this.offerItem;
+			this.offerPanel.ItemId = this.offerItem;
 			((AF)this.offerPanel).CornerButton.add_A(new EventHandler(this.OnOfferClosed));
-			this.offerPanel.C.A.add_A(new EventHandler(this.OnOfferPurchased));
+			this.offerPanel.PayButton.Button.add_A(new EventHandler(this.OnOfferPurchased));
 		}
 
 		/// <summary>
@@ -507,7 +507,7 @@ namespace A
 		/// </summary>
 		protected bool IsWarriorUnlocked(EMarketplaceItem marketplaceItem, EWarrior warrior)
 		{
-			return ((Marketplace)this.marketplace).B.Contains(marketplaceItem);
+			return this.marketplace.Unlocked.Contains(marketplaceItem);
 		}
 
 		/// <summary>
@@ -742,7 +742,7 @@ namespace A
 			((AF)this.sharePanel).CornerButton.set_A(this.battle.m_sndMenuClick);
 			this.sharePanel.get_D().add_A(new EventHandler(this.OnFacebookShareClicked));
 			((AF)this.sharePanel).CornerButton.add_A(new EventHandler(this.CloseSharePanel));
-			this.screenshotCapture = new BattleScreenshot(this.battle.Game.World.A.A, this.battle.m_texScreenshotFrame);
+			this.screenshotCapture = new BattleScreenshot(Camera.main.gameObject, this.battle.m_texScreenshotFrame);
 			// Needs all three warrior indicators, which are created above.
 			this.UpdateWarriorIndicators();
 			this.loginPanel = new SocialLoginPanel(this.battle, this.battle.CommonElements, this.battle.LoginPanelElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7293));
@@ -1298,15 +1298,15 @@ namespace A
 		/// </summary>
 		protected void MarkItemOwned(EMarketplaceItem marketplaceItem)
 		{
-			foreach (PH metaData in ((Marketplace)this.marketplace).A)
+			foreach (PH metaData in this.marketplace.Items)
 			{
-				if (metaData.A == marketplaceItem)
+				if (metaData.Item == marketplaceItem)
 				{
-					metaData.A = (EW.A(7649) != 0);
+					metaData.IsUnlocked = (EW.A(7649) != 0);
 					metaData.H();
 				}
 			}
-			((Marketplace)this.marketplace).B.Add(marketplaceItem);
+			this.marketplace.Unlocked.Add(marketplaceItem);
 		}
 
 		/// <summary>
@@ -1391,7 +1391,7 @@ namespace A
 		protected void OnConfirmationAccepted(object sender, EventArgs e)
 		{
 			this.battle.T();
-			this.confirmationPanel.G = ((AF)this.confirmationPanel).E + new Vector2(EW.cgr(7717), EW.cgr(7721) * Stage.FixY);
+			this.confirmationPanel.set_G(((AF)this.confirmationPanel).get_E() + new Vector2(EW.cgr(7717), EW.cgr(7721) * Stage.FixY));
 			this.confirmationPanel.B = (EW.A(7725) != 0);
 		}
 

@@ -118,15 +118,15 @@ namespace A
             skipPrompt.Text = this.battle.Game.SharedState.Texts.A(8715);
             // The skip prompt draws five above depth, over the text box (depth + 3), the text
             // (depth + 2) and the portrait (depth).
-            skipPrompt.C = this.depth + 5;
+            skipPrompt.set_C(this.depth + 5);
 
             // With a 1280 × 720 screen the prompt's x is 1280 / 1.11111 ≈ 1152; the upward offset
             // is the screen height times TS.SS.NK.DK.B times 1.125, since 1 / 0.888889 = 1.125.
             float offset = Stage.ScreenHeight * TS.SS.NK.DK.B / 0.888889f;
-            skipPrompt.B = new Vector2(Stage.ScreenWidth / 1.11111f, Stage.ScreenHeight - offset);
+            skipPrompt.set_B(new Vector2(Stage.ScreenWidth / 1.11111f, Stage.ScreenHeight - offset));
             // Sizing comes after the text is set, since this measures Text.
             skipPrompt.UpdateSizeWithTextNoStretch();
-            skipPrompt.F = 1f;
+            skipPrompt.set_F(1f);
         }
 
         // Sets up resources and flags dependent upon this.TextColour.
@@ -176,7 +176,7 @@ namespace A
         {
             // Every call restarts the message and text box timers, even while a message is already
             // showing; the portrait timer restarts only when showPortrait is set.
-            messageTimer.A = 0f;
+            messageTimer.set_A(0f);
             battle.H(string.Empty);
 
             if (battle.Tutorial != null)
@@ -187,14 +187,14 @@ namespace A
 
             if (this.showPortrait == true)
             {
-                portraitTimer.A = 0f;
+                portraitTimer.set_A(0f);
             }
             
-            textBoxTimer.A = 0f;
+            textBoxTimer.set_A(0f);
 
             if (this.resetInputDelay == true)
             {
-                inputDelayTimer.A = 0;
+                inputDelayTimer.set_A(0);
                 this.resetInputDelay = false;
             }
 
@@ -241,11 +241,11 @@ namespace A
 
                 // The narrator texture is indexed by the TU value, so the order of TU must match
                 // m_texNarrators.
-                portrait.B = tutorialElements.m_texNarrators[(int)textColour];
+                portrait.Texture = tutorialElements.m_texNarrators[(int)textColour];
                 portrait.D();
-                portrait.C = depth;
-                portrait.D = TS.SS.NK.JK.IK.A;
-                portrait.B = narratorPosition;
+                portrait.set_C(depth);
+                portrait.set_D(TS.SS.NK.JK.IK.A);
+                portrait.set_B(narratorPosition);
 
                 // Example: with FixNoStretch 1 and three lines, the box sits at narrator + (0,
                 // 80), from (30, 50) plus (-30, 30). The -30 is not scaled.
@@ -265,37 +265,37 @@ namespace A
                     switch (lineCount)
                     {
                         case 1:
-                            textBox.B = tutorialElements.m_texTextBoxes[0];
+                            textBox.Texture = tutorialElements.m_texTextBoxes[0];
                             break;
 
                         case 2:
-                            textBox.B = tutorialElements.m_texTextBoxes[1];
+                            textBox.Texture = tutorialElements.m_texTextBoxes[1];
                             break;
 
                         case 3:
-                            textBox.B = tutorialElements.m_texTextBoxes[2];
+                            textBox.Texture = tutorialElements.m_texTextBoxes[2];
                             break;
 
                         case 4:
-                            textBox.B = tutorialElements.m_texTextBoxes[3];
+                            textBox.Texture = tutorialElements.m_texTextBoxes[3];
                             break;
                     }
 
                     textBox.D();
-                    textBox.C = depth + 3;
-                    textBox.D = TS.SS.NK.LK.KK.A;
-                    textBox.B = textBoxPosition;
-                    textBox.E = textBoxWidth;
+                    textBox.set_C(depth + 3);
+                    textBox.set_D(TS.SS.NK.LK.KK.A);
+                    textBox.set_B(textBoxPosition);
+                    textBox.Width = textBoxWidth;
 
-                    Vector2 size = new Vector2(textBox.B, textBox.C);
+                    Vector2 size = new Vector2(textBox.Width, textBox.Height);
                     // The 25 inset is unscaled, while the 8 scales with FixNoStretch.
                     Vector2 textPosition = textBoxPosition + new Vector2(25f, 8f * Stage.FixNoStretch);
                     textBlock.B(textPosition, size, message);
                     textBlock.A(depth + 2);
                     textBlock.D(textBoxWidth);
 
-                    portrait.F = 1f;
-                    textBox.F = 1f;
+                    portrait.set_F(1f);
+                    textBox.set_F(1f);
                     textBlock.E(1f);
 
                     // Example: on a 1280 × 720 screen the area runs from (7, 5) to (1280, 720),
@@ -306,9 +306,9 @@ namespace A
                 // Applied here so the first frame already carries the starting bounce; Update
                 // repeats it while the message timer runs. The text scale always follows the box
                 // scale.
-                portrait.D = Bounce(portraitTimer.A) * TS.SS.NK.JK.IK.D;
-                textBox.D = Bounce(textBoxTimer.A) * TS.SS.NK.LK.KK.B;
-                textBlock.B = textBox.D * TS.SS.NK.LK.KK.D;
+                portrait.set_D(Bounce(portraitTimer.get_A()) * TS.SS.NK.JK.IK.D);
+                textBox.set_D(Bounce(textBoxTimer.get_A()) * TS.SS.NK.LK.KK.B);
+                textBlock.set_B(textBox.get_D() * TS.SS.NK.LK.KK.D);
             }
         }
 
@@ -317,14 +317,14 @@ namespace A
         {
             // A duration of zero or less holds the page timer at zero in Update.
             pageDuration = duration;
-            pageTimer.A = 0f;
+            pageTimer.set_A(0f);
         }
 
         // Modifier for message page timer that repopulates and starts a new timer.
         public void ResetPageDuration()
         {
             pageDuration = TS.SS.NK.F;
-            pageTimer.A = 0f;
+            pageTimer.set_A(0f);
         }
 
         /// <summary>
@@ -355,7 +355,7 @@ namespace A
                     // Comparing with wasPressed makes a held press dismiss once, on the frame it
                     // starts. wasPressed is updated only while dismissal is allowed, so a press
                     // already held when it becomes allowed still counts as new.
-                    if (input.C && wasPressed != input.C)
+                    if (input.Pressed && wasPressed != input.Pressed)
                     {
                         battle.StoryManager.F();
 
@@ -367,7 +367,7 @@ namespace A
                         this.FadeOut();
                     }
 
-                    wasPressed = input.C;
+                    wasPressed = input.Pressed;
                 }
                 else if (input.B == true)
                 {
@@ -390,7 +390,7 @@ namespace A
             {
                 if (pageDuration <= 0f)
                 {
-                    pageTimer.A = 0f;
+                    pageTimer.set_A(0f);
                 }
                 else
                 {
@@ -402,21 +402,21 @@ namespace A
                 messageTimer.C(deltaTime, messageDuration);
 
                 // The portrait bounces from the first frame; the text box joins only once
-                // portraitTimer.A reaches TS.SS.NK.LK.A, so the box follows the portrait.
-                portrait.D = Bounce(portraitTimer.A) * TS.SS.NK.JK.IK.D;
+                // portraitTimer.get_A() reaches TS.SS.NK.LK.A, so the box follows the portrait.
+                portrait.set_D(Bounce(portraitTimer.get_A()) * TS.SS.NK.JK.IK.D);
 
                 portraitTimer.C(deltaTime, TS.SS.NK.JK.B);
 
-                if (portraitTimer.A >= TS.SS.NK.LK.A)
+                if (portraitTimer.get_A() >= TS.SS.NK.LK.A)
                 {
-                    textBox.D = Bounce(textBoxTimer.A) * TS.SS.NK.LK.KK.B;
-                    textBlock.B = textBox.D * TS.SS.NK.LK.KK.D;
+                    textBox.set_D(Bounce(textBoxTimer.get_A()) * TS.SS.NK.LK.KK.B);
+                    textBlock.set_B(textBox.get_D() * TS.SS.NK.LK.KK.D);
 
                     textBoxTimer.C(deltaTime, TS.SS.NK.LK.B);
                 }
 
                 // Clears the tutorial flag that Show set, once the portrait timer passes 0.9.
-                if (portraitTimer.A >= 0.9f && battle.Tutorial != null)
+                if (portraitTimer.get_A() >= 0.9f && battle.Tutorial != null)
                 {
                     battle.Tutorial.ArrowsSpinning = false;
                 }
@@ -434,15 +434,15 @@ namespace A
 
                 if (this.showPortrait == true)
                 {
-                    portrait.F = 0f;
+                    portrait.set_F(0f);
                 }
 
-                textBox.F = 0f;
+                textBox.set_F(0f);
                 textBlock.E(0f);
 
-                skipPrompt.F = 0f;
+                skipPrompt.set_F(0f);
 
-                messageTimer.A = 1f;
+                messageTimer.set_A(1f);
             }
         }
 
@@ -453,14 +453,14 @@ namespace A
             // showPortrait.
             this.isShowing = false;
 
-            portrait.F = 0f;
+            portrait.set_F(0f);
 
-            textBox.F = 0f;
+            textBox.set_F(0f);
             textBlock.E(0f);
 
-            skipPrompt.F = 0f;
+            skipPrompt.set_F(0f);
 
-            messageTimer.A = 1f;
+            messageTimer.set_A(1f);
         }
 
         // On.
@@ -470,16 +470,16 @@ namespace A
             // otherwise the earlier record is kept.
             if(this.isShowing == true)
             {
-                portrait.F = 0f;
+                portrait.set_F(0f);
 
-                textBox.F = 0f;
+                textBox.set_F(0f);
                 textBlock.E(0f);
 
-                skipPromptWasVisible = skipPrompt.F != 0f ? true : false;
+                skipPromptWasVisible = skipPrompt.get_F() != 0f ? true : false;
             }
 
             // The prompt is forced on either way.
-            skipPrompt.F = 1f;
+            skipPrompt.set_F(1f);
         }
 
         // On/off.
@@ -488,12 +488,12 @@ namespace A
             // Does nothing while hidden, so a prompt turned on by ShowSkipPrompt then stays on.
             if (this.isShowing == true)
             {
-                portrait.F = 0f;
+                portrait.set_F(0f);
 
-                textBox.F = 0f;
+                textBox.set_F(0f);
                 textBlock.E(0f);
 
-                skipPrompt.F = skipPromptWasVisible == true ? 1f : 0f;
+                skipPrompt.set_F(skipPromptWasVisible == true ? 1f : 0f);
             }
         }
 
@@ -501,8 +501,8 @@ namespace A
         {
             if (isActive == true)
             {
-                messageTimer.A = 0f;
-                pageTimer.A = 0f;
+                messageTimer.set_A(0f);
+                pageTimer.set_A(0f);
             }
         }
 
@@ -515,13 +515,13 @@ namespace A
 
                 // sin(A × π) goes 0 → 1 → 0 as A goes 0 → 1, so F moves from TS.SS.NK.K at the
                 // ends to 0.65 at A = 0.5. Mathf.Lerp clamps negative sine values to the K end.
-                float wave = Mathf.Sin(pulseTimer.A * 3.14159f);
+                float wave = Mathf.Sin(pulseTimer.get_A() * 3.14159f);
 
-                skipPrompt.F = Mathf.Lerp(TS.SS.NK.K, 0.65f, wave);
+                skipPrompt.set_F(Mathf.Lerp(TS.SS.NK.K, 0.65f, wave));
             }
             else
             {
-                skipPrompt.F = 1f;
+                skipPrompt.set_F(1f);
             }
         }
     }

@@ -143,6 +143,14 @@ namespace A
 		}
 
 		/// <summary>
+		/// Moves the warrior by an offset.
+		/// </summary>
+		public void C(Vector3 a)
+		{
+			((M)this.warrior).Position = ((M)this.warrior).Position + a;
+		}
+
+		/// <summary>
 		/// Casts a spell on the warrior; the spells manage its time.
 		/// </summary>
 		public void C(ESpell a)
@@ -310,10 +318,11 @@ namespace A
 			if (this.cmk())
 			{
 				// Reported once: the battle counts the kill and clears the targets, and the
-				// spawner removes the warrior without giving it back to its home.
+				// spawner removes the warrior; as Busy it is neither counted as a yield nor given
+				// back to its home.
 				this.dead = true;
 				this.home = null;
-				this.state = V.A;
+				this.state = V.Busy;
 				this.Battle.L(this.warrior);
 				this.Owner.C(this.warrior);
 				return;
@@ -341,8 +350,8 @@ namespace A
 			}
 			if (this.state == V.B || this.state == V.C)
 			{
-				// At home (or at the level object sought): the spawner takes the warrior back.
-				this.state = V.Busy;
+				// At home (or at the level object sought): the spawner takes the warrior back
+				// into its home's list.
 				this.Owner.C(this.warrior);
 				return;
 			}

@@ -30,12 +30,12 @@ namespace A
 			// The row is icon + spacing + label. Both offsets from acd derive from totalWidth, so
 			// they move together: icon 40, spacing 10 and label 50 give total 100, icon x
 			// (40-100)/d, label x (100-50)/d.
-			float iconWidth = this.priceIcon.get_B() * this.priceIcon.get_D();
+			float iconWidth = this.priceIcon.Width * this.priceIcon.get_D();
 			float spacing = EW.cgr(12997) * Stage.FixX;
-			float labelWidth = this.priceLabel.get_B() * this.priceLabel.get_D();
+			float labelWidth = this.priceLabel.Width * this.priceLabel.get_D();
 			float totalWidth = iconWidth + spacing + labelWidth;
-			this.priceIcon.set_B(this.acd.get_B() + new Vector2((iconWidth - totalWidth) / EW.cgr(13001), EW.cgr(13005) * Stage.FixY));
-			this.priceLabel.set_B(this.acd.get_B() + new Vector2((totalWidth - labelWidth) / EW.cgr(13009), EW.cgr(13013) * Stage.FixY));
+			this.priceIcon.set_B(this.acd.Position + new Vector2((iconWidth - totalWidth) / EW.cgr(13001), EW.cgr(13005) * Stage.FixY));
+			this.priceLabel.set_B(this.acd.Position + new Vector2((totalWidth - labelWidth) / EW.cgr(13009), EW.cgr(13013) * Stage.FixY));
 			// Both parts are re-aligned to acd each frame by aligner.B() in WE.A(float).
 			aligner.A(this.priceLabel, this.acd);
 			aligner.A(this.priceIcon, this.acd);

@@ -65,6 +65,45 @@ namespace A
 			{
 				get { return this.area.Ware; }
 			}
+
+			/// <summary>
+			/// The area's help (as DU or int) and its rectangle, under the one name the battle
+			/// input reads both by.
+			/// </summary>
+			public R.P.Reading A
+			{
+				get { return new R.P.Reading(this.area); }
+			}
+
+			public struct Reading
+			{
+				private ShopHint.HintArea area;
+
+				public Reading(ShopHint.HintArea area)
+				{
+					this.area = area;
+				}
+
+				public Vector2 center
+				{
+					get { return this.area.Area.center; }
+				}
+
+				public static implicit operator DU(R.P.Reading a)
+				{
+					return a.area.Ware;
+				}
+
+				public static implicit operator Rect(R.P.Reading a)
+				{
+					return a.area.Area;
+				}
+
+				public static explicit operator int(R.P.Reading a)
+				{
+					return (int)a.area.Ware;
+				}
+			}
 		}
 
 		public sealed class Q
@@ -94,6 +133,27 @@ namespace A
 			public string get_A()
 			{
 				return this.text.Text;
+			}
+
+			public void set_A(string value)
+			{
+				this.text.Text = value;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The help text as a property, under the name the battle input reads and writes it by
+	/// (BuyPanel calls get_A).
+	/// </summary>
+	public static class RCalls
+	{
+		extension(R.Q q)
+		{
+			public string A
+			{
+				get { return q.get_A(); }
+				set { q.set_A(value); }
 			}
 		}
 	}

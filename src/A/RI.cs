@@ -51,8 +51,8 @@ namespace A
 			// become 64x16.
 			float size = Mathf.Max(width, height);
 			float scale = EW.cgr(37385) / size;
-			icon.set_B(((L)icon).get_B() * scale);
-			icon.set_C(((L)icon).get_C() * scale);
+			icon.Width = icon.Width * scale;
+			icon.Height = icon.Height * scale;
 			icon.set_C(depth + EW.A(37389));
 			headerText = world.get_A().A();
 			headerText.set_B(textSheet);
@@ -140,19 +140,19 @@ namespace A
 			}
 		}
 
-		[global::System.Runtime.CompilerServices.SpecialName]
-		public override bool get_B()
+		public override bool IsActive
 		{
-			return base.get_B();
-		}
-
-		[global::System.Runtime.CompilerServices.SpecialName]
-		public override void set_B(bool a)
-		{
-			// The buttons' flag is read back from base after setting, so it always matches the
-			// panel's own value.
-			base.set_B(a);
-			buttons.set_B(base.get_B());
+			get
+			{
+				return base.IsActive;
+			}
+			set
+			{
+				// The buttons' flag is read back from base after setting, so it always matches the
+				// panel's own value.
+				base.IsActive = value;
+				buttons.set_B(base.IsActive);
+			}
 		}
 
 		/// <summary>
@@ -221,8 +221,8 @@ namespace A
 			Stage.FixNoStretch));
 			((L)currencyIcon).set_B(((AF)this).get_D() + new Vector2(EW.cgr(37349) * Stage.FixNoStretch, EW.cgr(37353) *
 			Stage.FixNoStretch));
-			((L)priceText).set_B(((AF)this).get_D() + new Vector2(EW.cgr(37357) * Stage.FixNoStretch + ((L)
-			priceText).get_B() * priceText.get_D() / EW.cgr(37361), EW.cgr(37365) * Stage.FixNoStretch));
+			((L)priceText).set_B(((AF)this).get_D() + new Vector2(EW.cgr(37357) * Stage.FixNoStretch + priceText.Width
+			* priceText.get_D() / EW.cgr(37361), EW.cgr(37365) * Stage.FixNoStretch));
 			button.cih(((AF)this).get_D() + new Vector2(EW.cgr(37369) * Stage.FixNoStretch, EW.cgr(37373) * Stage
 			.FixNoStretch));
 			// layout.B() runs last so the paired text follows the button's new position.

@@ -108,10 +108,12 @@ namespace A
 		/// <value>
 		/// 	The price.
 		/// </value>
-		[global::System.Runtime.CompilerServices.SpecialName]
-		public int get_E()
+		public int E
 		{
-			return price;
+			get
+			{
+				return price;
+			}
 		}
 
 		/// <summary>

@@ -42,9 +42,9 @@ using System.Collections.Generic;
 								return;
 							}
 							// The sprite comes from the owner's pool, and Hide hands it back.
-							this.sprite = this.owner.get_B().get_A().A();
+							this.sprite = this.owner.Battle.Game.World.A.CreateSprite();
 							this.sprite.set_C(EW.A(14737));
-							this.sprite.set_B(this.owner.get_B().m_texBtnSell);
+							this.sprite.set_B(this.owner.Battle.m_texBtnSell);
 							this.sprite.D();
 							this.button = XD.A((L)this.sprite);
 							this.button.add_A(new EventHandler(this.OnClick));
@@ -54,7 +54,7 @@ using System.Collections.Generic;
 							// UpdateState reads button and group, so it must run after both are
 							// assigned.
 							this.UpdateState();
-							this.owner.A(EW.cgr(14745));
+							this.owner.Update(EW.cgr(14745));
 						}
 						
 						public void Hide()
@@ -66,7 +66,7 @@ using System.Collections.Generic;
 							this.group.Remove(this.button);
 							this.button = null;
 							this.group = null;
-							this.owner.get_B().get_A().A(this.sprite);
+							this.owner.Battle.Game.World.A.A(this.sprite);
 							this.sprite = null;
 							this.shown = EW.A(14749) != 0;
 						}
@@ -79,17 +79,17 @@ using System.Collections.Generic;
 						{
 							if (this.canSell)
 							{
-								this.sprite.set_B(this.owner.get_B().m_texBtnSell);
+								this.sprite.set_B(this.owner.Battle.m_texBtnSell);
 								this.button.A((WD.UD)EW.A(14753)).set_C(EW.cgr(14757));
 								this.button.A((WD.UD)EW.A(14761)).set_C(EW.cgr(14765));
-								this.button.set_A(this.owner.get_B().m_sndSellBuilding);
+								this.button.set_A(this.owner.Battle.m_sndSellBuilding);
 							}
 							else
 							{
-								this.sprite.set_B(this.owner.get_B().m_texBtnSellDisabled);
+								this.sprite.set_B(this.owner.Battle.m_texBtnSellDisabled);
 								this.button.A((WD.UD)EW.A(14769)).set_C(EW.cgr(14773));
 								this.button.A((WD.UD)EW.A(14777)).set_C(EW.cgr(14781));
-								this.button.set_A(this.owner.get_B().m_sndMenuClick);
+								this.button.set_A(this.owner.Battle.m_sndMenuClick);
 							}
 							Stage.UV uV = new Stage.UV(EW.cgr(14785));
 							this.group.OnUpdate(this, uV);
@@ -102,17 +102,17 @@ using System.Collections.Generic;
 							this.group.Reset();
 							if (this.canSell)
 							{
-								Battle battle = this.owner.get_B();
+								Battle battle = this.owner.Battle;
 								// In multiplayer, the network is told before the building leaves
 								// the local world. battle.coy gates the whole sale.
 								if (battle.Multiplayer)
 								{
-									W commandCenter = battle.BattleInput.get_A() as W;
+									W commandCenter = battle.BattleInput.SelectedObject as W;
 									if (battle.coy(commandCenter))
 									{
-										battle.NetworkManager.A(((M)commandCenter).get_B());
+										battle.NetworkManager.A(((M)commandCenter).Position);
 										battle.N(commandCenter);
-										battle.Game.World.get_A().Remove(commandCenter);
+										battle.Game.World.A.Buildings.D(commandCenter);
 										// The list node link is cleared after World removes the
 										// object, so the object no longer refers to that node.
 										commandCenter.set_C((LinkedListNode<Z>)null);

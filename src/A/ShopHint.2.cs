@@ -12,10 +12,10 @@ namespace A
 
 		protected static bool HasActiveItem(SharedState state)
 		{
-			foreach (ZG item in state.ItemManager.A)
+			foreach (ZG item in state.ItemManager.Items)
 			{
 				DJ dJ = item as DJ;
-				if (dJ != null && dJ.C() != 0)
+				if (dJ != null && DJCalls.C(dJ) != 0)
 				{
 					return true;
 				}

@@ -90,7 +90,7 @@ namespace A
 			// The test rectangle is placed around the button's position, shifted back by its width
 			// and height divided by constants. It is rebuilt on every call, so it follows the
 			// button if the button moves.
-			Rect rect = new Rect(position.x - element.get_B() / EW.cgr(1316), element.get_B().y - element.get_C() / EW.cgr(1320), element.get_B(), element.get_C());
+			Rect rect = new Rect(position.x - element.Width / EW.cgr(1316), element.get_B().y - element.get_C() / EW.cgr(1320), element.Width, element.get_C());
 			return (!rect.Contains(point) ? EW.A(1328) : EW.A(1324)) != 0;
 		}
 
@@ -105,7 +105,7 @@ namespace A
 				this.popup.Show(position, hint.Text);
 				// The margin is kept free at both the left and the right edge, so the popup's own
 				// width can stay on screen.
-				float margin = ((L)this.popup.Background).get_B() * EW.cgr(1336);
+				float margin = this.popup.Background.Width * EW.cgr(1336);
 				// Both branches clamp x the same way. They differ only in how much room is kept at
 				// the top and bottom.
 				if (fullHeight)
@@ -345,7 +345,7 @@ namespace A
 			public HintText(XS strings, ESide side, W levelObject)
 			{
 				this.strings = strings;
-				switch (levelObject.get_B())
+				switch (levelObject.ObjectType)
 				{
 				case ELevelObj.Castle:
 					this.SetText(side, (DU)EW.A(1840));
@@ -392,9 +392,9 @@ namespace A
 				}
 				// The "_1" placeholder in the localized text is filled with a value from the
 				// object's kind. Objects of kind None skip this replacement.
-				if (levelObject.get_B() != ELevelObj.Unknown)
+				if (levelObject.ObjectType != ELevelObj.Unknown)
 				{
-					this.text = this.text.Replace("_1", levelObject.get_B().get_E().ToString());
+					this.text = this.text.Replace("_1", levelObject.Controller.Order.ToString());
 				}
 			}
 

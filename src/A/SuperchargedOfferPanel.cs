@@ -178,7 +178,7 @@ public class SuperchargedOfferPanel : global::A.AF
         }
         // Read once, after the loop above has created the bars. Later texture swaps in OnPostShow
         // do not update it, and ComputePositions spaces the bars with it.
-        m_MarginH = m_txtUpgradeIndicators[global::A.EW.A(15425), global::A.EW.A(15429)].get_B() * m_txtUpgradeIndicators[global::A.EW.A(15433), global::A.EW.A(15437)].get_D();
+        m_MarginH = m_txtUpgradeIndicators[global::A.EW.A(15425), global::A.EW.A(15429)].Width * m_txtUpgradeIndicators[global::A.EW.A(15433), global::A.EW.A(15437)].Scale;
 
         // Initialize textures
         m_txtTopTitle = world.get_A().A();
@@ -194,7 +194,7 @@ public class SuperchargedOfferPanel : global::A.AF
 
         m_Title = new global::A.T(world, m_CoinsGraf, m_texRestore, MyStage.Game.SharedState.Side, global::A.EW.cgr(15457));
         m_Title.set_A((global::A.T.S)global::A.EW.A(15461));
-        m_Title.B(acd.get_B(), new Vector2(acd.get_B() - global::A.EW.cgr(15465) * Stage.FixNoStretch, acd.get_C() / global::A.EW.cgr(15469)),
+        m_Title.B(acd.Position, new Vector2(acd.Width - global::A.EW.cgr(15465) * Stage.FixNoStretch, acd.get_C() / global::A.EW.cgr(15469)),
             MyStage.Game.SharedState.Texts.A(global::A.DW.A(12205)));
         m_Title.A(depth + global::A.EW.A(15473));
         m_Title.A(global::A.TS.SS.QS.ER.IB);
@@ -212,29 +212,29 @@ public class SuperchargedOfferPanel : global::A.AF
     }
     protected Vector2 GetIndicatorPos(int index)
     {
-        float l = get_C().get_C() / global::A.EW.cgr(15517);
+        float l = acd.Height / global::A.EW.cgr(15517);
 
         // Rows are spaced l apart per index. With l = 75, index 3 sits 150 further along y than
         // index 1, and the subtracted term shifts the whole column by a fixed amount.
-        float num  = l * (index + global::A.EW.cgr(15521)) - get_C().get_C() / global::A.EW.cgr(15525);
-        Vector2 v = get_C().get_B() + new Vector2(global::A.EW.cgr(15529) * Stage.FixNoStretch, num - global::A.EW.cgr(15533) * Stage.FixNoStretch);
+        float num  = l * (index + global::A.EW.cgr(15521)) - acd.Height / global::A.EW.cgr(15525);
+        Vector2 v = acd.Position + new Vector2(global::A.EW.cgr(15529) * Stage.FixNoStretch, num - global::A.EW.cgr(15533) * Stage.FixNoStretch);
         return v;
     }
     protected void ComputePositions()
     {
         // "Hold to pay"
-        m_HoldToPayPanel.set_A(get_C().get_B() + new Vector2(global::A.EW.cgr(15537), get_C().get_C() / global::A.EW.cgr(15541) + global::A.EW.cgr(15545) * Stage.FixNoStretch));
+        m_HoldToPayPanel.set_A(acd.Position + new Vector2(global::A.EW.cgr(15537), acd.Height / global::A.EW.cgr(15541) + global::A.EW.cgr(15545) * Stage.FixNoStretch));
 
-        m_txtTopTitle.set_B(get_C().get_B() + new Vector2(global::A.EW.cgr(15549) * Stage.FixNoStretch, global::A.EW.cgr(15553) * Stage.FixNoStretch));
-        m_txtCost.set_B(get_C().get_B() + new Vector2(global::A.EW.cgr(15557) * Stage.FixNoStretch, global::A.EW.cgr(15561) * Stage.FixNoStretch));
+        m_txtTopTitle.set_B(acd.Position + new Vector2(global::A.EW.cgr(15549) * Stage.FixNoStretch, global::A.EW.cgr(15553) * Stage.FixNoStretch));
+        m_txtCost.set_B(acd.Position + new Vector2(global::A.EW.cgr(15557) * Stage.FixNoStretch, global::A.EW.cgr(15561) * Stage.FixNoStretch));
 
-        m_Title.set_B(get_C().get_B() + new Vector2(global::A.EW.cgr(15565), global::A.EW.cgr(15569) * Stage.FixY));
+        m_Title.set_B(acd.Position + new Vector2(global::A.EW.cgr(15565), global::A.EW.cgr(15569) * Stage.FixY));
         for(int i = global::A.EW.A(15573); i < global::A.EW.A(15637); i += global::A.EW.A(15633))
         {
-            float tex = m_sprIndicators[i].get_B() * m_sprIndicators[i].get_D();
+            float tex = m_sprIndicators[i].Width * m_sprIndicators[i].Scale;
             float txt = global::A.EW.cgr(15577) * Stage.FixNoStretch;
             float gap = global::A.EW.cgr(15581) * Stage.FixNoStretch;
-			float tst = m_rowIndicators[i].get_B() * m_rowIndicators[i].get_D();
+			float tst = m_rowIndicators[i].Width * m_rowIndicators[i].Scale;
             float utm = m_MarginH * global::A.EW.cgr(15585) + txt * global::A.EW.cgr(15589);
 
             Vector2 v = GetIndicatorPos(i);
@@ -261,7 +261,7 @@ public class SuperchargedOfferPanel : global::A.AF
     protected void AnimateOnTime(float tm)
     {
         // One-time setup on the first frame. ComputePositions below still runs every frame,
-        // because every indicator position is derived from get_C().get_B().
+        // because every indicator position is derived from acd.Position.
         if(!m_showedOnTime)
         {
             get_C().I();
@@ -288,7 +288,7 @@ public class SuperchargedOfferPanel : global::A.AF
             // Bars with j below count get one texture and the rest get another. A count of 0 gives
             // every bar the second texture, and a count past the last bar gives them all the
             // first.
-            int count = m_DefenceState.C(i).get_A();
+            int count = global::A.DJCalls.C(m_DefenceState, i).get_A();
             m_rowIndicators[i].set_B(m_ItemInfo.ash[i]);
             m_sprIndicators[i].set_B(m_texSmallUpgradeIcons[(int)m_ItemInfo.ask[i]]);
 			m_sprIndicators[i].D();
@@ -322,18 +322,18 @@ public class SuperchargedOfferPanel : global::A.AF
 
     protected void OnShow()
     {
-        int index = (int)m_DefenceState.get_C();
-        m_txtTopTitle.set_B(Shop.buyIcons(m_texShopItemPics, m_DefenceState.get_C(), m_fShow));
+        int index = (int)m_DefenceState.Item;
+        m_txtTopTitle.set_B(Shop.buyIcons(m_texShopItemPics, m_DefenceState.Item, m_fShow));
         m_txtTopTitle.D();
-        if(!m_DefenceState.get_C())
+        if(!m_DefenceState.Enabled)
         {
             DisableBuyButton();
         }
         if(index != m_DefenceIndex)
         {
             // get definition
-            global::A.DJ defence = (m_ItemManager.A(m_DefenceState.get_C()) as global::A.DJ);
-            m_ItemInfo = defence.get_C();
+            global::A.DJ defence = (m_ItemManager.A(m_DefenceState.Item) as global::A.DJ);
+            m_ItemInfo = defence.C;
             // Record the index before the ItemId assignment below. That setter calls OnShow again,
             // and the nested call skips this branch only when the stored index already matches the
             // state's index.
@@ -423,7 +423,7 @@ public sealed class OF
 
         // Abs keeps the width positive even if the sprite's reading is negative, as it is after
         // FlipHorizontal.
-        Vector2 fullSize = new Vector2(Mathf.Abs(m_BgSprite.get_B()),
+        Vector2 fullSize = new Vector2(Mathf.Abs(m_BgSprite.Width),
             m_BgSprite.get_C());
 
         // The text offset differs only for one TS.XJ.A() value combined with one Side.
@@ -441,12 +441,12 @@ public sealed class OF
     /* methods */
     public void FlipVertical()
     {
-        m_BgSprite.set_C(-m_BgSprite.get_C());
+        m_BgSprite.Height = -m_BgSprite.Height;
         m_FlyAway = EW.A(15777) != 0;
     }
     public void FlipHorizontal()
     {
-        m_BgSprite.set_B(-m_BgSprite.get_B());
+        m_BgSprite.set_B(-m_BgSprite.Width);
     }
     public void SetOffset(Vector2 offset)
     {
@@ -493,7 +493,7 @@ public sealed class OF
         // its size.
         Vector2 V = m_Speed * aspect 
             + Point
-            + new Vector2(-m_BgSprite.get_B() * EW.cgr(15821),
+            + new Vector2(-m_BgSprite.Width * EW.cgr(15821),
             m_BgSprite.get_C() * EW.cgr(15825))
             * (EW.cgr(15829) - m);
 
@@ -522,7 +522,7 @@ public sealed class OF
         m_txtJapaneseName.set_B(m);
 
         Vector2 V = m_Speed
-            + new Vector2(-m_BgSprite.get_B() * EW.cgr(15845),
+            + new Vector2(-m_BgSprite.Width * EW.cgr(15845),
             m_BgSprite.get_C() * EW.cgr(15849))
             * (EW.cgr(15853) - m);
 
@@ -564,7 +564,7 @@ public sealed class PF : CE
         m_PackBackground.D();
         m_PackBackground.set_C(depth + EW.A(15965));
         m_PackBackground.set_B(
-            acd.get_B() + new Vector2(EW.cgr(15969), acd.get_C() * acd.get_D() * EW.cgr(15973) 
+            acd.Position + new Vector2(EW.cgr(15969), acd.get_C() * acd.get_D() * EW.cgr(15973) 
             + m_PackBackground.get_C() * m_PackBackground.get_D() * EW.cgr(15977)));
         labelLinks.A(m_PackBackground, acd);
 
@@ -657,9 +657,9 @@ public sealed class PF : CE
         m_CountCoins.F();
 
         // Layout together
-        float w1 = m_ImageCoins.get_B() * m_ImageCoins.get_D();
+        float w1 = m_ImageCoins.Width * m_ImageCoins.Scale;
         float w2 = EW.cgr(15901) * Stage.FixX;
-        float w3 = m_CountCoins.get_B() * m_CountCoins.get_D();
+        float w3 = m_CountCoins.Width * m_CountCoins.Scale;
         float Width = w1 + w2 + w3;
 
         // Both rows call the single-argument uk.A before moving and the two-argument uk.A after.
@@ -681,9 +681,9 @@ public sealed class PF : CE
         m_ValueGold.F();
 
         // Layout together
-        float w11 = m_ImageGold.get_B() * m_ImageGold.get_D();
+        float w11 = m_ImageGold.Width * m_ImageGold.Scale;
         float w22 = EW.cgr(15921) * Stage.FixX;
-        float w33 = m_ValueGold.get_B() * m_ValueGold.get_D();
+        float w33 = m_ValueGold.Width * m_ValueGold.Scale;
         float Width2 = w11 + w22 + w33;
 
         labelLinks.A(m_ImageGold);
@@ -712,15 +712,15 @@ public sealed class PF : CE
     {
         base.A(tm);
 
-        title.set_B(get_D());
+        title.set_B(this.Position);
         Vector2 s = new Vector2(EW.cgr(15941) * Stage.FixNoStretch, EW.cgr(15945) * Stage.FixNoStretch);
 
         m_Title.set_B(leftButton.get_A().get_B() + new Vector2(EW.cgr(15949), EW.cgr(15953) * Stage.FixNoStretch));
         // Each dummy holds the same text in black and follows its label at offset s every frame.
-        m_TitleDummy.set_B(m_Title.get_B() + s);
+        m_TitleDummy.set_B(m_Title.Position + s);
 
         m_Description.set_B(rightButton.get_A().get_B() + new Vector2(EW.cgr(15957), EW.cgr(15961) * Stage.FixNoStretch));
-        m_DescriptionDummy.set_B(m_Description.get_B() + s);
+        m_DescriptionDummy.set_B(m_Description.Position + s);
     }
 }
 
@@ -800,7 +800,7 @@ public sealed class QF : WE
         m_itemImage.set_C(depth + EW.A(16273));
         // This placement uses the width of one fixed power-up picture. Show swaps pictures without
         // moving m_itemImage.
-        m_itemImage.set_B(acd.get_B() + new Vector2(shared.m_texPowerupPics[EW.A(16277)].Width * EW.cgr(16281) * Stage.FixNoStretch - acd.get_B() 
+        m_itemImage.set_B(acd.Position + new Vector2(shared.m_texPowerupPics[EW.A(16277)].Width * EW.cgr(16281) * Stage.FixNoStretch - acd.Width 
             * EW.cgr(16285), EW.cgr(16289))); 
 
         m_itemTitle             = stage.Game.World.get_A().A();
@@ -827,9 +827,9 @@ public sealed class QF : WE
 		ability.set_B(level.ToString());
 		ability.G();
 
-		float w1 = m_itemTitle.get_B() * m_itemTitle.get_D();
+		float w1 = m_itemTitle.Width * m_itemTitle.Scale;
         float w2 = EW.cgr(16085) * Stage.FixNoStretch;
-        float w3 = ability.get_B() * ability.get_D();
+        float w3 = ability.Width * ability.Scale;
         float Width = w1 + w2 + w3;
 
 		aligner.A(m_itemTitle);
@@ -848,19 +848,19 @@ public sealed class QF : WE
     {
         // lvl indexes m_Texts and textsT (eight entries each) and ItemImages. A value outside any
         // of them throws IndexOutOfRangeException.
-        int lvl  = H.get_B();
+        int lvl  = H.Index;
         ButtonWidget.set_A((float)lvl);
 
         set_C(m_Texts[lvl]);
         m_itemImage.set_B(ItemImages[lvl]);
         m_itemImage.D();
 
-        textBox.set_A(new Vector2(acd.get_B() - m_itemImage.get_B() * EW.cgr(16105), acd.get_C()));
+        textBox.Size = new Vector2(acd.Width - m_itemImage.Width * EW.cgr(16105), acd.get_C());
         string text = textsT[lvl];
         // Replace swaps every occurrence of the placeholder, not just the first.
-        text = text.Replace(DW.A(8524), H.get_A().ToString());
+        text = text.Replace(DW.A(8524), H.Upgrades.ToString());
         textBox.A(text);
-        SetLayoutProps(H.get_D());
+        SetLayoutProps(H.D);
     }
 
     public override void A(float tm)
@@ -869,7 +869,7 @@ public sealed class QF : WE
 
         // Recomputed every frame, so abo tracks get_D() with an offset scaled from the current
         // picture.
-        textBox.set_B(get_D() + new Vector2(m_itemImage.get_B() * EW.cgr(16109), EW.cgr(16113)));
+        textBox.set_B(get_D() + new Vector2(m_itemImage.Width * EW.cgr(16109), EW.cgr(16113)));
     }
 }
 

@@ -30,6 +30,14 @@ namespace A
 			Highlight = (LevelObject.HighlightMode)highlight;
 		}
 
+		/// <summary>
+		/// Interactive under the name the tutorial sets it by.
+		/// </summary>
+		public void set_B(bool interactive)
+		{
+			Interactive = interactive;
+		}
+
 		public EWeapon Weapon
 		{
 			get { return weapon; }

@@ -10,10 +10,10 @@ namespace A
 	/// </summary>
 	public abstract class Z : SceneObject
 	{
-		public ESide B;
+		public new ESide B;
 		public float C;
 		public float D;
-		public float E;
+		public new float E;
 		protected float radius;
 		protected int counter;
 		protected bool enabled;

@@ -68,6 +68,7 @@ namespace UnityEngine
 		public Color32[] GetPixels32(int miplevel) => GetPixels32();
 		public void SetPixels32(Color32[] colors) { Array.Copy(colors, pixels, pixels.Length); }
 		public void Apply() { }
+		public void Apply(bool updateMipmaps) { }
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 
 		/// <summary>Nothing is rendered, so there is nothing to read from the screen.</summary>
@@ -299,6 +300,7 @@ namespace UnityEngine
 		public static void PopMatrix() { }
 		public static void LoadOrtho() { }
 		public static void LoadPixelMatrix() { }
+		public static void LoadPixelMatrix(float left, float right, float bottom, float top) { }
 	}
 
 	public static class Graphics
@@ -330,6 +332,30 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; time = 0f; }
 		public void PlayOneShot(AudioClip clip) { }
 		public void PlayOneShot(AudioClip clip, float volumeScale) { }
+	}
+
+	/// <summary>A model's animations by name; nothing is animated, their speeds are kept.</summary>
+	public sealed class Animation : Behaviour
+	{
+		private readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				if (!states.TryGetValue(name, out AnimationState state))
+				{
+					states[name] = state = new AnimationState();
+				}
+				return state;
+			}
+		}
+	}
+
+	public sealed class AnimationState
+	{
+		public float speed = 1f;
+		public float normalizedSpeed = 1f;
 	}
 
 	public sealed class ParticleSystem : Component

@@ -107,6 +107,7 @@ namespace UnityEngine
 
 		public Transform transform => (Transform)components[0];
 		public GameObject gameObject => this;
+		public Animation animation => GetComponent<Animation>();
 
 		/// <summary>The first active game object of that name, or null.</summary>
 		public static GameObject Find(string name) => live.Find(g => g.active && g.name == name);

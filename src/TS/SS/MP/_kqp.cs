@@ -122,6 +122,14 @@ namespace TS.SS.MP
             }
         }
 
+        /// <summary>
+        /// The screen shown, or null. Game tells it when the app goes to the background.
+        /// </summary>
+        public AF Current
+        {
+            get { return m_ndrRoot.Current; }
+        }
+
         public CurrencyBar NewOffers
         {
             get { return m_wNewOffers; }

@@ -37,10 +37,10 @@ namespace TS.SS.MP
             m_aptexState[EW.A(15225)] = textures[EW.A(15229)];
             for (var i = EW.A(15233); i < EW.A(15245); i += EW.A(15241))
             {
-                var button = atlasCollection.A.A();
-                button.B = m_aptexState[GetStateIndex(i, (EW.A(15237) != 0))];
+                TB button = atlasCollection.A.A();
+                button.set_B(m_aptexState[GetStateIndex(i, (EW.A(15237) != 0))]);
                 button.D();
-                button.C = layer;
+                button.set_C(layer);
                 m_lstUpgradesTabButtons.Add(button);
             }
         }
@@ -58,7 +58,7 @@ namespace TS.SS.MP
                 {
                     var offset = new Vector2(tabWidth*(i - EW.cgr(15077))*Stage.FixNoStretch,
                                               EW.cgr(15081)*Stage.FixNoStretch);
-                    ((L) m_lstUpgradesTabButtons[i]).B = (m_vPosition + offset);
+                    m_lstUpgradesTabButtons[i].set_B(m_vPosition + offset);
                 }
             }
         }
@@ -92,7 +92,7 @@ namespace TS.SS.MP
                 {
                     var isActive = i == m_iActiveTab;
                     var index = GetStateIndex(i, isActive);
-                    m_lstUpgradesTabButtons[i].B = m_aptexState[index];
+                    m_lstUpgradesTabButtons[i].set_B(m_aptexState[index]);
                     m_lstUpgradesTabButtons[i].D();
                 }
             }

@@ -36,28 +36,28 @@ namespace TS.SS.MP
 			this.m_gApp = game;
 			m_bIsFacebookBox = (int) target == EW.A(15293);
 			m_qButton = atlasCollection.A.A();
-			m_qButton.B = buttonTextures[m_bIsFacebookBox ? EW.A(15297) : EW.A(15301)];
+			m_qButton.set_B(buttonTextures[m_bIsFacebookBox ? EW.A(15297) : EW.A(15301)]);
 			m_qButton.C();
-			m_qButton.C = layer;
+			m_qButton.set_C(layer);
 			m_qButtonTriangle = atlasCollection.A.A();
-			m_qButtonTriangle.B = buttonTextures[EW.A(15305)];
+			m_qButtonTriangle.set_B(buttonTextures[EW.A(15305)]);
 			m_qButtonTriangle.C();
 			// The triangle is drawn on a layer offset from the button's. The clickable text hangs
 			// off the triangle and is registered with the panel's C.
-			m_qButtonTriangle.C = layer + EW.A(15309);
+			m_qButtonTriangle.set_C(layer + EW.A(15309));
 			m_wText = XD.A((L) m_qButtonTriangle);
-			m_wText.A += OnTextClicked;
-			m_wText.C = EW.cgr(15313);
+			m_wText.add_A(OnTextClicked);
+			m_wText.set_C(EW.cgr(15313));
 			m_wText.E(EW.cgr(15317));
-			m_wText.A = (EW.A(15321) != 0);
-			purchasePanel.C.A(m_wText);
+			m_wText.set_A(EW.A(15321) != 0);
+			purchasePanel.get_C().A(m_wText);
 			m_qPurchasePanel = purchasePanel;
 			m_vPurchasePanelRelPosition = relativePosition;
-			m_vButtonShowPosition = new Vector2(((L) m_qButton).B*EW.cgr(15325), EW.cgr(15329));
-			m_vButtonStartPosition = new Vector2(((L) m_qButton).B*EW.cgr(15333), EW.cgr(15337));
+			m_vButtonShowPosition = new Vector2(m_qButton.Width*EW.cgr(15325), EW.cgr(15329));
+			m_vButtonStartPosition = new Vector2(m_qButton.Width*EW.cgr(15333), EW.cgr(15337));
 			m_vTextPosition = (m_bIsFacebookBox
-				? new Vector2(((L) m_qButton).B*EW.cgr(15341), ((L) m_qButton).C*EW.cgr(15345))
-				: new Vector2(((L) m_qButton).B*EW.cgr(15349), ((L) m_qButton).C*EW.cgr(15353)));
+				? new Vector2(m_qButton.Width*EW.cgr(15341), m_qButton.Height*EW.cgr(15345))
+				: new Vector2(m_qButton.Width*EW.cgr(15349), m_qButton.Height*EW.cgr(15353)));
 			// The setter acts only on a change, so when isChecked equals the field default, the
 			// text state is not set here.
 			IsChecked = isChecked;
@@ -105,22 +105,22 @@ namespace TS.SS.MP
 		{
 			IsChecked = !m_bIsFacebookBox ? m_gApp.SharedState.LastTwitterBoxChecked : m_gApp.SharedState.LastFacebookBoxChecked;
 			m_fShowDuration = showDuration;
-			m_wRealPhaseProvider.A = EW.cgr(15265);
-			m_wFlashingPhaseProvider.A = EW.cgr(15269);
-			m_wText.A = (EW.A(15273) != 0);
+			m_wRealPhaseProvider.set_A(EW.cgr(15265));
+			m_wFlashingPhaseProvider.set_A(EW.cgr(15269));
+			m_wText.set_A(EW.A(15273) != 0);
 		}
 
 		protected void UpdatePosition()
 		{
 			// A t of 0 puts the button at the start position, 1 at the show position and 0.5
 			// halfway. The sine term is not clamped, so the button can pass either end.
-			float t = m_wFlashingPhaseProvider.A + m_wFlashingPhaseProvider.B*
+			float t = m_wFlashingPhaseProvider.get_A() + m_wFlashingPhaseProvider.get_B()*
 			                                       Mathf.Sin(EW.cgr(15277)*
-			                                                 (m_wFlashingPhaseProvider.A*
-			                                                  m_wFlashingPhaseProvider.A));
+			                                                 (m_wFlashingPhaseProvider.get_A()*
+			                                                  m_wFlashingPhaseProvider.get_A()));
 			Vector2 offset = m_vButtonStartPosition + (m_vButtonShowPosition - m_vButtonStartPosition)*t;
-			((L) m_qButton).B = ((m_qPurchasePanel.D + m_vPurchasePanelRelPosition + offset));
-			m_wText.cih((((L) m_qButton).B + m_vTextPosition));
+			m_qButton.set_B(m_qPurchasePanel.get_D() + m_vPurchasePanelRelPosition + offset);
+			m_wText.cih(m_qButton.Position + m_vTextPosition);
 			m_wText.C();
 		}
 
