@@ -536,7 +536,7 @@ public partial class Battle: Stage
 				{
 					if (button.Item == a)
 					{
-						button.A();
+						button.Discard();
 					}
 				}
 			}
@@ -2872,7 +2872,7 @@ public partial class Battle: Stage
 					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.E, global::A.TS.SS.VP.WO.D, this.BattleTime.Timer.get_A());
 					break;
 				case 3:
-					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.D, global::A.TS.SS.VP.WO.A, cpa(this.BattleTime.Timer.get_A()));
+					multiplier = Mathf.Lerp(global::A.TS.SS.VP.WO.D, global::A.TS.SS.VP.WO.C, cpa(this.BattleTime.Timer.get_A()));
 					break;
 			}
 		}

@@ -242,6 +242,20 @@ namespace A
 			}
 
 			/// <summary>
+			/// Takes a fallen warrior's soul off the field: no other warrior keeps it as a target.
+			/// </summary>
+			public void A(OJ a)
+			{
+				foreach (YB warrior in this.Warriors.Warriors)
+				{
+					if (warrior.B != null && warrior.B != a)
+					{
+						warrior.B.F(a.Source);
+					}
+				}
+			}
+
+			/// <summary>
 			/// Fills every scene-object pool, and the popups' pool.
 			/// </summary>
 			public void B()
@@ -275,6 +289,14 @@ namespace A
 			public void A(N a)
 			{
 				this.Popups.A(a);
+			}
+
+			/// <summary>
+			/// The objects the targeting sees (the battle input picks among them).
+			/// </summary>
+			public IEnumerator<Z> GetEnumerator()
+			{
+				return this.targets.GetEnumerator();
 			}
 
 			public LinkedListNode<Z> AddLast(Z a)

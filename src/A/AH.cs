@@ -37,6 +37,13 @@ namespace A
         /// </summary>
         public static EMarketplaceItem asd = (EMarketplaceItem)55;
 
+        /// <summary>
+        /// No upgrades listed: the balance lookups alone (LevelObjData keeps one).
+        /// </summary>
+        public AH()
+        {
+        }
+
         public AH(XS xs)
         {
             // Visits i = 10151, 10155 and 10159, so at most three items are built. Kinds A and C

@@ -1049,7 +1049,7 @@ namespace A
             // projectiles are pending.
             foreach (W projectile in m_pendingProjectiles) {
                 F(projectile);
-                m_battle.BattleGUI.A.E();
+                m_battle.BattleGUI.get_A().E();
             }
             // Cleared after the loop so nodes queued during the frame are each handled once.
             m_pendingProjectiles.Clear();

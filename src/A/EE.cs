@@ -242,7 +242,7 @@ namespace A
 		{
 			if ((double)battle.DebugTimeMult == (double)EW.cgr(10645))
 			{
-				if (battle.Game.Stylus.get_B() && !battle.Tutorial.get_A().get_J())
+				if (battle.Game.Stylus.get_B() && !battle.Tutorial.Story.get_J())
 				{
 					isPressed = EW.A(10649) != 0;
 					if (canRecordTap)
@@ -312,7 +312,7 @@ namespace A
 			bottomBar.set_F(uz);
 			topBar.set_F(uz);
 			// The tutorial value is divided by TS.SS.NK.O, and set_A clamps the result to 0..1.
-			progressBar.set_A(battle.Tutorial.get_A() / TS.SS.NK.O);
+			progressBar.set_A(battle.Tutorial.ElapsedTime / TS.SS.NK.O);
 			progressBar.A(((L)topBar).get_B() + new Vector2(EW.cgr(10701) * Stage.FixX, EW.cgr(10705)));
 			progressBar.B(uz);
 		}

@@ -64,6 +64,19 @@ namespace A
 			this.Reset();
 		}
 
+		/// <summary>
+		/// Shows the buttons again: each goes back to its appearing state at the start of its
+		/// animation, and the group plays the show animation from there.
+		/// </summary>
+		public void I()
+		{
+			foreach (WD button in this.Buttons)
+			{
+				button.set_A(WD.TD.A);
+				button.Tween.set_A(new US().get_A());
+			}
+		}
+
 		public WD B(int x, int y)
 		{
 			return this.FindButtonAt(x, y);

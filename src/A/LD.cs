@@ -81,7 +81,7 @@ namespace A
 				primary.set_F(EW.cgr(6717));
 				secondary.set_F(EW.cgr(6721));
 			}
-			float		scale =	(battle.BattleTime.cji().A +	EW.cgr(6725)) * EW.cgr(6729) * EW.cgr(6733);
+			float		scale =	(battle.BattleTime.cji().get_A() +	EW.cgr(6725)) * EW.cgr(6729) * EW.cgr(6733);
 			// Both layers take one scale so they stay the same size.
 			primary.set_E(scale);
 			secondary.set_E(scale);

@@ -181,6 +181,22 @@ namespace A
 		}
 
 		/// <summary>
+		/// A unit carried to the level object has arrived (J): its captive marker shows (true) or
+		/// goes (false).
+		/// </summary>
+		public void D(bool shown)
+		{
+			if (shown)
+			{
+				this.hud.MarkerPanel.ckl();
+			}
+			else
+			{
+				this.hud.MarkerPanel.B();
+			}
+		}
+
+		/// <summary>
 		/// Forgets a level object that left the field.
 		/// </summary>
 		public void D(W a)

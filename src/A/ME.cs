@@ -66,7 +66,7 @@ namespace A {
             // Menu events come back through OnMenuEvent, and the battle's E event is forwarded
             // into the menu.
             menu.add_A(new EventHandler(this.OnMenuEvent));
-            battle.E += new EventHandler(menu.A);
+            battle.add_E(new EventHandler(menu.A));
             background = battle.Game.World.A.A();
             // The background is stretched to the full screen width. Its height uses FixNoStretch
             // so it keeps its aspect on wide screens.
@@ -310,12 +310,12 @@ namespace A {
             // During the battle intro, fixed menu, icon and sparkle settings are used. Afterwards,
             // sparkles run only while highlighted.
             if (battle.HasBattleIntro) {
-                menu.C = EW.A(11825) != 0;
+                menu.set_B(EW.A(11825) != 0);
                 diamondIcon.D(EW.cgr(11829));
                 goldIcon.D(EW.cgr(11833));
                 UpdateSparkles(deltaTime, EW.A(11837) != 0);
             } else {
-                menu.C = EW.A(11841) != 0;
+                menu.set_B(EW.A(11841) != 0);
                 diamondIcon.D(EW.cgr(11845));
                 goldIcon.D(EW.cgr(11849));
                 UpdateSparkles(deltaTime, highlighted);

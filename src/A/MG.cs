@@ -133,7 +133,7 @@ namespace A
                 return;
             }
 
-            OT kind = selection.get_A();
+            OT kind = selection.Category;
             // Each case is the selection kind's offset from a looked-up base value.
             switch ((int)kind - EW.A(20373))
             {
@@ -229,7 +229,7 @@ namespace A
                 {
                     // A null result leaves position at zero, and the pulse is then reset each
                     // frame instead of advanced.
-                    Vector3? cursor = world.C(selection.get_A());
+                    Vector3? cursor = world.C(selection.Position);
                     if (cursor.HasValue)
                     {
                         position = cursor.Value;
@@ -264,7 +264,7 @@ namespace A
                 bool targetFound = EW.A(20421) != 0;
                 bool danger = EW.A(20425) != 0;
 
-                OT kind = selection.get_A();
+                OT kind = selection.Category;
                 switch ((int)kind - EW.A(20429))
                 {
                     case 3:

@@ -4,47 +4,35 @@ using System.Collections.Generic;
 namespace A
 {
 	/// <summary>
-	/// The shop's current offers (A), as the save stores them. The calls named A beside the list
-	/// are in MICalls.
+	/// The shop's current offers, as the save stores them. A() drops the offers that have run out
+	/// and gives the list (WS stores it through A); the other calls named A read or mark them.
 	/// </summary>
 	public sealed class MI
 	{
-		public List<OB> A = new List<OB>();
+		private List<OB> offers = new List<OB>();
 
-		/// <summary>
-		/// The offer running for an item, or null.
-		/// </summary>
-		public OB GetOffer(EMarketplaceItem item)
+		public List<OB> Offers
 		{
-			foreach (OB offer in this.A)
-			{
-				if (offer.Item == item)
-				{
-					return offer;
-				}
-			}
-			return null;
+			get { return this.offers; }
 		}
-	}
 
-	public static class MICalls
-	{
 		/// <summary>
-		/// Drops the offers that have run out.
+		/// Drops the offers that have run out, and gives the rest.
 		/// </summary>
-		public static void A(this MI offers)
+		public List<OB> A()
 		{
 			DateTime now = DateTime.Now;
-			offers.A.RemoveAll(offer => offer.ExpiresAt <= now);
+			this.offers.RemoveAll(offer => offer.ExpiresAt <= now);
+			return this.offers;
 		}
 
 		/// <summary>
 		/// The first running offer for an item of the side, or null.
 		/// </summary>
-		public static OB A(this MI offers, ESide side)
+		public OB A(ESide side)
 		{
 			DateTime now = DateTime.Now;
-			foreach (OB offer in offers.A)
+			foreach (OB offer in this.offers)
 			{
 				if (offer.ExpiresAt > now && Marketplace.A(offer.Item) == side)
 				{
@@ -55,12 +43,39 @@ namespace A
 		}
 
 		/// <summary>
+		/// The shop was opened on this item: its offer, if one runs, counts as seen.
+		/// </summary>
+		public void A(EMarketplaceItem item)
+		{
+			OB offer = this.GetOffer(item);
+			if (offer != null)
+			{
+				offer.IsViewed = true;
+			}
+		}
+
+		/// <summary>
 		/// Refreshes the offers after the given seconds of play: the ones that ran out go. Nothing
 		/// in the code gives the discounts, durations or choice of new offers, so none is added.
 		/// </summary>
-		public static void A(this MI offers, AH itemManager, ESide side, float seconds)
+		public void A(AH itemManager, ESide side, float seconds)
 		{
-			offers.A();
+			this.A();
+		}
+
+		/// <summary>
+		/// The offer running for an item, or null.
+		/// </summary>
+		public OB GetOffer(EMarketplaceItem item)
+		{
+			foreach (OB offer in this.offers)
+			{
+				if (offer.Item == item)
+				{
+					return offer;
+				}
+			}
+			return null;
 		}
 	}
 }

@@ -80,5 +80,34 @@ namespace A
                 this.order = value;
             }
         }
+
+        /// <summary>
+        /// The level (EJ.Level is copied to and from it): the Order above under the names the
+        /// battle files use. The property form E is in MJCalls.
+        /// </summary>
+        public int get_E()
+        {
+            return this.order;
+        }
+
+        public void set_E(int level)
+        {
+            this.order = level;
+        }
+    }
+}
+
+/// <summary>
+/// MJ's level as the property E (global, so the battle files outside namespace A see it too).
+/// </summary>
+public static class MJCalls
+{
+    extension(A.MJ a)
+    {
+        public int E
+        {
+            get { return a.get_E(); }
+            set { a.set_E(value); }
+        }
     }
 }

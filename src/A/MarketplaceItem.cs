@@ -180,6 +180,8 @@ namespace A
         protected bool pendingRemoval;
 
         protected bool unusedFlag;
+
+        protected bool enabled = true;
         #endregion
 
         /// <summary>
@@ -1041,7 +1043,7 @@ namespace A
 
         public float GetHighlightValue()
         {
-            bool isOpen = ((Marketplace)battle.BattleGUI.get_A()).get_A();
+            bool isOpen = ((Marketplace)battle.BattleGUI.get_A()).IsOpen;
             // This equals !isOpen || highlightHidden: a closed marketplace or a hidden highlight
             // both give the fixed value.
             if (!isOpen || isOpen && highlightHidden) {
@@ -1053,13 +1055,95 @@ namespace A
         }
 
         /// <summary>
-        /// Keeps an unlocked item's price label at the highlight value, as ResetVisuals sets it.
+        /// Shows the frame and the price tag of the item's state: the unlocked ones while it is
+        /// unlocked and enabled, the locked ones otherwise (SetItem picks them for the item).
         /// </summary>
-        private void H()
+        public void H()
         {
-            if (battle != null && isUnlocked) {
-                priceLabel.set_F(GetHighlightValue());
-            }
+            bool shown = isUnlocked && enabled;
+            rootGroup.set_B(shown ? unlockedFrame : lockedFrame);
+            priceGroup.set_B(shown ? badge : lockedBadge);
+        }
+
+        /// <summary>
+        /// Whether the player may use the item; the battle intro and the tutorial switch items off
+        /// while they teach others.
+        /// </summary>
+        public bool Enabled
+        {
+            get { return enabled; }
+            set { enabled = value; }
+        }
+
+        /// <summary>
+        /// Shows the item's state again after Enabled or IsUnlocked changed.
+        /// </summary>
+        public void Refresh()
+        {
+            H();
+        }
+
+        /// <summary>
+        /// The item, under the name the battle input reads it by (get_A is in MarketplaceItemCalls).
+        /// </summary>
+        public EMarketplaceItem A
+        {
+            get { return item; }
+        }
+
+        /// <summary>
+        /// The radius of the item's level object.
+        /// </summary>
+        public float get_B()
+        {
+            return radius;
+        }
+
+        public int B()
+        {
+            return GetAvailableResource();
+        }
+
+        public void B(Vector2 target)
+        {
+            Purchase(target);
+        }
+
+        public float C()
+        {
+            return GetPriceOffset();
+        }
+
+        /// <summary>
+        /// The battle's count of the item went down but is not used up: the button shows its state
+        /// again.
+        /// </summary>
+        public void D()
+        {
+            Refresh();
+        }
+
+        /// <summary>
+        /// Whether a drop of the item counts: it is enabled and available.
+        /// </summary>
+        public bool E()
+        {
+            return enabled && isAvailable;
+        }
+
+        public bool F()
+        {
+            return CheckFunds();
+        }
+
+        /// <summary>
+        /// The battle's count of the item is used up: the button is flagged and given a new mode
+        /// as Update does for the other buttons of a placed item, and leaves the strip.
+        /// </summary>
+        public void Discard()
+        {
+            pendingRemoval = EW.A(33961) != 0;
+            mode = (InteractionMode)EW.A(33965);
         }
 
         public static int GetBaseValue(EMarketplaceItem marketplaceItem)
@@ -1109,7 +1193,7 @@ namespace A
             }
 
             foreach (W placed in game.World.get_A().A(levelObj)) {
-                if (((MJ)placed.get_B()).Order < requiredLevel) {
+                if (((MJ)placed.get_B()).get_E() < requiredLevel) {
                     isAvailable = EW.A(33813) != 0;
                     return;
                 }
@@ -1195,7 +1279,7 @@ namespace A
                         // Other entries with the same item are flagged for removal and given a new
                         // mode. Entries in later slots are renumbered to close the gap left by
                         // this one.
-                        foreach (MarketplaceItem other in marketplace.get_A()) {
+                        foreach (MarketplaceItem other in marketplace.Items) {
                             if (other.Item == item) {
                                 other.PendingRemoval = EW.A(33961) != 0;
                                 other.Mode = (InteractionMode)EW.A(33965);
@@ -1216,7 +1300,7 @@ namespace A
                         uiContainer.get_A().A(priceGroup);
                         uiContainer.get_A().A(iconGroup);
                         uiContainer.get_A().A(priceLabel);
-                        marketplace.get_B().Add(this);
+                        marketplace.Released.Add(this);
                     } else {
                         mode = (InteractionMode)EW.A(33977);
                     }
@@ -1264,6 +1348,14 @@ namespace A
             if (!isUnlocked) {
                 ((L)iconGroup).set_B(((L)rootGroup).get_B());
             }
+        }
+    }
+
+    public static class MarketplaceItemCalls
+    {
+        public static EMarketplaceItem get_A(this MarketplaceItem a)
+        {
+            return a.A;
         }
     }
 }

@@ -42,9 +42,71 @@ namespace A
 			set { this.hudHidden = !value; }
 		}
 
+		/// <summary>
+		/// The state Game's back key reads (DISABLED unless something sets it), and whether the
+		/// HUD's pause and spawn buttons take presses (the intro turns them off while it runs).
+		/// </summary>
+		protected EBattleGUIState state;
+		protected bool importantElementsEnabled = true;
+
 		public CG get_A()
 		{
 			return this.marketplace;
+		}
+
+		/// <summary>
+		/// The battle GUI as Game's back key reaches it: itself.
+		/// </summary>
+		public MenuDrawer Current
+		{
+			get { return this; }
+		}
+
+		public EBattleGUIState State
+		{
+			get { return this.state; }
+			set { this.state = value; }
+		}
+
+		/// <summary>
+		/// The back key in the tutorial's state: the tutorial's own toggle (J).
+		/// </summary>
+		public void MainTutSecondClick()
+		{
+			this.J();
+		}
+
+		public bool ImportantElementsEnabled
+		{
+			get { return this.importantElementsEnabled; }
+			set
+			{
+				this.importantElementsEnabled = value;
+				this.spawnButton.set_A(value);
+				if (this.pauseButton != null)
+				{
+					this.pauseButton.set_A(value);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Whether the marketplace strip is shown.
+		/// </summary>
+		public bool MarketplaceVisible
+		{
+			get { return this.marketplace.Visible; }
+			set { this.marketplace.Visible = value; }
+		}
+
+		/// <summary>
+		/// Whether the player can pay the amount: gold from the player's gold, every other
+		/// currency from the diamonds (BuyItem charges it so).
+		/// </summary>
+		protected bool CanPay(ECurrency currency, int amount)
+		{
+			XV purse = currency == ECurrency.Gold ? this.battle.Game.SharedState.PlayerGold : this.battle.Game.SharedState.PlayerDiamonds;
+			return purse.GetValue() >= amount;
 		}
 
 		public void set_A(bool menuOpen)
@@ -156,7 +218,7 @@ namespace A
 
 		/// <summary>
 		/// Per frame: the resource indicators show the battle's current resources, then the
-		/// indicators, the start screen, the objective panel, the screenshot button and flash and
+		/// indicators, the start screen, the marketplace strip, the objective panel, the screenshot button and flash and
 		/// every panel move on, and the HUD is laid out the way Initialize built it for the side.
 		/// </summary>
 		public void A(DG current, DG shown, float deltaTime, bool paused)
@@ -169,6 +231,7 @@ namespace A
 			this.secondWarriorIndicator.Update(deltaTime);
 			this.thirdWarriorIndicator.Update(deltaTime);
 			this.notification.A(deltaTime);
+			this.marketplace.Update(deltaTime);
 			this.UpdateObjectivePanel(deltaTime);
 			this.UpdateScreenshotButton(deltaTime);
 			this.UpdateScreenshotFlash(deltaTime);

@@ -910,7 +910,7 @@ namespace A
 			bool showButton;
 			// The button slides in only when all four conditions hold. Any one failing sends the
 			// timer back toward hidden at KR.C.
-			if (!this.showScreenshotButton || !this.screenshotButton.A || !this.bounceTimer.cna() || !this.panelSlideTimer.B())
+			if (!this.showScreenshotButton || !this.screenshotButton.Enabled || !this.bounceTimer.cna() || !this.panelSlideTimer.B())
 			{
 				showButton = EW.A(7445) != 0;
 			}
@@ -1231,7 +1231,7 @@ namespace A
 		/// </summary>
 		protected bool BuyItem(EMarketplaceItem marketplaceItem, ECurrency currency, int costAmount)
 		{
-			if (this.marketPanel.C(currency, costAmount))
+			if (this.CanPay(currency, costAmount))
 			{
 				if (currency == ECurrency.Gold)
 				{
@@ -1266,7 +1266,7 @@ namespace A
 		/// </summary>
 		protected bool BuyBattleResource(EBattleResource battleResource, int battleResourceCount, ECurrency currency, int currencyToPay)
 		{
-			if (this.marketPanel.C(currency, currencyToPay))
+			if (this.CanPay(currency, currencyToPay))
 			{
 				this.battleResources.Resources[(int)battleResource].C(battleResourceCount);
 				if (currency == ECurrency.Gold)
@@ -1562,7 +1562,7 @@ namespace A
 			int textureIndex = EW.A(7853);
 			if (active)
 			{
-				if (!this.spawnButton.A)
+				if (!this.spawnButton.Enabled)
 				{
 					this.spawnButton.set_A((EW.A(7857) != 0));
 				}
@@ -1577,7 +1577,7 @@ namespace A
 			}
 			else
 			{
-				if (this.spawnButton.A)
+				if (this.spawnButton.Enabled)
 				{
 					this.spawnButton.set_A((EW.A(7881) != 0));
 				}

@@ -19,6 +19,12 @@ namespace A
             C,
             E = 3,
             N = 4,
+            /// <summary>
+            /// The tutorial's fades (Tutorial: Hide when leaving for an upgrade, kk at night and at
+            /// the end), numbered after the others.
+            /// </summary>
+            Hide = 5,
+            kk = 6,
         }
 
         protected NB music;

@@ -58,7 +58,7 @@ namespace A {
 						continue;
 					break;
 				case TargetFilter.Resource:
-					if (AH.cjz(building.ObjectType) != ELevelObj.MiscRes)
+					if (building.ObjectType != ELevelObj.MiscRes)
 						continue;
 					break;
 				case TargetFilter.Bastion:
@@ -76,7 +76,7 @@ namespace A {
 						continue;
 					break;
 				case TargetFilter.Forges:
-					if (AH.cjz(building.ObjectType) != ELevelObj.Forge)
+					if (building.ObjectType != ELevelObj.Forge)
 						continue;
 					break;
 				}

@@ -159,7 +159,7 @@ namespace A {
 
 
         public void A(AC container) {
-            if (container.A != null && container.A.B != null && container.A.B.C) {
+            if (container.A != null && container.A.Scene != null && container.A.Scene.C) {
                 return;
             }
             counter = EW.A(44657);

@@ -113,13 +113,13 @@ namespace A
             // old value minus the new one, divided by a constant. For example, 400 raised to 460
             // gives -60 before the division. Otherwise contentShiftX stays 0.
             if ((EW.cgr(30241) * Stage.FixX) +
-                (((L) shieldLabel).get_B() * shieldLabel.get_D()) >
-                ((L) ((AF) this).get_C()).get_B())
+                (((L) shieldLabel).Width * shieldLabel.get_D()) >
+                acd.Width)
             {
-                contentShiftX = ((L) ((AF) this).get_C()).get_B();
-                ((AF) this).get_C().set_B(((L) shieldLabel).get_B() * shieldLabel.get_D() + (EW.cgr(30245) *
+                contentShiftX = acd.Width;
+                acd.set_B(((L) shieldLabel).Width * shieldLabel.get_D() + (EW.cgr(30245) *
                     Stage.FixX));
-                contentShiftX = (contentShiftX - ((L) ((AF) this).get_C()).get_B()) /
+                contentShiftX = (contentShiftX - acd.Width) /
                     EW.cgr(30249);
             }
 
@@ -196,19 +196,28 @@ namespace A
             get { return buttonGroup; }
         }
 
-        public override bool get_B()
+        public override bool B
         {
-            return base.get_B();
-        }
+            get { return base.B; }
 
         /// <summary>
         /// The button group follows base.get_B() after the call rather than the requested value, so
         /// it stays in step with what the base actually applied.
         /// </summary>
-        public override void set_B(bool visible)
+            set
+            {
+                base.B = value;
+                buttonGroup.set_B(base.B);
+            }
+        }
+
+        /// <summary>
+        /// Starts the close timer: A closes the panel (through the corner button) once it reaches
+        /// TS.SS.AK.bnx.
+        /// </summary>
+        public void D()
         {
-            base.set_B(visible);
-            buttonGroup.set_B(base.get_B());
+            timerRunning = true;
         }
 
         public FV Font
@@ -305,22 +314,22 @@ namespace A
             ((L) picIcon).set_B(((AF) this).get_D() + new Vector2(EW.cgr(30065) *
                 Stage.FixNoStretch + contentShiftX, EW.cgr(30069) * Stage.FixNoStretch));
             ((L) picLabel).set_B(((AF) this).get_D() + new Vector2(EW.cgr(30073) *
-                Stage.FixNoStretch + ((L) picLabel).get_B() *
+                Stage.FixNoStretch + ((L) picLabel).Width *
                 picLabel.get_D() / EW.cgr(30077) + contentShiftX, EW.cgr(30081) * Stage.FixNoStretch));
             ((L) diamondIcon).set_B(((AF) this).get_D() + new Vector2(EW.cgr(30085) *
                 Stage.FixNoStretch + contentShiftX, EW.cgr(30089) * Stage.FixNoStretch));
             ((L) diamondLabel).set_B(((L) diamondIcon).get_B() + new Vector2(EW.cgr(30093) *
-                Stage.FixNoStretch + ((L) diamondLabel).get_B() *
+                Stage.FixNoStretch + ((L) diamondLabel).Width *
                 diamondLabel.get_D() / EW.cgr(30097), EW.cgr(30101) * Stage.FixNoStretch));
             ((L) shieldIcon).set_B(((AF) this).get_D() + new Vector2(EW.cgr(30105) *
                 Stage.FixNoStretch + contentShiftX, EW.cgr(30109) * Stage.FixNoStretch));
             ((L) shieldLabel).set_B(((L) shieldIcon).get_B() + new Vector2(EW.cgr(30113) *
-                Stage.FixNoStretch + ((L) shieldLabel).get_B() *
+                Stage.FixNoStretch + ((L) shieldLabel).Width *
                 shieldLabel.get_D() / EW.cgr(30117), EW.cgr(30121) * Stage.FixNoStretch));
             ((L) smileIcon).set_B(((AF) this).get_D() + new Vector2(EW.cgr(30125) *
                 Stage.FixNoStretch + contentShiftX, EW.cgr(30129) * Stage.FixNoStretch));
             ((L) smileLabel).set_B(((L) smileIcon).get_B() + new Vector2(EW.cgr(30133) *
-                Stage.FixNoStretch + ((L) smileLabel).get_B() *
+                Stage.FixNoStretch + ((L) smileLabel).Width *
                 smileLabel.get_D() / EW.cgr(30137), EW.cgr(30141) * Stage.FixNoStretch));
             ((L) footerLabel).set_B(((AF) this).get_D() + new Vector2(EW.cgr(30145) *
                 Stage.FixNoStretch, EW.cgr(30149) * Stage.FixNoStretch));

@@ -29,6 +29,14 @@ namespace A
 			this.Text = value;
 		}
 
+		/// <summary>
+		/// The rotation, as TB.set_E sets a sprite's.
+		/// </summary>
+		public void set_E(float value)
+		{
+			base.Rotation = value;
+		}
+
 		public void G()
 		{
 			this.UpdateSizeWithTextNoStretch();

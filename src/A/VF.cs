@@ -453,9 +453,9 @@ namespace A {
             // With horizontal drag locked, x stays where it is and only y follows the pointer,
             // clamped between the bar's A.y and B().y.
             if (this.lockHorizontalDrag) {
-                Vector2 current = this.marketplace.A;
+                Vector2 current = this.marketplace.LiftPoint;
                 int x = (int)current.x;
-                int y = (int)Mathf.Clamp((int)position.y, this.marketplace.A.y, (float)(int)this.marketplace.B().y);
+                int y = (int)Mathf.Clamp((int)position.y, this.marketplace.LiftPoint.y, (float)(int)this.marketplace.GrabPoint.y);
                 this.marketplace.C(x, y);
             } else {
                 ((Marketplace)this.marketplace).B((int)position.x, (int)position.y);
@@ -488,7 +488,7 @@ namespace A {
                     }
                 }
                 if (this.pointer.B) {
-                    if (this.battle.Helper.A) {
+                    if (this.battle.Helper.Visible) {
                         this.battle.Helper.A();
                     }
                     // aof is reset on every pressed frame and grows by deltaTime only in the idle
@@ -524,7 +524,7 @@ namespace A {
                             this.state = (InputState)EW.A(16593);
                         } else if (PJ.C() == EW.A(16597)) {
                             this.state = (InputState)EW.A(16601);
-                        } else if (this.battle.BattleGUI.J && this.battle.Helper.A(new Vector2((float)this.Pointer.A, (float)this.Pointer.B)) != null) {
+                        } else if (this.battle.BattleGUI.get_J() && this.battle.Helper.A(new Vector2((float)this.Pointer.A, (float)this.Pointer.B)) != null) {
                             this.state = (InputState)EW.A(16605);
                         } else {
                             this.state = (InputState)EW.A(16609);
@@ -581,7 +581,7 @@ namespace A {
                             }
                             this.lastHeldItem = currentItem;
                             if (selectedHere) {
-                                ((Marketplace)this.marketplace).A = null;
+                                ((Marketplace)this.marketplace).DraggedItem = null;
                             }
                             if ((int)this.state == EW.A(16653)) {
                                 this.DragMarketplace(position);
@@ -593,7 +593,7 @@ namespace A {
                                     this.state = (InputState)EW.A(16657);
                                     this.dragIndicator.E();
                                     this.battle.Game.SoundPlayer.PlayOneShot(this.battle.m_sndItemAttach);
-                                    ((Marketplace)this.marketplace).A.A.F = TS.SS.VP.LM.B;
+                                    ((Marketplace)this.marketplace).DraggedItem.RootGroup.Alpha = TS.SS.VP.LM.B;
                                 }
                             }
                         } else if ((int)this.state == EW.A(16661)) {
@@ -605,7 +605,7 @@ namespace A {
                             float verticalDistance = Mathf.Abs(dragOffset.y);
                             if (verticalDistance < TS.SS.RS.A) {
                                 this.state = (InputState)EW.A(16665);
-                                ((Marketplace)this.marketplace).A.A.F = EW.cgr(16669);
+                                ((Marketplace)this.marketplace).DraggedItem.RootGroup.Alpha = EW.cgr(16669);
                                 this.dragIndicator.G();
                                 this.battle.Game.SoundPlayer.PlayOneShot(this.battle.m_sndItemAttach);
                             } else {
@@ -828,12 +828,12 @@ namespace A {
                     // check fails. FinishItemDrop still runs so the held item is always released.
                     if ((int)this.battle.GameState != EW.A(16993) && item != null && item.E()) {
                         if ((int)item.A == EW.A(16997)) {
-                            this.SelectObjectAt(item.A);
+                            this.SelectObjectAt(item.Position);
                         }
                         // Only the item type checked first needs a selected object under the drop
                         // point. The four listed types proceed without one.
                         if (this.selectedObject != null || (int)item.A == EW.A(17001) || (int)item.A == EW.A(17005) || (int)item.A == EW.A(17009) || (int)item.A == EW.A(17013)) {
-                            OT itemType = item.A;
+                            OT itemType = item.Category;
                             switch ((int)itemType - EW.A(17017)) {
                             case 0: {
                                 ELevelObj buildingType = Marketplace.ckv(item.A);
@@ -842,7 +842,7 @@ namespace A {
                                 if (camera == null) {
                                     break;
                                 }
-                                Vector3? hit = camera.C(item.A);
+                                Vector3? hit = camera.C(item.Position);
                                 if ((hit.HasValue ? 1 : 0) == EW.A(17021)) {
                                     break;
                                 }
@@ -885,10 +885,10 @@ namespace A {
                                     // radius plus RN.WM.E.
                                     if (toTarget.magnitude < nearestSlot.Radius + TS.SS.VP.RN.WM.E) {
                                         if (nearestSlot.ObjectType == buildingType && ((MJ)nearestSlot.B).get_E() >= TS.SS.VP.RN.WM.A) {
-                                            this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17057)), item.A, EW.A(17061) != 0);
+                                            this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17057)), item.Position, EW.A(17061) != 0);
                                         } else if (nearestSlot.ObjectType == buildingType && ((MJ)nearestSlot.B).get_E() >= this.battle.cop(buildingSide) && (int)buildingType != EW.A(17065) && (int)buildingType != EW.A(17069)) {
                                             if (!this.battle.E() && !this.battle.HasBattleIntro) {
-                                                this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17073)), item.A, EW.A(17077) != 0);
+                                                this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17073)), item.Position, EW.A(17077) != 0);
                                             }
                                         } else if (!item.F()) {
                                             // Without enough to pay, the drop is stored in
@@ -897,7 +897,7 @@ namespace A {
                                             // the item snaps back now and the stored action
                                             // completes it later.
                                             this.pendingPurchase.LevelObjRequest = new XG.TG(item, nearestSlot, buildingType);
-                                            int missing = item.A - item.B();
+                                            int missing = item.Price - item.B();
                                             this.battle.BattleGUI.A(item, missing);
                                         } else {
                                             used = this.PlaceBuilding(item, nearestSlot, buildingType);
@@ -908,15 +908,15 @@ namespace A {
                                 if (!handled && nearestBuilding != null) {
                                     Vector3 buildingPosition = ((M)nearestBuilding).B;
                                     if ((new Vector3(buildingPosition.x, ((M)nearestBuilding).B.y, EW.cgr(17081)) - target).magnitude < nearestBuilding.Radius + TS.SS.VP.RN.WM.E && (int)nearestBuilding.ObjectType == 0 && ((Z)nearestBuilding).B == AH.A(buildingSide)) {
-                                        this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17085)), item.A, EW.A(17089) != 0);
+                                        this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17085)), item.Position, EW.A(17089) != 0);
                                         handled = true;
                                     }
                                 }
                                 if (!handled) {
                                     if ((int)buildingType == EW.A(17093) || (int)buildingType == EW.A(17097)) {
-                                        this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17101)), item.A, EW.A(17105) != 0);
+                                        this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17101)), item.Position, EW.A(17105) != 0);
                                     } else if (!this.battle.E() && !this.battle.HasBattleIntro) {
-                                        this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17109)), item.A, EW.A(17113) != 0);
+                                        this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17109)), item.Position, EW.A(17113) != 0);
                                     }
                                 }
                                 break;
@@ -926,7 +926,7 @@ namespace A {
                                 if (camera == null) {
                                     break;
                                 }
-                                Vector3? hit = camera.C(item.A);
+                                Vector3? hit = camera.C(item.Position);
                                 if ((hit.HasValue ? 1 : 0) == EW.A(17117)) {
                                     break;
                                 }
@@ -936,7 +936,7 @@ namespace A {
                                 if (castle != null) {
                                     if (!item.F()) {
                                         this.pendingPurchase.ark = new XG.UG(item, target, castle);
-                                        int missing = item.A - item.B();
+                                        int missing = item.Price - item.B();
                                         this.battle.BattleGUI.A(item, missing);
                                     } else {
                                         used = this.PlaceWarrior(item, target, castle);
@@ -951,7 +951,7 @@ namespace A {
                                 if (camera == null) {
                                     break;
                                 }
-                                Vector3? hit = camera.C(item.A);
+                                Vector3? hit = camera.C(item.Position);
                                 if ((hit.HasValue ? 1 : 0) == EW.A(17133)) {
                                     break;
                                 }
@@ -959,15 +959,15 @@ namespace A {
                                 if (this.CanEnchant(enchantment, target)) {
                                     if (!item.F()) {
                                         this.pendingPurchase.arl = new XG.VG(item, enchantment, target);
-                                        int missing = item.A - item.B();
+                                        int missing = item.Price - item.B();
                                         this.battle.BattleGUI.A(item, missing);
                                     } else {
                                         used = this.ApplyEnchantment(item, enchantment, target);
                                     }
                                 } else if ((int)enchantment == EW.A(17137)) {
-                                    this.battle.Helper.A(new R.Q(this.texts, enchantmentSide, (DU)EW.A(17141)), item.A, EW.A(17145) != 0);
+                                    this.battle.Helper.A(new R.Q(this.texts, enchantmentSide, (DU)EW.A(17141)), item.Position, EW.A(17145) != 0);
                                 } else {
-                                    this.battle.Helper.A(new R.Q(this.texts, enchantmentSide, (DU)EW.A(17149)), item.A, EW.A(17153) != 0);
+                                    this.battle.Helper.A(new R.Q(this.texts, enchantmentSide, (DU)EW.A(17149)), item.Position, EW.A(17153) != 0);
                                 }
                                 break;
                             }
@@ -976,7 +976,7 @@ namespace A {
                                 if (camera == null) {
                                     break;
                                 }
-                                Vector3? hit = camera.C(item.A);
+                                Vector3? hit = camera.C(item.Position);
                                 if ((hit.HasValue ? 1 : 0) == EW.A(17157)) {
                                     break;
                                 }
@@ -984,7 +984,7 @@ namespace A {
                                 if (this.CanCastSpell(item, target)) {
                                     if (!item.F()) {
                                         this.pendingPurchase.arm = new XG.WG(item, target);
-                                        int missing = item.A - item.B();
+                                        int missing = item.Price - item.B();
                                         this.battle.BattleGUI.A(item, missing);
                                     } else {
                                         used = this.CastSpell(item, target);
@@ -992,7 +992,7 @@ namespace A {
                                 } else {
                                     ESide spellSide = Marketplace.A(item.A);
                                     DU message = (DU)((int)item.A != EW.A(17161) ? EW.A(17169) : EW.A(17165));
-                                    this.battle.Helper.A(new R.Q(this.texts, spellSide, message), item.A, EW.A(17173) != 0);
+                                    this.battle.Helper.A(new R.Q(this.texts, spellSide, message), item.Position, EW.A(17173) != 0);
                                 }
                                 break;
                             }
@@ -1022,7 +1022,7 @@ namespace A {
                         if (tapDistance < TS.SS.QS.OQ.A * (float)Stage.FixNoStretch && !this.battle.E() && this.marketplace.anf) {
                             this.marketplace.B(this.pointer.A, this.pointer.B);
                             PH tappedItem = this.marketplace.ckp();
-                            if (!tappedItem.A) {
+                            if (!tappedItem.IsUnlocked) {
                                 if (!this.marketplace.ang || this.marketplace.ang && (int)tappedItem.A == EW.A(17201)) {
                                     this.battle.BattleGUI.A(tappedItem);
                                 }
@@ -1032,13 +1032,13 @@ namespace A {
                                 // repeated taps reuse it until a release in the default branch or
                                 // a hold tick clears it.
                                 if (this.hintPosition == Vector2.zero) {
-                                    this.hintPosition = new Vector2(tappedItem.A.B.x, tappedItem.A.B.y - tipOffset);
+                                    this.hintPosition = new Vector2(tappedItem.Position.x, tappedItem.Position.y - tipOffset);
                                 }
-                                if (tappedItem.A) {
+                                if (tappedItem.IsUnlocked) {
                                     this.battle.Helper.A(new R.Q(this.texts, this.side, tappedItem.A), this.hintPosition, EW.A(17217) != 0);
                                 }
                             }
-                            ((Marketplace)this.marketplace).A = null;
+                            ((Marketplace)this.marketplace).DraggedItem = null;
                         }
                     }
                     this.state = (InputState)EW.A(17221);
@@ -1424,7 +1424,7 @@ namespace A {
         /// </summary>
         protected void FinishItemDrop(PH item, bool used) {
             if (used) {
-                Vector2 effectPosition = item.A;
+                Vector2 effectPosition = item.Position;
                 this.battle.BattleStatistics.RB += EW.A(17541);
                 // Except for the two types listed, the use effect starts at the screen position of
                 // the placed or target object. When that object is off-screen, the drop point is
@@ -1436,7 +1436,7 @@ namespace A {
                         effectPosition = new Vector2(point.x, point.y);
                     }
                 }
-                this.battle.E(item.A, (float)item.A);
+                this.battle.E(item.PriceResource, (float)item.Price);
                 item.B(effectPosition);
             } else {
                 this.battle.Game.SoundPlayer.PlayOneShot(this.battle.m_sndItemSnap);
@@ -1613,6 +1613,32 @@ namespace A {
                 }
                 set {
                     this.screenDistance = value;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The battle input under the property names the battle GUI uses: A the pending purchase, D
+    /// whether input is on (the method forms set_A and set_D are VF's own).
+    /// </summary>
+    public static class VFCalls {
+        extension(VF a) {
+            public XG A {
+                get {
+                    return a.PendingPurchase;
+                }
+                set {
+                    a.PendingPurchase = value;
+                }
+            }
+            
+            public bool D {
+                get {
+                    return a.InputEnabled;
+                }
+                set {
+                    a.InputEnabled = value;
                 }
             }
         }

@@ -137,6 +137,15 @@ namespace A
 			this.id = value;
 		}
 
+		/// <summary>
+		/// Whether the button takes hits (set_A(bool) sets it too).
+		/// </summary>
+		public bool Enabled
+		{
+			get { return this.enabled; }
+			set { this.enabled = value; }
+		}
+
 		public int Id
 		{
 			get { return (int)this.id; }

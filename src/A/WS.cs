@@ -681,6 +681,17 @@ namespace A
 		/// Five '+'-separated fields per offer; the time is stored with DateTime.ToBinary so that
 		/// the DateTimeKind survives.
 		/// </summary>
+		/// <summary>
+		/// The offers as MI gives them (MI.A() drops the ones that ran out and gives the list).
+		/// </summary>
+		protected string Encode(System.Func<System.Collections.Generic.List<OB>> offers)
+		{
+			return this.Encode(offers());
+		}
+		protected void Decode(System.Func<System.Collections.Generic.List<OB>> offers, string encoded)
+		{
+			this.Decode(offers(), encoded);
+		}
 		protected string Encode(System.Collections.Generic.List<OB> offers)
 		{
 			string text = string.Empty;
@@ -690,11 +701,11 @@ namespace A
 				{
 					text += ",";
 				}
-				text = text + current.A.ToString() + "+";
-				text = text + current.A.ToBinary() + "+";
-				text = text + ((int)current.A).ToString() + "+";
-				text = text + ((int)current.A).ToString() + "+";
-				text += ((!current.A) ? 0 : 1).ToString();
+				text = text + current.DiscountPercent.ToString() + "+";
+				text = text + current.ExpiresAt.ToBinary() + "+";
+				text = text + ((int)current.Item).ToString() + "+";
+				text = text + ((int)current.Currency).ToString() + "+";
+				text += ((!current.IsViewed) ? 0 : 1).ToString();
 			}
 			text = text + "," + TS.XJ.cmy(text);
 			return text;

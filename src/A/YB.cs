@@ -44,6 +44,36 @@ namespace A
 		}
 
 		/// <summary>
+		/// The spells' looks (Spell.A/B): C invisibility (the shadow look), B and D stone skin (the
+		/// tertiary texture; the secondary one is the zombie's), G berserker (the highlight
+		/// colour), H sprint (the outline).
+		/// </summary>
+		public void set_C(bool invisible)
+		{
+			IsShadow = invisible;
+		}
+
+		public void set_B(UnityEngine.Texture2D texture)
+		{
+			TertiaryTexture = texture;
+		}
+
+		public void set_D(bool stoneSkin)
+		{
+			UseTertiaryTexture = stoneSkin;
+		}
+
+		public void set_G(bool berserk)
+		{
+			UseHighlightColour = berserk;
+		}
+
+		public void set_H(bool sprint)
+		{
+			Outline = sprint;
+		}
+
+		/// <summary>
 		/// Alive while its health is above zero, as the selection (et.cs) reads it.
 		/// </summary>
 		public bool IsAlive

@@ -125,3 +125,178 @@ public partial class Marketplace : MarketplaceBase
 		return System.Enum.TryParse<T>(name, out result) ? result : none;
 	}
 }
+
+/// <summary>
+/// The battle's marketplace strip (CG builds it for the battle). get_A holds the items the strip
+/// offers, in slot order; Items holds one button (MarketplaceItem) per item on the strip; the
+/// button the player holds or drags is DraggedItem (ckp). The buttons sit C() apart along the
+/// track, in fractions of its width; the strip is get_B() long, and a button that slides past
+/// its end by more than D() wraps round to its start (MarketplaceItem.Slide). Update moves the
+/// buttons each frame and takes out those that left the strip (Released).
+/// </summary>
+public partial class Marketplace
+{
+	protected System.Collections.Generic.List<EMarketplaceItem> stock = new System.Collections.Generic.List<EMarketplaceItem>();
+
+	protected System.Collections.Generic.List<MarketplaceItem> items = new System.Collections.Generic.List<MarketplaceItem>();
+
+	protected System.Collections.Generic.List<MarketplaceItem> released = new System.Collections.Generic.List<MarketplaceItem>();
+
+	protected MarketplaceItem draggedItem;
+
+	protected float spacing;
+
+	protected float length;
+
+	protected bool visible = true;
+
+	/// <summary>
+	/// A bought item left the strip for good (raised through A(sender, item)).
+	/// </summary>
+	public event System.Action<Marketplace, EMarketplaceItem> ItemPlaced;
+
+	public System.Collections.Generic.List<EMarketplaceItem> get_A()
+	{
+		return this.stock;
+	}
+
+	public System.Collections.Generic.List<MarketplaceItem> Items
+	{
+		get { return this.items; }
+	}
+
+	/// <summary>
+	/// The buttons that left the strip this frame; Update takes them out of Items.
+	/// </summary>
+	public System.Collections.Generic.List<MarketplaceItem> Released
+	{
+		get { return this.released; }
+	}
+
+	public MarketplaceItem DraggedItem
+	{
+		get { return this.draggedItem; }
+		set { this.draggedItem = value; }
+	}
+
+	public MarketplaceItem ckp()
+	{
+		return this.draggedItem;
+	}
+
+	/// <summary>
+	/// Whether the strip is out: its opening has left the start.
+	/// </summary>
+	public bool IsOpen
+	{
+		get { return !this.transition.IsAtStart(); }
+	}
+
+	/// <summary>
+	/// A hidden strip is drawn a whole screen lower, below the screen's bottom edge.
+	/// </summary>
+	public bool Visible
+	{
+		get { return this.visible; }
+		set { this.visible = value; }
+	}
+
+	public float get_B()
+	{
+		return this.length;
+	}
+
+	public void set_B(float length)
+	{
+		this.length = length;
+	}
+
+	public float C()
+	{
+		return this.spacing;
+	}
+
+	/// <summary>
+	/// The room past the last button before a button wraps: one free slot.
+	/// </summary>
+	public float D()
+	{
+		return this.spacing;
+	}
+
+	/// <summary>
+	/// The item of a slot.
+	/// </summary>
+	public EMarketplaceItem A(int slot)
+	{
+		return this.stock[slot];
+	}
+
+	/// <summary>
+	/// Scrolls the strip: every button slides by delta track units.
+	/// </summary>
+	public void A(float delta)
+	{
+		foreach (MarketplaceItem item in this.items)
+		{
+			item.Slide(delta);
+		}
+	}
+
+	public void A(Marketplace sender, EMarketplaceItem item)
+	{
+		if (this.ItemPlaced != null)
+		{
+			this.ItemPlaced(sender, item);
+		}
+	}
+
+	/// <summary>
+	/// The last button on the strip (the one furthest along it); null on an empty strip.
+	/// </summary>
+	public MarketplaceItem B()
+	{
+		MarketplaceItem last = null;
+		foreach (MarketplaceItem item in this.items)
+		{
+			if (last == null || item.SlidePosition > last.SlidePosition)
+			{
+				last = item;
+			}
+		}
+		return last;
+	}
+
+	/// <summary>
+	/// Moves the dragged button to a screen point.
+	/// </summary>
+	public void B(int x, int y)
+	{
+		if (this.draggedItem != null)
+		{
+			this.draggedItem.Position = new UnityEngine.Vector2(x, y);
+		}
+	}
+
+	/// <summary>
+	/// Per frame: every button moves on (the dragged one keeps the place the drag gives it), then
+	/// the buttons that left the strip are taken out.
+	/// </summary>
+	public void Update(float deltaTime)
+	{
+		float offsetY = this.visible ? 0f : Stage.ScreenHeight;
+		foreach (MarketplaceItem item in this.items)
+		{
+			item.Update(deltaTime, offsetY, item != this.draggedItem);
+		}
+		foreach (MarketplaceItem item in this.released)
+		{
+			this.items.Remove(item);
+			if (this.draggedItem == item)
+			{
+				this.draggedItem = null;
+			}
+		}
+		this.released.Clear();
+	}
+}
