@@ -39,8 +39,6 @@ public static class Scenes
 			if (Stage("Splash", typeof(OSLogo)) is OSLogo logo)
 			{
 				logo.m_strStageName = "Intro";
-				// The logo's art is not in the repository: a blank placeholder stands in.
-				logo.m_texOSLogo = new FastTexture(new Texture2D(2, 2));
 			}
 			if (container.GetComponent<SharedState>() is SharedState state)
 			{
@@ -81,17 +79,5 @@ public static class Scenes
 
 	private static T Add<T>(GameObject go) where T : Component => (T)Add(go, typeof(T));
 
-	/// <summary>As the engine does while loading a scene, a script that throws as it is made is logged and left out.</summary>
-	private static Component Add(GameObject go, Type type)
-	{
-		try
-		{
-			return go.AddComponent(type);
-		}
-		catch (Exception e)
-		{
-			Debug.LogError(e.InnerException ?? e);
-			return null;
-		}
-	}
+	private static Component Add(GameObject go, Type type) => go.AddComponent(type);
 }

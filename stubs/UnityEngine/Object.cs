@@ -4,6 +4,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -116,11 +118,23 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-		/// <summary>Makes the component, attaches it and sends it Awake, as the engine does.</summary>
+		/// <summary>
+		/// Makes the component, attaches it and sends it Awake, as the engine does. The engine makes
+		/// the object before its script's constructor runs: a constructor that throws is logged and
+		/// the component stays, with the fields it had set.
+		/// </summary>
 		public Component AddComponent(Type componentType)
 		{
-			Component c = (Component)Activator.CreateInstance(componentType, true);
+			Component c = (Component)RuntimeHelpers.GetUninitializedObject(componentType);
 			c.gameObject = this;
+			try
+			{
+				componentType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes).Invoke(c, null);
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.LogError(e.InnerException);
+			}
 			Attach(c);
 			return c;
 		}
@@ -180,7 +194,10 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled { get; set; } = true;
+		private bool disabled;
+
+		/// <summary>True unless set false; a script whose constructor threw before setting anything is enabled too.</summary>
+		public bool enabled { get { return !disabled; } set { disabled = !value; } }
 	}
 
 	public class MonoBehaviour : Behaviour
