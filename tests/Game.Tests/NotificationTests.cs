@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Purchase and gift notifications, and the cooldown reminder. CheckForNotificationType stops at
+/// Settings.OfferFailMsg, which nothing sets (and at the notification check timer, which Game's
+/// constructor never reaches past the stylus's pool read), so a notification is pended as it
+/// would make one. Gifts come from the server communications, whose type initializer reads the
+/// pool.
+/// </summary>
+public class NotificationTests : EngineTest
+{
+	[Fact]
+	public void PurchasesAreKeptAsRecordsAndDeliveredFirstOneFirst()
+	{
+		TestGame game = TestGame.Make();
+		// The save's load would set it: SharedState's constructor stops at a pool read before it.
+		game.SharedState.PendingPurchaseNotifications = string.Empty;
+		game.A('C', 250);
+		game.A('P', 5);
+		Assert.Equal("C|250" + Settings.KillChars + "P|5", game.SharedState.PendingPurchaseNotifications);
+
+		game.Pend(A.YG.EReason.Purchase);
+		A.YG shown = game.cms();
+		Assert.Same(shown, game.cms());
+		game.W();
+		Assert.Equal("P|5", game.SharedState.PendingPurchaseNotifications);
+		game.W();
+		Assert.Equal("P|5", game.SharedState.PendingPurchaseNotifications);
+	}
+
+	[Fact]
+	public void ADeliveredSpecialOfferConsumesTheStoresMessage()
+	{
+		TestGame game = TestGame.Make();
+		// The store leaves its message under this key (AndroidWrappers).
+		PlayerPrefs.SetString("PostPurchaseMessage", "D250");
+
+		game.Pend(A.YG.EReason.SpecialOffer);
+		game.W();
+		Assert.Equal(string.Empty, Game.AndroidWrappers.GetPostPurchaseMessage());
+	}
+
+	[Fact]
+	public void TheCheckTimerThatGameGivesNoDurationElapsesAtEveryFrame()
+	{
+		CountdownTimer timer = new CountdownTimer();
+		Assert.True(timer.HasElapsed(PlayerLoop.FrameTime));
+		Assert.True(timer.HasElapsed(PlayerLoop.FrameTime));
+	}
+
+	[Fact]
+	public void LosingTheFocusSchedulesTheReminderForTheLongestRunningCooldown()
+	{
+		TestGame game = TestGame.Make();
+		game.SharedState.NotificationsEnabled = true;
+		List<A.ZG> items = new List<A.ZG>();
+		foreach (EMarketplaceItem item in Enum.GetValues<EMarketplaceItem>())
+		{
+			if (Marketplace.ckq(item) == A.OT.B || Marketplace.ckq(item) == A.OT.D)
+			{
+				items.Add(new Cooldown(item, false, 0, 900));
+			}
+		}
+		items[0] = new Cooldown(items[0].Item, true, 120.4, 300);
+		items[1] = new Cooldown(items[1].Item, true, 60, 100);
+		game.SharedState.ItemManager = new A.AH { Items = items };
+
+		Assert.Equal(string.Empty, Log(() => PlayerLoop.Focus(false)));
+		PlayerLoop.Focus(true);
+		string log = Log(() => PlayerLoop.Focus(false));
+		Assert.Contains("Notification: 180", log);
+		Assert.Contains("HideNotification", log);
+	}
+
+	/// <summary>An item in cooldown, as the item manager would hold it (the game has no such kind yet).</summary>
+	private sealed class Cooldown : SerialCooledDownItemManagerEntry
+	{
+		public Cooldown(EMarketplaceItem item, bool enabled, double secondsAgo, int seconds) : base(item)
+		{
+			C = enabled;
+			CDStart = DateTime.Now.AddSeconds(-secondsAgo);
+			CDDurationInSec = seconds;
+		}
+
+		public override string A() => string.Empty;
+
+		public override void B(string data)
+		{
+		}
+	}
+}

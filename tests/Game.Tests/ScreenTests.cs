@@ -1,0 +1,79 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The screens' own rules that run without the pools. Each screen's A or Initialize reads them,
+/// so the fades that end the splash and the end of the campaign are called as they would be.
+/// </summary>
+public class ScreenTests : EngineTest
+{
+	[Fact]
+	public void TheIntroHoldsThroughTheMovieThenGoesOnInLandscape()
+	{
+		TestGame game = TestGame.Make();
+		IntroVideo intro = new GameObject("Intro").AddComponent<IntroVideo>();
+		intro.strNextStageName = "Map";
+		TestStage map = TestStage.Make("Map");
+		game.C("Intro");
+		Screen.autorotateToLandscapeLeft = false;
+
+		float start = Time.time;
+		while (game.StageManager.Current == intro && Time.time - start < 5f)
+		{
+			PlayerLoop.Step();
+		}
+		Assert.Same(map, game.StageManager.Current);
+		Assert.True(Time.time - start > 30 * 0.034f);
+		Assert.True(Screen.autorotateToLandscapeLeft);
+	}
+
+	[Fact]
+	public void TheSplashNamesItsStageForTheNextSceneOrChangesToItInThisOne()
+	{
+		TestGame game = TestGame.Make();
+		PlayerLoop.Step();
+		Splash splash = new GameObject("Splash").AddComponent<Splash>();
+		TestStage intro = TestStage.Make("Intro");
+		splash.m_strStageName = "Intro";
+
+		// The first scene's splash saves (a pool read) and then loads the scene.
+		Record.Exception(splash.FadeFinished);
+		Assert.Equal("Intro", game.SharedState.NextStageName);
+		Assert.Equal(Time.realtimeSinceStartup, game.SharedState.SecondsBeforeSplashScreen);
+
+		splash.m_type = A.OG.NG.B;
+		splash.FadeFinished();
+		Assert.Same(intro, game.StageManager.Current);
+	}
+
+	[Fact]
+	public void TheCampaignsEndLeavesOnlyOnceItsDoneButtonExists()
+	{
+		TestGame game = TestGame.Make();
+		PlayerLoop.Step();
+		Ending end = new GameObject("EndCampaign").AddComponent<Ending>();
+		game.SharedState.NextStageName = "EndCampaign";
+
+		end.FadeDone(false);
+		Assert.Equal("EndCampaign", game.SharedState.NextStageName);
+
+		// It then saves (a pool read) before loading the stage it names.
+		Record.Exception(() => end.FadeDone(true));
+		Assert.Equal("Client_" + ESide.Order, game.SharedState.NextStageName);
+	}
+
+	private sealed class Splash : OSLogo
+	{
+		public void FadeFinished() => OnFadeFinished(this, EventArgs.Empty);
+	}
+
+	private sealed class Ending : EndCampaignScreen
+	{
+		public void FadeDone(bool doneButton)
+		{
+			instagameFlag = doneButton;
+			OnFadeDone(this, EventArgs.Empty);
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The start: the player's first scene, Game.Start and the next scene's shared state.</summary>
+public class StartTests : EngineTest
+{
+	[Fact]
+	public void TheFirstScenesContainerIsTheSharedStateOfEveryScene()
+	{
+		PlayerLoop.LoadScene = Scenes.Load;
+		Scenes.Load(Scenes.First);
+		SharedState first = GameObject.Find("SharedStateContainer").GetComponent<SharedState>();
+
+		PlayerLoop.Step();
+		Assert.Null(GameObject.Find("SharedStateContainer"));
+		Assert.Same(first, GameObject.Find("SharedState").GetComponent<SharedState>());
+
+		// Game.LoadLevel can't be used: Start stops at the save's pool read before it makes the
+		// stage manager that LoadLevel clears (StageTests covers LoadLevel).
+		Application.LoadLevel("Intro");
+		PlayerLoop.Step();
+		Assert.NotNull(GameObject.Find("SharedStateContainer"));
+		PlayerLoop.Step();
+		Assert.Null(GameObject.Find("SharedStateContainer"));
+		Assert.Same(first, GameObject.Find("SharedState").GetComponent<SharedState>());
+		Assert.Same(first, GameObject.Find("Game").GetComponent<Game>().SharedState);
+	}
+}
