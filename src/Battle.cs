@@ -105,7 +105,7 @@ public partial class Battle: Stage
 	protected ShopElements btm;
 	protected YI btn = new YI();
 	protected global::A.BV bto;
-	protected global::A.BI btp = new global::A.BI();
+	protected global::A.ScreenMaskOverlay btp = new global::A.ScreenMaskOverlay();
 	protected global::A.FF btq;
 	protected global::A.DG btr;
 	protected global::A.VF bts;
@@ -283,7 +283,7 @@ public partial class Battle: Stage
 	{
 		get {	return bto;								}
 	}
-	public global::A.BI Overlay
+	public global::A.ScreenMaskOverlay Overlay
 	{
 		get {	return btp;								}
 	}
@@ -817,6 +817,12 @@ public partial class Battle: Stage
 		buy = new global::A.OG(fadeQuad);
 		buy.add_A(new EventHandler(this.E));
 		this.add_E(buy.A);
+		// The overlay dims the battle over its lights, with the tutorial's highlights as its masks.
+		if (btg != null)
+		{
+			btp.LoadMasks(btg.m_tex2DTutorialHighlights);
+		}
+		btp.Initialize(a, Lights, btg != null, 0);
 		bva = new MD(this.Game, this, m_sndMenuClick, btr, btq);
 		bva.Initialize(a);
 		bts = new global::A.VF(this, a, btq, this.Game.Stylus, bva.Marketplace);

@@ -8,7 +8,7 @@ using MapObject = A.Z;
 using Transition = A.US;
 using TransitionSprite = A.TB;
 using ContextHelp = A.InfoPopup;
-using Overlay = A.BI;
+using Overlay = A.ScreenMaskOverlay;
 using EPortrait = A.TU;
 using MarketplaceItem = A.MarketplaceItem;
 
@@ -967,7 +967,7 @@ public partial class BattleIntro
     bool arrowVisible = (this.m_priceArrows[Constants.Int(18857)].Alpha == Constants.Float(18861) ? 1 : 0) == Constants.Int(18865);
     // Records the visible state before anything is hidden below. Reordering these lines would save
     // the hidden state instead.
-    this.m_savedState = new SavedState(handVisible, arrowVisible, this.m_storyManager.IsOpen, this.m_helpCosts.IsShown, Constants.Int(18869) != 0, this.m_battle.Overlay.B, this.m_battle.Overlay.Type, this.m_battle.IsPaused(), this.m_stylus.Enabled);
+    this.m_savedState = new SavedState(handVisible, arrowVisible, this.m_storyManager.IsOpen, this.m_helpCosts.IsShown, Constants.Int(18869) != 0, this.m_battle.Overlay.IsActive, this.m_battle.Overlay.Type, this.m_battle.IsPaused(), this.m_stylus.Enabled);
     // Hides the tutorial elements, pauses the battle and locks camera input. RestoreState undoes
     // each of these from the record.
     this.m_hand.Alpha = Constants.Float(18873);

@@ -2,7 +2,7 @@ namespace A
 {
     using System.Collections.Generic;
 
-    public sealed class EntryList
+    public class EntryList
     {
         /// <summary>
         /// Entries returns this same list every time, so callers add to and remove from it

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace A
 {
-	public sealed class MissionEntry
+	public class MissionEntry
 	{
 		protected int count;
 		protected bool flag;

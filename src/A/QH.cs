@@ -1,11 +1,11 @@
 namespace A
 {
 	/// <summary>
-	/// One mission of a map (MissionEntry under the names the mission lists use): A is whether it
+	/// One mission of a map: MissionEntry under the names the mission lists use. A is whether it
 	/// is completed. get_A gives the mission as a Value, which converts to the completed flag, the
 	/// mission's kind, its target count and its text (the obfuscated build gave all four one name).
 	/// </summary>
-	public sealed class QH
+	public sealed class QH : MissionEntry
 	{
 		public struct Value
 		{
@@ -23,33 +23,25 @@ namespace A
 
 			public static implicit operator EMission(QH.Value a)
 			{
-				return a.mission.mission;
+				return a.mission.Mission;
 			}
 
 			public static implicit operator int(QH.Value a)
 			{
-				return a.mission.count;
+				return a.mission.Count;
 			}
 
 			public static implicit operator string(QH.Value a)
 			{
-				return a.mission.text;
+				return a.mission.Text;
 			}
 		}
 
 		public bool A;
 
-		private EMission mission;
-
-		private int count;
-
-		private string text;
-
-		public QH(EMission mission, int count, string text)
+		public QH(EMission mission, int count, string text) : base(mission, count)
 		{
-			this.mission = mission;
-			this.count = count;
-			this.text = text;
+			this.Text = text;
 		}
 
 		public QH.Value get_A()
