@@ -2,7 +2,8 @@ using System;
 
 /// <summary>
 /// The game's in-app purchases. A pack is asked of the app store, and the store's answer goes to
-/// Game.HandlePurchaseResponse; nothing is credited here.
+/// Game.HandlePurchaseResponse. A paid pack (status 0) becomes the server communications' pending
+/// reward, which the game credits once the server confirms it.
 /// </summary>
 public sealed class AndroidInAppPurchases
 {
@@ -26,6 +27,13 @@ public sealed class AndroidInAppPurchases
 	{
 		string productId = currency.ToString() + index + (isSpecialOffer ? "Offer" : string.Empty);
 		game.HandlePurchase(productId);
-		AppStore.Purchase(productId, game.HandlePurchaseResponse);
+		AppStore.Purchase(productId, delegate (int status, string id)
+		{
+			if (status == 0)
+			{
+				game.MainServerCommunications.A(currency == ECurrency.Diamonds ? Settings.PurchaseFlagPlat : Settings.PurchaseFlagCoin, amount);
+			}
+			game.HandlePurchaseResponse(status, id);
+		});
 	}
 }

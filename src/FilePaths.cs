@@ -20,9 +20,13 @@ public class FilePaths
 
 	public string AppStoreType;
 
-	public float MusicVolume;
+	/// <summary>
+	/// The music and sound volumes when they are on: the pool values the map's options and the
+	/// battle's music set (TS.SS.bnu and bnt).
+	/// </summary>
+	public float MusicVolume { get { return global::A.TS.SS.bnu; } }
 
-	public float SoundVolume;
+	public float SoundVolume { get { return global::A.TS.SS.bnt; } }
 
 	/// <summary>
 	/// Logs where a trace comes from.

@@ -624,6 +624,9 @@ public class Game : MonoBehaviour
 		// Load/save data
 		Stage.Init();
 
+		// Create the world the stages are entered with
+		this.SetupWorld();
+
 		// Create the shared state save object
 		this.initSharedState();
 

@@ -63,50 +63,65 @@ public static class Settings
 
 	/// <summary>
 	/// A purchase record is the offer character, PurchaseRecordDelim, then the amount ("C|250");
-	/// records are separated by KillChars, received gifts by KillChar.
+	/// records are separated by KillChars, received gifts by KillChar. The offer character is
+	/// PurchaseFlagCoin for coins and PurchaseFlagPlat for diamonds; the store's special offer
+	/// message and a gift are the flag, then the amount, and an empty message is no offer.
 	/// </summary>
 	public static string PurchaseRecordDelim = "|";
 	public static int PurchaseRecordCurrencyIndex = 0;
 	public static int PurchaseRecordCountIndex = 1;
-	public static char KillChar;
+	public static char KillChar = ';';
 	public static string KillChars = KillChar.ToString();
 	public static char[] GiftMessageDelimSplitsOn = new char[] { KillChar };
-	public static char PurchaseFlagPlat;
-	public static char PurchaseFlagPlatLower;
-	public static string OfferFailMsg;
+	public static char PurchaseFlagCoin = 'C';
+	public static char PurchaseFlagPlat = 'P';
+	public static char PurchaseFlagPlatLower = 'p';
+	public static string OfferFailMsg = string.Empty;
 	public static int GiftMessageCurrencyCharIndex;
-	public static char GiftMessageCurrencyPlatCharMatch;
-	public static int GiftMessageSizeRelIndex;
+	public static char GiftMessageCurrencyPlatCharMatch = PurchaseFlagPlat;
+	public static int GiftMessageSizeRelIndex = 1;
 
 	public static int CDTickDurationInSecs;
 	public static int AllDeadDefaultTimerSecs;
 	public static int MinNotificationSec;
-	public static int MinSidePerNotify;
+	/// <summary>
+	/// A side needs at least this many items in cooldown for a reminder.
+	/// </summary>
+	public static int MinSidePerNotify = 1;
 
 	public static int DeviceNameMinLen;
 	public static int DeviceNameDetectIndex;
 	public static int DeviceNameDetectFirstChar;
 	public static int DeviceNameDetectResult;
 
-	public static bool Music_AutoLooping;
-	public static float Music_NoVolume;
-	public static float Sound_NoVolume;
-	public static int NormalScreenSleepTime;
+	/// <summary>
+	/// The map starts each clip once, so the music loops. Off, music and sound play at the
+	/// volumes the map's options give them (pool values); the screen's sleep goes back to the
+	/// system setting.
+	/// </summary>
+	public static bool Music_AutoLooping = true;
+	public static float Music_NoVolume { get { return global::A.EW.cgr(56177); } }
+	public static float Sound_NoVolume { get { return global::A.EW.cgr(56189); } }
+	public static int NormalScreenSleepTime = UnityEngine.SleepTimeout.SystemSetting;
 	public static float GracefulQuit_WaitTime;
 
 	public static string IxrotorUrl;
 	public static string BlingUrl;
-	public static string Payment_Amazon;
-	public static string QUABEREX;
-	public static string AmazonTweet;
-	public static string QuabeRexTweet;
-	public static string AppTweet_Public;
-	public static string AppTweet_Internal;
-	public static string TweetKey_msg;
-	public static string TweetKey_openEditor;
-	public static string TwitterEditorFlag;
-	public static string TweetOpMethod;
-	public static string TweetWebRequestUrl;
+	/// <summary>
+	/// The promo tweet: the store names it is picked by, its texts (none in the code), and the
+	/// request the Twitter plugin is handed, posted as EndGame posts its feed.
+	/// </summary>
+	public static string Payment_Amazon = "Amazon";
+	public static string QUABEREX = "QUABEREX";
+	public static string AmazonTweet = string.Empty;
+	public static string QuabeRexTweet = string.Empty;
+	public static string AppTweet_Public = string.Empty;
+	public static string AppTweet_Internal = string.Empty;
+	public static string TweetKey_msg = "msg";
+	public static string TweetKey_openEditor = "openEditor";
+	public static string TwitterEditorFlag = "true";
+	public static string TweetOpMethod = "POST";
+	public static string TweetWebRequestUrl = string.Empty;
 
 	/// <summary>
 	/// The static method that Game.callSharedState looks up and invokes.

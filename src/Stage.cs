@@ -35,8 +35,9 @@ public class Stage : MonoBehaviour
 
 	/// <summary>
 	/// Scale factors from the reference screen the layouts were made for to the actual screen;
-	/// FixNoStretch is the smaller of the two, so it keeps the aspect ratio. Nothing in the code
-	/// gives the reference size, so FixX and FixY keep their defaults.
+	/// FixNoStretch is the smaller of the two, so it keeps the aspect ratio. The code shows the
+	/// reference width (ShopHint: ScreenWidth 1024 with FixNoStretch 1) and no reference height,
+	/// so FixY is 1.
 	/// </summary>
 	public static float FixX;
 	public static float FixY;
@@ -56,12 +57,14 @@ public class Stage : MonoBehaviour
 	protected bool m_bEntered;
 
 	/// <summary>
-	/// Reads the screen figures.
+	/// Reads the screen figures and scales them against the reference screen.
 	/// </summary>
 	public static void Init()
 	{
 		Stage.ScreenWidth = Screen.width;
 		Stage.ScreenHeight = Screen.height;
+		Stage.FixX = Stage.ScreenWidth / 1024f;
+		Stage.FixY = 1f;
 		Stage.FixNoStretch = Mathf.Min(Stage.FixX, Stage.FixY);
 	}
 

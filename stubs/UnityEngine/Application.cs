@@ -97,6 +97,12 @@ namespace UnityEngine
 		public static bool autorotateToLandscapeRight { get; set; }
 	}
 
+	/// <summary>Screen.sleepTimeout's special value: the device's own setting.</summary>
+	public static class SleepTimeout
+	{
+		public const int SystemSetting = -2;
+	}
+
 	/// <summary>The engine's numbers for these values (the game compares numbers with them).</summary>
 	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
 	public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, Android = 11, LinuxPlayer = 13 }

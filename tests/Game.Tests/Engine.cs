@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -55,9 +56,10 @@ public abstract class EngineTest : IDisposable
 /// <summary>
 /// The Game as its Start would leave it. Start stops at a pool read before it makes the stage
 /// manager (the save's load in the first scene, the server communications in the next), so Make
-/// gives the Game its shared state, stage manager and device wrappers. Update reads the stylus
-/// first, and the stylus is null (PJ's constructor reads the pool), so Make stalls the Game as an
-/// IAP purchase does: Update then skips the stylus and the keys and still runs the stages.
+/// gives the Game its shared state, stage manager and device wrappers. Game's constructor stops at
+/// the stylus (PJ's constructor reads the pool) before its notification check timer, which Make
+/// gives it too. Update reads the stylus first, so Make stalls the Game as an IAP purchase does:
+/// Update then skips the stylus and the keys and still runs the stages.
 /// </summary>
 public class TestGame : Game
 {
@@ -67,6 +69,7 @@ public class TestGame : Game
 		TestGame game = new GameObject("Game").AddComponent<TestGame>();
 		game.SharedState = state;
 		game.stgmgr = new StageManager(game);
+		game.notificationCheckTimer = new CountdownTimer();
 		Game.StaticAndroidObjects();
 		game.onICRequestToStallCPU(null);
 		return game;
@@ -76,8 +79,11 @@ public class TestGame : Game
 
 	public void HandleBack() => this.handleBackPressed();
 
-	/// <summary>Holds a notification as CheckForNotificationType makes it.</summary>
-	public void Pend(A.YG.EReason reason) => this.lPendingNotif = new A.YG { A = reason };
+	/// <summary>
+	/// The server communications as Start would make them, but for their constructor, which
+	/// reads the pool: the first of their members that reads it throws the pool's exception.
+	/// </summary>
+	public void MakeServerCommunications() => this.mainServerCommunications = (A.AV)RuntimeHelpers.GetUninitializedObject(typeof(A.AV));
 
 	/// <summary>The status HandlePurchaseResponse stores after its server log.</summary>
 	public int RecentIAPStatus { set => this.lRecentIAPStatus = value; }

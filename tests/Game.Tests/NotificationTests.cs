@@ -4,11 +4,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Purchase and gift notifications, and the cooldown reminder. CheckForNotificationType stops at
-/// Settings.OfferFailMsg, which nothing sets (and at the notification check timer, which Game's
-/// constructor never reaches past the stylus's pool read), so a notification is pended as it
-/// would make one. Gifts come from the server communications, whose type initializer reads the
-/// pool.
+/// Purchase and gift notifications, and the cooldown reminder. Gifts come from the server
+/// communications, whose type initializer reads the pool, so CheckForNotificationType is only
+/// called here where an offer or a stored purchase comes before them.
 /// </summary>
 public class NotificationTests : EngineTest
 {
@@ -19,26 +17,32 @@ public class NotificationTests : EngineTest
 		// The save's load would set it: SharedState's constructor stops at a pool read before it.
 		game.SharedState.PendingPurchaseNotifications = string.Empty;
 		game.A('C', 250);
-		game.A('P', 5);
-		Assert.Equal("C|250" + Settings.KillChars + "P|5", game.SharedState.PendingPurchaseNotifications);
+		game.A(Settings.PurchaseFlagPlat, 5);
+		Assert.Equal("C|250" + Settings.KillChars + Settings.PurchaseFlagPlat + "|5", game.SharedState.PendingPurchaseNotifications);
 
-		game.Pend(A.YG.EReason.Purchase);
+		// The store left no message, which is no offer: the first record is shown until delivered.
+		PlayerPrefs.SetString("PostPurchaseMessage", string.Empty);
 		A.YG shown = game.cms();
+		Assert.Equal((A.YG.EReason.Purchase, 250, ECurrency.Gold), (shown.A, shown.arw, shown.arx));
 		Assert.Same(shown, game.cms());
 		game.W();
-		Assert.Equal("P|5", game.SharedState.PendingPurchaseNotifications);
+		shown = game.cms();
+		Assert.Equal((A.YG.EReason.Purchase, 5, ECurrency.Diamonds), (shown.A, shown.arw, shown.arx));
 		game.W();
-		Assert.Equal("P|5", game.SharedState.PendingPurchaseNotifications);
+		Assert.Equal(string.Empty, game.SharedState.PendingPurchaseNotifications);
+		game.W();
+		Assert.Equal(string.Empty, game.SharedState.PendingPurchaseNotifications);
 	}
 
 	[Fact]
 	public void ADeliveredSpecialOfferConsumesTheStoresMessage()
 	{
 		TestGame game = TestGame.Make();
-		// The store leaves its message under this key (AndroidWrappers).
-		PlayerPrefs.SetString("PostPurchaseMessage", "D250");
+		// The store leaves its message under this key (AndroidWrappers): the flag, then the amount.
+		PlayerPrefs.SetString("PostPurchaseMessage", Settings.PurchaseFlagPlatLower + "250");
 
-		game.Pend(A.YG.EReason.SpecialOffer);
+		A.YG shown = game.cms();
+		Assert.Equal((A.YG.EReason.SpecialOffer, 250, ECurrency.Diamonds), (shown.A, shown.arw, shown.arx));
 		game.W();
 		Assert.Equal(string.Empty, Game.AndroidWrappers.GetPostPurchaseMessage());
 	}

@@ -19,7 +19,9 @@ public class PauseTests : EngineTest
 		PlayerLoop.Pause(true);
 		Assert.Equal(DateTime.Now, game.SharedState.TimeOnPause, TimeSpan.FromSeconds(5));
 		game.SharedState.TimeOnPause = DateTime.Now.AddHours(-2);
+		Screen.sleepTimeout = 0;
 		PlayerLoop.Pause(false);
+		Assert.Equal(SleepTimeout.SystemSetting, Screen.sleepTimeout);
 		PlayerLoop.Step();
 		Assert.True(game.SharedState.CheckForRewardsAndUpdates);
 		Assert.Equal(DateTime.Now, game.SharedState.TimeOnPause, TimeSpan.FromSeconds(5));

@@ -1,23 +1,27 @@
 using System;
 using Xunit;
 
-/// <summary>In-app purchases: the store's answer and the restore path.</summary>
+/// <summary>In-app purchases: the store's answer and the restore path; the store's promo tweet.</summary>
 public class PurchaseTests : EngineTest
 {
 	[Fact]
-	public void APurchaseAsksTheStoreForThePackAndPassesTheAnswerToTheGame()
+	public void APaidPurchaseBecomesThePendingRewardAndAnUnpaidOneDoesNot()
 	{
 		TestGame game = TestGame.Make();
+		game.MakeServerCommunications();
+		AndroidInAppPurchases iap = AndroidInAppPurchases.Get(game);
+		// The server communications' statics are the pool's, so the first member reached throws:
+		// a paid pack stops at the pending reward (AV.A), an unpaid one at the response's log.
+		Exception unpaid = Record.Exception(() => iap.Purchase(ECurrency.Diamonds, true, 2, 0.99f, 100));
+		Assert.Equal("Diamonds2Offer", AppStore.LastProductId);
+		Assert.DoesNotContain("AV.A(Char", unpaid.StackTrace);
+		Assert.Contains("Game.HandlePurchaseResponse", unpaid.StackTrace);
+
 		AppStore.Answer = AppStore.Paid;
 		try
 		{
-			// Start would make it after the server communications, whose type initializer reads
-			// the pool. For the same reason HandlePurchaseResponse stops at its server log, before
-			// AddPayment.
-			AndroidInAppPurchases iap = AndroidInAppPurchases.Get(game);
-			Exception e = Record.Exception(() => iap.Purchase(ECurrency.Diamonds, true, 2, 0.99f, 100));
-			Assert.Equal("Diamonds2Offer", AppStore.LastProductId);
-			Assert.Contains("Game.HandlePurchaseResponse", e.StackTrace);
+			Exception paid = Record.Exception(() => iap.Purchase(ECurrency.Gold, false, 0, 0.99f, 250));
+			Assert.Contains("AV.A(Char", paid.StackTrace);
 		}
 		finally
 		{
@@ -33,5 +37,12 @@ public class PurchaseTests : EngineTest
 
 		game.RecentIAPStatus = AppStore.Unpaid;
 		Assert.Contains("Payment: 1, 0, False, True", Log(game.HandleRestoreTransactions));
+	}
+
+	[Fact]
+	public void ThePromoTweetForThisStoreIsBuiltAndHandedToTwitter()
+	{
+		TestGame game = TestGame.Make();
+		Assert.Null(Record.Exception(game.R));
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The start: the player's first scene, Game.Start and the next scene's shared state.</summary>
+/// <summary>The start: the player's first scene, Game.Start (the world, the screen's scale) and the next scene's shared state.</summary>
 public class StartTests : EngineTest
 {
 	[Fact]
@@ -14,6 +14,10 @@ public class StartTests : EngineTest
 		PlayerLoop.Step();
 		Assert.Null(GameObject.Find("SharedStateContainer"));
 		Assert.Same(first, GameObject.Find("SharedState").GetComponent<SharedState>());
+		// The world the stages are entered with, and the screen's scale to the 1024 wide reference.
+		Assert.NotNull(GameObject.Find("Game").GetComponent<Game>().World.Units);
+		Assert.Equal(Screen.width / 1024f, Stage.FixX);
+		Assert.True(Stage.FixNoStretch > 0f);
 
 		// Game.LoadLevel can't be used: Start stops at the save's pool read before it makes the
 		// stage manager that LoadLevel clears (StageTests covers LoadLevel).
