@@ -1,8 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Tuning values of the battle intro, under the names BattleIntro reads. Nothing in the code gives
-/// their values, so each starts at its type's default.
+/// Tuning values of the battle intro, under the names BattleIntro reads. The arrow count is the
+/// pool's, as SetupMarketplace makes the arrows; nothing in the code gives the others, so the
+/// durations the tweens divide by and the factors the arrows are scaled and moved by are 1, and the
+/// rest start at their type's default.
 /// </summary>
 public static class Balancing
 {
@@ -21,10 +23,10 @@ public static class Balancing
 			/// </summary>
 			public static class Arrows
 			{
-				public static int Count;
-				public static float PulseDuration;
-				public static float Spread;
-				public static float Amplitude;
+				public static int Count { get { return Constants.Int(18801); } }
+				public static float PulseDuration = 1f;
+				public static float Spread = 1f;
+				public static float Amplitude = 1f;
 			}
 
 			/// <summary>
@@ -32,9 +34,9 @@ public static class Balancing
 			/// </summary>
 			public static class Blink
 			{
-				public static float MinScale;
-				public static float MaxScale;
-				public static float Wobble;
+				public static float MinScale = 1f;
+				public static float MaxScale = 1f;
+				public static float Wobble = 1f;
 			}
 
 			/// <summary>
@@ -50,9 +52,9 @@ public static class Balancing
 			/// </summary>
 			public static class Hand
 			{
-				public static float PressDuration;
-				public static float ReleaseDuration;
-				public static float MoveDuration;
+				public static float PressDuration = 1f;
+				public static float ReleaseDuration = 1f;
+				public static float MoveDuration = 1f;
 			}
 		}
 	}

@@ -786,7 +786,7 @@ public partial class Battle: Stage
 		bsy.A(m_fontSmallAsset);
 		bsy.B(m_fontSmallAssetRU, m_texFontSmall, m_texFontSmallRU);
 		// The panel elements are looked up by the names the other stages use for them. Nothing in
-		// the code names the tutorial's and the marketplace's elements, so those stay unset.
+		// the code names the tutorial's and the marketplace's elements, so those are the scene's own.
 		btk = global::A.JD.A<MissionsPanelElements>(global::A.DW.A(31295), side);
 		global::A.JD.A(btk);
 		bti = global::A.JD.A<CommonElements>(global::A.DW.A(31375), side);
@@ -797,6 +797,10 @@ public partial class Battle: Stage
 		global::A.JD.A(btj);
 		btm = global::A.JD.A<ShopElements>(global::A.DW.A(12106), side);
 		global::A.JD.A(btm);
+		btg = FindObjectOfType<TutorialElements>();
+		global::A.ElementLoader.InitTextures(btg);
+		bth = FindObjectOfType<MarketplaceElements>();
+		global::A.ElementLoader.InitTextures(bth);
 		btu = this.Game.SharedState.ItemManager;
 		btt = new global::A.SG(this.Game, this, a);
 		F(a);
@@ -818,11 +822,8 @@ public partial class Battle: Stage
 		buy.add_A(new EventHandler(this.E));
 		this.add_E(buy.A);
 		// The overlay dims the battle over its lights, with the tutorial's highlights as its masks.
-		if (btg != null)
-		{
-			btp.LoadMasks(btg.m_tex2DTutorialHighlights);
-		}
-		btp.Initialize(a, Lights, btg != null, 0);
+		btp.LoadMasks(btg.m_tex2DTutorialHighlights);
+		btp.Initialize(a, Lights, true, 0);
 		bva = new MD(this.Game, this, m_sndMenuClick, btr, btq);
 		bva.Initialize(a);
 		bts = new global::A.VF(this, a, btq, this.Game.Stylus, bva.Marketplace);
@@ -1699,7 +1700,7 @@ public partial class Battle: Stage
 					global::A.W building = entity as global::A.W;
 					if (building != null)
 					{
-						if (building != g && building.Enabled)
+						if (building != g && btn.A(building))
 						{
 							global::A.LJ buildingSoul = building.get_B();
 							if (buildingSoul != null && (int)buildingSoul.State != 1)

@@ -644,7 +644,7 @@ public partial class Tutorial {
             storyManager.B(texts.Get(KeysConvertToString.o1));
             battle.Overlay.Show(BuildingRole.kh);
             storyManager.A();
-            world.A.A(ELevelObj.MainCamp).First.Value.Enabled = false;
+            battle.TargetingManager.A(world.A.A(ELevelObj.MainCamp).First.Value, false);
             step++;
             break;
           case TutorialStep.ShowTargetHelp:

@@ -600,10 +600,11 @@ namespace A {
 
         /// <summary>
         /// Applies the strength while the overlay is active and enabled: to the mask sprite when a
-        /// mask is shown, else to the plain background.
+        /// mask is shown, else to the plain background. Before the battle gives it a target there
+        /// is no strength.
         /// </summary>
         public void cli() {
-            float strength = this.active && this.enabled ? this.ComputeStrength() : 0f;
+            float strength = this.active && this.enabled && this.target != null ? this.ComputeStrength() : 0f;
             bool masked = this.maskSprite != null && this.maskSprite.get_B() != null;
             this.background.set_F(masked ? 0f : strength);
             if (this.maskSprite != null) {

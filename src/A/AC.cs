@@ -179,9 +179,10 @@ namespace A
 			public SB Spells;
 
 			/// <summary>
-			/// The screen overlay's alpha, and a flag the spell preview sets while it shows.
+			/// The global alpha that HUDs, floating texts and item fields are drawn with (1 is
+			/// opaque), and a flag the spell preview sets while it shows.
 			/// </summary>
-			public float D;
+			public float D = 1f;
 
 			private bool flag;
 

@@ -76,7 +76,8 @@ namespace A
 
 		/// <summary>
 		/// Spawns a level object from a prefab: its model, type, side and radius come from the
-		/// prefab's LevelObjData, its controller is a new LJ, and it is registered before it is
+		/// prefab's LevelObjData, its controller is a new LJ, its hit test a circle around it, and
+		/// it is registered (among the targets the battle input picks from too) before it is
 		/// returned.
 		/// </summary>
 		public W A(GameObject prefab)
@@ -94,12 +95,13 @@ namespace A
 				LevelObjData.A(source, target);
 			}
 			item.B = new LJ(this.battle.Game, this.battle, item, this.battle.God);
+			item.Target = new JJ(item);
 			this.Register(item);
 			return item;
 		}
 
 		/// <summary>
-		/// Unregisters a level object and drops its controller.
+		/// Unregisters a level object, drops its controller and deactivates its model.
 		/// </summary>
 		public void D(W item)
 		{
@@ -108,6 +110,7 @@ namespace A
 				return;
 			}
 			item.B = null;
+			((Z)item).A.SetActiveRecursively(NativeBridge.ConstantTable.Int(3357) != 0);
 			this.Unregister(item);
 		}
 
@@ -116,6 +119,7 @@ namespace A
 			item.State.A = this.all.AddLast(item);
 			item.State.B = this.bySide[((Z)item).B].AddLast(item);
 			item.State.C = this.byType[item.ObjectType].AddLast(item);
+			item.WorldNode = this.battle.Game.World.A.AddLast(item);
 		}
 
 		/// <summary>
@@ -129,6 +133,8 @@ namespace A
 			item.State.B = null;
 			this.byType[item.ObjectType].Remove(item.State.C);
 			item.State.C = null;
+			this.battle.Game.World.A.Remove(item.WorldNode);
+			item.WorldNode = null;
 			this.weights.Remove(item);
 		}
 

@@ -3,15 +3,21 @@ using UnityEngine;
 namespace A
 {
 	/// <summary>
-	/// The target of a warrior: a pick ray hits it as it hits a line test around the warrior.
+	/// The target of a warrior or a building: a pick ray hits it as it hits a line test around the
+	/// warrior, or a circle test around the building.
 	/// </summary>
 	public sealed class JJ : IJ
 	{
-		protected LineHitTest hitTest;
+		protected PlayerHitTest hitTest;
 
 		public JJ(YB warrior)
 		{
 			this.hitTest = new LineHitTest(warrior);
+		}
+
+		public JJ(W building)
+		{
+			this.hitTest = new CircleHitTest(building);
 		}
 
 		/// <summary>

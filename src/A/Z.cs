@@ -99,11 +99,12 @@ namespace A
 		}
 
 		/// <summary>
-		/// Orc for the Chaos side; the selection skips None.
+		/// Orc for the Chaos side, Human for the Order side, None for objects of neither side; the
+		/// selection skips None.
 		/// </summary>
 		public ERace Race
 		{
-			get { return B == ESide.Chaos ? ERace.Orc : ERace.None; }
+			get { return B == ESide.Chaos ? ERace.Orc : B == ESide.Order ? ERace.Human : ERace.None; }
 		}
 	}
 }

@@ -84,6 +84,19 @@ namespace UnityEngine
 		}
 
 		public override string ToString() => name;
+
+		/// <summary>The first live, active game object's component of that type, or null.</summary>
+		public static T FindObjectOfType<T>() where T : Object
+		{
+			foreach (GameObject go in GameObject.live)
+			{
+				if (go.active && go.components.Find(c => c is T) is T found)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
 	}
 
 	public sealed class GameObject : Object
