@@ -349,8 +349,8 @@ namespace A
 
 		/// <summary>
 		/// The properties under the accessor names their callers use: B the position (also the
-		/// colour and the width when set), C the height (set, the draw order), D the scale, F the
-		/// alpha.
+		/// colour and the width when set), C the height (the int form sets the draw order), D the
+		/// scale, F the alpha.
 		/// </summary>
 		public Vector2 get_B()
 		{
@@ -384,7 +384,7 @@ namespace A
 
 		public void set_C(float value)
 		{
-			this.Order = (int)value;
+			this.Height = value;
 		}
 
 		public float get_D()

@@ -614,13 +614,13 @@ public sealed class PF : CE
         m_ImageCoins = stage.Game.World.get_A().A();
         m_ImageCoins.set_B(common.m_texCurrency[EW.A(16021)]);
         m_ImageCoins.C();
-        m_ImageCoins.set_C(leftButton.get_A().get_C() + EW.A(16025));
+        m_ImageCoins.set_C(leftButton.get_A().Order + EW.A(16025));
         m_ImageCoins.set_D(EW.cgr(16029));
 
         m_CountCoins = stage.Game.World.get_A().A();
         m_CountCoins.set_B(font);
         m_CountCoins.set_B(fontTexture);
-        m_CountCoins.set_C(leftButton.get_A().get_C() + EW.A(16033));
+        m_CountCoins.set_C(leftButton.get_A().Order + EW.A(16033));
         m_CountCoins.set_D(EW.cgr(16037));
         m_CountCoins.set_B(TS.SS.QS.ER.AB);
 
@@ -631,13 +631,13 @@ public sealed class PF : CE
         m_ImageGold = stage.Game.World.get_A().A();
         m_ImageGold.set_B(common.m_texCurrency[EW.A(16041)]);
         m_ImageGold.C();
-        m_ImageGold.set_C(leftButton.get_A().get_C() + EW.A(16045));
+        m_ImageGold.set_C(leftButton.get_A().Order + EW.A(16045));
         m_ImageGold.set_D(EW.cgr(16049));
 
         m_ValueGold = stage.Game.World.get_A().A();
         m_ValueGold.set_B(font);
         m_ValueGold.set_B(fontTexture);
-        m_ValueGold.set_C(leftButton.get_A().get_C() + EW.A(16053));
+        m_ValueGold.set_C(leftButton.get_A().Order + EW.A(16053));
         m_ValueGold.set_D(EW.cgr(16057));
         m_ValueGold.set_B(TS.SS.QS.ER.AB);
 
@@ -806,12 +806,12 @@ public sealed class QF : WE
         m_itemTitle             = stage.Game.World.get_A().A();
         m_itemTitle.set_B(titleImage);
         m_itemTitle.D();
-		m_itemTitle.set_C(buttonWidget.get_A().get_C() + EW.A(16293));
+		m_itemTitle.set_C(buttonWidget.get_A().Order + EW.A(16293));
         m_itemTitle.set_D(EW.cgr(16297));
         ability                 = stage.Game.World.get_A().A();
         ability.set_B(font);
         ability.set_B(fontTexture);
-        ability.set_C(buttonWidget.get_A().get_C() + EW.A(16301));
+        ability.set_C(buttonWidget.get_A().Order + EW.A(16301));
         ability.set_D(EW.cgr(16305));
         ability.set_B(TS.SS.QS.ER.AB);
         aligner.A(m_itemTitle, buttonWidget.get_A());
