@@ -467,7 +467,7 @@ public class PurchasePanel : AF
 	}
 
 	/// <summary>
-	/// Showing or hiding the store does the same to the parent panel.
+	/// While the store is shown the parent bar's buttons are off; closing it turns them on again.
 	/// </summary>
 	public override bool IsActive
 	{
@@ -477,7 +477,7 @@ public class PurchasePanel : AF
 			base.IsActive = value;
 			if (mParentPanel != null)
 			{
-				mParentPanel.ButtonsEnabled = base.IsActive;
+				mParentPanel.ButtonsEnabled = !base.IsActive;
 			}
 		}
 	}
@@ -550,6 +550,7 @@ public class PurchasePanel : AF
 		// EndSpecialOffer and UpdatePulse rely on them.
 		if (mIsSpecialOffer)
 		{
+			mPulseTween = new US();
 			mTimerBox = mWorld.Renderer.CreateSprite();
 			mTimerBox.Texture = shared.m_texSpecialOfferTimerBox;
 			mTimerBox.UpdateSize();
@@ -657,6 +658,22 @@ public class PurchasePanel : AF
 		// clamps t, and alpha can exceed 1 near the top.
 		float num = Mathf.Sin(mPulseTween.Value * (float)Math.PI * 0.5f);
 		mTimerLabel.Alpha = Mathf.Lerp(PulseSettings.MinAlpha, 1.25f, num);
+	}
+
+	/// <summary>
+	/// The per-frame update: during an offer the timer pulses and shows the time left to its end,
+	/// in the shop's offer time format (zero once the end has passed).
+	/// </summary>
+	public override void A(float deltaTime)
+	{
+		base.A(deltaTime);
+		if (mIsSpecialOffer)
+		{
+			UpdatePulse(deltaTime);
+			TimeSpan left = (mOfferEndTime > DateTime.Now) ? (mOfferEndTime - DateTime.Now) : TimeSpan.Zero;
+			mTimerLabel.Text = string.Format(HiddenStrings.Get(11341), (int)left.TotalHours, left.Minutes, left.Seconds);
+			mTimerLabel.Refresh();
+		}
 	}
 
 	protected void Purchase(ECurrency currency, bool isSpecialOffer, int index, float price, int amount)
