@@ -31,4 +31,21 @@ public class ResponsiveDialogue : A.AF
 		get { return base.IsActive; }
 		set { base.IsActive = value; }
 	}
+
+	/// <summary>
+	/// The state a dialogue is held in (Shop forces it each frame while attached beside another):
+	/// any state but Inactive keeps it active, so it moves to its shown point, without switching
+	/// its controls.
+	/// </summary>
+	public EState State
+	{
+		get { return this.isActive ? EState.Active : EState.Inactive; }
+		set { this.isActive = value != EState.Inactive; }
+	}
+
+	public enum EState
+	{
+		Inactive,
+		Active
+	}
 }

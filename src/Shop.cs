@@ -1407,12 +1407,28 @@ public class Shop : ResponsiveDialogue
         {
             // While attached, the state is forced and the target tracks the parent every frame,
             // and the carousel is not updated.
-            base.Transition = (TransitionKind)HiddenValues.Int(60346);
+            base.State = (ResponsiveDialogue.EState)HiddenValues.Int(60346);
             ShownPosition = diaParent.Position + vParentOffset;
         }
         else if (NativeVisible)
         {
             itemCarousel.Update(dt);
+            // A press on a stat row selects it, and one on the item's picture selects no row; the
+            // rows of a locked item answer with the lock sound. The prices follow the selection,
+            // as after SetBought.
+            Stylus stylus = elemStage.Game.Stylus;
+            if (stylus.Pressed)
+            {
+                Vector2 press = new Vector2(stylus.X, stylus.Y);
+                int row = TouchingPurchaseConstraintIcon(press);
+                if (row != HiddenValues.Int(59150) || TouchingPurchaseIcon(press))
+                {
+                    if (!djItemSelected.IsUnlocked)
+                        PlayLockSound();
+                    SelectedStatIndex = row;
+                    UpdatePrices();
+                }
+            }
         }
 
         base.Update(dt);
@@ -1465,12 +1481,13 @@ public class Shop : ResponsiveDialogue
     }
 
     /// <summary>
-    /// Layout factors. Nothing in the code gives their values, so they hold their defaults.
+    /// Layout factors. Nothing in the code gives their values: the row width scale and the
+    /// locked rows' alpha are 1, so rows keep the selection's width and locked rows show.
     /// </summary>
     public static class Layout
     {
-        public static float WidthScale;
-        public static float DisabledAlpha;
+        public static float WidthScale = 1f;
+        public static float DisabledAlpha = 1f;
 
         public static class Offsets
         {
