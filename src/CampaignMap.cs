@@ -775,7 +775,7 @@ public class CampaignMap : Stage
 						{
 							global::A.DI dI = m_sharedPanels.SelectSpells.Spells[wD.Id];
 							Vector2 position = wD.Sprite.Position + new Vector2(global::A.EW.cgr(56081), global::A.EW.cgr(56085) * FixY);
-							Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.Ware), position, global::A.EW.A(56089) != 0);
+							Helper.A(new global::A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.Item), position, global::A.EW.A(56089) != 0);
 							m_sharedPanels.SelectSpells.ItemButtons.A();
 							m_sharedPanels.SelectSpells.ItemButtons.set_A(global::A.EW.A(56093) != 0);
 						}

@@ -623,7 +623,7 @@ public partial class EndGame : Stage
 					{
 						A.DI dI = m_sharedPanels.SelectSpells.Spells[item.Id];
 						Vector2 vector = item.Sprite.Position + new Vector2(0f, 85f * Stage.FixNoStretch);
-						Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.Ware), vector, false);
+						Helper.A(new A.R.Q(Game.SharedState.Texts, Game.SharedState.Side, dI.Item), vector, false);
 						m_sharedPanels.SelectSpells.ItemButtons.A();
 						m_sharedPanels.SelectSpells.ItemButtons.set_A(true);
 					}

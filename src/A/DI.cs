@@ -1,24 +1,22 @@
 namespace A
 {
 	/// <summary>
-	/// A spell of the pre-battle spell selection (the shared panels' SelectSpells list): the item,
-	/// the help it shows (Ware), whether it is selected and whether its gold price was charged,
+	/// A spell of the pre-battle spell selection (the shared panels' SelectSpells list): the item
+	/// (its help is the item's), whether it is selected and whether its gold price was charged,
 	/// its gold price, D (its diamond price, or the stars it still needs while locked), its place
-	/// in the side's list (Index) and how many upgrades it offers.
+	/// in the side's list (Index) and how many upgrades it offers. MarketplacePanel gives the gold
+	/// price and the upgrades from the item's data, as its slot shows them.
 	/// </summary>
 	public sealed class DI
 	{
-		public DI(EMarketplaceItem item, DU ware, int index)
+		public DI(EMarketplaceItem item, int index)
 		{
 			this.Item = item;
-			this.Ware = ware;
 			this.Index = index;
 			this.Locked = true;
 		}
 
 		public EMarketplaceItem Item { get; private set; }
-
-		public DU Ware { get; private set; }
 
 		public int Index { get; private set; }
 

@@ -114,7 +114,7 @@ namespace A
 				// on that when they index slots.
 				global::A.MarketplaceSlot slot = new global::A.MarketplaceSlot(this.common, this, marketplaceItem, index, owned, amount, initialCount, itemDuration, elapsedSeconds, depth + global::A.EW.A(36357));
 				this.slots.Add(slot);
-				this.spells.Add(new DI(marketplaceItem, default(DU), index));
+				this.spells.Add(new DI(marketplaceItem, index) { GoldPrice = amount, Upgrades = owned });
 			}
 			this.firstPaySprite = this.world.A.A();
 			// isRestricted still holds its default false here, so the unrestricted arms are taken.
