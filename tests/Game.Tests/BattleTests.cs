@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -25,9 +24,9 @@ public class BattleTests : EngineTest
 
 	private static A.YB Warrior(ESide side)
 	{
-		A.YB warrior = (A.YB)RuntimeHelpers.GetUninitializedObject(typeof(A.YB));
+		A.YB warrior = Make<A.YB>();
 		((A.Z)warrior).B = side;
-		warrior.Data = (A.OJ)RuntimeHelpers.GetUninitializedObject(typeof(A.OJ));
+		warrior.Data = Make<A.OJ>();
 		return warrior;
 	}
 }

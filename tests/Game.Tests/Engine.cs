@@ -35,6 +35,9 @@ public abstract class EngineTest : IDisposable
 		PlayerLoop.LoadScene = null;
 	}
 
+	/// <summary>An object made without its constructor, which reads the pool.</summary>
+	internal static T Make<T>() => (T)RuntimeHelpers.GetUninitializedObject(typeof(T));
+
 	/// <summary>What the code logs (Debug.Log) while the action runs.</summary>
 	protected static string Log(Action action)
 	{
@@ -83,7 +86,7 @@ public class TestGame : Game
 	/// The server communications as Start would make them, but for their constructor, which
 	/// reads the pool: the first of their members that reads it throws the pool's exception.
 	/// </summary>
-	public void MakeServerCommunications() => this.mainServerCommunications = (A.AV)RuntimeHelpers.GetUninitializedObject(typeof(A.AV));
+	public void MakeServerCommunications() => this.mainServerCommunications = EngineTest.Make<A.AV>();
 
 	/// <summary>The status HandlePurchaseResponse stores after its server log.</summary>
 	public int RecentIAPStatus { set => this.lRecentIAPStatus = value; }

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using Xunit;
 
 /// <summary>
@@ -40,8 +39,6 @@ public class ShopTests : EngineTest
 		Set(shop, "isActive", true);
 		Assert.Contains("Shop.TouchingPurchaseConstraintIcon", Record.Exception(() => shop.Update(0f)).StackTrace);
 	}
-
-	private static T Make<T>() => (T)RuntimeHelpers.GetUninitializedObject(typeof(T));
 
 	/// <summary>Sets a field that the object's type or one of its bases declares.</summary>
 	private static void Set(object target, string name, object value)
