@@ -559,7 +559,7 @@ namespace A {
 
                 // Scaling depends on stretch and is applied after the switch, so the case values
                 // are unscaled.
-                position = stretch ? new UnityEngine.Vector2(position.x * Stage.FixX, position.y * Stage.FixNoStretch) : new UnityEngine.Vector2(position.x * Stage.FixX, position.y * Stage.FixY);
+                position = stretch ? new UnityEngine.Vector2(position.x * Stage.FixX, position.y * Stage.FixY) : new UnityEngine.Vector2(position.x * Stage.FixX, position.y * Stage.FixNoStretch);
                 this.masks[i] = new FastTexture(this.CreateMaskTexture(sources[i], position, stretch, fillColor));
             }
         }
