@@ -357,7 +357,7 @@ namespace A
 			
 			foreach (var pair in pairs)
 			{
-				var keyValue = pair.Split(new[] {DW.A(29925)}, StringSplitOptions.RemoveEmptyEntries);
+				var keyValue = pair.Split(new[] {DW.A(29925)}, StringSplitOptions.None);
 				// Dictionary.Add throws if a message repeats a key.
 				message.Add(keyValue[EW.A(51985)], keyValue[EW.A(51989)]);
 			}
