@@ -514,6 +514,10 @@ namespace A
 				return animValue.get_A() * animValue.get_A();
 			case AdventureArea.InterpolationStyle.EaseOut:
 				return 1f - (1f - animValue.get_A()) * (1f - animValue.get_A());
+			case AdventureArea.InterpolationStyle.Sine:
+				return 0.5f - 0.5f * Mathf.Cos(animValue.get_A() * Mathf.PI);
+			case AdventureArea.InterpolationStyle.Bezier:
+				return animValue.get_A() * animValue.get_A() * (3f - 2f * animValue.get_A());
 			// Any style without a case here yields 0, which makes Lerp return the start point
 			// itself.
 			default:
