@@ -250,7 +250,7 @@ namespace A
                 if (neutralTarget != null)
                 {
                     float sideDist; float neutralDist;
-                    sideDist = (((M)sideTarget).B - pos).sqrMagnitude;
+                    sideDist = sideTarget != null ? (((M)sideTarget).B - pos).sqrMagnitude : float.MaxValue;
                     neutralDist = (((M)neutralTarget).B - pos).sqrMagnitude;
                     target = (sideDist < neutralDist) ? sideTarget : neutralTarget;
                 }
@@ -288,7 +288,7 @@ namespace A
             {
                 return false;
             }
-            return int.TryParse(coords.Substring(1, yComma), out px)
+            return int.TryParse(coords.Substring(1, yComma - 1), out px)
                 && int.TryParse(coords.Substring(yComma + 2, coords.Length - yComma - 3), out py);
         }
 
