@@ -188,7 +188,7 @@ namespace A
                     HT orderPrefab = HT.None;
                     switch (levelObj.ObjectType) {
                         case ELevelObj.Castle:
-                            HT[] manaPoolPrefabs = new HT[4];
+                            HT[] manaPoolPrefabs = new HT[5];
                             manaPoolPrefabs[0] = HT.Idle0;
                             manaPoolPrefabs[1] = HT.CompanionIdle;
                             orderPrefab = manaPoolPrefabs[level];
@@ -231,7 +231,7 @@ namespace A
                     JT chaosPrefab = JT.None;
                     switch (levelObj.ObjectType) {
                         case ELevelObj.MainCamp:
-                            JT[] siphonPrefabs = new JT[4];
+                            JT[] siphonPrefabs = new JT[5];
                             siphonPrefabs[0] = JT.SiphonIdle0;
                             siphonPrefabs[1] = JT.SiphonIdle1;
                             chaosPrefab = siphonPrefabs[level];
