@@ -316,7 +316,7 @@ using System.Collections.Generic;
 									if (focused.Tween.cna())
 									{
 										focused.set_A((WD.TD)EW.A(14521));
-										this.activeButton = focused;
+										this.activeButton = null;
 										this.RaiseCompleted(focused);
 									}
 									break;
