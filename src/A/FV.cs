@@ -63,6 +63,7 @@ namespace A
             DV info = new DV();
             char[] separators = new char[2] { ' ', ';' };
             float offsetX = 0f; float offsetY = 0f;
+            float scaleW = 0f; float scaleH = 0f;
 
             // Offsets apply only when both textures sit in the same atlas texture. They are in
             // pixels: a uv xMin difference of 0.25 on a 1024-wide texture gives offsetX 256.
@@ -108,12 +109,11 @@ namespace A
             }
 
             // Glyph objects below the old length are reused, so loading again merges into them. If
-            // the old array was longer, it keeps that length and entries from charCount up are
-            // null.
+            // the old array was longer, it keeps that length and its entries are kept as well.
             int org = (m_chars != null) ? m_chars.Length : 0;
             int add = Mathf.Max(charCount, org);
             CV[] chars = new CV[add];
-            for (int i = 0; i < charCount; ++i)
+            for (int i = 0; i < add; ++i)
             {
                 chars[i] = (i >= org) ? new CV() : m_chars[i];
             }
@@ -136,15 +136,15 @@ namespace A
                         {
                             info.C = int.Parse(tokens[i + 1]);
                         }
-                        // scaleW and scaleH replace the offsets computed above. Every later chars
-                        // line uses these values.
+                        // scaleW and scaleH are read as texture dimensions; the offsets computed
+                        // above stay in use for every later chars line.
                         if (tokens[i] == "scaleW")
                         {
-                            offsetX = float.Parse(tokens[i + 1]);
+                            scaleW = float.Parse(tokens[i + 1]);
                         }
                         if (tokens[i] == "scaleH")
                         {
-                            offsetY = float.Parse(tokens[i + 1]);
+                            scaleH = float.Parse(tokens[i + 1]);
                         }
                     }
                 }

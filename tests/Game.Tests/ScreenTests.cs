@@ -63,6 +63,17 @@ public class ScreenTests : EngineTest
 		Assert.Equal("Client_" + ESide.Order, game.SharedState.NextStageName);
 	}
 
+	[Fact]
+	public void AFontKeepsItsAtlasPlacesAndTheGlyphsOfALargerFontLoadedBefore()
+	{
+		A.FV font = new A.FV();
+		font.A(new TextAsset(System.Text.Encoding.UTF8.GetBytes("chars id 120 xadvance 9\n")));
+		font.A(new TextAsset(System.Text.Encoding.UTF8.GetBytes("common base 26 scaleW 256 scaleH 256\nchars id 65 x 10 y 4 xadvance 7\n")));
+		font.A(out float width, out float height, "Ax");
+		Assert.Equal(16f, width);
+		Assert.Equal(10f, font.Chars[65].A);
+	}
+
 	private sealed class Splash : OSLogo
 	{
 		public void FadeFinished() => OnFadeFinished(this, EventArgs.Empty);
