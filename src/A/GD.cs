@@ -44,7 +44,7 @@ namespace A
 
 		public PathPoint Peek()
 		{
-			return m_points[m_count];
+			return m_count == 0 ? null : m_points[m_count - 1];
 		}
 	}
 
