@@ -29,8 +29,8 @@ namespace A
 			GameObject gameObject = GameObject.Find(DW.A(5413));
 			this.particleEffect = gameObject.GetComponent<ParticleSystem>();
 			gameObject.transform.position = Vector3.zero;
-			// Side scales must exist before any spawn, because A(Vector3, EJ, OJ) indexes
-			// sideScales directly. A level with no such object leaves that side without an entry.
+			// Side scales are set before any spawn, and A(Vector3, EJ, OJ) falls back to the base
+			// scale for a side without one. A level with no such object leaves that side without an entry.
 			this.A((ELevelObj)EW.A(900));
 			this.A((ELevelObj)EW.A(904));
 			// Every key is seeded here because the count updates use += and -= through the
@@ -238,7 +238,11 @@ namespace A
 			H h = new H();
 			Vector3 value = new Vector3(position.x, position.y, position.z);
 			ESide side = AH.ckc(unit.Warrior);
-			float scale = this.sideScales[side];
+			float scale;
+			if (!this.sideScales.TryGetValue(side, out scale))
+			{
+				scale = 1f;
+			}
 			h.A(value, unit, target, this.battle.ItemManager, scale);
 			switch (unit.Warrior)
 			{
