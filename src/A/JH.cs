@@ -43,7 +43,7 @@ namespace A {
             public void A() {
                 UnityEngine.Vector2 offset = this.leader.get_B() - this.leaderStartPosition;
                 float scaleRatio = this.leader.get_D() / this.leaderStartScale;
-                float scaleDelta = this.leader.get_D() - this.leaderStartScale;
+                float scaleDelta = scaleRatio - 1f;
                 // The follower moves by the leader's offset plus its start distance from the
                 // leader times the scale change. With a leader scale going from 1 to 2 and a
                 // follower 10 units right, it shifts 10 more and its scale doubles.
