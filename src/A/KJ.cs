@@ -570,6 +570,7 @@ namespace A
                 ((M) positioned).set_B(((M) positioned).get_B() + move);
                 PB aimed = this.view;
                 aimed.set_C(aimed.get_C() + move);
+                this.pivot += move;
             }
             // Rotation runs only when something asks for it: an animated delta, one rotate key
             // held, or free-look mouse offset.
