@@ -278,7 +278,7 @@ namespace A
 			{
 				// A rotated sprite is tested on both axes against one enlarged margin, so any
 				// angle stays covered.
-				float num = Mathf.Max(this.extentX, this.K);
+				float num = Mathf.Max(this.extentX, this.extentY);
 				float num2 = num * EW.cgr(1028);
 				if (Mathf.Abs(this.J - this.position.x) > this.J + num2)
 				{
