@@ -15,8 +15,9 @@ namespace A
 
 		public M()
 		{
-			// dc stays null here, so the transform members need Root assigned first.
+			// dc caches the transform of the default GameObject until Root is replaced.
 			this.db = new GameObject();
+			this.dc = this.db.transform;
 			this.db.name = DW.A(5558);
 		}
 
