@@ -118,7 +118,7 @@ namespace A
             string s = string.Empty;
             foreach (StatDetail det in _stats)
             {
-                s += KillersConstants.DELIMITER + det.Count;
+                s += KillersConstants.DELIMITER + det.Stat;
                 s += KillersConstants.DELIMITER + det.Count;
             }
             return s;
@@ -126,14 +126,13 @@ namespace A
 
         public override void Deserialize(string str)
         {
-            for (int i = Global.INT_0; i < Global.INT_4; i += Global.INT_2)
+            for (int i = Global.INT_0; i < _stats.Count; i++)
             {
 
                 string[] values = str.Split(KillersConstants.DELIMITER.ToCharArray());
-                int len = values[i + Global.INT_1].LastIndexOf(KillersConstants.DELIMITER) + Global.INT_1;
-                string sType = values[i + Global.INT_1].Substring(Global.INT_2, len - Global.INT_3);
+                string sType = values[i * Global.INT_2 + Global.INT_1];
                 _stats[i].Stat = (EStatType)System.Enum.Parse(typeof(EStatType), sType);
-                _stats[i].Count = int.Parse(string.Empty + values[i + Global.INT_2][len]);
+                _stats[i].Count = int.Parse(values[i * Global.INT_2 + Global.INT_2]);
             }
         }
         #endregion
