@@ -225,8 +225,8 @@ namespace A
             this.slidePosition = slidePosition;
 
             this.unlockedItems = unlockedItems;
-            // Unlock state is taken once from the constructor argument. SetItem does not recompute
-            // it when the slot's item changes.
+            // Unlock state is taken from the constructor argument. SetItem recomputes it when the
+            // slot's item changes.
             isUnlocked = this.unlockedItems.Contains(item);
             itemTextures = elements.m_texAllMarketplaceItems;
             priceTagTextures = elements.m_texAllMarketplacePriceTags;
@@ -433,10 +433,11 @@ namespace A
 
         /// <summary>
         /// Rebinds this entry to newItem: visuals are reset first, then appearance, then price and
-        /// radius. isUnlocked is kept as it is.
+        /// radius. isUnlocked is recomputed for newItem before the visuals are reset.
         /// </summary>
         private void SetItem(EMarketplaceItem newItem)
         {
+            isUnlocked = unlockedItems.Contains(newItem);
             ResetVisuals();
             ApplyItemAppearance(newItem);
             if (battle != null) {
@@ -963,8 +964,8 @@ namespace A
                 // Example: with a limit of 1.2, 1.3 wraps to about 0.1 and −0.1 wraps to about
                 // 1.1.
                 slidePosition = Mathf.Repeat(slidePosition, limit);
-                // Rebinding gives the item the slot it now occupies. Unlock state is not
-                // recomputed here.
+                // Rebinding gives the item the slot it now occupies. Unlock state is
+                // recomputed for the new item.
                 ReloadItemAtSlot();
             }
         }
