@@ -352,14 +352,16 @@ namespace A
 		}
 		protected void RelayoutPrice()
 		{
-			// currencyIcon and badgeOverlay are detached while LayoutPrice moves the currency
-			// icon, then re-attached to icon. Keep this order whenever the price text changes
-			// width.
+			// currencyIcon, badgeOverlay and amountText are detached while LayoutPrice moves the
+			// currency icon and the price text, then re-attached to icon. Keep this order whenever
+			// the price text changes width.
 			this.layout.A(this.currencyIcon);
 			this.layout.A(this.badgeOverlay);
+			this.layout.A(this.amountText);
 			this.LayoutPrice();
 			this.layout.A(this.currencyIcon, this.icon);
 			this.layout.A(this.badgeOverlay, this.icon);
+			this.layout.A(this.amountText, this.icon);
 		}
 		protected bool IsTicking()
 		{
