@@ -334,17 +334,19 @@ namespace A
                 }
                 else if (this.nextLouder)
                 {
-                    // There is no null check on this path, so a rising fade needs nextMusic to be
-                    // set.
+                    // The next track's volume is only set on this path when nextMusic is set.
                     this.nextLevel.C(delta, this.nextGoal);
 
-                    if ((int)this.fadeType == EW.A(20845))
+                    if (this.nextMusic != null)
                     {
-                        this.nextMusic.set_A(TS.SS.EQ.DQ.B * this.nextLevel.get_A());
-                    }
-                    else
-                    {
-                        this.nextMusic.set_A(TS.SS.EQ.DQ.B - TS.SS.EQ.DQ.B * this.nextLevel.get_A());
+                        if ((int)this.fadeType == EW.A(20845))
+                        {
+                            this.nextMusic.set_A(TS.SS.EQ.DQ.B * this.nextLevel.get_A());
+                        }
+                        else
+                        {
+                            this.nextMusic.set_A(TS.SS.EQ.DQ.B - TS.SS.EQ.DQ.B * this.nextLevel.get_A());
+                        }
                     }
                 }
                 else
