@@ -73,7 +73,7 @@ namespace A
                     float top = EW.cgr(0xad79) - (Convert.ToSingle(this.entries[i + EW.A(0xad7d)]) / ((Texture) this.atlasTexture).height);
                     float width = Convert.ToSingle(this.entries[i + EW.A(0xad81)]) / ((Texture) this.atlasTexture).width;
                     float height = Convert.ToSingle(this.entries[i + EW.A(0xad85)]) / ((Texture) this.atlasTexture).height;
-                    return new FastTexture(((Texture) this.atlasTexture).GetNativeTextureID(), EW.A(0xad89) != 0, this.atlasTexture, new Rect(u, top - height, width, height), (int) width, (int) height, (BT) EW.A(0xad8d));
+                    return new FastTexture(((Texture) this.atlasTexture).GetNativeTextureID(), EW.A(0xad89) != 0, this.atlasTexture, new Rect(u, top - height, width, height), Convert.ToInt32(this.entries[i + EW.A(0xad5d)]), Convert.ToInt32(this.entries[i + EW.A(0xad61)]), (BT) EW.A(0xad8d));
                 }
             }
             // Null when the name is not in the atlas.
