@@ -348,13 +348,13 @@ namespace A
 			
 			/// <summary>
 			/// Decodes the asset as UTF-16 little-endian; B below reads UTF-8 and is otherwise the
-			/// same. Without RegexOptions.Multiline, ^ and $ anchor to the whole text, not each
-			/// line. Carriage returns are stripped from each match. A null asset throws.
+			/// same. With RegexOptions.Multiline, ^ and $ anchor to each line, not the whole
+			/// text. Carriage returns are stripped from each match. A null asset throws.
 			/// </summary>
 			public static List<string> A(TextAsset asset)
 			{
 			  	string text = Encoding.Unicode.GetString(asset.bytes);
-				Regex regex = new Regex("^.*\r$");
+				Regex regex = new Regex("^.*\r$", RegexOptions.Multiline);
 				Match match = regex.Match(text);
 				List<string> list = new List<string>();
 				
@@ -369,7 +369,7 @@ namespace A
 			public static List<string> B(TextAsset asset)
 			{
 			  	string text = Encoding.UTF8.GetString(asset.bytes);
-				Regex regex = new Regex("^.*\r$");
+				Regex regex = new Regex("^.*\r$", RegexOptions.Multiline);
 				Match match = regex.Match(text);
 				List<string> list = new List<string>();
 				

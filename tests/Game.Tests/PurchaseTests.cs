@@ -45,4 +45,11 @@ public class PurchaseTests : EngineTest
 		TestGame game = TestGame.Make();
 		Assert.Null(Record.Exception(game.R));
 	}
+
+	[Fact]
+	public void ThePanelsRegionTextIsReadLineByLine()
+	{
+		byte[] text = System.Text.Encoding.Unicode.GetBytes("19901\r\nDover\r\n-\r\n");
+		Assert.Equal(new[] { "19901", "Dover", "-" }, A.TS.XJ.A(new UnityEngine.TextAsset(text)));
+	}
 }
