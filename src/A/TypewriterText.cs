@@ -202,7 +202,7 @@ namespace A
 			{
 				string character = this.text[this.index].ToString();
 				this.timer -= TS.SS.BL.AL.ZK.A;
-				if (character == ".")
+				if (character == " ")
 				{
 					float x = 0f;
 					float y = 0f;
@@ -210,7 +210,7 @@ namespace A
 					x *= this.scale;
 					this.cursor = new Vector2(this.cursor.x + x, this.cursor.y);
 				}
-				else if (character == " ")
+				else if (character == "\n")
 				{
 					if (!this.NewLine())
 					{
