@@ -120,7 +120,7 @@ namespace A
 		public int cnf(float amount)
 		{
 			fraction -= amount;
-			int wraps = Mathf.FloorToInt(fraction) + EW.A(51237);
+			int wraps = EW.A(51237) - Mathf.FloorToInt(fraction);
 			fraction += wraps;
 			return wraps;
 		}
