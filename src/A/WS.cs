@@ -154,7 +154,7 @@ namespace A
 				{
 					if (this.loadedValues.ContainsKey(key))
 					{
-						value = (int.Parse(TS.XJ.D(this.loadedValues[key])) == 1);
+						value = (TS.XJ.D(this.loadedValues[key]) == "T");
 					}
 					else
 					{
