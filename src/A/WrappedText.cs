@@ -168,13 +168,13 @@ namespace A {
         /// </summary>
         public void SetLayer(int newLayer) {
             layer = newLayer;
-            for (int i = EW.A(1964); i < lines.Length; i += EW.A(1968)) {
+            for (int i = EW.A(1964); lines != null && i < lines.Length; i += EW.A(1968)) {
                 lines[i].set_C(newLayer);
             }
         }
         public void SetDepth(float newDepth) {
             depth = newDepth;
-            for (int i = EW.A(1972); i < lines.Length; i += EW.A(1976)) {
+            for (int i = EW.A(1972); lines != null && i < lines.Length; i += EW.A(1976)) {
                 lines[i].Rotation = newDepth;
             }
         }
@@ -206,13 +206,13 @@ namespace A {
         }
         public void SetOpacity(float newOpacity) {
             opacity = newOpacity;
-            for (int i = EW.A(2008); i < lines.Length; i += EW.A(2012)) {
+            for (int i = EW.A(2008); lines != null && i < lines.Length; i += EW.A(2012)) {
                 lines[i].set_F(newOpacity);
             }
         }
         public void SetColor(UnityEngine.Color newColor) {
             color = newColor;
-            for (int i = EW.A(2016); i < lines.Length; i += EW.A(2020)) {
+            for (int i = EW.A(2016); lines != null && i < lines.Length; i += EW.A(2020)) {
                 ((L)lines[i]).set_B(newColor);
             }
         }
