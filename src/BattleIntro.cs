@@ -1001,14 +1001,14 @@ public partial class BattleIntro
   public void Execute(float a_dt)
   {
     this.m_helpCosts.Update(a_dt);
-    // Scripts and restore run only while the marketplace transition is at its start and the battle
-    // is not finished.
-    if (this.m_battle.BattleGUI.Marketplace.Transition.IsAtStart() && !this.m_battle.IsFinished() && this.m_battle.BattleGUI.Marketplace.Transition.IsAtStart())
+    // Scripts run only while the battle is not finished. Restore also needs the marketplace
+    // transition at its start.
+    if (!this.m_battle.IsFinished())
     {
-      // A pending SaveState record is applied here on the first tick that passes the check above.
-      // Anything that calls SaveState must expect the restore to happen as soon as that check
-      // passes again.
-      if (this.m_savedState != null)
+      // A pending SaveState record is applied here on the first tick that passes both checks.
+      // Anything that calls SaveState must expect the restore to happen as soon as those checks
+      // pass again.
+      if (this.m_savedState != null && this.m_battle.BattleGUI.Marketplace.Transition.IsAtStart())
         this.RestoreState();
       // A paused marketplace holds both the script and the arrow animation.
       if (!this.m_battle.BattleGUI.Marketplace.Paused)
