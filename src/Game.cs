@@ -521,9 +521,9 @@ public class Game : MonoBehaviour
 	/// <returns>Seconds till our next notification</returns>
 	protected int howLongUntilShortestCD ()
 	{
-		// The result is in seconds and starts at Settings.CDTickDurationInSecs. Each counted
-		// cooldown can only raise it through Mathf.Max.
-		int nSecondsToStopScanning = Settings.CDTickDurationInSecs;
+		// The result is in seconds and starts at 0, meaning nothing in cooldown. Each counted
+		// cooldown still running sets it if it is the shortest so far.
+		int nSecondsToStopScanning = 0;
 
 		// Iterate over all items seeking any that are being cooled down
 		int nLeafCount = 0;
@@ -548,9 +548,10 @@ public class Game : MonoBehaviour
 					float fSecondsPassed = (float)timeSpan.TotalSeconds;
 					int nDuration = pCoolDown.CDDurationInSec;
 					// For example, a 300 s cooldown started 120.4 s ago gives ceil(179.6) = 180. A
-					// cooldown that has already expired gives a negative value, which Max ignores.
+					// cooldown that has already expired gives a value of 0 or less, which is skipped.
 					int nSecondsRemainingInThisCD = Mathf.CeilToInt(nDuration - fSecondsPassed);
-					nSecondsToStopScanning = Mathf.Max(nSecondsToStopScanning, nSecondsRemainingInThisCD);
+					if (nSecondsRemainingInThisCD > 0 && (nSecondsToStopScanning == 0 || nSecondsRemainingInThisCD < nSecondsToStopScanning))
+						nSecondsToStopScanning = nSecondsRemainingInThisCD;
 				}
 			}
 		}

@@ -81,7 +81,6 @@ public static class Settings
 	public static char GiftMessageCurrencyPlatCharMatch = PurchaseFlagPlat;
 	public static int GiftMessageSizeRelIndex = 1;
 
-	public static int CDTickDurationInSecs;
 	public static int AllDeadDefaultTimerSecs;
 	public static int MinNotificationSec;
 	/// <summary>

@@ -56,7 +56,7 @@ public class NotificationTests : EngineTest
 	}
 
 	[Fact]
-	public void LosingTheFocusSchedulesTheReminderForTheLongestRunningCooldown()
+	public void LosingTheFocusSchedulesTheReminderForTheShortestRunningCooldown()
 	{
 		TestGame game = TestGame.Make();
 		game.SharedState.NotificationsEnabled = true;
@@ -75,7 +75,7 @@ public class NotificationTests : EngineTest
 		Assert.Equal(string.Empty, Log(() => PlayerLoop.Focus(false)));
 		PlayerLoop.Focus(true);
 		string log = Log(() => PlayerLoop.Focus(false));
-		Assert.Contains("Notification: 180", log);
+		Assert.Contains("Notification: 40", log);
 		Assert.Contains("HideNotification", log);
 	}
 
