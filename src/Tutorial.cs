@@ -943,7 +943,7 @@ public partial class Tutorial {
             step++;
             break;
           case TutorialStep.WaitSecondPurchase:
-            if (battle.BattleStatistics.HB != 3) {
+            if (battle.BattleStatistics.HB != 1) {
               battle.Overlay.Hide();
               helpPopup.Hide();
               handButton.set_F(0f);
@@ -1301,8 +1301,8 @@ public partial class Tutorial {
             step++;
             break;
           case TutorialStep.WaitPowerTaps:
-            // The threshold is strict, so five taps are not enough.
-            if (battle.BattleStatistics.W > 5) {
+            // Five taps are enough.
+            if (battle.BattleStatistics.W >= 5) {
               helpPopup.Hide();
               handButton.set_F(0f);
               storyManager.set_H(false);
@@ -1313,8 +1313,8 @@ public partial class Tutorial {
               step++;
             } else {
               // Counts down the remaining taps. With W at 2, num2 is 3 and the e1 text shows "3".
-              // When exactly one tap remains, the f1 text is used instead. The step advances only
-              // once W exceeds 5, i.e. at six taps.
+              // When exactly one tap remains, the f1 text is used instead. The step advances once
+              // W reaches 5, i.e. at five taps.
               int num2 = 5 - battle.BattleStatistics.W;
               message =
                 (num2 != 1
