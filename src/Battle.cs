@@ -140,7 +140,7 @@ public partial class Battle: Stage
 	protected global::A.UH bux;
 	protected global::A.OG buy;
 	protected global::A.DG buz;
-	protected MD bva;
+	protected global::A.MenuDrawer bva;
 	protected global::A.US bvb = new global::A.US();
 	protected AudioClip bvc;
 	protected FastTexture bvd;
@@ -434,7 +434,7 @@ public partial class Battle: Stage
 		get	{	return buy;								}
 		set {	buy = value;							}
 	}
-	public MD BattleGUI
+	public global::A.MenuDrawer BattleGUI
 	{
 		get	{	return bva;								}
 	}
@@ -532,7 +532,7 @@ public partial class Battle: Stage
 			{
 				bwc.Remove(a);
 				((Marketplace)bva.Marketplace).get_A().Remove(a);
-				foreach (PH button in ((Marketplace)bva.Marketplace).Items)
+				foreach (global::A.MarketplaceItem button in ((Marketplace)bva.Marketplace).Items)
 				{
 					if (button.Item == a)
 					{
@@ -542,7 +542,7 @@ public partial class Battle: Stage
 			}
 			else
 			{
-				foreach (PH button in ((Marketplace)bva.Marketplace).Items)
+				foreach (global::A.MarketplaceItem button in ((Marketplace)bva.Marketplace).Items)
 				{
 					if (button.Item == a)
 					{
@@ -824,7 +824,7 @@ public partial class Battle: Stage
 		// The overlay dims the battle over its lights, with the tutorial's highlights as its masks.
 		btp.LoadMasks(btg.m_tex2DTutorialHighlights);
 		btp.Initialize(a, Lights, true, 0);
-		bva = new MD(this.Game, this, m_sndMenuClick, btr, btq);
+		bva = new global::A.MenuDrawer(this.Game, this, m_sndMenuClick, btr, btq);
 		bva.Initialize(a);
 		bts = new global::A.VF(this, a, btq, this.Game.Stylus, bva.Marketplace);
 		btf = new global::A.UB(this, new global::A.NarratorMessage(a, this, btq, m_sndContextHelpPopup, side, 0));

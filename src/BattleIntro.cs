@@ -11,6 +11,7 @@ using ContextHelp = A.InfoPopup;
 using Overlay = A.ScreenMaskOverlay;
 using EPortrait = A.TU;
 using MarketplaceItem = A.MarketplaceItem;
+using Stylus = A.Stylus;
 
 public partial class BattleIntro
 {

@@ -576,7 +576,7 @@ public partial class EndGame : Stage
 		}
 	}
 
-	protected void HandleTouchRelease(A.PJ a)
+	protected void HandleTouchRelease(A.Stylus a)
 	{
 		if (m_touchHandled)
 		{

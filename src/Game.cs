@@ -8,6 +8,8 @@ using PurchaseNotification = A.YG;
 using SerialItemManagerEntry = A.ZG;
 using SharedStateManager = A.WS;
 using Strings = A.XS;
+using ServerCommunications = A.ServerCommunications;
+using Stylus = A.Stylus;
 
 /// <summary>
 /// This is the global Game class

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Stylus = A.Stylus;
 
 /// <summary>
 /// Swipes a shop through the upgradable items (A.DJ) of one side, in the item manager's order,

@@ -11,6 +11,7 @@ using ShopItem = A.DJ;
 using ShopItemInfo = A.BH;
 using ShopOffer = A.MarketplaceOffer;
 using Timing = A.TS.SS.VP.VO.UO;
+using Stylus = A.Stylus;
 #pragma warning disable 108,114
 
 /// <summary>

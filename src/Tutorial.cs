@@ -19,6 +19,7 @@ using BuildingRole = A.ScreenMaskOverlay.EType;
 using EGameState = A.GT;
 using MascotMood = A.TU;
 using FadeMode = A.OG.NG;
+using Stylus = A.Stylus;
 
 public partial class Tutorial {
   public enum TutorialStep {

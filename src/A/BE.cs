@@ -6,7 +6,7 @@ namespace A
 	{
 		protected VB difficultyLabel;
 
-		protected PJ stylus;
+		protected Stylus stylus;
 
 		protected bool isVisible;
 

@@ -732,7 +732,7 @@ namespace A
             // side. SuperMutant and ChiefPaladin trigger no GUI call.
             m_spawnedCounts[warrior]++;
             ESide side = AH.ckc(warrior);
-            MD gui = m_battle.BattleGUI;
+            MenuDrawer gui = m_battle.BattleGUI;
             if (gui != null && side == m_game.SharedState.Side) {
                 switch (warrior) {
                 case EWarrior.Mercenary:
@@ -1114,7 +1114,7 @@ namespace A
             /// <summary>
 			/// The request slot
 			/// </summary>
-            public PH A;
+            public MarketplaceItem A;
 
             /// <summary>
             /// The castle node
@@ -1132,7 +1132,7 @@ namespace A
 			/// <param name="slot">The request slot</param>
             /// <param name="node">The castle node</param>
             /// <param name="levelObj">The type of level object</param>
-            public TG(PH slot, W node, ELevelObj levelObj) {
+            public TG(MarketplaceItem slot, W node, ELevelObj levelObj) {
                 A = slot;
                 this.aro = node;
                 this.arp = levelObj;
@@ -1150,7 +1150,7 @@ namespace A
             /// <summary>
 			/// The request slot
 			/// </summary>
-            public PH A;
+            public MarketplaceItem A;
 
             /// <summary>
             /// The position to create the effect
@@ -1168,7 +1168,7 @@ namespace A
 			/// <param name="slot">The request slot</param>
             /// <param name="position">The position to create the effect</param>
             /// <param name="target">The target castle node</param>
-            public UG(PH slot, Vector3 position, W target) {
+            public UG(MarketplaceItem slot, Vector3 position, W target) {
                 A = slot;
                 this.arq = position;
                 this.arr = target;
@@ -1186,7 +1186,7 @@ namespace A
             /// <summary>
 			/// The request slot.
 			/// </summary>
-            public PH A;
+            public MarketplaceItem A;
 			
             /// <summary>
             /// The weapon enchantment for the missile
@@ -1204,7 +1204,7 @@ namespace A
 			/// <param name="slot">The request slot</param>
             /// <param name="enchantment">The weapon enchantment for the missile</param>
             /// <param name="position">The position to create the missile</param>
-            public VG(PH slot, EEnchantment enchantment, Vector3 position) {
+            public VG(MarketplaceItem slot, EEnchantment enchantment, Vector3 position) {
                 A = slot;
                 ars = enchantment;
                 art = position;
@@ -1221,7 +1221,7 @@ namespace A
             /// <summary>
 			/// The request slot.
 			/// </summary>
-            public PH A;
+            public MarketplaceItem A;
 
             /// <summary>
             /// The weapon enchantment for the missile
@@ -1238,7 +1238,7 @@ namespace A
             /// </summary>
 			/// <param name="slot">The request slot</param>
             /// <param name="position">The position to create the missile</param>
-            public WG(PH slot, Vector3 position) {
+            public WG(MarketplaceItem slot, Vector3 position) {
                 A = slot;
                 arv = position;
                 XG.s_requestPending = true;

@@ -23,7 +23,7 @@ using System.Collections.Generic;
 						/// </summary>
 						protected List<WD> buttons = new List<WD>();
 						
-						protected PJ input;
+						protected Stylus input;
 						
 						protected WD focusedButton;
 						protected WD activeButton;
@@ -37,7 +37,7 @@ using System.Collections.Generic;
 						
 						protected AudioSource audioSource;
 
-					    public ButtonGroup(PJ input, AudioSource audioSource)
+					    public ButtonGroup(Stylus input, AudioSource audioSource)
 					    {
 					        this.input = input;
 					        this.audioSource = audioSource;

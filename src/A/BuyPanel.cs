@@ -666,7 +666,7 @@ namespace A
 		/// Fills the Item layout from a marketplace entry. Item types 0 and 1 are priced by the
 		/// item manager, and all other types are priced by BH.
 		/// </summary>
-		public void ShowItem(PH item)
+		public void ShowItem(MarketplaceItem item)
 		{
 			this.marketplaceItem = item.Item;
 			// Clears the resource so the panel state describes only the item.
@@ -943,7 +943,7 @@ namespace A
 		/// Fills the ResourceSale layout: the image, a quantity row (caption, resource icon,
 		/// number) and a sale caption, with prices from the same DM tables as ShowResource.
 		/// </summary>
-		public void ShowResourceSale(PH item, int quantity)
+		public void ShowResourceSale(MarketplaceItem item, int quantity)
 		{
 			this.hasSinglePrice = false;
 			this.firstCurrency = 0;

@@ -94,7 +94,7 @@ namespace A
 		{
 			if (this.enabled && this.visible)
 			{
-				foreach (PH item in this.Items)
+				foreach (MarketplaceItem item in this.Items)
 				{
 					if (item.RootGroup.D(x, y))
 					{
@@ -111,7 +111,7 @@ namespace A
 		public new void B(int x, int y)
 		{
 			this.draggedItem = null;
-			foreach (PH item in this.Items)
+			foreach (MarketplaceItem item in this.Items)
 			{
 				if (item.RootGroup.D(x, y))
 				{
@@ -172,7 +172,7 @@ namespace A
 		/// </summary>
 		public void D(float alpha)
 		{
-			foreach (PH item in this.Items)
+			foreach (MarketplaceItem item in this.Items)
 			{
 				item.RootGroup.Alpha = alpha;
 			}
@@ -183,7 +183,7 @@ namespace A
 		/// </summary>
 		public void ckn(int level)
 		{
-			foreach (PH item in this.Items)
+			foreach (MarketplaceItem item in this.Items)
 			{
 				item.UpdateAvailability(level);
 			}
@@ -194,7 +194,7 @@ namespace A
 		/// </summary>
 		public new void C()
 		{
-			foreach (PH item in this.Items)
+			foreach (MarketplaceItem item in this.Items)
 			{
 				item.RefreshPrice();
 			}
@@ -202,7 +202,7 @@ namespace A
 
 		public void E()
 		{
-			foreach (PH item in this.Items)
+			foreach (MarketplaceItem item in this.Items)
 			{
 				item.ResetAvailability();
 			}

@@ -9,7 +9,7 @@ namespace A
 	/// </summary>
 	public sealed class FF : ButtonGroup
 	{
-		public FF(PJ input, AudioSource audioSource)
+		public FF(Stylus input, AudioSource audioSource)
 			: base(input, audioSource)
 		{
 		}

@@ -126,7 +126,7 @@ namespace A
         /// </summary>
         public void E()
         {
-            PH selection = this.marketplace.ckp();
+            MarketplaceItem selection = this.marketplace.ckp();
 
             if (selection == null)
             {
@@ -223,7 +223,7 @@ namespace A
                 Vector3 position = Vector3.zero;
                 bool hasPosition = EW.A(20389) != 0;
                 PB world = this.battle.God.A();
-                PH selection = this.marketplace.ckp();
+                MarketplaceItem selection = this.marketplace.ckp();
 
                 if (selection != null && world != null)
                 {
@@ -483,7 +483,7 @@ namespace A
         /// toward the found or not-found tint by level, sits at position with the shared z, and is
         /// scaled to reach.
         /// </summary>
-        protected void ApplyRangeMarker(Vector3 position, PH selection, float level, float reach, bool targetFound, bool danger)
+        protected void ApplyRangeMarker(Vector3 position, MarketplaceItem selection, float level, float reach, bool targetFound, bool danger)
         {
             if (this.rangeMarker != null)
             {

@@ -9,9 +9,9 @@ namespace A
 	/// </summary>
 	public sealed class MI
 	{
-		private List<OB> offers = new List<OB>();
+		private List<MarketplaceOffer> offers = new List<MarketplaceOffer>();
 
-		public List<OB> Offers
+		public List<MarketplaceOffer> Offers
 		{
 			get { return this.offers; }
 		}
@@ -19,7 +19,7 @@ namespace A
 		/// <summary>
 		/// Drops the offers that have run out, and gives the rest.
 		/// </summary>
-		public List<OB> A()
+		public List<MarketplaceOffer> A()
 		{
 			DateTime now = DateTime.Now;
 			this.offers.RemoveAll(offer => offer.ExpiresAt <= now);
@@ -29,10 +29,10 @@ namespace A
 		/// <summary>
 		/// The first running offer for an item of the side, or null.
 		/// </summary>
-		public OB A(ESide side)
+		public MarketplaceOffer A(ESide side)
 		{
 			DateTime now = DateTime.Now;
-			foreach (OB offer in this.offers)
+			foreach (MarketplaceOffer offer in this.offers)
 			{
 				if (offer.ExpiresAt > now && Marketplace.A(offer.Item) == side)
 				{
@@ -47,7 +47,7 @@ namespace A
 		/// </summary>
 		public void A(EMarketplaceItem item)
 		{
-			OB offer = this.GetOffer(item);
+			MarketplaceOffer offer = this.GetOffer(item);
 			if (offer != null)
 			{
 				offer.IsViewed = true;
@@ -66,9 +66,9 @@ namespace A
 		/// <summary>
 		/// The offer running for an item, or null.
 		/// </summary>
-		public OB GetOffer(EMarketplaceItem item)
+		public MarketplaceOffer GetOffer(EMarketplaceItem item)
 		{
-			foreach (OB offer in this.offers)
+			foreach (MarketplaceOffer offer in this.offers)
 			{
 				if (offer.Item == item)
 				{

@@ -7,7 +7,7 @@ namespace A
 public sealed class MapScroller
 {
 	protected CampaignMap map;
-	protected PJ stylus;
+	protected Stylus stylus;
 	protected US fade;
 	protected bool awaitingPress = EW.A(9101) != 0;
 	protected bool buttonCaptured;

@@ -3,8 +3,8 @@ using UnityEngine;
 namespace A
 {
 	/// <summary>
-	/// The battle GUI (Battle.BattleGUI, named MD by the battle files) under the names the battle
-	/// calls it by, and its per-frame update.
+	/// The battle GUI (Battle.BattleGUI) under the names the battle calls it by, and its per-frame
+	/// update.
 	/// </summary>
 	public sealed partial class MenuDrawer
 	{
@@ -157,12 +157,12 @@ namespace A
 			this.SetObjectiveValue(value);
 		}
 
-		public void A(PH item)
+		public void A(MarketplaceItem item)
 		{
 			this.ShowMarketItem(item);
 		}
 
-		public void A(PH item, int affordCount)
+		public void A(MarketplaceItem item, int affordCount)
 		{
 			this.ShowMarketItem(item, affordCount);
 		}

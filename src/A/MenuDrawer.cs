@@ -63,7 +63,7 @@ namespace A
 		protected WE notEnoughGoldPanel;
 		protected PurchasePanel goldPurchasePanel;
 		protected PurchasePanel diamondPurchasePanel;
-		protected GF rewardPanel;
+		protected CurrencyRewardWindow rewardPanel;
 		protected DateTime offerValidUntil;
 		protected AudioClip clickSound;
 
@@ -275,7 +275,7 @@ namespace A
 			set { this.showOffers = value; }
 		}
 
-		public GF RewardPanel
+		public CurrencyRewardWindow RewardPanel
 		{
 			get { return this.rewardPanel; }
 			set { this.rewardPanel = value; }
@@ -787,7 +787,7 @@ namespace A
 			((AF)this.notEnoughGoldPanel).CornerButton.add_A(new EventHandler(this.ClosePanel));
 			this.notEnoughGoldPanel.ButtonWidget.add_A(new EventHandler(this.OpenGoldPurchasePanel));
 			((AF)this.notEnoughGoldPanel).CornerButton.set_A(this.clickSound);
-			this.rewardPanel = new GF(this.battle, this.battle.CommonElements, this.battle.SharedElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7333));
+			this.rewardPanel = new CurrencyRewardWindow(this.battle, this.battle.CommonElements, this.battle.SharedElements, this.battle.FontMain, this.battle.m_texFontMain, this.battle.FontSmall, this.battle.m_texFontSmall, EW.A(7333));
 			this.rewardPanel.OkButton.add_A(new EventHandler(this.OnRewardCollected));
 			this.rewardPanel.OkButton.set_A(this.battle.SharedElements.m_sndGoldReward);
 		}
@@ -1054,7 +1054,7 @@ namespace A
 			this.sharePanel.B = (EW.A(7525) != 0);
 		}
 
-		public void ShowMarketItem(PH item)
+		public void ShowMarketItem(MarketplaceItem item)
 		{
 			this.marketPanel.ShowItem(item);
 			this.OpenMarket();
@@ -1066,7 +1066,7 @@ namespace A
 			this.OpenMarket();
 		}
 
-		public void ShowMarketItem(PH item, int affordCount)
+		public void ShowMarketItem(MarketplaceItem item, int affordCount)
 		{
 			this.marketPanel.ShowResourceSale(item, affordCount);
 			this.OpenMarket();
@@ -1298,7 +1298,7 @@ namespace A
 		/// </summary>
 		protected void MarkItemOwned(EMarketplaceItem marketplaceItem)
 		{
-			foreach (PH metaData in this.marketplace.Items)
+			foreach (MarketplaceItem metaData in this.marketplace.Items)
 			{
 				if (metaData.Item == marketplaceItem)
 				{

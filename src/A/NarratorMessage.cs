@@ -342,7 +342,7 @@ namespace A
         }
 
         // Animates the message stuff if we can.
-        public void Update(float deltaTime, PJ input)
+        public void Update(float deltaTime, Stylus input)
         {
             // Input and the skip prompt pulse wait on inputDelayTimer.B(); until it is true, only
             // inputDelayTimer.C is called.

@@ -33,7 +33,7 @@ namespace A
 			}
 			else
 			{
-				OB offer = state.ShopOffers.A(state.Side);
+				MarketplaceOffer offer = state.ShopOffers.A(state.Side);
 				if (offer != null)
 				{
 					text = state.Texts.A("X COINS LEFT").Replace("%N", offer.DiscountPercent.ToString());

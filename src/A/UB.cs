@@ -129,7 +129,7 @@ namespace A
 		/// <summary>
 		/// Advances the wait and the narrator's animation and input.
 		/// </summary>
-		public void A(float a, PJ b)
+		public void A(float a, Stylus b)
 		{
 			if (this.delayDuration > 0f)
 			{

@@ -9,7 +9,7 @@ namespace A {
         protected bool marketplaceScrollEnabled;
         protected bool lockHorizontalDrag;
         protected Battle battle;
-        protected PJ pointer;
+        protected Stylus pointer;
         protected AC view;
         protected ESide side;
         protected FF guiLayer;
@@ -38,7 +38,7 @@ namespace A {
         protected bool pinchReset;
         protected List<Vector2> smoothedTouches;
         protected List<Vector2> currentTouches;
-        protected PH lastHeldItem;
+        protected MarketplaceItem lastHeldItem;
         protected W lastTappedBuilding;
         protected Vector3 panVelocity;
         protected Vector3 cameraPivot;
@@ -51,7 +51,7 @@ namespace A {
         protected bool allowZoom;
         protected bool allowKeyboard;
         protected bool quickSelect;
-        public VF(Battle battle, AC view, FF guiLayer, PJ pointer, CG marketplace) {
+        public VF(Battle battle, AC view, FF guiLayer, Stylus pointer, CG marketplace) {
             // Every initial flag, the start phase and the list capacities come from the EW table,
             // not from literals.
             this.panningEnabled = EW.A(17629) != 0;
@@ -119,7 +119,7 @@ namespace A {
             }
         }
         
-        public PJ Pointer {
+        public Stylus Pointer {
             get {
                 return this.pointer;
             }
@@ -522,7 +522,7 @@ namespace A {
                             this.state = (InputState)(!grabbed ? EW.A(16585) : EW.A(16581));
                         } else if ((int)hitArea == EW.A(16589)) {
                             this.state = (InputState)EW.A(16593);
-                        } else if (PJ.C() == EW.A(16597)) {
+                        } else if (Stylus.C() == EW.A(16597)) {
                             this.state = (InputState)EW.A(16601);
                         } else if (this.battle.BattleGUI.get_J() && this.battle.Helper.A(new Vector2((float)this.Pointer.A, (float)this.Pointer.B)) != null) {
                             this.state = (InputState)EW.A(16605);
@@ -545,7 +545,7 @@ namespace A {
                         if ((int)this.state == EW.A(16621) || (int)this.state == EW.A(16625)) {
                             float deltaX = position.x - this.lastTouch.x;
                             float itemOffset = EW.cgr(16629);
-                            PH heldItem = this.marketplace.ckp();
+                            MarketplaceItem heldItem = this.marketplace.ckp();
                             if (heldItem != null) {
                                 itemOffset = heldItem.C() * TS.SS.RS.B;
                             }
@@ -569,7 +569,7 @@ namespace A {
                                 this.marketplace.B(this.pointer.A, this.pointer.B);
                                 selectedHere = (byte)EW.A(16649) != 0;
                             }
-                            PH currentItem = this.marketplace.ckp();
+                            MarketplaceItem currentItem = this.marketplace.ckp();
                             // The hold timer advances only while the pointer stays within the tap
                             // radius, on the same item as last frame, and before the tap is
                             // handled. hintPosition is cleared so the next tip is placed again.
@@ -612,7 +612,7 @@ namespace A {
                                 this.dragIndicator.B(deltaTime);
                             }
                         } else if ((int)this.state == EW.A(16673) || (int)this.state == EW.A(16677)) {
-                            if (PJ.C() == EW.A(16681)) {
+                            if (Stylus.C() == EW.A(16681)) {
                                 this.state = (InputState)EW.A(16685);
                             } else {
                                 // A press that drifts beyond the tap radius stops being a tap: the
@@ -653,7 +653,7 @@ namespace A {
                             // When the finger count drops to the value tested, the state returns
                             // to panning and pinchReset is set, so the next two-finger frame
                             // reseeds the smoothing.
-                            int touchCount = PJ.C();
+                            int touchCount = Stylus.C();
                             if (touchCount == EW.A(16733)) {
                                 this.state = (InputState)EW.A(16737);
                                 this.pinchReset = EW.A(16741) != 0;
@@ -665,7 +665,7 @@ namespace A {
                                     // touches are only reseeded and the camera is not moved, so
                                     // the gesture does not jump from positions left over from an
                                     // earlier gesture.
-                                    if (PJ.D() || this.pinchReset) {
+                                    if (Stylus.D() || this.pinchReset) {
                                         this.UpdateTouches();
                                         this.pinchReset = EW.A(16749) != 0;
                                     } else {
@@ -823,7 +823,7 @@ namespace A {
                 } else if ((int)this.state == EW.A(16981)) {
                     this.scrollVelocity = EW.cgr(16985);
                     bool used = EW.A(16989) != 0;
-                    PH item = this.marketplace.ckp();
+                    MarketplaceItem item = this.marketplace.ckp();
                     // Drops are ignored in the game state tested here, and for items whose E()
                     // check fails. FinishItemDrop still runs so the held item is always released.
                     if ((int)this.battle.GameState != EW.A(16993) && item != null && item.E()) {
@@ -1021,7 +1021,7 @@ namespace A {
                         // the item dialog or shows its tip. The picked item is cleared afterwards.
                         if (tapDistance < TS.SS.QS.OQ.A * (float)Stage.FixNoStretch && !this.battle.E() && this.marketplace.anf) {
                             this.marketplace.B(this.pointer.A, this.pointer.B);
-                            PH tappedItem = this.marketplace.ckp();
+                            MarketplaceItem tappedItem = this.marketplace.ckp();
                             if (!tappedItem.IsUnlocked) {
                                 if (!this.marketplace.ang || this.marketplace.ang && (int)tappedItem.A == EW.A(17201)) {
                                     this.battle.BattleGUI.A(tappedItem);
@@ -1139,7 +1139,7 @@ namespace A {
             }
         }
         
-        protected bool CanCastSpell(PH item, Vector3 target) {
+        protected bool CanCastSpell(MarketplaceItem item, Vector3 target) {
             bool canCast = EW.A(17329) != 0;
             ESpell spell = Marketplace.B(item.A);
             ESide targetSide = AH.ckg(spell);
@@ -1203,7 +1203,7 @@ namespace A {
             return canCast;
         }
         
-        protected bool CastSpell(PH item, Vector3 target) {
+        protected bool CastSpell(MarketplaceItem item, Vector3 target) {
             bool cast = EW.A(17357) != 0;
             // The cast test runs again here because a pending purchase can fire frames after the
             // drop, when the units in reach may have changed.
@@ -1348,7 +1348,7 @@ namespace A {
             return canEnchant;
         }
         
-        protected bool ApplyEnchantment(PH item, EEnchantment enchantment, Vector3 target) {
+        protected bool ApplyEnchantment(MarketplaceItem item, EEnchantment enchantment, Vector3 target) {
             bool applied = this.battle.E(target, enchantment);
             if (applied) {
                 this.battle.Game.SharedState.LastBattleMarketItemUses[(int)item.A] += EW.A(17465);
@@ -1360,7 +1360,7 @@ namespace A {
             return applied;
         }
         
-        protected bool PlaceWarrior(PH item, Vector3 target, W castle) {
+        protected bool PlaceWarrior(MarketplaceItem item, Vector3 target, W castle) {
             bool placed = EW.A(17477) != 0;
             EWarrior warrior = Marketplace.cku(item.A);
             if ((int)warrior == EW.A(17481) || (int)warrior == EW.A(17485)) {
@@ -1422,7 +1422,7 @@ namespace A {
         /// state, clears the selection and hold timer, and hides the drag indicator, whatever the
         /// result.
         /// </summary>
-        protected void FinishItemDrop(PH item, bool used) {
+        protected void FinishItemDrop(MarketplaceItem item, bool used) {
             if (used) {
                 Vector2 effectPosition = item.Position;
                 this.battle.BattleStatistics.RB += EW.A(17541);
@@ -1448,7 +1448,7 @@ namespace A {
             this.dragIndicator.G();
         }
         
-        private bool PlaceBuilding(PH item, W slot, ELevelObj buildingType) {
+        private bool PlaceBuilding(MarketplaceItem item, W slot, ELevelObj buildingType) {
             // Placing into a slot that already holds a building counts as an upgrade, and upgrades
             // skip the build counters except for the two types always counted.
             bool upgrade = ((int)slot.ObjectType == EW.A(17561) ? 1 : 0) == EW.A(17565);

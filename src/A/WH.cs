@@ -401,8 +401,8 @@ namespace A
 		public static void A(string a, object b)
 		{
 			// Both the response and the error argument are ignored. The only effect is setting
-			// AV.brt.
-			AV.brt = (EW.A(34653) != 0);
+			// ServerCommunications.brt.
+			ServerCommunications.brt = (EW.A(34653) != 0);
 		}
 		
 		/// <summary>

@@ -684,18 +684,18 @@ namespace A
 		/// <summary>
 		/// The offers as MI gives them (MI.A() drops the ones that ran out and gives the list).
 		/// </summary>
-		protected string Encode(System.Func<System.Collections.Generic.List<OB>> offers)
+		protected string Encode(System.Func<System.Collections.Generic.List<MarketplaceOffer>> offers)
 		{
 			return this.Encode(offers());
 		}
-		protected void Decode(System.Func<System.Collections.Generic.List<OB>> offers, string encoded)
+		protected void Decode(System.Func<System.Collections.Generic.List<MarketplaceOffer>> offers, string encoded)
 		{
 			this.Decode(offers(), encoded);
 		}
-		protected string Encode(System.Collections.Generic.List<OB> offers)
+		protected string Encode(System.Collections.Generic.List<MarketplaceOffer> offers)
 		{
 			string text = string.Empty;
-			foreach (OB current in offers)
+			foreach (MarketplaceOffer current in offers)
 			{
 				if (text.Length > 0)
 				{
@@ -750,7 +750,7 @@ namespace A
 				}
 			}
 		}
-		protected void Decode(System.Collections.Generic.List<OB> offers, string encoded)
+		protected void Decode(System.Collections.Generic.List<MarketplaceOffer> offers, string encoded)
 		{
 			string text;
 			if (TS.XJ.A(encoded, out text))
@@ -794,7 +794,7 @@ namespace A
 						// Offers whose time is not after the local clock are dropped on load.
 						if (time > System.DateTime.Now)
 						{
-							offers.Add(new OB(shopOfferId, time, item, currency));
+							offers.Add(new MarketplaceOffer(shopOfferId, time, item, currency));
 						}
 					}
 				}

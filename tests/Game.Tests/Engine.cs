@@ -60,7 +60,7 @@ public abstract class EngineTest : IDisposable
 /// The Game as its Start would leave it. Start stops at a pool read before it makes the stage
 /// manager (the save's load in the first scene, the server communications in the next), so Make
 /// gives the Game its shared state, stage manager and device wrappers. Game's constructor stops at
-/// the stylus (PJ's constructor reads the pool) before its notification check timer, which Make
+/// the stylus (Stylus's constructor reads the pool) before its notification check timer, which Make
 /// gives it too. Update reads the stylus first, so Make stalls the Game as an IAP purchase does:
 /// Update then skips the stylus and the keys and still runs the stages.
 /// </summary>
@@ -86,7 +86,7 @@ public class TestGame : Game
 	/// The server communications as Start would make them, but for their constructor, which
 	/// reads the pool: the first of their members that reads it throws the pool's exception.
 	/// </summary>
-	public void MakeServerCommunications() => this.mainServerCommunications = EngineTest.Make<A.AV>();
+	public void MakeServerCommunications() => this.mainServerCommunications = EngineTest.Make<A.ServerCommunications>();
 
 	/// <summary>The status HandlePurchaseResponse stores after its server log.</summary>
 	public int RecentIAPStatus { set => this.lRecentIAPStatus = value; }

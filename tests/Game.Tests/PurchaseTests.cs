@@ -11,17 +11,18 @@ public class PurchaseTests : EngineTest
 		game.MakeServerCommunications();
 		AndroidInAppPurchases iap = AndroidInAppPurchases.Get(game);
 		// The server communications' statics are the pool's, so the first member reached throws:
-		// a paid pack stops at the pending reward (AV.A), an unpaid one at the response's log.
+		// a paid pack stops at the pending reward (ServerCommunications.A), an unpaid one at the
+		// response's log.
 		Exception unpaid = Record.Exception(() => iap.Purchase(ECurrency.Diamonds, true, 2, 0.99f, 100));
 		Assert.Equal("Diamonds2Offer", AppStore.LastProductId);
-		Assert.DoesNotContain("AV.A(Char", unpaid.StackTrace);
+		Assert.DoesNotContain("ServerCommunications.A(Char", unpaid.StackTrace);
 		Assert.Contains("Game.HandlePurchaseResponse", unpaid.StackTrace);
 
 		AppStore.Answer = AppStore.Paid;
 		try
 		{
 			Exception paid = Record.Exception(() => iap.Purchase(ECurrency.Gold, false, 0, 0.99f, 250));
-			Assert.Contains("AV.A(Char", paid.StackTrace);
+			Assert.Contains("ServerCommunications.A(Char", paid.StackTrace);
 		}
 		finally
 		{

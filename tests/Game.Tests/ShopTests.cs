@@ -30,7 +30,7 @@ public class ShopTests : EngineTest
 
 		// The shown shop hands a press to its stat rows: their lookup is the first pool read.
 		TestGame game = TestGame.Make();
-		A.PJ stylus = Make<A.PJ>();
+		A.Stylus stylus = Make<A.Stylus>();
 		stylus.Pressed = true;
 		Set(game, "stylus", stylus);
 		Shop shop = Make<Shop>();

@@ -31,7 +31,7 @@ namespace TS.SS.MP
         protected PurchasePanel m_ppDiamondsPurchasePanel;
         protected PurchasePanel m_ppGoldPurchasePanel;
         protected MarketplacePanel m_wSelectSpells;
-        protected GF m_wSure;
+        protected CurrencyRewardWindow m_wSure;
         protected Shop m_wStartShops;
         protected Shop m_wStartShopsNoOrder;
         protected Shop m_wStartShopsNoChaos;
@@ -147,7 +147,7 @@ namespace TS.SS.MP
             set { m_wSelectSpells = value; }
         }
 
-        public GF Sure
+        public CurrencyRewardWindow Sure
         {
             get { return m_wSure; }
             set { m_wSure = value; }
@@ -197,7 +197,7 @@ namespace TS.SS.MP
         /// </summary>
         public int GetUpgradesItemIndex()
         {
-            OB offer = m_gApp.SharedState.ShopOffers.A(m_gApp.SharedState.Side);
+            MarketplaceOffer offer = m_gApp.SharedState.ShopOffers.A(m_gApp.SharedState.Side);
             int result;
             if (offer != null)
             {
@@ -315,7 +315,7 @@ namespace TS.SS.MP
             m_wTripleUpgradesSelect.CornerButton.add_A(OnBack);
             m_wTripleUpgradesSelect.ButtonWidget.add_A(OnTripleUpgradeBought);
             m_wTripleUpgradesSelect.CornerButton.set_A(m_sndRadio);
-            m_wSure = new GF(m_stgStage, commonElements, PurchasePanelElements, m_texBlurry, m_texBlank, m_tilWords, m_texYellow, m_iOfferReduce + EW.A(14949));
+            m_wSure = new CurrencyRewardWindow(m_stgStage, commonElements, PurchasePanelElements, m_texBlurry, m_texBlank, m_tilWords, m_texYellow, m_iOfferReduce + EW.A(14949));
             m_wSure.OkButton.add_A(OnSureConfirmed);
             // Confirming plays the gold reward sound instead of the radio sound used elsewhere.
             m_wSure.OkButton.set_A(m_spePurchasePanelEls.m_sndGoldReward);  

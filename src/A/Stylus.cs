@@ -1,5 +1,3 @@
-global using Stylus = A.PJ;
-
 namespace A
 {
     using UnityEngine;
@@ -8,7 +6,7 @@ namespace A
     /// Screen input state with a position that is always kept inside the screen by the X and Y
     /// setters. Game holds it as its Stylus and reads the touch into it each frame (Run).
     /// </summary>
-    public sealed class PJ
+    public sealed class Stylus
     {
         /// <summary>
         /// A and B as the code reads them: A is X, Active or Area, B is Y or Held (the obfuscated
@@ -30,29 +28,29 @@ namespace A
                 this.isArea = false;
             }
 
-            public static implicit operator int(PJ.Reading a)
+            public static implicit operator int(Stylus.Reading a)
             {
                 return a.value;
             }
 
-            public static implicit operator bool(PJ.Reading a)
+            public static implicit operator bool(Stylus.Reading a)
             {
                 return a.flag;
             }
 
-            public static implicit operator Rect(PJ.Reading a)
+            public static implicit operator Rect(Stylus.Reading a)
             {
                 return a.area;
             }
 
-            public static implicit operator PJ.Reading(bool a)
+            public static implicit operator Stylus.Reading(bool a)
             {
-                return new PJ.Reading(0, a, new Rect());
+                return new Stylus.Reading(0, a, new Rect());
             }
 
-            public static implicit operator PJ.Reading(Rect a)
+            public static implicit operator Stylus.Reading(Rect a)
             {
-                PJ.Reading reading = new PJ.Reading(0, false, a);
+                Stylus.Reading reading = new Stylus.Reading(0, false, a);
                 reading.isArea = true;
                 return reading;
             }
@@ -70,7 +68,7 @@ namespace A
         protected bool held;
         protected Rect area;
 
-        public PJ()
+        public Stylus()
         {
             this.active = EW.A(0xad31) != 0;
             this.area = new Rect();
@@ -193,11 +191,11 @@ namespace A
             }
         }
 
-        public PJ.Reading A
+        public Stylus.Reading A
         {
             get
             {
-                return new PJ.Reading(this.X, this.active, this.area);
+                return new Stylus.Reading(this.X, this.active, this.area);
             }
             set
             {
@@ -212,11 +210,11 @@ namespace A
             }
         }
 
-        public PJ.Reading B
+        public Stylus.Reading B
         {
             get
             {
-                return new PJ.Reading(this.Y, this.held, this.area);
+                return new Stylus.Reading(this.Y, this.held, this.area);
             }
             set
             {
@@ -262,16 +260,16 @@ namespace A
     }
 
     /// <summary>
-    /// The accessor calls on PJ beside its properties A and B.
+    /// The accessor calls on Stylus beside its properties A and B.
     /// </summary>
     public static class PJCalls
     {
-        public static PJ.Reading get_A(this PJ a)
+        public static Stylus.Reading get_A(this Stylus a)
         {
             return a.A;
         }
 
-        public static PJ.Reading get_B(this PJ a)
+        public static Stylus.Reading get_B(this Stylus a)
         {
             return a.B;
         }

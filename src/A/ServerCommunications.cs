@@ -8,7 +8,7 @@ using Prime31;
 
 namespace A
 {
-	public sealed partial class AV
+	public sealed partial class ServerCommunications
 	{
 		/*
 		 * Members.
@@ -17,8 +17,8 @@ namespace A
 		protected static WWW serverRequest;
 		
 		/// <summary>
-		/// Static, so every AV instance shares it. StartServerLoop reads and rewrites it before
-		/// starting the coroutine.
+		/// Static, so every ServerCommunications instance shares it. StartServerLoop reads and
+		/// rewrites it before starting the coroutine.
 		/// </summary>
 		protected static bool serverLoopPending = EW.A(52181) != 0;
 		
@@ -52,7 +52,7 @@ namespace A
 		/*
 		 * Constructor.
 		 */
-		public AV(Game owner)
+		public ServerCommunications(Game owner)
 		{
 			game = owner;
 			
