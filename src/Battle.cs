@@ -95,7 +95,7 @@ public partial class Battle: Stage
 	public GameObject[] m_prfbTowerProjectiles;
 	protected global::A.TB btd;
 	protected global::A.CT bte;
-	protected global::A.UB btf;
+	protected global::A.StoryManager btf;
 	protected TutorialElements btg;
 	protected MarketplaceElements bth;
 	protected CommonElements bti;
@@ -108,7 +108,7 @@ public partial class Battle: Stage
 	protected global::A.ScreenMaskOverlay btp = new global::A.ScreenMaskOverlay();
 	protected global::A.FF btq;
 	protected global::A.DG btr;
-	protected global::A.VF bts;
+	protected global::A.BattleInput bts;
 	protected global::A.SG btt;
 	protected global::A.AH btu;
 	protected global::A.GT btv;
@@ -243,7 +243,7 @@ public partial class Battle: Stage
 		get {	return bte;								}
 		set {	bte = value;							}
 	}
-	public global::A.UB StoryManager
+	public global::A.StoryManager StoryManager
 	{
 		get {	return btf;								}
 	}
@@ -296,7 +296,7 @@ public partial class Battle: Stage
 	{
 		get {	return btr;								}
 	}
-	public global::A.VF BattleInput
+	public global::A.BattleInput BattleInput
 	{
 		get {	return bts;								}
 	}
@@ -826,8 +826,8 @@ public partial class Battle: Stage
 		btp.Initialize(a, Lights, true, 0);
 		bva = new global::A.MenuDrawer(this.Game, this, m_sndMenuClick, btr, btq);
 		bva.Initialize(a);
-		bts = new global::A.VF(this, a, btq, this.Game.Stylus, bva.Marketplace);
-		btf = new global::A.UB(this, new global::A.NarratorMessage(a, this, btq, m_sndContextHelpPopup, side, 0));
+		bts = new global::A.BattleInput(this, a, btq, this.Game.Stylus, bva.Marketplace);
+		btf = new global::A.StoryManager(this, new global::A.NarratorMessage(a, this, btq, m_sndContextHelpPopup, side, 0));
 		btz.Initialize(this, this.Game);
 		bvr = new AutoSpawn();
 		bvr.A(this);
@@ -1316,7 +1316,7 @@ public partial class Battle: Stage
 	
 	protected bool H(EMarketplaceItem a)
 	{
-		global::A.OT itemType = Marketplace.ckq(a);
+		global::A.EMarketplaceItemType itemType = Marketplace.ckq(a);
 		// Only item types 6 and 3 whose count is below 10 qualify.
 		if ((int)itemType == 6 || (int)itemType == 3)
 		{

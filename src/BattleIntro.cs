@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using NativeBridge;
 using UnityEngine;
-using BattleInput = A.VF;
-using StoryManager = A.UB;
+using BattleInput = A.BattleInput;
+using StoryManager = A.StoryManager;
 using Texts = A.XS;
 using MapObject = A.Z;
 using Transition = A.US;

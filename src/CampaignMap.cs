@@ -659,7 +659,7 @@ public class CampaignMap : Stage
 		// on top.
 		if (m_fader.A() && m_panels.Current != m_sharedPanels.Sure)
 		{
-			global::A.YG missionData = Game.cms();
+			global::A.PurchaseNotification missionData = Game.cms();
 
 			if (missionData != null)
 			{

@@ -537,14 +537,14 @@ public partial class EndGame : Stage
 				EMarketplaceItem eMarketplaceItem = (EMarketplaceItem)i;
 				switch (Marketplace.ckq(eMarketplaceItem))
 				{
-				case global::A.OT.C:
+				case global::A.EMarketplaceItemType.C:
 					global::A.WH.B(eMarketplaceItem, num, Game.SharedState);
 					break;
-				case global::A.OT.A:
+				case global::A.EMarketplaceItemType.A:
 					global::A.WH.C(eMarketplaceItem, num, Game.SharedState);
 					break;
-				case global::A.OT.B:
-				case global::A.OT.D:
+				case global::A.EMarketplaceItemType.B:
+				case global::A.EMarketplaceItemType.D:
 					global::A.WH.A(eMarketplaceItem, num, Game.SharedState);
 					break;
 				}
@@ -1335,7 +1335,7 @@ public partial class EndGame : Stage
 		// message panel is showing.
 		if (m_fader.A() && (object)m_transition.Current != (object)m_sharedPanels.Sure && m_transition.Current != null && m_transition.Current.Tween.B())
 		{
-			A.YG message = Game.cms();
+			A.PurchaseNotification message = Game.cms();
 			if (message != null)
 			{
 				m_sharedPanels.Sure.SetReward(message);

@@ -42,7 +42,7 @@ public sealed class ItemCarousel
 		get
 		{
 			List<EMarketplaceItem> items = new List<EMarketplaceItem>();
-			foreach (A.ZG entry in this.shop.Game.SharedState.ItemManager.Items)
+			foreach (A.SerialItemManagerEntry entry in this.shop.Game.SharedState.ItemManager.Items)
 			{
 				if (entry is A.DJ && Marketplace.A(entry.Item) == this.side)
 				{

@@ -23,9 +23,9 @@ namespace A
         /// </summary>
         public static int asc;
 
-        protected List<ZG> items = new List<ZG>();
+        protected List<SerialItemManagerEntry> items = new List<SerialItemManagerEntry>();
 
-        public List<ZG> Items
+        public List<SerialItemManagerEntry> Items
         {
             get { return items; }
             // Replacing the list changes what lookups, side filters, save and load all see.
@@ -52,15 +52,15 @@ namespace A
             for(int i = 10151; i < 10163; i += 4)
             {
                 EMarketplaceItem type = (EMarketplaceItem)i;
-                OT kind = Marketplace.ckq(type);
+                EMarketplaceItemType kind = Marketplace.ckq(type);
                 switch (kind)
                 {
-                    case OT.A:
-                    case OT.C:
+                    case EMarketplaceItemType.A:
+                    case EMarketplaceItemType.C:
                         items.Add(new DJ(xs, type));
                         break;
-                    case OT.B:
-                    case OT.D:
+                    case EMarketplaceItemType.B:
+                    case EMarketplaceItemType.D:
                         items.Add(new SI(type));
                         break;
                 }
@@ -70,12 +70,12 @@ namespace A
             // otherwise and setting C then throws NullReferenceException.
             foreach (EMarketplaceItem type in TS.SS.VP.LM.bpa)
             {
-                ZG obj = A(type);
+                SerialItemManagerEntry obj = A(type);
                 obj.C = true;
             }
             foreach (EMarketplaceItem type in TS.SS.VP.LM.bpb)
             {
-                ZG obj = A(type);
+                SerialItemManagerEntry obj = A(type);
                 obj.C = true;
             }
         }
@@ -83,9 +83,9 @@ namespace A
         /// <summary>
         /// Linear search that returns the first item whose C equals item, or null when none does.
         /// </summary>
-        public ZG A(EMarketplaceItem item)
+        public SerialItemManagerEntry A(EMarketplaceItem item)
         {
-            foreach (ZG i in items)
+            foreach (SerialItemManagerEntry i in items)
             {
                 if (i.C == item) return i;
             }
@@ -96,7 +96,7 @@ namespace A
         /// The entry of the level object's marketplace item, which holds its purchased upgrades;
         /// null when the object maps to no listed item.
         /// </summary>
-        public ZG GetStats(ELevelObj levelObj)
+        public SerialItemManagerEntry GetStats(ELevelObj levelObj)
         {
             return A(Marketplace.A(levelObj));
         }
@@ -104,7 +104,7 @@ namespace A
         /// <summary>
         /// A(item) under the name the shop calls it by.
         /// </summary>
-        public ZG GetItem(EMarketplaceItem item)
+        public SerialItemManagerEntry GetItem(EMarketplaceItem item)
         {
             return A(item);
         }
@@ -146,7 +146,7 @@ namespace A
         public EMarketplaceItem[] A()
         {
             List<EMarketplaceItem> result = new List<EMarketplaceItem>();
-            foreach (ZG i in items)
+            foreach (SerialItemManagerEntry i in items)
             {
                 if (i.C && Marketplace.A(i.C) == ESide.Order)
                     result.Add(i.C);
@@ -160,7 +160,7 @@ namespace A
         public EMarketplaceItem[] B()
         {
             List<EMarketplaceItem> result = new List<EMarketplaceItem>();
-            foreach (ZG i in items)
+            foreach (SerialItemManagerEntry i in items)
             {
                 if (i.C && Marketplace.A(i.C) == ESide.Chaos)
                     result.Add(i.C);
@@ -171,7 +171,7 @@ namespace A
         public string cjx()
         {
             string full = string.Empty;
-            foreach(ZG i in items)
+            foreach(SerialItemManagerEntry i in items)
             {
                 // Each record holds the begin tag, i.C as text, kArmorSplit, a 1 or 0 for the
                 // enabled state, the text from A(), and the end tag. The 1 must equal kEnabledFlag
@@ -207,7 +207,7 @@ namespace A
                 // The id starts at index 2 and stops three characters short of the comma. With the
                 // last comma at index 12 (indexElement 13), the id is characters 2 to 8.
                 string id = ars[1 + i].Substring(2, indexElement - 6);
-                foreach(ZG e in items)
+                foreach(SerialItemManagerEntry e in items)
                 {
                     // Ids are compared with the enum's ToString name, so renaming an
                     // EMarketplaceItem member stops records saved under the old name from being

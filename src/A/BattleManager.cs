@@ -1304,7 +1304,7 @@ namespace A
 	/// <summary>
     /// The class containing information regarding the Starting Material Enchantment Request
     /// </summary>
-    public sealed class YG
+    public sealed class PurchaseNotification
     {
         /// <summary>
         /// The reason the request for the starting material enchantment was generated.

@@ -672,7 +672,7 @@ namespace A
 			// Clears the resource so the panel state describes only the item.
 			this.battleResource = 0;
 
-			OT itemType = Marketplace.ckq(item.Item);
+			EMarketplaceItemType itemType = Marketplace.ckq(item.Item);
 
 			BH itemInfo = new BH(this.texts, item.Item);
 
@@ -684,7 +684,7 @@ namespace A
 				SI inventoryItem = this.game.SharedState.ItemManager.A(item.Item) as SI;
 				// hasSinglePrice must be known here, because it selects the first price, the
 				// caption key and whether the second button shows.
-				this.hasSinglePrice = ((ZG)inventoryItem).C;
+				this.hasSinglePrice = ((SerialItemManagerEntry)inventoryItem).C;
 
 				if (!this.hasSinglePrice)
 				{
@@ -1030,7 +1030,7 @@ namespace A
 			this.quantityText.set_B(quantity.ToString());
 			this.quantityText.F();
 
-			OT itemType = Marketplace.ckq(item.Item);
+			EMarketplaceItemType itemType = Marketplace.ckq(item.Item);
 			string text = string.Empty;
 
 			// Cases are offset by 37: case 0 matches type 37, case 2 matches type 39, and cases 1

@@ -3,7 +3,7 @@ namespace A
 	/// <summary>
 	/// The battle's marketplace strip as the battle drawer (MenuDrawer) builds it for a battle:
 	/// a Marketplace that buys with the battle's resources. ciz builds one button per item the
-	/// battle offers the player's side. The battle input (VF) presses on it (A gives the area under
+	/// battle offers the player's side. The battle input presses on it (A gives the area under
 	/// a point), picks the button under the finger (B), grabs it (ciy), drags it (C, and
 	/// Marketplace.B) and lets it go (cko). anf lets a tap on the strip pick an item; ang lets only
 	/// one item answer taps.
@@ -70,7 +70,7 @@ namespace A
 				if (this.battle.coj(item))
 				{
 					this.stock.Add(item);
-					ZG entry = this.game.SharedState.ItemManager.A(item);
+					SerialItemManagerEntry entry = this.game.SharedState.ItemManager.A(item);
 					if (entry != null && entry.Enabled)
 					{
 						this.unlocked.Add(item);
@@ -86,9 +86,9 @@ namespace A
 		}
 
 		/// <summary>
-		/// The area of the strip under a screen point, in the values the battle input (VF) tests
-		/// it against: a button's (VF grabs on EW.A(16577)) or none (VF's own none, EW.A(16569));
-		/// none while the strip is off or hidden.
+		/// The area of the strip under a screen point, in the values the battle input tests it
+		/// against: a button's (BattleInput grabs on EW.A(16577)) or none (BattleInput's own none,
+		/// EW.A(16569)); none while the strip is off or hidden.
 		/// </summary>
 		public NT A(int x, int y)
 		{

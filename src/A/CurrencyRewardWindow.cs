@@ -13,7 +13,7 @@ using UnityEngine;
 						protected VB amountLabel;
 						protected XS texts;
 						protected CommonElements elements;
-						protected YG.EReason reason;
+						protected PurchaseNotification.EReason reason;
 						protected int amount;
 						protected ECurrency currency;
 						protected WD okButton;
@@ -64,7 +64,7 @@ using UnityEngine;
 							base.set_C (EW.A(14733) != 0);
 						}
 					    
-						public YG.EReason Reason { get { return this.reason; } }
+						public PurchaseNotification.EReason Reason { get { return this.reason; } }
 
 						public int Amount { get { return this.amount; } }
 
@@ -72,7 +72,7 @@ using UnityEngine;
 
 						public WD OkButton { get { return this.okButton; } }
 						
-						public void SetReward(YG reward)
+						public void SetReward(PurchaseNotification reward)
 						{
 							this.reason = reward.A;
 							this.amount = reward.arw;
@@ -92,13 +92,13 @@ using UnityEngine;
 							// the text table.
 							switch (reward.A)
 							{
-							case YG.EReason.Gift:
+							case PurchaseNotification.EReason.Gift:
 								this.detailLabel.set_B (reward.ary);
 								break;
-							case YG.EReason.Purchase:
+							case PurchaseNotification.EReason.Purchase:
 								this.detailLabel.set_B (this.texts.A (DW.A(11946)));
 								break;
-							case YG.EReason.SpecialOffer:
+							case PurchaseNotification.EReason.SpecialOffer:
 								this.detailLabel.set_B (this.texts.A (DW.A(11985)));
 								break;
 							}

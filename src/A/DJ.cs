@@ -6,7 +6,7 @@ namespace A
 	/// An upgradable item: its definition (C, a BH) and the level bought of each of its stats,
 	/// in the definition's stat order. The calls named C beside the property are in DJCalls.
 	/// </summary>
-	public class DJ : ZG
+	public class DJ : SerialItemManagerEntry
 	{
 		/// <summary>
 		/// One stat's state: A is the level bought.

@@ -9,8 +9,8 @@ namespace A
 		protected AC context;
 
 		/// <summary>
-		/// Set while the scene is shown without the screen sprites: the atlas renderer (SJ) then
-		/// draws none. Nothing in the code sets it yet, so the sprites are always drawn.
+		/// Set while the scene is shown without the screen sprites: the AtlasRenderer then draws
+		/// none. Nothing in the code sets it yet, so the sprites are always drawn.
 		/// </summary>
 		public bool C;
 

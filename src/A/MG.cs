@@ -133,7 +133,7 @@ namespace A
                 return;
             }
 
-            OT kind = selection.Category;
+            EMarketplaceItemType kind = selection.Category;
             // Each case is the selection kind's offset from a looked-up base value.
             switch ((int)kind - EW.A(20373))
             {
@@ -264,7 +264,7 @@ namespace A
                 bool targetFound = EW.A(20421) != 0;
                 bool danger = EW.A(20425) != 0;
 
-                OT kind = selection.Category;
+                EMarketplaceItemType kind = selection.Category;
                 switch ((int)kind - EW.A(20429))
                 {
                     case 3:

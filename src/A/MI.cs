@@ -5,7 +5,8 @@ namespace A
 {
 	/// <summary>
 	/// The shop's current offers, as the save stores them. A() drops the offers that have run out
-	/// and gives the list (WS stores it through A); the other calls named A read or mark them.
+	/// and gives the list (SharedStateManager stores it through A); the other calls named A read or
+	/// mark them.
 	/// </summary>
 	public sealed class MI
 	{

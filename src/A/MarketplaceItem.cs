@@ -50,7 +50,7 @@ namespace A
         /// <summary>
         /// The category of item
         /// </summary>
-        protected OT category;
+        protected EMarketplaceItemType category;
 
         /// <summary>
         /// The item
@@ -236,7 +236,7 @@ namespace A
             this.slotIndex = slotIndex;
         }
 
-        public OT Category
+        public EMarketplaceItemType Category
         {
             get { return category; }
             set { category = value; }
@@ -513,205 +513,205 @@ namespace A
             EMarketplaceItem selected = newItem;
             switch (selected) {
             case EMarketplaceItem.Building_Castle:
-                category = (OT)EW.A(32745);
+                category = (EMarketplaceItemType)EW.A(32745);
                 item = (EMarketplaceItem)EW.A(32749);
                 unlockedFrame = itemTextures[EW.A(32753)];
                 lockedFrame = itemTextures[EW.A(32757)];
                 break;
             case EMarketplaceItem.Building_Cottage:
-                category = (OT)EW.A(32761);
+                category = (EMarketplaceItemType)EW.A(32761);
                 item = (EMarketplaceItem)EW.A(32765);
                 unlockedFrame = itemTextures[EW.A(32769)];
                 lockedFrame = itemTextures[EW.A(32773)];
                 break;
             case EMarketplaceItem.Building_Temple:
-                category = (OT)EW.A(32777);
+                category = (EMarketplaceItemType)EW.A(32777);
                 item = (EMarketplaceItem)EW.A(32781);
                 unlockedFrame = itemTextures[EW.A(32785)];
                 lockedFrame = itemTextures[EW.A(32789)];
                 break;
             case EMarketplaceItem.Building_GuardTower:
-                category = (OT)EW.A(32793);
+                category = (EMarketplaceItemType)EW.A(32793);
                 item = (EMarketplaceItem)EW.A(32797);
                 unlockedFrame = itemTextures[EW.A(32801)];
                 lockedFrame = itemTextures[EW.A(32805)];
                 break;
             case EMarketplaceItem.Building_CannonTower:
-                category = (OT)EW.A(32809);
+                category = (EMarketplaceItemType)EW.A(32809);
                 item = (EMarketplaceItem)EW.A(32813);
                 unlockedFrame = itemTextures[EW.A(32817)];
                 lockedFrame = itemTextures[EW.A(32821)];
                 break;
             case EMarketplaceItem.Warrior_Mercenary:
-                category = (OT)EW.A(32825);
+                category = (EMarketplaceItemType)EW.A(32825);
                 item = (EMarketplaceItem)EW.A(32829);
                 unlockedFrame = itemTextures[EW.A(32833)];
                 lockedFrame = itemTextures[EW.A(32837)];
                 break;
             case EMarketplaceItem.Warrior_Knight:
-                category = (OT)EW.A(32841);
+                category = (EMarketplaceItemType)EW.A(32841);
                 item = (EMarketplaceItem)EW.A(32845);
                 unlockedFrame = itemTextures[EW.A(32849)];
                 lockedFrame = itemTextures[EW.A(32853)];
                 break;
             case EMarketplaceItem.Warrior_Paladin:
-                category = (OT)EW.A(32857);
+                category = (EMarketplaceItemType)EW.A(32857);
                 item = (EMarketplaceItem)EW.A(32861);
                 unlockedFrame = itemTextures[EW.A(32865)];
                 lockedFrame = itemTextures[EW.A(32869)];
                 break;
             case EMarketplaceItem.Warrior_ChiefPaladin:
-                category = (OT)EW.A(32873);
+                category = (EMarketplaceItemType)EW.A(32873);
                 item = (EMarketplaceItem)EW.A(32877);
                 unlockedFrame = itemTextures[EW.A(32881)];
                 lockedFrame = itemTextures[EW.A(32885)];
                 break;
             case EMarketplaceItem.Enchantment_Armour:
-                category = (OT)EW.A(32889);
+                category = (EMarketplaceItemType)EW.A(32889);
                 item = (EMarketplaceItem)EW.A(32893);
                 unlockedFrame = itemTextures[EW.A(32897)];
                 lockedFrame = itemTextures[EW.A(32901)];
                 break;
             case EMarketplaceItem.Enchantment_Repair:
-                category = (OT)EW.A(32905);
+                category = (EMarketplaceItemType)EW.A(32905);
                 item = (EMarketplaceItem)EW.A(32909);
                 unlockedFrame = itemTextures[EW.A(32913)];
                 lockedFrame = itemTextures[EW.A(32917)];
                 break;
             case EMarketplaceItem.Enchantment_Explosives:
-                category = (OT)EW.A(32921);
+                category = (EMarketplaceItemType)EW.A(32921);
                 item = (EMarketplaceItem)EW.A(32925);
                 unlockedFrame = itemTextures[EW.A(32929)];
                 lockedFrame = itemTextures[EW.A(32933)];
                 break;
             case EMarketplaceItem.Enchantment_DoubleEffort:
-                category = (OT)EW.A(32937);
+                category = (EMarketplaceItemType)EW.A(32937);
                 item = (EMarketplaceItem)EW.A(32941);
                 unlockedFrame = itemTextures[EW.A(32945)];
                 lockedFrame = itemTextures[EW.A(32949)];
                 break;
             case EMarketplaceItem.Spell_Heal:
-                category = (OT)EW.A(32953);
+                category = (EMarketplaceItemType)EW.A(32953);
                 item = (EMarketplaceItem)EW.A(32957);
                 unlockedFrame = itemTextures[EW.A(32961)];
                 lockedFrame = itemTextures[EW.A(32965)];
                 break;
             case EMarketplaceItem.Spell_Sprint:
-                category = (OT)EW.A(32969);
+                category = (EMarketplaceItemType)EW.A(32969);
                 item = (EMarketplaceItem)EW.A(32973);
                 unlockedFrame = itemTextures[EW.A(32977)];
                 lockedFrame = itemTextures[EW.A(32981)];
                 break;
             case EMarketplaceItem.Spell_Might:
-                category = (OT)EW.A(32985);
+                category = (EMarketplaceItemType)EW.A(32985);
                 item = (EMarketplaceItem)EW.A(32989);
                 unlockedFrame = itemTextures[EW.A(32993)];
                 lockedFrame = itemTextures[EW.A(32997)];
                 break;
             case EMarketplaceItem.Spell_Duplicate:
-                category = (OT)EW.A(33001);
+                category = (EMarketplaceItemType)EW.A(33001);
                 item = (EMarketplaceItem)EW.A(33005);
                 unlockedFrame = itemTextures[EW.A(33009)];
                 lockedFrame = itemTextures[EW.A(33013)];
                 break;
             case EMarketplaceItem.Building_MainCamp:
-                category = (OT)EW.A(33017);
+                category = (EMarketplaceItemType)EW.A(33017);
                 item = (EMarketplaceItem)EW.A(33021);
                 unlockedFrame = itemTextures[EW.A(33025)];
                 lockedFrame = itemTextures[EW.A(33029)];
                 break;
             case EMarketplaceItem.Building_Trap:
-                category = (OT)EW.A(33033);
+                category = (EMarketplaceItemType)EW.A(33033);
                 item = (EMarketplaceItem)EW.A(33037);
                 unlockedFrame = itemTextures[EW.A(33041)];
                 lockedFrame = itemTextures[EW.A(33045)];
                 break;
             case EMarketplaceItem.Building_Butchery:
-                category = (OT)EW.A(33049);
+                category = (EMarketplaceItemType)EW.A(33049);
                 item = (EMarketplaceItem)EW.A(33053);
                 unlockedFrame = itemTextures[EW.A(33057)];
                 lockedFrame = itemTextures[EW.A(33061)];
                 break;
             case EMarketplaceItem.Building_ScoutTower:
-                category = (OT)EW.A(33065);
+                category = (EMarketplaceItemType)EW.A(33065);
                 item = (EMarketplaceItem)EW.A(33069);
                 unlockedFrame = itemTextures[EW.A(33073)];
                 lockedFrame = itemTextures[EW.A(33077)];
                 break;
             case EMarketplaceItem.Building_PoisonTower:
-                category = (OT)EW.A(33081);
+                category = (EMarketplaceItemType)EW.A(33081);
                 item = (EMarketplaceItem)EW.A(33085);
                 unlockedFrame = itemTextures[EW.A(33089)];
                 lockedFrame = itemTextures[EW.A(33093)];
                 break;
             case EMarketplaceItem.Warrior_Goblin:
-                category = (OT)EW.A(33097);
+                category = (EMarketplaceItemType)EW.A(33097);
                 item = (EMarketplaceItem)EW.A(33101);
                 unlockedFrame = itemTextures[EW.A(33105)];
                 lockedFrame = itemTextures[EW.A(33109)];
                 break;
             case EMarketplaceItem.Warrior_Orc:
-                category = (OT)EW.A(33113);
+                category = (EMarketplaceItemType)EW.A(33113);
                 item = (EMarketplaceItem)EW.A(33117);
                 unlockedFrame = itemTextures[EW.A(33121)];
                 lockedFrame = itemTextures[EW.A(33125)];
                 break;
             case EMarketplaceItem.Warrior_Mutant:
-                category = (OT)EW.A(33129);
+                category = (EMarketplaceItemType)EW.A(33129);
                 item = (EMarketplaceItem)EW.A(33133);
                 unlockedFrame = itemTextures[EW.A(33137)];
                 lockedFrame = itemTextures[EW.A(33141)];
                 break;
             case EMarketplaceItem.Warrior_SuperMutant:
-                category = (OT)EW.A(33145);
+                category = (EMarketplaceItemType)EW.A(33145);
                 item = (EMarketplaceItem)EW.A(33149);
                 unlockedFrame = itemTextures[EW.A(33153)];
                 lockedFrame = itemTextures[EW.A(33157)];
                 break;
             case EMarketplaceItem.Enchantment_PatchUp:
-                category = (OT)EW.A(33161);
+                category = (EMarketplaceItemType)EW.A(33161);
                 item = (EMarketplaceItem)EW.A(33165);
                 unlockedFrame = itemTextures[EW.A(33169)];
                 lockedFrame = itemTextures[EW.A(33173)];
                 break;
             case EMarketplaceItem.Enchantment_Fear:
-                category = (OT)EW.A(33177);
+                category = (EMarketplaceItemType)EW.A(33177);
                 item = (EMarketplaceItem)EW.A(33181);
                 unlockedFrame = itemTextures[EW.A(33185)];
                 lockedFrame = itemTextures[EW.A(33189)];
                 break;
             case EMarketplaceItem.Enchantment_Overwork:
-                category = (OT)EW.A(33193);
+                category = (EMarketplaceItemType)EW.A(33193);
                 item = (EMarketplaceItem)EW.A(33197);
                 unlockedFrame = itemTextures[EW.A(33201)];
                 lockedFrame = itemTextures[EW.A(33205)];
                 break;
             case EMarketplaceItem.Enchantment_Spikes:
-                category = (OT)EW.A(33209);
+                category = (EMarketplaceItemType)EW.A(33209);
                 item = (EMarketplaceItem)EW.A(33213);
                 unlockedFrame = itemTextures[EW.A(33217)];
                 lockedFrame = itemTextures[EW.A(33221)];
                 break;
             case EMarketplaceItem.Spell_Berserker:
-                category = (OT)EW.A(33225);
+                category = (EMarketplaceItemType)EW.A(33225);
                 item = (EMarketplaceItem)EW.A(33229);
                 unlockedFrame = itemTextures[EW.A(33233)];
                 lockedFrame = itemTextures[EW.A(33237)];
                 break;
             case EMarketplaceItem.Spell_StoneSkin:
-                category = (OT)EW.A(33241);
+                category = (EMarketplaceItemType)EW.A(33241);
                 item = (EMarketplaceItem)EW.A(33245);
                 unlockedFrame = itemTextures[EW.A(33249)];
                 lockedFrame = itemTextures[EW.A(33253)];
                 break;
             case EMarketplaceItem.Spell_Reanimate:
-                category = (OT)EW.A(33257);
+                category = (EMarketplaceItemType)EW.A(33257);
                 item = (EMarketplaceItem)EW.A(33261);
                 unlockedFrame = itemTextures[EW.A(33265)];
                 lockedFrame = itemTextures[EW.A(33269)];
                 break;
             case EMarketplaceItem.Spell_Invisibility:
-                category = (OT)EW.A(33273);
+                category = (EMarketplaceItemType)EW.A(33273);
                 item = (EMarketplaceItem)EW.A(33277);
                 unlockedFrame = itemTextures[EW.A(33281)];
                 lockedFrame = itemTextures[EW.A(33285)];
@@ -1158,7 +1158,7 @@ namespace A
         {
             // Only items whose category from Marketplace.ckq equals one constant are affected. All
             // others keep isAvailable.
-            OT itemCategory = Marketplace.ckq(item);
+            EMarketplaceItemType itemCategory = Marketplace.ckq(item);
             if ((int)itemCategory != EW.A(33785)) {
                 return;
             }
@@ -1173,7 +1173,7 @@ namespace A
         /// </summary>
         public void UpdateAvailability(int requiredLevel)
         {
-            OT itemCategory = Marketplace.ckq(item);
+            EMarketplaceItemType itemCategory = Marketplace.ckq(item);
             if ((int)itemCategory != EW.A(33793)) {
                 return;
             }

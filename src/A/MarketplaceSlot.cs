@@ -243,7 +243,7 @@ namespace A
 		}
 		public string GetItemName()
 		{
-			OT kind = Marketplace.ckq(this.Item);
+			EMarketplaceItemType kind = Marketplace.ckq(this.Item);
 			// The name comes from one of two lookups, chosen by the item kind.
 			string name = ((int)kind != A.EW.A(35653)) ? Marketplace.ckt(this.Item).ToString() : Marketplace.B(this.Item).ToString();
 			return name;

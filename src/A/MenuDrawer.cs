@@ -1217,7 +1217,7 @@ namespace A
 		{
 			if (this.BuyItem(marketplaceItem, currency, costAmount))
 			{
-				ZG item = this.battle.Game.SharedState.ItemManager.A(this.marketPanel.MarketplaceItem);
+				SerialItemManagerEntry item = this.battle.Game.SharedState.ItemManager.A(this.marketPanel.MarketplaceItem);
 				item.C = (EW.A(7605) != 0);
 				return EW.A(7609) != 0;
 			}

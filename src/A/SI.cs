@@ -9,7 +9,7 @@ namespace A
 	/// <summary>
 	/// 	Some marketplace item extended for stats storage.
 	/// </summary>
-	public sealed class SI : ZG
+	public sealed class SI : SerialItemManagerEntry
 	{
 		protected int currentValue;
 		protected int nextValue;

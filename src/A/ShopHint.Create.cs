@@ -12,7 +12,7 @@ namespace A
 
 		protected static bool HasActiveItem(SharedState state)
 		{
-			foreach (ZG item in state.ItemManager.Items)
+			foreach (SerialItemManagerEntry item in state.ItemManager.Items)
 			{
 				DJ dJ = item as DJ;
 				if (dJ != null && DJCalls.C(dJ) != 0)

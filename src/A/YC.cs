@@ -121,18 +121,18 @@ namespace A
                 {
                     bool bought;
                     bought = false;
-                    OT itemType = Marketplace.ckq(mp);
+                    EMarketplaceItemType itemType = Marketplace.ckq(mp);
                     switch (itemType)
                     {
-                        case OT.A:
+                        case EMarketplaceItemType.A:
                             ELevelObj levelObj;
                             levelObj = Marketplace.ckv(mp);
                             bought = mu.E(mu.E(levelObj), mv);
                             break;
-                        case OT.C:
+                        case EMarketplaceItemType.C:
                             bought = mu.E(mv, Marketplace.cku(mp));
                             break;
-                        case OT.B:
+                        case EMarketplaceItemType.B:
                             // Enchantments are cast only while ((Z)mv).C is above 0.3.
                             if (((Z)mv).C > 0.3f)
                             {

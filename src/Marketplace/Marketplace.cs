@@ -2,8 +2,8 @@ using A;
 
 /// <summary>
 /// What each marketplace item is, from its name: its side (the first sixteen items and the chief
-/// paladin are Order's, the next sixteen and the super mutant Chaos'), its kind (OT: building A,
-/// enchantment B, warrior C, spell D; buildings and warriors are the upgradable kinds), and the
+/// paladin are Order's, the next sixteen and the super mutant Chaos'), its kind
+/// (EMarketplaceItemType: building A, enchantment B, warrior C, spell D; buildings and warriors are the upgradable kinds), and the
 /// building, warrior, enchantment or spell it stands for. Items outside these have no side and no
 /// kind. The battle's marketplace strip is a Marketplace too: it derives from MarketplaceBase
 /// (BattleIntro casts its MarketplaceBase to it).
@@ -41,26 +41,26 @@ public partial class Marketplace : MarketplaceBase
 		return ESide.Unknown;
 	}
 
-	public static OT ckq(EMarketplaceItem item)
+	public static EMarketplaceItemType ckq(EMarketplaceItem item)
 	{
 		string name = item.ToString();
 		if (name.StartsWith("Building_"))
 		{
-			return OT.A;
+			return EMarketplaceItemType.A;
 		}
 		if (name.StartsWith("Enchantment_"))
 		{
-			return OT.B;
+			return EMarketplaceItemType.B;
 		}
 		if (name.StartsWith("Warrior_"))
 		{
-			return OT.C;
+			return EMarketplaceItemType.C;
 		}
 		if (name.StartsWith("Spell_"))
 		{
-			return OT.D;
+			return EMarketplaceItemType.D;
 		}
-		return (OT)(-1);
+		return (EMarketplaceItemType)(-1);
 	}
 
 	public static ELevelObj ckv(EMarketplaceItem item)

@@ -22,12 +22,12 @@ public class NotificationTests : EngineTest
 
 		// The store left no message, which is no offer: the first record is shown until delivered.
 		PlayerPrefs.SetString("PostPurchaseMessage", string.Empty);
-		A.YG shown = game.cms();
-		Assert.Equal((A.YG.EReason.Purchase, 250, ECurrency.Gold), (shown.A, shown.arw, shown.arx));
+		A.PurchaseNotification shown = game.cms();
+		Assert.Equal((A.PurchaseNotification.EReason.Purchase, 250, ECurrency.Gold), (shown.A, shown.arw, shown.arx));
 		Assert.Same(shown, game.cms());
 		game.W();
 		shown = game.cms();
-		Assert.Equal((A.YG.EReason.Purchase, 5, ECurrency.Diamonds), (shown.A, shown.arw, shown.arx));
+		Assert.Equal((A.PurchaseNotification.EReason.Purchase, 5, ECurrency.Diamonds), (shown.A, shown.arw, shown.arx));
 		game.W();
 		Assert.Equal(string.Empty, game.SharedState.PendingPurchaseNotifications);
 		game.W();
@@ -41,8 +41,8 @@ public class NotificationTests : EngineTest
 		// The store leaves its message under this key (AndroidWrappers): the flag, then the amount.
 		PlayerPrefs.SetString("PostPurchaseMessage", Settings.PurchaseFlagPlatLower + "250");
 
-		A.YG shown = game.cms();
-		Assert.Equal((A.YG.EReason.SpecialOffer, 250, ECurrency.Diamonds), (shown.A, shown.arw, shown.arx));
+		A.PurchaseNotification shown = game.cms();
+		Assert.Equal((A.PurchaseNotification.EReason.SpecialOffer, 250, ECurrency.Diamonds), (shown.A, shown.arw, shown.arx));
 		game.W();
 		Assert.Equal(string.Empty, Game.AndroidWrappers.GetPostPurchaseMessage());
 	}
@@ -60,10 +60,10 @@ public class NotificationTests : EngineTest
 	{
 		TestGame game = TestGame.Make();
 		game.SharedState.NotificationsEnabled = true;
-		List<A.ZG> items = new List<A.ZG>();
+		List<A.SerialItemManagerEntry> items = new List<A.SerialItemManagerEntry>();
 		foreach (EMarketplaceItem item in Enum.GetValues<EMarketplaceItem>())
 		{
-			if (Marketplace.ckq(item) == A.OT.B || Marketplace.ckq(item) == A.OT.D)
+			if (Marketplace.ckq(item) == A.EMarketplaceItemType.B || Marketplace.ckq(item) == A.EMarketplaceItemType.D)
 			{
 				items.Add(new Cooldown(item, false, 0, 900));
 			}

@@ -585,7 +585,7 @@ namespace TS.SS.MP
                 m_gApp.SharedState.SelectedSpells.Add(spell.Item);
                 // Assumes the item is an SI; otherwise item is null and the next line throws.
                 var item = m_gApp.SharedState.ItemManager.A(m_wSelectSpells.Spells[index].Item) as SI;
-                ((ZG) item).C = EW.A(15049) != 0;
+                ((SerialItemManagerEntry) item).C = EW.A(15049) != 0;
                 item.PurchaseDate = (DateTime.Now - new TimeSpan(EW.A(15053), EW.A(15057), EW.A(15061), EW.A(15065)));
                 m_ndrRoot.D();
                 return;

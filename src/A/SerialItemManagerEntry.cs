@@ -6,25 +6,25 @@ namespace A
 	/// it is a Value, which converts to either; setting it from a bool enables or disables the
 	/// item. A and B save and restore what a kind of entry adds.
 	/// </summary>
-	public abstract class ZG : Marketplace.MarketplaceEntry
+	public abstract class SerialItemManagerEntry : Marketplace.MarketplaceEntry
 	{
 		public struct Value
 		{
-			private ZG entry;
+			private SerialItemManagerEntry entry;
 			private bool flag;
 
-			public Value(ZG entry, bool flag)
+			public Value(SerialItemManagerEntry entry, bool flag)
 			{
 				this.entry = entry;
 				this.flag = flag;
 			}
 
-			public static implicit operator EMarketplaceItem(ZG.Value a)
+			public static implicit operator EMarketplaceItem(SerialItemManagerEntry.Value a)
 			{
 				return a.entry.Item;
 			}
 
-			public static implicit operator bool(ZG.Value a)
+			public static implicit operator bool(SerialItemManagerEntry.Value a)
 			{
 				return a.flag;
 			}
@@ -32,15 +32,15 @@ namespace A
 			/// <summary>
 			/// An upgradable entry's definition.
 			/// </summary>
-			public static implicit operator BH(ZG.Value a)
+			public static implicit operator BH(SerialItemManagerEntry.Value a)
 			{
 				DJ upgradable = a.entry as DJ;
 				return upgradable != null ? upgradable.C : null;
 			}
 
-			public static implicit operator ZG.Value(bool a)
+			public static implicit operator SerialItemManagerEntry.Value(bool a)
 			{
-				return new ZG.Value(null, a);
+				return new SerialItemManagerEntry.Value(null, a);
 			}
 
 			/// <summary>
@@ -52,7 +52,7 @@ namespace A
 			}
 		}
 
-		protected ZG(EMarketplaceItem item) : base(item)
+		protected SerialItemManagerEntry(EMarketplaceItem item) : base(item)
 		{
 		}
 
@@ -61,9 +61,9 @@ namespace A
 			get { return this.item; }
 		}
 
-		public ZG.Value C
+		public SerialItemManagerEntry.Value C
 		{
-			get { return new ZG.Value(this, this.enabled); }
+			get { return new SerialItemManagerEntry.Value(this, this.enabled); }
 			set { this.enabled = value; }
 		}
 
@@ -83,11 +83,11 @@ namespace A
 	}
 
 	/// <summary>
-	/// The accessor call on ZG beside its property C.
+	/// The accessor call on SerialItemManagerEntry beside its property C.
 	/// </summary>
-	public static class ZGCalls
+	public static class SerialItemManagerEntryCalls
 	{
-		public static ZG.Value get_C(this ZG a)
+		public static SerialItemManagerEntry.Value get_C(this SerialItemManagerEntry a)
 		{
 			return a.C;
 		}

@@ -9,7 +9,7 @@ namespace A
 	/// and looks each field up by key, so the numeric keys are the persistent identifiers and
 	/// renaming one orphans stored values.
 	/// </summary>
-	public sealed class WS
+	public sealed class SharedStateManager
 	{
 		protected Game game;
 		protected XS texts;
@@ -25,21 +25,21 @@ namespace A
 			Load
 		}
 		protected static string Separator = ";";
-		public WS(Game a)
+		public SharedStateManager(Game a)
 		{
 			this.game = a;
 		}
-		protected void Serialize(ref int value, string key, int defaultValue, WS.SerializeMode mode)
+		protected void Serialize(ref int value, string key, int defaultValue, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
 				// The separator goes only between pairs, so splitting yields strict key/value
 				// alternation; a ';' inside a key or encoded value would shift every following
 				// pair.
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(value.ToString());
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(value.ToString());
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				// A missing key or an unparsable value falls back to defaultValue per field, so
 				// one bad entry never stops the rest of the load.
@@ -63,14 +63,14 @@ namespace A
 		/// <summary>
 		/// The value object is updated in place through B rather than replaced.
 		/// </summary>
-		protected void Serialize(ref XV value, string key, int defaultValue, WS.SerializeMode mode)
+		protected void Serialize(ref XV value, string key, int defaultValue, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(value.cpm().ToString());
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(value.cpm().ToString());
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				try
 				{
@@ -89,14 +89,14 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref long value, string key, long defaultValue, WS.SerializeMode mode)
+		protected void Serialize(ref long value, string key, long defaultValue, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(value.ToString());
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(value.ToString());
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				try
 				{
@@ -115,14 +115,14 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref string value, string key, string defaultValue, WS.SerializeMode mode)
+		protected void Serialize(ref string value, string key, string defaultValue, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(value);
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(value);
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				try
 				{
@@ -141,14 +141,14 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref bool value, string key, bool defaultValue, WS.SerializeMode mode)
+		protected void Serialize(ref bool value, string key, bool defaultValue, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz((!value) ? "F" : "T");
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz((!value) ? "F" : "T");
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				try
 				{
@@ -167,14 +167,14 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref EDifficulty value, string key, EDifficulty defaultValue, WS.SerializeMode mode)
+		protected void Serialize(ref EDifficulty value, string key, EDifficulty defaultValue, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(((int)value).ToString());
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(((int)value).ToString());
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				// Set before parsing so that a stored number matching no EDifficulty member leaves
 				// the default.
@@ -202,14 +202,14 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref EBattleStartType value, string key, EBattleStartType defaultValue, WS.SerializeMode mode)
+		protected void Serialize(ref EBattleStartType value, string key, EBattleStartType defaultValue, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(((int)value).ToString());
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(((int)value).ToString());
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				// A stored number matching no member keeps the default set here.
 				value = defaultValue;
@@ -236,14 +236,14 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref ESide value, string key, ESide defaultValue, WS.SerializeMode mode)
+		protected void Serialize(ref ESide value, string key, ESide defaultValue, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(((int)value).ToString());
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(((int)value).ToString());
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				// Already holds the default, so the empty catch and an unmatched number both leave
 				// it.
@@ -270,14 +270,14 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref System.Collections.Generic.List<LH> value, string key, ESide side, WS.SerializeMode mode)
+		protected void Serialize(ref System.Collections.Generic.List<LH> value, string key, ESide side, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(this.Encode(value));
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(this.Encode(value));
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				// Lists are rebuilt fresh from MH.A and completed flags are laid over them, so a
 				// missing or rejected entry yields unplayed lists of the current size.
@@ -299,17 +299,17 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref MI value, string key, WS.SerializeMode mode)
+		protected void Serialize(ref MI value, string key, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
 				// A() runs before encoding and again after decoding, around the array that gets
 				// stored.
 				value.A();
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(this.Encode(value.A));
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(this.Encode(value.A));
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				try
 				{
@@ -324,20 +324,20 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref AH value, string key, WS.SerializeMode mode)
+		protected void Serialize(ref AH value, string key, SharedStateManager.SerializeMode mode)
 		{
 			// Load always swaps in a new AH; save turns a null into an empty one so encoding never
 			// sees null.
-			if (value == null || mode == WS.SerializeMode.Load)
+			if (value == null || mode == SharedStateManager.SerializeMode.Load)
 			{
 				value = new AH(this.texts);
 			}
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(value.cjx());
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(value.cjx());
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				try
 				{
@@ -350,18 +350,18 @@ namespace A
 				{
 					// Logged with the key because this field's parse errors would otherwise go
 					// unnoticed.
-					UnityEngine.Debug.LogError(ex.ToString() + WS.Separator + key);
+					UnityEngine.Debug.LogError(ex.ToString() + SharedStateManager.Separator + key);
 				}
 			}
 		}
-		protected void Serialize(ref bool[] value, string key, WS.SerializeMode mode)
+		protected void Serialize(ref bool[] value, string key, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(this.Encode(value));
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(this.Encode(value));
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				try
 				{
@@ -378,14 +378,14 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref int[] value, string key, WS.SerializeMode mode)
+		protected void Serialize(ref int[] value, string key, SharedStateManager.SerializeMode mode)
 		{
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
-				this.data += ((!(this.data == string.Empty)) ? WS.Separator : string.Empty);
-				this.data = this.data + key + WS.Separator + TS.XJ.cmz(this.Encode(value));
+				this.data += ((!(this.data == string.Empty)) ? SharedStateManager.Separator : string.Empty);
+				this.data = this.data + key + SharedStateManager.Separator + TS.XJ.cmz(this.Encode(value));
 			}
-			else if (mode == WS.SerializeMode.Load)
+			else if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				try
 				{
@@ -404,16 +404,16 @@ namespace A
 		/// On load, a text rejected by TS.XJ.A, or one with an odd number of parts after the split,
 		/// adds no pairs, so every field keeps its default.
 		/// </summary>
-		protected void Serialize(WS.SerializeMode mode, bool includeUnsentMessages)
+		protected void Serialize(SharedStateManager.SerializeMode mode, bool includeUnsentMessages)
 		{
-			if (mode == WS.SerializeMode.Load)
+			if (mode == SharedStateManager.SerializeMode.Load)
 			{
 				string text;
 				if (!TS.XJ.A(this.data, out text))
 				{
 					string[] array = text.Split(new string[]
 					{
-						WS.Separator
+						SharedStateManager.Separator
 					}, System.StringSplitOptions.RemoveEmptyEntries);
 					if (array.Length % 2 != 0)
 					{
@@ -477,7 +477,7 @@ namespace A
 			if (includeUnsentMessages)
 			{
 				this.Serialize(ref state.UnsentServerMessages, "181", string.Empty, mode);
-				if (mode == WS.SerializeMode.Load)
+				if (mode == SharedStateManager.SerializeMode.Load)
 				{
 					state.UnsentServerMessagesList.Clear();
 					string[] array2 = state.UnsentServerMessages.Split(new string[]
@@ -513,7 +513,7 @@ namespace A
 			this.Serialize(ref state.ShowClickOnChaos, "199", EW.A(51541) != 0, mode);
 			this.Serialize(ref state.ShowTryChaosMap, "200", EW.A(51545) != 0, mode);
 			this.Serialize(ref state.ShopOffers, "201", mode);
-			if (mode == WS.SerializeMode.Save)
+			if (mode == SharedStateManager.SerializeMode.Save)
 			{
 				this.data = TS.XJ.E(this.data);
 			}
@@ -524,7 +524,7 @@ namespace A
 		public string A()
 		{
 			this.data = string.Empty;
-			this.Serialize(WS.SerializeMode.Save, true);
+			this.Serialize(SharedStateManager.SerializeMode.Save, true);
 			return this.data;
 		}
 		/// <summary>
@@ -533,14 +533,14 @@ namespace A
 		public void cnh()
 		{
 			this.data = string.Empty;
-			this.Serialize(WS.SerializeMode.Save, true);
+			this.Serialize(SharedStateManager.SerializeMode.Save, true);
 			UnityEngine.PlayerPrefs.SetString("202", this.data);
 			UnityEngine.PlayerPrefs.Save();
 		}
 		public void B()
 		{
 			this.data = UnityEngine.PlayerPrefs.GetString("202");
-			this.Serialize(WS.SerializeMode.Load, true);
+			this.Serialize(SharedStateManager.SerializeMode.Load, true);
 		}
 		/// <summary>
 		/// Server data never carries unsent messages, so the local queue is emptied after loading
@@ -549,7 +549,7 @@ namespace A
 		public void A(string a)
 		{
 			this.data = a;
-			this.Serialize(WS.SerializeMode.Load, false);
+			this.Serialize(SharedStateManager.SerializeMode.Load, false);
 			this.game.SharedState.UnsentServerMessages = string.Empty;
 			this.game.SharedState.UnsentServerMessagesList.Clear();
 		}

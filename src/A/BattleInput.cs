@@ -4,7 +4,7 @@ namespace A {
     using static TS;
     using UnityEngine;
 
-    public sealed class VF {
+    public sealed class BattleInput {
         protected bool panningEnabled;
         protected bool marketplaceScrollEnabled;
         protected bool lockHorizontalDrag;
@@ -51,7 +51,7 @@ namespace A {
         protected bool allowZoom;
         protected bool allowKeyboard;
         protected bool quickSelect;
-        public VF(Battle battle, AC view, FF guiLayer, Stylus pointer, CG marketplace) {
+        public BattleInput(Battle battle, AC view, FF guiLayer, Stylus pointer, CG marketplace) {
             // Every initial flag, the start phase and the list capacities come from the EW table,
             // not from literals.
             this.panningEnabled = EW.A(17629) != 0;
@@ -218,8 +218,8 @@ namespace A {
         }
         
         /// <summary>
-        /// The switches the tutorial turns, in the order VF declares them: A panning, B the
-        /// marketplace scroll, C the horizontal drag lock, D input.
+        /// The switches the tutorial turns, in the order BattleInput declares them: A panning, B
+        /// the marketplace scroll, C the horizontal drag lock, D input.
         /// </summary>
         public void set_A(bool enabled) {
             this.panningEnabled = enabled;
@@ -278,7 +278,7 @@ namespace A {
             }
         }
         
-        public VF MenuInputs {
+        public BattleInput MenuInputs {
             get {
                 return this;
             }
@@ -833,7 +833,7 @@ namespace A {
                         // Only the item type checked first needs a selected object under the drop
                         // point. The four listed types proceed without one.
                         if (this.selectedObject != null || (int)item.A == EW.A(17001) || (int)item.A == EW.A(17005) || (int)item.A == EW.A(17009) || (int)item.A == EW.A(17013)) {
-                            OT itemType = item.Category;
+                            EMarketplaceItemType itemType = item.Category;
                             switch ((int)itemType - EW.A(17017)) {
                             case 0: {
                                 ELevelObj buildingType = Marketplace.ckv(item.A);
@@ -1620,10 +1620,10 @@ namespace A {
 
     /// <summary>
     /// The battle input under the property names the battle GUI uses: A the pending purchase, D
-    /// whether input is on (the method forms set_A and set_D are VF's own).
+    /// whether input is on (the method forms set_A and set_D are BattleInput's own).
     /// </summary>
     public static class VFCalls {
-        extension(VF a) {
+        extension(BattleInput a) {
             public XG A {
                 get {
                     return a.PendingPurchase;

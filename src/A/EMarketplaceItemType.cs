@@ -3,7 +3,7 @@ namespace A
 	/// <summary>
 	/// Category of a marketplace item, as Marketplace.ckq gives it and MarketplaceItem stores it.
 	/// </summary>
-	public enum OT
+	public enum EMarketplaceItemType
 	{
 		A,
 		B,

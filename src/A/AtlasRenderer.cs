@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 namespace A {
-    public sealed class SJ {
+    public sealed class AtlasRenderer {
         protected sealed class Quad {
             public Vector3 BottomLeft;
             public Vector3 BottomRight;
@@ -26,7 +26,7 @@ namespace A {
         protected FastTexture whiteTexture;
         protected static bool staticFlag;
 
-        static SJ() {
+        static AtlasRenderer() {
             staticFlag = EW.A(44825) != 0;
         }
 

@@ -7,7 +7,7 @@ namespace A
 	/// steps, shown by a NarratorMessage, and the wait (DelayTransition) the steps hold on. The
 	/// intro calls it by readable names, the tutorial by short ones (set_A, B, get_J, ...).
 	/// </summary>
-	public sealed class UB
+	public sealed class StoryManager
 	{
 		protected Battle battle;
 		protected NarratorMessage narrator;
@@ -22,7 +22,7 @@ namespace A
 		protected bool flagE;
 		protected bool flagH;
 
-		public UB(Battle battle, NarratorMessage narrator)
+		public StoryManager(Battle battle, NarratorMessage narrator)
 		{
 			this.battle = battle;
 			this.narrator = narrator;
