@@ -46,7 +46,7 @@ public class AutoSpawn
 				// Components whose warrior value equals this constant are skipped.
 				if ((int)setting.m_Warrior != global::A.EW.A (4937)) {
 					var info = new SpawnInfo ();
-					info.Side = global::A.AH.ckc (setting.m_Warrior);
+					info.Side = global::A.ItemManager.ckc (setting.m_Warrior);
 					info.Warrior = setting.m_Warrior;
 					info.Delay = setting.m_DelayBeforeSpawning;
 					info.Frequency = setting.m_SpawnFrequency;
@@ -105,7 +105,7 @@ public class AutoSpawn
 			}
 			if (spawnNow) {
 				// A Side of zero falls back to the side derived from the warrior type.
-				var side = info.Side != 0 ? info.Side : global::A.AH.ckc (info.Warrior);
+				var side = info.Side != 0 ? info.Side : global::A.ItemManager.ckc (info.Warrior);
 				var levelObj = (ELevelObj)((int)side != global::A.EW.A (5029) ? global::A.EW.A (5037) : global::A.EW.A (5033));
 				global::A.W slots = m_Battle.Game.World.A.chj (levelObj);
 				// Returns rather than skipping to the next entry, so once no slot is free, every

@@ -23,7 +23,7 @@ public class AutoSpawnWarriors : MonoBehaviour
 
     void OnDrawGizmos()
     {
-        ESide side = AH.ckc(m_Warrior);
+        ESide side = ItemManager.ckc(m_Warrior);
 
         // A side other than Chaos or Order gets no icon. Only the width line is drawn for it.
         switch (side)

@@ -6,17 +6,17 @@ public partial class Battle: Stage
 {
 	public FastTexture m_texFontResources;
 	public TextAsset m_fontResourcesAsset;
-	protected global::A.FV bsw;
+	protected global::A.FastFont bsw;
 	public FastTexture m_texFontMain;
 	public TextAsset m_fontMainAsset;
 	public FastTexture m_texFontMainRU;
 	public TextAsset m_fontMainAssetRU;
-	protected global::A.FV bsx;
+	protected global::A.FastFont bsx;
 	public FastTexture m_texFontSmall;
 	public TextAsset m_fontSmallAsset;
 	public FastTexture m_texFontSmallRU;
 	public TextAsset m_fontSmallAssetRU;
-	protected global::A.FV bsy;
+	protected global::A.FastFont bsy;
 	public FastTexture m_texPureWhite;
 	protected global::A.ShipTrailRenderer bsz;
 	public FastTexture m_texObjectivePanel;
@@ -110,7 +110,7 @@ public partial class Battle: Stage
 	protected global::A.DG btr;
 	protected global::A.BattleInput bts;
 	protected global::A.SG btt;
-	protected global::A.AH btu;
+	protected global::A.ItemManager btu;
 	protected global::A.GT btv;
 	protected global::A.KJ btw;
 	protected global::A.R btx;
@@ -159,7 +159,7 @@ public partial class Battle: Stage
 	protected float bvq;
 	protected AutoSpawn bvr;
 	protected global::A.NB bvs;
-	protected global::A.VB bvt;
+	protected global::A.TextLabel bvt;
 	protected global::A.TB bvu;
 	private global::A.TB m_logoSprite;
 	protected bool bvw;
@@ -215,15 +215,15 @@ public partial class Battle: Stage
 	}
 	
 
-	public global::A.FV FontResources 
+	public global::A.FastFont FontResources 
 	{
 		get {	return bsw;								}
 	}
-	public global::A.FV FontMain 
+	public global::A.FastFont FontMain 
 	{
 		get {	return bsx;								}
 	}
-	public global::A.FV FontSmall 
+	public global::A.FastFont FontSmall 
 	{
 		get {	return bsy;								}
 		set {	bsy = value;							}
@@ -304,7 +304,7 @@ public partial class Battle: Stage
 	{
 		get {	return btt;								}
 	}
-	public global::A.AH ItemManager
+	public global::A.ItemManager ItemManager
 	{
 		get {	return btu;								}
 	}
@@ -556,7 +556,7 @@ public partial class Battle: Stage
 	public bool E(Vector3 a, EEnchantment b)
 	{
 		bool applied = false;
-		ESide side = global::A.AH.ckf(b);
+		ESide side = global::A.ItemManager.ckf(b);
 		float range = btu.B(b);
 		foreach (global::A.W building in this.Game.World.get_A().A(side))
 		{
@@ -777,12 +777,12 @@ public partial class Battle: Stage
 		H();
 		G();
 		ESide side = this.Game.SharedState.Side;
-		bsw = new global::A.FV();
+		bsw = new global::A.FastFont();
 		bsw.A(m_fontResourcesAsset);
-		bsx = new global::A.FV();
+		bsx = new global::A.FastFont();
 		bsx.A(m_fontMainAsset);
 		bsx.B(m_fontMainAssetRU, m_texFontMain, m_texFontMainRU);
-		bsy = new global::A.FV();
+		bsy = new global::A.FastFont();
 		bsy.A(m_fontSmallAsset);
 		bsy.B(m_fontSmallAssetRU, m_texFontSmall, m_texFontSmallRU);
 		// The panel elements are looked up by the names the other stages use for them. Nothing in
@@ -1173,8 +1173,8 @@ public partial class Battle: Stage
 			{
 				if (first != second && (int)first.ObjectType != 0 && (int)second.ObjectType != 0)
 				{
-					float firstRadius = global::A.AH.B(first.ObjectType, ((global::A.Z)first).get_B(), ((global::A.Z)first).Radius);
-					float secondRadius = global::A.AH.B(second.ObjectType, ((global::A.Z)second).get_B(), ((global::A.Z)second).Radius);
+					float firstRadius = global::A.ItemManager.B(first.ObjectType, ((global::A.Z)first).get_B(), ((global::A.Z)first).Radius);
+					float secondRadius = global::A.ItemManager.B(second.ObjectType, ((global::A.Z)second).get_B(), ((global::A.Z)second).Radius);
 					float radiusSum = firstRadius + secondRadius;
 					float distance = (((global::A.M)first).Position - ((global::A.M)second).Position).magnitude;
 					if (distance <= radiusSum)
@@ -1253,7 +1253,7 @@ public partial class Battle: Stage
 				{
 					bub.set_A(0f);
 				}
-				ESide enemySide = global::A.AH.A(g);
+				ESide enemySide = global::A.ItemManager.A(g);
 				foreach (global::A.W building in this.Game.World.get_A().A(enemySide))
 				{
 					if (btn.A((global::A.Z)building))
@@ -1320,8 +1320,8 @@ public partial class Battle: Stage
 		// Only item types 6 and 3 whose count is below 10 qualify.
 		if ((int)itemType == 6 || (int)itemType == 3)
 		{
-			global::A.DJ item = this.Game.SharedState.ItemManager.A(a) as global::A.DJ;
-			if (global::A.DJCalls.C(item) < 10)
+			global::A.ShopItem item = this.Game.SharedState.ItemManager.A(a) as global::A.ShopItem;
+			if (global::A.ShopItemCalls.C(item) < 10)
 			{
 				return true;
 			}
@@ -1390,7 +1390,7 @@ public partial class Battle: Stage
 		{
 			return false;
 		}
-		ESide side = global::A.AH.cjz(b);
+		ESide side = global::A.ItemManager.cjz(b);
 		if (((global::A.Z)a).get_B() != side)
 		{
 			return false;
@@ -1418,7 +1418,7 @@ public partial class Battle: Stage
 	}
 	public GameObject E(ELevelObj a)
 	{
-		ESide side = global::A.AH.cjz(a);
+		ESide side = global::A.ItemManager.cjz(a);
 		GameObject[] prefabs = (int)side != 1 ? m_prfbChaosLevelObjs : m_prfbOrderLevelObjs;
 		for (int i = 0; i < prefabs.Length; i += 1)
 		{
@@ -1589,7 +1589,7 @@ public partial class Battle: Stage
 	public int E(EEnchantment a)
 	{
 		int count = 0;
-		ESide side = global::A.AH.ckf(a);
+		ESide side = global::A.ItemManager.ckf(a);
 		foreach (global::A.W building in this.Game.World.get_A().A(side))
 		{
 			if (building.get_B().Enchantment == a)
@@ -1602,7 +1602,7 @@ public partial class Battle: Stage
 	
 	public int E(ELevelObj a, ref float b)
 	{
-		ESide side = global::A.AH.cjz(a);
+		ESide side = global::A.ItemManager.cjz(a);
 		return E(a, side, ref b);
 	}
 	
@@ -1635,7 +1635,7 @@ public partial class Battle: Stage
 	
 	public bool E(EWarrior a)
 	{
-		ESide side = global::A.AH.ckc(a);
+		ESide side = global::A.ItemManager.ckc(a);
 		ELevelObj castleType = (ELevelObj)((int)side != 1 ? 2 : 1);
 		global::A.W castle = this.Game.World.get_A().chj(castleType);
 		if (((global::A.Z)castle).get_C() > 0 && (int)castle.get_B().State == 0)
@@ -1663,7 +1663,7 @@ public partial class Battle: Stage
 	
 	public bool E(global::A.W a, EWarrior b)
 	{
-		ESide side = global::A.AH.ckc(b);
+		ESide side = global::A.ItemManager.ckc(b);
 		bool spawning = coq(side);
 		btt.A(a, b, spawning);
 		btt.cjq(b);
@@ -1687,7 +1687,7 @@ public partial class Battle: Stage
 	{
 		int candidates = 0;
 		global::A.Z target = null;
-		ESide enemySide = global::A.AH.A(b);
+		ESide enemySide = global::A.ItemManager.A(b);
 		LinkedList<global::A.SceneObject> targets = (int)enemySide != 1 ? btn.beu : btn.bet;
 		if (r)
 		{
@@ -1912,8 +1912,8 @@ public partial class Battle: Stage
 	{
 		// Side 3 counts as attacked by the player; otherwise the attackers are the opponents of
 		// the entity's side.
-		ESide attackerSide = (int)((global::A.Z)a).get_B() != 3 ? global::A.AH.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
-		ESide defenderSide = global::A.AH.A(attackerSide);
+		ESide attackerSide = (int)((global::A.Z)a).get_B() != 3 ? global::A.ItemManager.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
+		ESide defenderSide = global::A.ItemManager.A(attackerSide);
 		int targetCount = btn.A(defenderSide);
 		foreach (global::A.YB warrior in this.Game.World.A.Warriors.GetWarriors(attackerSide))
 		{
@@ -1952,8 +1952,8 @@ public partial class Battle: Stage
 	
 	protected void F(global::A.YB a)
 	{
-		ESide attackerSide = (int)((global::A.Z)a).get_B() != 2 ? global::A.AH.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
-		ESide defenderSide = global::A.AH.A(attackerSide);
+		ESide attackerSide = (int)((global::A.Z)a).get_B() != 2 ? global::A.ItemManager.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
+		ESide defenderSide = global::A.ItemManager.A(attackerSide);
 		int targetCount = btn.A(defenderSide);
 		foreach (global::A.YB warrior in this.Game.World.A.Warriors.GetWarriors(attackerSide))
 		{
@@ -1995,7 +1995,7 @@ public partial class Battle: Stage
 	
 	protected void H(global::A.W a)
 	{
-		ESide attackerSide = (int)((global::A.Z)a).get_B() != 3 ? global::A.AH.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
+		ESide attackerSide = (int)((global::A.Z)a).get_B() != 3 ? global::A.ItemManager.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
 		global::A.LJ buildingSoul = a.get_B();
 		if (buildingSoul == null)
 		{
@@ -2040,7 +2040,7 @@ public partial class Battle: Stage
 	
 	protected void G(global::A.YB a)
 	{
-		ESide attackerSide = (int)((global::A.Z)a).get_B() != 2 ? global::A.AH.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
+		ESide attackerSide = (int)((global::A.Z)a).get_B() != 2 ? global::A.ItemManager.A(((global::A.Z)a).get_B()) : this.Game.SharedState.Side;
 		global::A.OJ targetSoul = a.get_B();
 		if (targetSoul == null)
 		{
@@ -2174,7 +2174,7 @@ public partial class Battle: Stage
 		}
 		else
 		{
-			ESide enemySide = global::A.AH.A(this.Game.SharedState.Side);
+			ESide enemySide = global::A.ItemManager.A(this.Game.SharedState.Side);
 			btn.A(a, enemySide, newTargeted);
 			if (newTargeted)
 			{
@@ -2558,7 +2558,7 @@ public partial class Battle: Stage
 	{
 		global::A.OJ soul = a.get_B();
 		ESide side = ((global::A.Z)a).get_B();
-		ESide enemySide = global::A.AH.A(side);
+		ESide enemySide = global::A.ItemManager.A(side);
 		if (soul != null)
 		{
 			foreach (global::A.YB enemy in this.Game.World.A.Warriors.GetWarriors(enemySide))
@@ -2656,7 +2656,7 @@ public partial class Battle: Stage
 	
 	public void cox(EWarrior a)
 	{
-		if (global::A.AH.ckc(a) == this.Game.SharedState.Side)
+		if (global::A.ItemManager.ckc(a) == this.Game.SharedState.Side)
 		{
 			BattleStatistics.L += 1;
 		}

@@ -67,13 +67,13 @@ public class CampaignMap : Stage
 	protected global::A.BF m_panels;
 	public TextAsset m_fontLoadingAssetOtherSide;
 	public FastTexture m_texLoadingFontOtherSide;
-	protected global::A.FV m_fontLoadingOtherSide;
+	protected global::A.FastFont m_fontLoadingOtherSide;
 	public TextAsset m_fontMainAsset;
 	public FastTexture m_texFontMain;
-	protected global::A.FV m_fontMain;
+	protected global::A.FastFont m_fontMain;
 	public TextAsset m_fontSmallAsset;
 	public FastTexture m_texFontSmall;
-	protected global::A.FV m_fontSmall;
+	protected global::A.FastFont m_fontSmall;
 	public TextAsset m_fontLoadingAssetOtherSideRU;
 	public FastTexture m_texLoadingFontOtherSideRU;
 	public TextAsset m_fontMainAssetRU;
@@ -102,7 +102,7 @@ public class CampaignMap : Stage
 	private global::A.TB m_loadingLogo;
 	protected global::A.AE m_topButtons;
 	protected global::A.OG m_fader;
-	protected global::A.VB m_loadingText;
+	protected global::A.TextLabel m_loadingText;
 	protected global::A.BE m_missionPanel;
 	protected global::A.DailyRewardPanel m_dailyRewardPanel;
 	protected DailyRewardPanelElements m_dailyRewardElements;
@@ -144,7 +144,7 @@ public class CampaignMap : Stage
 		}
 	}
 
-	public global::A.FV FontSmall
+	public global::A.FastFont FontSmall
 	{
 		get
 		{
@@ -282,7 +282,7 @@ public class CampaignMap : Stage
 		base.A(ac);
 		F();
 		ApplyBattleStartCosts();
-		global::A.AH.asb = Game.SharedState.Side;
+		global::A.ItemManager.asb = Game.SharedState.Side;
 
 		// Chaos unlocks for free once the star count reaches VL.C.
 		if (Game.SharedState.ChaosLocked && Game.SharedState.PlayerStars.cpm() >= global::A.TS.SS.VL.C)
@@ -301,21 +301,21 @@ public class CampaignMap : Stage
 		// Fonts are built only once per stage instance and reused when A runs again.
 		if (m_fontLoadingOtherSide == null)
 		{
-			m_fontLoadingOtherSide = new global::A.FV();
+			m_fontLoadingOtherSide = new global::A.FastFont();
 			m_fontLoadingOtherSide.A(m_fontLoadingAssetOtherSide);
 			m_fontLoadingOtherSide.B(m_fontLoadingAssetOtherSideRU, m_texLoadingFontOtherSide, m_texLoadingFontOtherSideRU);
 		}
 
 		if (m_fontMain == null)
 		{
-			m_fontMain = new global::A.FV();
+			m_fontMain = new global::A.FastFont();
 			m_fontMain.A(m_fontMainAsset);
 			m_fontMain.B(m_fontMainAssetRU, m_texFontMain, m_texFontMainRU);
 		}
 
 		if (m_fontSmall == null)
 		{
-			m_fontSmall = new global::A.FV();
+			m_fontSmall = new global::A.FastFont();
 			m_fontSmall.A(m_fontSmallAsset);
 			m_fontSmall.B(m_fontSmallAssetRU, m_texFontSmall, m_texFontSmallRU);
 		}
@@ -1034,7 +1034,7 @@ public class CampaignMap : Stage
 		FastTexture texture = (!flag ? m_texLoadingChaos : m_texLoadingOrder);
 		m_fader.A(Game.World, texture, global::A.EW.A(56245) != 0, global::A.EW.A(56249) != 0, global::A.EW.A(56253));
 		m_fader.A(Game.SharedState.Side, (global::A.OG.NG)global::A.EW.A(56257));
-		global::A.FV fontType = (!flag2 ? m_fontSmall : m_fontLoadingOtherSide);
+		global::A.FastFont fontType = (!flag2 ? m_fontSmall : m_fontLoadingOtherSide);
 		FastTexture texture2 = (!flag2 ? m_texFontSmall : m_texLoadingFontOtherSide);
 		m_loadingText = global::A.TS.XJ.A(Game.World, Game.SharedState.Texts, fontType, texture2, side, global::A.EW.cgr(56261), global::A.EW.A(56265));
 		m_loadingLogo = global::A.TS.XJ.A(Game.World, m_texBattleTowersLogo, side, global::A.EW.cgr(56269), global::A.EW.A(56273));
@@ -1086,7 +1086,7 @@ public class CampaignMap : Stage
 		OnPanelOpened(this, null);
 		Game.SharedState.ShowClickOnChaos = global::A.EW.A(56309) != 0;
 		m_transitionTarget = (CampaignMap.ETransitionTarget)global::A.EW.A(56313);
-		ESide eSide = global::A.AH.A(Game.SharedState.Side);
+		ESide eSide = global::A.ItemManager.A(Game.SharedState.Side);
 		StartLoading(eSide);
 		// StartLoading runs before Side is reassigned on purpose. Its comparison with the current
 		// side then sees the other side and picks the other-side loading font. Swapping these two
@@ -1194,9 +1194,9 @@ public class CampaignMap : Stage
 		global::A.FF.DF dF = e as global::A.FF.DF;
 		global::A.WD wD = dF.A();
 		int num = wD.Id;
-		// Derives AH.asc from the marker index with a different formula per side. Math.Max keeps
+		// Derives ItemManager.asc from the marker index with a different formula per side. Math.Max keeps
 		// it at or above a looked-up floor, and integer division truncates toward zero.
-		global::A.AH.asc = (Game.SharedState.Side == (ESide)global::A.EW.A(56365) ? System.Math.Max(global::A.EW.A(56369), (num - global::A.EW.A(56373)) / global::A.EW.A(56377)) : System.Math.Max(global::A.EW.A(56381), num / global::A.EW.A(56385)));
+		global::A.ItemManager.asc = (Game.SharedState.Side == (ESide)global::A.EW.A(56365) ? System.Math.Max(global::A.EW.A(56369), (num - global::A.EW.A(56373)) / global::A.EW.A(56377)) : System.Math.Max(global::A.EW.A(56381), num / global::A.EW.A(56385)));
 		OnPanelOpened(this, null);
 
 		if (Game.SharedState.Side == (ESide)global::A.EW.A(56389))

@@ -24,7 +24,7 @@ public class EndCampaignScreen : Stage
 
 	public FastTexture m_texFontSmallRU;
 
-	protected A.FV fontSmallStyle;
+	protected A.FastFont fontSmallStyle;
 
 	public TextAsset m_fontMainAsset;
 
@@ -34,7 +34,7 @@ public class EndCampaignScreen : Stage
 
 	public FastTexture m_texFontMainRU;
 
-	protected A.FV fontMainStyle;
+	protected A.FastFont fontMainStyle;
 
 	public FastTexture m_texPureWhite;
 
@@ -56,7 +56,7 @@ public class EndCampaignScreen : Stage
 
 	protected A.FF buttonHandler;
 
-	protected A.VB tops;
+	protected A.TextLabel tops;
 
 	protected A.TB bkg;
 
@@ -78,7 +78,7 @@ public class EndCampaignScreen : Stage
 
 	protected bool instagameFlag;
 
-	protected A.VB btnFB;
+	protected A.TextLabel btnFB;
 
 	public EndCampaignScreen()
 	{
@@ -118,13 +118,13 @@ public class EndCampaignScreen : Stage
 		// Font styles are built once and reused if already present.
 		if (fontSmallStyle == null)
 		{
-			fontSmallStyle = new A.FV();
+			fontSmallStyle = new A.FastFont();
 			fontSmallStyle.A(m_fontSmallAsset);
 			fontSmallStyle.B(m_fontSmallAssetRU, m_texFontSmall, m_texFontSmallRU);
 		}
 		if (fontMainStyle == null)
 		{
-			fontMainStyle = new A.FV();
+			fontMainStyle = new A.FastFont();
 			fontMainStyle.A(m_fontMainAsset);
 			fontMainStyle.B(m_fontMainAssetRU, m_texFontMain, m_texFontMainRU);
 		}

@@ -82,7 +82,7 @@ public partial class EndGame : Stage
 
 	public FastTexture m_texFontMainRU;
 
-	protected A.FV m_frpMain;
+	protected A.FastFont m_frpMain;
 
 	public TextAsset m_fontSmallAsset;
 
@@ -92,7 +92,7 @@ public partial class EndGame : Stage
 
 	public FastTexture m_texFontSmallRU;
 
-	protected A.FV m_frpSmall;
+	protected A.FastFont m_frpSmall;
 
 	public FastTexture m_texPureWhite;
 
@@ -128,13 +128,13 @@ public partial class EndGame : Stage
 
 	protected A.AC m_context;
 
-	protected A.VB m_loadingLabel;
+	protected A.TextLabel m_loadingLabel;
 
 	protected A.TB m_spriteBackground;
 
 	protected A.TB m_spriteForeground;
 
-	protected A.VB m_labelTitle;
+	protected A.TextLabel m_labelTitle;
 
 	private A.TB m_logoSprite;
 
@@ -266,13 +266,13 @@ public partial class EndGame : Stage
 		// The font parsers are built only once and kept if the stage is entered again.
 		if (m_frpMain == null)
 		{
-			m_frpMain = new A.FV();
+			m_frpMain = new A.FastFont();
 			m_frpMain.A(m_fontMainAsset);
 			m_frpMain.B(m_fontMainAssetRU, m_texFontMain, m_texFontMainRU);
 		}
 		if (m_frpSmall == null)
 		{
-			m_frpSmall = new A.FV();
+			m_frpSmall = new A.FastFont();
 			m_frpSmall.A(m_fontSmallAsset);
 			m_frpSmall.B(m_fontSmallAssetRU, m_texFontSmall, m_texFontSmallRU);
 		}

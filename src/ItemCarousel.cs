@@ -3,10 +3,10 @@ using UnityEngine;
 using Stylus = A.Stylus;
 
 /// <summary>
-/// Swipes a shop through the upgradable items (A.DJ) of one side, in the item manager's order,
-/// wrapping at both ends. A drag released farther than half the shop's width from where it began
-/// moves to the next item (dragged left) or the previous one (dragged right). The Left and Right
-/// shops beside it move along, keeping their distance in the list.
+/// Swipes a shop through the upgradable items (A.ShopItem) of one side, in the item manager's
+/// order, wrapping at both ends. A drag released farther than half the shop's width from where it
+/// began moves to the next item (dragged left) or the previous one (dragged right). The Left and
+/// Right shops beside it move along, keeping their distance in the list.
 /// </summary>
 public sealed class ItemCarousel
 {
@@ -44,7 +44,7 @@ public sealed class ItemCarousel
 			List<EMarketplaceItem> items = new List<EMarketplaceItem>();
 			foreach (A.SerialItemManagerEntry entry in this.shop.Game.SharedState.ItemManager.Items)
 			{
-				if (entry is A.DJ && Marketplace.A(entry.Item) == this.side)
+				if (entry is A.ShopItem && Marketplace.A(entry.Item) == this.side)
 				{
 					items.Add(entry.Item);
 				}

@@ -10,7 +10,7 @@ public class LevelObjData : MonoBehaviour
     public float m_radius = global::A.TS.SS.VP.RN.M;
     public GameObject m_prfbReplaceOnDestruction;
     public bool m_destructable;
-    protected AH m_mathHelper = new AH();
+    protected ItemManager m_mathHelper = new ItemManager();
 
     public bool m_enableGizmos = false;
 
@@ -62,9 +62,9 @@ public class LevelObjData : MonoBehaviour
         float wholeRadius = m_radius;
         _DrawCircle(wholeRadius, Color.blue);
 
-        // The blue circle shows the raw m_radius. The white one shows the radius AH.B derives from
-        // object type, side and radius.
-        float n = AH.B(m_levelObj, m_side, m_radius);
+        // The blue circle shows the raw m_radius. The white one shows the radius ItemManager.B
+        // derives from object type, side and radius.
+        float n = ItemManager.B(m_levelObj, m_side, m_radius);
         _DrawCircle(n, Color.white);
     }
 };

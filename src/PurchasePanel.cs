@@ -31,11 +31,11 @@ public class PurchasePanel : AF
 
 		protected TB mBadge;
 
-		protected VB mAmountLabel;
+		protected TextLabel mAmountLabel;
 
-		protected VB mOldAmountLabel;
+		protected TextLabel mOldAmountLabel;
 
-		protected VB mPriceLabel;
+		protected TextLabel mPriceLabel;
 
 		protected ECurrency mCurrency;
 
@@ -87,7 +87,7 @@ public class PurchasePanel : AF
 			set { mIsSpecialOffer = value; }
 		}
 
-		public PurchaseOption(PurchasePanel panel, ESide side, AC world, CommonElements common, SharedPanelsElements shared, FastTexture titleFontTexture, FV titleFont, FastTexture fontTexture, FV font, ECurrency currency, int index, string amountText, string oldAmountText, int amount, string priceText, float price, float bonus, bool isSpecialOffer, int depth)
+		public PurchaseOption(PurchasePanel panel, ESide side, AC world, CommonElements common, SharedPanelsElements shared, FastTexture titleFontTexture, FastFont titleFont, FastTexture fontTexture, FastFont font, ECurrency currency, int index, string amountText, string oldAmountText, int amount, string priceText, float price, float bonus, bool isSpecialOffer, int depth)
 		{
 			// Seeding "$" before the table loads means this entry wins, because LoadRegionTable
 			// never overwrites an existing key.
@@ -257,7 +257,7 @@ public class PurchasePanel : AF
 			sRegionsLoaded = true;
 		}
 
-		private bool CanRenderText(string text, FV font)
+		private bool CanRenderText(string text, FastFont font)
 		{
 			for (int i = 0; i < text.Length; i++)
 			{
@@ -356,7 +356,7 @@ public class PurchasePanel : AF
 			// FixNoStretch 1. Example: 200 becomes 140, then 98.
 			float num = 140f * Stage.FixNoStretch;
 			mPriceLabel.Width = Mathf.Min(mPriceLabel.Width, num);
-			VB priceLabel = mPriceLabel;
+			TextLabel priceLabel = mPriceLabel;
 			priceLabel.Width = priceLabel.Width * 0.7f;
 		}
 
@@ -412,7 +412,7 @@ public class PurchasePanel : AF
 
 	protected Game mGame;
 
-	protected FV mTitleFont;
+	protected FastFont mTitleFont;
 
 	protected FastTexture mTitleFontTexture;
 
@@ -420,7 +420,7 @@ public class PurchasePanel : AF
 
 	protected TB mFooterPic;
 
-	protected VB mOfferLabel;
+	protected TextLabel mOfferLabel;
 
 	protected List<PurchaseOption> mOptions;
 
@@ -430,7 +430,7 @@ public class PurchasePanel : AF
 
 	protected TB mTimerBox;
 
-	protected VB mTimerLabel;
+	protected TextLabel mTimerLabel;
 
 	protected US mOfferTween;
 
@@ -482,7 +482,7 @@ public class PurchasePanel : AF
 		}
 	}
 
-	public PurchasePanel(Stage stage, CurrencyBar parentPanel, CommonElements common, SharedPanelsElements shared, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, ECurrency currency, DateTime offerEndTime, int depth)
+	public PurchasePanel(Stage stage, CurrencyBar parentPanel, CommonElements common, SharedPanelsElements shared, FastFont titleFont, FastTexture titleFontTexture, FastFont font, FastTexture fontTexture, ECurrency currency, DateTime offerEndTime, int depth)
 		: base(stage, common.m_texPanelBackground, 560f * Stage.FixNoStretch, 740f * Stage.FixNoStretch, common.m_texTitleBackground, titleFont, titleFontTexture, string.Empty, common.m_texBtnX, depth)
 	{
 		Title = ((currency != ECurrency.Gold) ? stage.Game.SharedState.Texts.Get(11397) : stage.Game.SharedState.Texts.Get(11382));

@@ -5,7 +5,7 @@
 /// </summary>
 public class ResponsiveDialogue : A.AF
 {
-	public ResponsiveDialogue(Stage stage, FastTexture backgroundTexture, float width, float height, FastTexture titleBarTexture, A.FV titleFont, FastTexture titleFontTexture, string title, FastTexture cornerButtonTexture, int layer)
+	public ResponsiveDialogue(Stage stage, FastTexture backgroundTexture, float width, float height, FastTexture titleBarTexture, A.FastFont titleFont, FastTexture titleFontTexture, string title, FastTexture cornerButtonTexture, int layer)
 		: base(stage, backgroundTexture, width, height, titleBarTexture, titleFont, titleFontTexture, title, cornerButtonTexture, layer)
 	{
 	}

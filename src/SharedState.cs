@@ -79,7 +79,7 @@ public class SharedState : MonoBehaviour
 	public	int GoldSpentOnPowerups = 0;
 	
 	public ESide Side = ESide.Order;
-	public A.AH ItemManager = null;
+	public A.ItemManager ItemManager = null;
 	
 	public bool ChaosLocked = (1 == 1);
 	public bool FacebookLoginRewarded = false;

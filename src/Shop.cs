@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FastFont = A.FV;
+using FastFont = A.FastFont;
 using ImageBox = A.TB;
-using TextLabel = A.VB;
+using TextLabel = A.TextLabel;
 using InfoPanel = A.T;
 using PriceButton = A.ZD;
-using ItemManager = A.AH;
-using ShopItem = A.DJ;
+using ItemManager = A.ItemManager;
+using ShopItem = A.ShopItem;
 using ShopItemInfo = A.BH;
 using ShopOffer = A.MarketplaceOffer;
 using Timing = A.TS.SS.VP.VO.UO;

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// The names Shop.cs reads the item manager's entries by (ShopItem is A.DJ, ShopItem.CJ its stat):
+/// The names Shop.cs reads the item manager's entries by (A.ShopItem, ShopItem.CJ its stat):
 /// an item is unlocked when its entry is enabled, Info is its definition, and a stat's Level is the
 /// level bought.
 /// </summary>
 public static class ShopItemNames
 {
-	extension(A.DJ item)
+	extension(A.ShopItem item)
 	{
 		public bool IsUnlocked
 		{
@@ -25,13 +25,13 @@ public static class ShopItemNames
 			get { return item.Item; }
 		}
 
-		public A.DJ.CJ GetStat(int index)
+		public A.ShopItem.CJ GetStat(int index)
 		{
-			return A.DJCalls.C(item, index);
+			return A.ShopItemCalls.C(item, index);
 		}
 	}
 
-	extension(A.DJ.CJ stat)
+	extension(A.ShopItem.CJ stat)
 	{
 		public int Level
 		{
@@ -88,7 +88,7 @@ public static class ShopOfferNames
 }
 
 /// <summary>
-/// The names Shop.cs gives sprite and text calls (ImageBox is A.TB, TextLabel is A.VB): Refresh
+/// The names Shop.cs gives sprite and text calls (ImageBox is A.TB, and A.TextLabel): Refresh
 /// sizes a sprite to its texture keeping the aspect ratio, FitToTexture as drawn; a label's Texture
 /// is its font texture, its Style its colour, and UpdateMesh and Rebuild size it to its text.
 /// </summary>
@@ -107,7 +107,7 @@ public static class ShopWidgetNames
 		}
 	}
 
-	extension(A.VB label)
+	extension(A.TextLabel label)
 	{
 		public FastTexture Texture
 		{

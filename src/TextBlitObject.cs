@@ -8,7 +8,7 @@ public sealed class TextBlitObject
 {
 	private A.TypewriterText text;
 
-	public TextBlitObject(A.AC world, A.FV font, FastTexture fontTexture, float lineHeight, Color color, float scale, float layer)
+	public TextBlitObject(A.AC world, A.FastFont font, FastTexture fontTexture, float lineHeight, Color color, float scale, float layer)
 	{
 		this.text = new A.TypewriterText(world, font, fontTexture, lineHeight, color, scale, (int)layer);
 	}

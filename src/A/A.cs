@@ -15,7 +15,7 @@ namespace A {
 
         protected LoginPanelElements loginElements;
 
-        protected FV font;
+        protected FastFont font;
 
         protected FastTexture fontTexture;
 
@@ -31,7 +31,7 @@ namespace A {
 
         protected OptionsPanel.CheckboxOption soundOption;
 
-        protected VB rewardText;
+        protected TextLabel rewardText;
 
         protected SD facebookReward1;
 
@@ -55,7 +55,7 @@ namespace A {
         /// RefreshLoginState runs last because it reads both buttons and all four reward displays
         /// built above. Calling it earlier would dereference null fields.
         /// </summary>
-        public OptionsPanel(CampaignMap map, CommonElements common, LoginPanelElements login, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, int depth) : base(map, common.m_texPanelBackground, EW.cgr(35081) * Stage.FixNoStretch, EW.cgr(35085) * Stage.FixNoStretch, common.m_texTitleBackground, titleFont, titleFontTexture, map.Game.SharedState.Texts.A(DW.A(23745)), common.m_texBtnX, depth) {
+        public OptionsPanel(CampaignMap map, CommonElements common, LoginPanelElements login, FastFont titleFont, FastTexture titleFontTexture, FastFont font, FastTexture fontTexture, int depth) : base(map, common.m_texPanelBackground, EW.cgr(35081) * Stage.FixNoStretch, EW.cgr(35085) * Stage.FixNoStretch, common.m_texTitleBackground, titleFont, titleFontTexture, map.Game.SharedState.Texts.A(DW.A(23745)), common.m_texBtnX, depth) {
             this.game = map.Game;
             this.world = this.game.World;
             this.loginElements = login;
@@ -152,7 +152,7 @@ namespace A {
             }
         }
 
-        public FV Font {
+        public FastFont Font {
             get {
                 return this.font;
             }
@@ -279,7 +279,7 @@ namespace A {
 
             protected TB check;
 
-            protected VB label;
+            protected TextLabel label;
 
             protected UnityEngine.Vector2 offset;
 
@@ -287,7 +287,7 @@ namespace A {
 
             protected bool checkedState;
 
-            public CheckboxOption(AC world, FF input, FastTexture boxTexture, FastTexture checkTexture, FV font, FastTexture fontTexture, int depth, UnityEngine.Vector2 offset, string text, bool isChecked) {
+            public CheckboxOption(AC world, FF input, FastTexture boxTexture, FastTexture checkTexture, FastFont font, FastTexture fontTexture, int depth, UnityEngine.Vector2 offset, string text, bool isChecked) {
                 this.box = world.get_A().A();
                 this.box.set_B(boxTexture);
                 this.box.D();
@@ -659,7 +659,7 @@ namespace A {
         protected System.Collections.Generic.List<bool> trackedMissions;
         protected FastTexture[] progressTextures;
 
-        public BattleMissionsPanel(Battle battle, MissionsPanelElements missionsElements, CommonElements common, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, FastTexture iconTexture, int depth) : base(battle, common.m_texPanelBackground, common.m_texTitleBackground, missionsElements.m_texMissionsPanelPics, titleFont, titleFontTexture, font, fontTexture, iconTexture, (SH.RH)EW.A(35625), depth) {
+        public BattleMissionsPanel(Battle battle, MissionsPanelElements missionsElements, CommonElements common, FastFont titleFont, FastTexture titleFontTexture, FastFont font, FastTexture fontTexture, FastTexture iconTexture, int depth) : base(battle, common.m_texPanelBackground, common.m_texTitleBackground, missionsElements.m_texMissionsPanelPics, titleFont, titleFontTexture, font, fontTexture, iconTexture, (SH.RH)EW.A(35625), depth) {
             this.battle = battle;
             this.progressTextures = missionsElements.m_texMissionProgressPics;
             base.C(ref abu, (QU)EW.A(35629));

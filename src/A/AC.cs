@@ -116,7 +116,7 @@ namespace A
 		}
 
 		/// <summary>
-		/// A taken sprite, before it is known which kind: converting it to TB, VB or NB takes one
+		/// A taken sprite, before it is known which kind: converting it to TB, TextLabel or NB takes one
 		/// from that kind's pool (the obfuscated build had one A() per kind).
 		/// </summary>
 		public struct Take
@@ -133,7 +133,7 @@ namespace A
 				return a.parts.Icons.Take();
 			}
 
-			public static implicit operator VB(AC.Take a)
+			public static implicit operator TextLabel(AC.Take a)
 			{
 				return a.parts.Lines.Take();
 			}
@@ -204,7 +204,7 @@ namespace A
 				return this.Icons.Take();
 			}
 
-			public VB CreateLabel()
+			public TextLabel CreateLabel()
 			{
 				return this.Lines.Take();
 			}
@@ -214,7 +214,7 @@ namespace A
 				this.Icons.Release(a);
 			}
 
-			public void A(VB a)
+			public void A(TextLabel a)
 			{
 				this.Lines.Release(a);
 			}

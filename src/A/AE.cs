@@ -15,7 +15,7 @@ namespace A
 		protected bool visible;
 
 		// Methods
-		public AE(Stage stage, FastTexture playTexture, FastTexture unusedTexture, FastTexture backTexture, FV unusedFont, FastTexture unusedBackground, int layer)
+		public AE(Stage stage, FastTexture playTexture, FastTexture unusedTexture, FastTexture backTexture, FastFont unusedFont, FastTexture unusedBackground, int layer)
 		{
 			this.timer = new JH();
 			this.slide = new US(EW.cgr(0x28a5));

@@ -11,7 +11,7 @@ namespace A
 	/// </summary>
 	public class AF : Panel
 	{
-		public AF(Stage stage, FastTexture backgroundTexture, float width, float height, FastTexture titleBarTexture, FV titleFont, FastTexture titleFontTexture, string title, FastTexture cornerButtonTexture, int layer)
+		public AF(Stage stage, FastTexture backgroundTexture, float width, float height, FastTexture titleBarTexture, FastFont titleFont, FastTexture titleFontTexture, string title, FastTexture cornerButtonTexture, int layer)
 			: base(stage, backgroundTexture, width, height, titleBarTexture, titleFont, titleFontTexture, title, cornerButtonTexture, layer)
 		{
 		}
@@ -26,7 +26,7 @@ namespace A
 			get { return this.titleBar; }
 		}
 
-		protected VB acf
+		protected TextLabel acf
 		{
 			get { return this.titleText; }
 		}

@@ -20,7 +20,7 @@ namespace A
 		/// <summary>
 		/// The count.
 		/// </summary>
-		protected VB countLabel;
+		protected TextLabel countLabel;
 
 		/// <summary>
 		/// The adjust.
@@ -96,7 +96,7 @@ namespace A
 		/// <param name="outlineColor">Outline color.</param>
 		/// <param name="symbolScale">Symbol scale.</param>
 		/// <param name="zIndex">Z index.</param>
-		public AdventureMap(AC window, FF renderer, FastTexture outlineTexture, FastTexture backgroundTexture, FV countFont, FastTexture countTexture, Color outlineColor, float symbolScale, int zIndex) {
+		public AdventureMap(AC window, FF renderer, FastTexture outlineTexture, FastTexture backgroundTexture, FastFont countFont, FastTexture countTexture, Color outlineColor, float symbolScale, int zIndex) {
 			this.renderer = renderer;
 			this.outlineTexture = outlineTexture;
 			this.backgroundTexture = backgroundTexture;

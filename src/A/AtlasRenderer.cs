@@ -140,8 +140,8 @@ namespace A {
             if ((sprite = element as TB) != null) {
                 texture = sprite.Texture;
             }
-            VB label;
-            if ((label = element as VB) != null) {
+            TextLabel label;
+            if ((label = element as TextLabel) != null) {
                 texture = label.FontTexture;
             }
             BT shaderType = texture.Shader;
@@ -190,9 +190,9 @@ namespace A {
                     CommitQuad(sprite.Texture, quad);
                 }
                 else {
-                    VB label;
-                    if ((label = element as VB) != null) {
-                        FV font = label.Font;
+                    TextLabel label;
+                    if ((label = element as TextLabel) != null) {
+                        FastFont font = label.Font;
                         FastTexture fontTexture = label.FontTexture;
                         float texelWidth = EW.cgr(44705) / fontTexture.Width;
                         float texelHeight = EW.cgr(44709) / fontTexture.Height;
@@ -201,7 +201,7 @@ namespace A {
                         float height = label.Height;
                         float startX = -width * EW.cgr(44713);
                         float startY = -height * EW.cgr(44717);
-                        FV.EV metrics = font.A(text, EW.cgr(44721));
+                        FastFont.EV metrics = font.A(text, EW.cgr(44721));
                         // The measured text is stretched to fill the label's width and height.
                         float scaleX = width / metrics.bss;
                         float scaleY = height / metrics.B;
@@ -218,7 +218,7 @@ namespace A {
                             // advance the pen. penY never changes, so a label always lays out on a
                             // single line.
                             if (ch < font.Chars.Length) {
-                                FV.CV glyph = font.Chars[ch];
+                                FastFont.CV glyph = font.Chars[ch];
                                 float offsetX = glyph.C * scaleX;
                                 float offsetY = glyph.D * scaleY;
                                 float advance = glyph.E * scaleX;

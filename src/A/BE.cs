@@ -4,7 +4,7 @@ namespace A
 {
 	public sealed class BE : XE
 	{
-		protected VB difficultyLabel;
+		protected TextLabel difficultyLabel;
 
 		protected Stylus stylus;
 
@@ -28,7 +28,7 @@ namespace A
 		/// Title and list hit shapes are grouped on the title image. The list shape spans from the
 		/// first to the last item plus a scaled item height, so it covers every row.
 		/// </summary>
-		public BE(Stage stage, MissionsPanelElements panelElements, CommonElements commonElements, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, FastTexture buttonTexture, int depth)
+		public BE(Stage stage, MissionsPanelElements panelElements, CommonElements commonElements, FastFont titleFont, FastTexture titleFontTexture, FastFont font, FastTexture fontTexture, FastTexture buttonTexture, int depth)
 			: base(stage, commonElements.m_texPanelBackground, commonElements.m_texTitleBackground, panelElements.m_texMissionsPanelPics, titleFont, titleFontTexture, font, fontTexture, buttonTexture, (SH.RH)EW.A(10457), depth)
 		{
 			C(ref abu, (QU)EW.A(10461));

@@ -70,8 +70,8 @@ namespace A
         {
             int px = TS.WJ.A(b.x);
             int py = TS.WJ.A(b.y);
-            // The side is sent as converted by AH.A, not as stored in shared state.
-            ESide side = AH.A(m_game.SharedState.Side);
+            // The side is sent as converted by ItemManager.A, not as stored in shared state.
+            ESide side = ItemManager.A(m_game.SharedState.Side);
             string prefix = a ? DW.A(30660) : DW.A(30673);
             this.A(prefix + side + DW.A(30630) + px + DW.A(30633) + py);
         }
@@ -141,7 +141,7 @@ namespace A
                         float fx = TS.WJ.B(px);
                         float fy = TS.WJ.B(py);
                         Vector2 pos = new Vector2(fx, fy);
-                        ESide side = AH.cjz(levelObj);
+                        ESide side = ItemManager.cjz(levelObj);
                         W target = m_game.World.A.A(pos, side);
                         GameObject obj = this.m_battle.E(levelObj);
                         this.m_battle.E(obj, target);
@@ -172,7 +172,7 @@ namespace A
                         float fx = TS.WJ.B(px);
                         float fy = TS.WJ.B(py);
                         Vector2 pos = new Vector2(fx, fy);
-                        ESide side = AH.ckf(enchantment);
+                        ESide side = ItemManager.ckf(enchantment);
                         W target = m_game.World.A.A(pos, side);
                         // A missing target or holder, or a holder whose C rejects the enchantment,
                         // drops the action.

@@ -208,8 +208,8 @@ namespace A
 		protected float GetEnemyStrength()
 		{
 			float strength = EW.cgr(6373);
-			// Enemy strength sums C over whatever the world returns for the side AH.A maps to.
-			ESide enemy = AH.A(m_side);
+			// Enemy strength sums C over whatever the world returns for the side ItemManager.A maps to.
+			ESide enemy = ItemManager.A(m_side);
 			foreach (var building in m_battle.Game.World.A.A(enemy)) {
 				strength += building.C;
 			}
@@ -314,7 +314,7 @@ namespace A
 				}
 				break;
 			default:
-				if (HasUnitPastLine(AH.A(m_side)) || !IsBaseHealthy())
+				if (HasUnitPastLine(ItemManager.A(m_side)) || !IsBaseHealthy())
 				{
 					State = AiState.Defending;
 				}

@@ -837,7 +837,7 @@ namespace A {
                             switch ((int)itemType - EW.A(17017)) {
                             case 0: {
                                 ELevelObj buildingType = Marketplace.ckv(item.A);
-                                ESide buildingSide = AH.cjz(buildingType);
+                                ESide buildingSide = ItemManager.cjz(buildingType);
                                 PB camera = this.battle.God.A();
                                 if (camera == null) {
                                     break;
@@ -907,7 +907,7 @@ namespace A {
                                 }
                                 if (!handled && nearestBuilding != null) {
                                     Vector3 buildingPosition = ((M)nearestBuilding).B;
-                                    if ((new Vector3(buildingPosition.x, ((M)nearestBuilding).B.y, EW.cgr(17081)) - target).magnitude < nearestBuilding.Radius + TS.SS.VP.RN.WM.E && (int)nearestBuilding.ObjectType == 0 && ((Z)nearestBuilding).B == AH.A(buildingSide)) {
+                                    if ((new Vector3(buildingPosition.x, ((M)nearestBuilding).B.y, EW.cgr(17081)) - target).magnitude < nearestBuilding.Radius + TS.SS.VP.RN.WM.E && (int)nearestBuilding.ObjectType == 0 && ((Z)nearestBuilding).B == ItemManager.A(buildingSide)) {
                                         this.battle.Helper.A(new R.Q(this.texts, buildingSide, (DU)EW.A(17085)), item.Position, EW.A(17089) != 0);
                                         handled = true;
                                     }
@@ -1142,7 +1142,7 @@ namespace A {
         protected bool CanCastSpell(MarketplaceItem item, Vector3 target) {
             bool canCast = EW.A(17329) != 0;
             ESpell spell = Marketplace.B(item.A);
-            ESide targetSide = AH.ckg(spell);
+            ESide targetSide = ItemManager.ckg(spell);
             float radius = this.battle.ItemManager.B(spell);
             switch ((int)spell - EW.A(17333)) {
             case 0:
@@ -1209,7 +1209,7 @@ namespace A {
             // drop, when the units in reach may have changed.
             if (this.CanCastSpell(item, target)) {
                 ESpell spell = Marketplace.B(item.A);
-                ESide targetSide = AH.ckg(spell);
+                ESide targetSide = ItemManager.ckg(spell);
                 float radius = this.battle.ItemManager.B(spell);
                 switch ((int)spell - EW.A(17361)) {
                 case 0:
@@ -1331,7 +1331,7 @@ namespace A {
         
         protected bool CanEnchant(EEnchantment enchantment, Vector3 target) {
             bool canEnchant = EW.A(17457) != 0;
-            ESide targetSide = AH.ckf(enchantment);
+            ESide targetSide = ItemManager.ckf(enchantment);
             float radius = this.battle.ItemManager.B(enchantment);
             foreach (W building in this.battle.Game.World.A.A(targetSide)) {
                 LJ enchantments = building.B;

@@ -49,7 +49,7 @@ namespace A
         /// <summary>
         /// The Item Manager
         /// </summary>
-	    protected AH m_itemManager;
+	    protected ItemManager m_itemManager;
 
         /// <summary>
         /// The Battle Controller
@@ -444,7 +444,7 @@ namespace A
         /// <param name="warrior">The Warrior</param>
         /// <param name="delay">The delay (in seconds) until the battle is over if the creature is spawned</param>
         public void A(EWarrior warrior, float delay) {
-            ESide side = AH.ckc(warrior);
+            ESide side = ItemManager.ckc(warrior);
             // Delays accumulate per side as floats. The battle receives only the rounded value,
             // and Mathf.RoundToInt rounds halves to even: 2.5 gives 2 and 3.5 gives 4.
             A(side).A += delay;
@@ -731,7 +731,7 @@ namespace A
             // The spawn count always rises, but the GUI is notified only for the local player's
             // side. SuperMutant and ChiefPaladin trigger no GUI call.
             m_spawnedCounts[warrior]++;
-            ESide side = AH.ckc(warrior);
+            ESide side = ItemManager.ckc(warrior);
             MenuDrawer gui = m_battle.BattleGUI;
             if (gui != null && side == m_game.SharedState.Side) {
                 switch (warrior) {
@@ -783,7 +783,7 @@ namespace A
         /// <param name="warrior">The type of warrior to be potentially spawned</param>
         /// <returns></returns>
         public bool cjr(EWarrior warrior) {
-            ESide side = AH.ckc(warrior);
+            ESide side = ItemManager.ckc(warrior);
             ELevelObj poolType = side == ESide.Chaos ? ELevelObj.MainCamp : ELevelObj.Castle;
             W manaPool = m_game.World.A.chj(poolType);
             // manaPool is dereferenced without a null check, so the side's mana pool must exist. A
@@ -821,7 +821,7 @@ namespace A
         /// <param name="warrior">The type of warrior to be spawned</param>
         /// <returns></returns>
         public bool A(W node, EWarrior warrior) {
-            ESide side = AH.ckc(warrior);
+            ESide side = ItemManager.ckc(warrior);
             // The battle decides per side whether this spawn counts toward ending the battle. The
             // spawn count is raised only after registration.
             bool countsForBattleEnd = m_battle.coq(side);
@@ -904,7 +904,7 @@ namespace A
             YB warrior = m_manager.A.Warriors.CreateWarrior(data.Warrior);
             ((Z) warrior).D = data.MaxHealth;
             ((Z) warrior).C = data.Health;
-            warrior.Radius = AH.K(data.Warrior);
+            warrior.Radius = ItemManager.K(data.Warrior);
             ((Z) warrior).E = m_itemManager.E(data.Warrior);
             warrior.Warrior = data.Warrior;
             // A(YB) switches on warrior.B, so the type must be set before animation speeds are
@@ -952,7 +952,7 @@ namespace A
             if (data == null) {
                 return;
             }
-            ESide side = AH.ckc(data.Warrior);
+            ESide side = ItemManager.ckc(data.Warrior);
             ELevelObj poolType = side == ESide.Chaos ? ELevelObj.MainCamp : ELevelObj.Castle;
             W manaPool = m_game.World.A.chj(poolType);
             // Without a live mana pool of the projectile's side in state XT.Order, the projectile
@@ -967,7 +967,7 @@ namespace A
                 float angle = TS.VJ.A * 2.0F * 3.14159274F;
                 // The spawn ring radius is the projectile's B plus the warrior's K. The non-melee
                 // branch below uses only half of K.
-                float radius = ((Z) projectile).Radius + AH.K(data.Warrior);
+                float radius = ((Z) projectile).Radius + ItemManager.K(data.Warrior);
                 Vector3 spawnPosition = ((M) projectile).B + new Vector3(Mathf.Sin(angle), Mathf.Cos(angle), EW.cgr(21737)) * radius;
                 YB warrior = A(data, spawnPosition, ((M) projectile).B);
                 if (data.Flag) {
@@ -1011,7 +1011,7 @@ namespace A
                     } else {
                         angle = TS.VJ.A * 2.0F * 3.14159274F;
                     }
-                    Vector3 spawnPosition = ((M) projectile).B + new Vector3(Mathf.Sin(angle), Mathf.Cos(angle), EW.cgr(21797)) * (((Z) projectile).Radius + AH.K(data.Warrior) / 2.0F);
+                    Vector3 spawnPosition = ((M) projectile).B + new Vector3(Mathf.Sin(angle), Mathf.Cos(angle), EW.cgr(21797)) * (((Z) projectile).Radius + ItemManager.K(data.Warrior) / 2.0F);
                     YB warrior = A(data, spawnPosition, ((M) target).B);
                     OJ action = warrior.B;
                     ((Z) warrior).C = Mathf.Min(((Z) warrior).C + ((Z) warrior).D * TS.SS.VP.TO.V, ((Z) warrior).D);
@@ -1065,7 +1065,7 @@ namespace A
         public YB A(EWarrior warrior, Vector3 position) {
             // The creature data is taken from the side's mana pool even when the warrior spawns at
             // an arbitrary position.
-            ESide side = AH.ckc(warrior);
+            ESide side = ItemManager.ckc(warrior);
             W manaPool = side == ESide.Chaos ? m_game.World.A.chj(ELevelObj.MainCamp) : m_game.World.A.chj(ELevelObj.Castle);
             EJ data = m_itemManager.A(warrior, manaPool);
             Z target = m_battle.E(position, side, null, data.Owner == null);

@@ -8,7 +8,7 @@ namespace A
 	{
 		protected Vector2 startPosition;
 
-		protected VB label;
+		protected TextLabel label;
 
 		protected US fadeInTween;
 
@@ -28,7 +28,7 @@ namespace A
 
 		protected float alpha;
 
-		public VB Label
+		public TextLabel Label
 		{
 			get
 			{
@@ -69,7 +69,7 @@ namespace A
 			((L)this.label).set_B(new Vector2(this.label.Position.x, (num2 + num3) / 2f));
 		}
 
-		public BouncingLetter(AC context, Vector2 position, string text, FV font, FastTexture fontTexture, Color color, float scale, int layer)
+		public BouncingLetter(AC context, Vector2 position, string text, FastFont font, FastTexture fontTexture, Color color, float scale, int layer)
 		{
 			this.fadeInTween = new US();
 			this.bounceTween = new US();

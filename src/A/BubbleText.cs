@@ -4,18 +4,18 @@ namespace A {
     /// scale, has no line-break words and draws in black.
     /// </summary>
     public sealed class BubbleText {
-        protected VB[] lines;
+        protected TextLabel[] lines;
         protected int currentLine;
         protected int lineCount;
         protected AC context;
         protected UnityEngine.Vector2 cursor;
         protected UnityEngine.Vector2 limit;
-        protected FV font;
+        protected FastFont font;
         protected FastTexture texture;
         protected System.Collections.Generic.List<float> lineOffsets;
         protected float lineHeight;
         protected UnityEngine.Vector2 offset = UnityEngine.Vector2.zero;
-        public BubbleText(AC context, FV font, FastTexture texture) {
+        public BubbleText(AC context, FastFont font, FastTexture texture) {
             this.context = context;
             this.font = font;
             this.texture = texture;
@@ -27,7 +27,7 @@ namespace A {
         public void SetText(UnityEngine.Vector2 position, UnityEngine.Vector2 size, string text, ESide side) {
             lineCount = CountLines(text, font, size.x);
             currentLine = EW.A(2140);
-            lines = new VB[lineCount];
+            lines = new TextLabel[lineCount];
             int i;
             for (i = EW.A(2144); i < lineCount; i += EW.A(2148)) {
                 lines[i] = context.get_A().A();
@@ -61,7 +61,7 @@ namespace A {
                     lineOffsets.Add(lineHeight + lineOffsets[lineOffsets.Count - EW.A(2208)]);
                 }
                 if (cursor.x + wordWidth <= limit.x) {
-                    VB line = lines[currentLine];
+                    TextLabel line = lines[currentLine];
                     ((L)line).set_B(new UnityEngine.Vector2(position.x + offset.x, cursor.y));
                     line.set_B(string.Concat(line.get_B(), words[w]));
                     line.G();
@@ -107,7 +107,7 @@ namespace A {
         /// <summary>
         /// Static and uses a fixed width factor, so it breaks on width alone.
         /// </summary>
-        public static int CountLines(string text, FV textFont, float maxWidth) {
+        public static int CountLines(string text, FastFont textFont, float maxWidth) {
             string[] words = System.Text.RegularExpressions.Regex.Split(text, DW.A(8540));
             float lineWidth = EW.cgr(2256);
             int count = EW.A(2260);

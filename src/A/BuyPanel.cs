@@ -32,11 +32,11 @@ namespace A
 		/// </summary>
 		protected sealed class ResourceAmount
 		{
-			protected VB label;
+			protected TextLabel label;
 
 			protected TB icon;
 
-			protected VB amountText;
+			protected TextLabel amountText;
 
 			protected bool showLabel;
 
@@ -45,7 +45,7 @@ namespace A
 			protected Vector2 position;
 
 
-			public ResourceAmount(AC world, XS texts, FastTexture iconTexture, FV font,
+			public ResourceAmount(AC world, XS texts, FastTexture iconTexture, FastFont font,
 					FastTexture fontTexture, Color color, int amount, int depth)
 			{
 				// The starting showLabel and visible values come from the EW table here; the
@@ -200,19 +200,19 @@ namespace A
 
 		protected TB itemImage;
 
-		protected VB firstButtonCaption;
+		protected TextLabel firstButtonCaption;
 
-		protected VB secondButtonCaption;
+		protected TextLabel secondButtonCaption;
 
-		protected VB firstPriceText;
+		protected TextLabel firstPriceText;
 
-		protected VB secondPriceText;
+		protected TextLabel secondPriceText;
 
-		protected VB quantityCaption;
+		protected TextLabel quantityCaption;
 
-		protected VB quantityText;
+		protected TextLabel quantityText;
 
-		protected VB saleCaption;
+		protected TextLabel saleCaption;
 
 		protected T descriptionText;
 
@@ -220,7 +220,7 @@ namespace A
 
 		protected Game game;
 
-		protected FV font;
+		protected FastFont font;
 
 		protected FastTexture fontTexture;
 
@@ -281,7 +281,7 @@ namespace A
 		/// hide them. The size passed to the base is scaled by Stage.FixX and Stage.FixY.
 		/// </summary>
 		public BuyPanel(Battle battle, CommonElements commonElements, MarketplaceElements marketplaceElements,
-				SharedPanelsElements sharedElements, ShopElements shopElements, FV titleFont, FastTexture titleFontTexture, FV font,
+				SharedPanelsElements sharedElements, ShopElements shopElements, FastFont titleFont, FastTexture titleFontTexture, FastFont font,
 				FastTexture fontTexture, int depth, bool infoBarOption)
 			: base(battle, commonElements.m_texPanelBackground,
 				680f * Stage.FixX, 615f * Stage.FixY, commonElements.m_texTitleBackground, titleFont, titleFontTexture, string.Empty, commonElements.m_texBtnX, depth)

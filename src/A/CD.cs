@@ -39,7 +39,7 @@ namespace A
                 {
                     EWarrior warrior;
                     warrior = Marketplace.cku(item);
-                    itemSide = AH.ckc(warrior);
+                    itemSide = ItemManager.ckc(warrior);
                     break;
                 }
 
@@ -48,7 +48,7 @@ namespace A
                 {
                     ELevelObj levelObj;
                     levelObj = Marketplace.ckv(item);
-                    itemSide = AH.cjz(levelObj);
+                    itemSide = ItemManager.cjz(levelObj);
                     break;
                 }
             }

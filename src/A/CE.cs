@@ -11,7 +11,7 @@ namespace A
 
 		protected Game game;
 
-		protected FV font;
+		protected FastFont font;
 
 		protected FastTexture fontTexture;
 
@@ -23,9 +23,9 @@ namespace A
 
 		protected WD rightButton;
 
-		protected VB leftLabel;
+		protected TextLabel leftLabel;
 
-		protected VB rightLabel;
+		protected TextLabel rightLabel;
 
 		protected T title;
 
@@ -66,7 +66,7 @@ namespace A
 			buttonOffset = a;
 		}
 
-		public CE(Stage stage, FastTexture background, float width, float height, FastTexture frameTexture, FastTexture buttonTexture, FastTexture pictureTexture, FV labelFont, FastTexture labelFontTexture, FV titleFont, FastTexture titleFontTexture, int baseDepth, string caption, string titleText, string leftText, string rightText)
+		public CE(Stage stage, FastTexture background, float width, float height, FastTexture frameTexture, FastTexture buttonTexture, FastTexture pictureTexture, FastFont labelFont, FastTexture labelFontTexture, FastFont titleFont, FastTexture titleFontTexture, int baseDepth, string caption, string titleText, string leftText, string rightText)
 			: base(stage, background, width, height, frameTexture, labelFont, labelFontTexture, caption, pictureTexture, baseDepth)
 		{
 			// buttonOffset.x is added for the left button and subtracted for the right, so a

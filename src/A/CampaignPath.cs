@@ -30,9 +30,9 @@ public sealed class CampaignPath
 	protected int visibleNodeCount;
 	protected int wonMapCount;
 	protected MapScroller scroller;
-	protected VB teamLabel;
-	protected VB accountLabel;
-	public CampaignPath(CampaignMap campaignMap, FF firstButtons, FF secondButtons, FV hintFrame, FastTexture hintArrow, AudioClip nodeSound, FastTexture
+	protected TextLabel teamLabel;
+	protected TextLabel accountLabel;
+	public CampaignPath(CampaignMap campaignMap, FF firstButtons, FF secondButtons, FastFont hintFrame, FastTexture hintArrow, AudioClip nodeSound, FastTexture
 		backgroundTexture, FastTexture[] textures, int layer)
 	{
 		map = campaignMap;
@@ -114,7 +114,7 @@ public sealed class CampaignPath
 		}
 	}
 
-	public void ShowHint(FastTexture icon, FV frame, FastTexture arrow, int layer, ESide side, string text)
+	public void ShowHint(FastTexture icon, FastFont frame, FastTexture arrow, int layer, ESide side, string text)
 	{
 		showHint = EW.A(8093) != 0;
 		hint = new OF(map, icon, frame, arrow, text, layer + EW.A(8097));

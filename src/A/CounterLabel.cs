@@ -9,7 +9,7 @@ namespace A
 	public sealed class CounterLabel
 	{
 		protected int m_value;
-		protected VB m_label;
+		protected TextLabel m_label;
 		protected US m_highlightTimer;
 		protected US m_pulseTimer;
 		protected float m_pulseScale;
@@ -35,7 +35,7 @@ namespace A
 			Update(EW.cgr(20113));
 		}
 
-		public VB Label
+		public TextLabel Label
 		{
 			get { return m_label; }
 		}

@@ -81,7 +81,7 @@ namespace A
 
 		protected TB goldSparkle2;
 
-		public CurrencyBar(Stage stage, CommonElements commonElements, SharedPanelsElements panelElements, FV font, FastTexture fontTexture, bool highlightPlusIcons, int layer)
+		public CurrencyBar(Stage stage, CommonElements commonElements, SharedPanelsElements panelElements, FastFont font, FastTexture fontTexture, bool highlightPlusIcons, int layer)
 		{
 			this.timer = new US();
 			this.goldPulseTimer = new US();
@@ -491,9 +491,9 @@ namespace A
 
 			protected UnityEngine.Vector2 anchor;
 
-			protected VB label;
+			protected TextLabel label;
 
-			public CurrencyCounter(AC world, FV font, FastTexture fontTexture, int layer, UnityEngine.Vector2 anchor, int value, UnityEngine.Color color, string suffix)
+			public CurrencyCounter(AC world, FastFont font, FastTexture fontTexture, int layer, UnityEngine.Vector2 anchor, int value, UnityEngine.Color color, string suffix)
 			{
 				this.label = world.get_A().A();
 				this.label.set_B(font);
@@ -511,7 +511,7 @@ namespace A
 				this.Update(EW.cgr(11281), value);
 			}
 
-			public VB Label
+			public TextLabel Label
 			{
 				get
 				{

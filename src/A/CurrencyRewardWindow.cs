@@ -8,9 +8,9 @@ using UnityEngine;
 					public sealed class CurrencyRewardWindow : AF
 					{
 						protected TB currencyIcon;
-						protected VB reasonLabel;
-						protected VB detailLabel;
-						protected VB amountLabel;
+						protected TextLabel reasonLabel;
+						protected TextLabel detailLabel;
+						protected TextLabel amountLabel;
 						protected XS texts;
 						protected CommonElements elements;
 						protected PurchaseNotification.EReason reason;
@@ -25,7 +25,7 @@ using UnityEngine;
 						/// screen scaling. Child sprites are drawn at depth offsets above the
 						/// window.
 						/// </summary>
-						public CurrencyRewardWindow (Stage stage, CommonElements common, SharedPanelsElements shared, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, int depth) : base (stage, common.m_texPanelBackground, EW.cgr(14673) * Stage.FixX, EW.cgr(14677) * Stage.FixY, common.m_texTitleBackground, titleFont, titleFontTexture, string.Empty, common.m_texBtnX, depth)
+						public CurrencyRewardWindow (Stage stage, CommonElements common, SharedPanelsElements shared, FastFont titleFont, FastTexture titleFontTexture, FastFont font, FastTexture fontTexture, int depth) : base (stage, common.m_texPanelBackground, EW.cgr(14673) * Stage.FixX, EW.cgr(14677) * Stage.FixY, common.m_texTitleBackground, titleFont, titleFontTexture, string.Empty, common.m_texBtnX, depth)
 						{
 							this.texts = stage.Game.SharedState.Texts;
 							this.elements = common;

@@ -1,7 +1,7 @@
 namespace A
 {
 	/// <summary>
-	/// Which of a warrior's value sets AH's per-warrior lookups (A, B, C, ckh) read.
+	/// Which of a warrior's value sets ItemManager's per-warrior lookups (A, B, C, ckh) read.
 	/// </summary>
 	public enum DT
 	{

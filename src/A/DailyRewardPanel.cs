@@ -15,18 +15,18 @@ namespace A
 		protected FF m_buttons;
 		protected DailyRewardPanelElements m_elements;
 		protected CommonElements m_common;
-		protected FV m_font;
+		protected FastFont m_font;
 		protected FastTexture m_fontTexture;
 		protected WD m_button;
 		protected TB m_girl;
 		protected TB m_currency;
 		protected List<DayMarker> m_dayMarkers = new List<DayMarker>();
-		protected VB m_rewardLabel;
-		protected VB m_amountLabel;
+		protected TextLabel m_rewardLabel;
+		protected TextLabel m_amountLabel;
 		protected int m_currentDay;
 		protected float m_girlOffsetX;
 
-		public DailyRewardPanel(Stage stage, CommonElements common, DailyRewardPanelElements elements, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, int depth, int currentDay)
+		public DailyRewardPanel(Stage stage, CommonElements common, DailyRewardPanelElements elements, FastFont titleFont, FastTexture titleFontTexture, FastFont font, FastTexture fontTexture, int depth, int currentDay)
 			: base(stage, common.m_texPanelBackground, EW.cgr(20161) * Stage.FixNoStretch, EW.cgr(20165) * Stage.FixNoStretch, common.m_texTitleBackground, titleFont, titleFontTexture, stage.Game.SharedState.Texts.A(DW.A(13035)), common.m_texBtnX, depth)
 		{
 			m_game = stage.Game;
@@ -121,7 +121,7 @@ namespace A
 			}
 		}
 
-		public FV Font
+		public FastFont Font
 		{
 			get { return m_font; }
 		}
@@ -176,11 +176,11 @@ namespace A
 		public sealed class DayMarker
 		{
 			protected TB m_marker;
-			protected VB m_dayLabel;
-			protected VB m_amountLabel;
+			protected TextLabel m_dayLabel;
+			protected TextLabel m_amountLabel;
 			protected int m_day;
 
-			public DayMarker(AC world, XS texts, FastTexture markerTexture, FV font, FastTexture fontTexture, int depth, int day, int amount, bool collected)
+			public DayMarker(AC world, XS texts, FastTexture markerTexture, FastFont font, FastTexture fontTexture, int depth, int day, int amount, bool collected)
 			{
 				m_day = day;
 

@@ -14,7 +14,7 @@ namespace A
 		/// </summary>
 		public sealed class DE
 		{
-			protected VB label;
+			protected TextLabel label;
 
 			protected NB frame;
 
@@ -48,7 +48,7 @@ namespace A
 				}
 			}
 
-			public DE(AC world, XS texts, FV font, FastTexture fontTexture, int depth)
+			public DE(AC world, XS texts, FastFont font, FastTexture fontTexture, int depth)
 			{
 				border = TS.SS.NK.DK.A;
 				label = world.get_A().A();

@@ -1,9 +1,9 @@
 namespace A
 {
 	/// <summary>
-	/// A warrior's data while it is not on the field: what AH builds for a spawn or takes back from
-	/// a warrior (AH.A(YB)), and what BattleManager copies onto the warrior it spawns. The lists of
-	/// a building's controller hold these for the warriors that belong to it.
+	/// A warrior's data while it is not on the field: what ItemManager builds for a spawn or takes
+	/// back from a warrior (ItemManager.A(YB)), and what BattleManager copies onto the warrior it
+	/// spawns. The lists of a building's controller hold these for the warriors that belong to it.
 	/// </summary>
 	public sealed class EJ
 	{

@@ -8,7 +8,7 @@ namespace A
 	{
 		protected TB rewardsBackground;
 
-		protected VB rewardsLabel;
+		protected TextLabel rewardsLabel;
 
 		protected IconCounter goldReward;
 
@@ -22,7 +22,7 @@ namespace A
 
 		protected QU state;
 
-		public EndGameRewardsPanel(EndGame endGame, MissionsPanelElements missionsElements, CommonElements commonElements, FV titleFont, FastTexture titleFontTexture, FV font, FastTexture fontTexture, FastTexture extraTexture, int layer) : base(endGame, commonElements.m_texPanelBackground, commonElements.m_texTitleBackground, missionsElements.m_texMissionsPanelPics, titleFont, titleFontTexture, font, fontTexture, extraTexture, (SH.RH)EW.A(11325), layer + EW.A(11329))
+		public EndGameRewardsPanel(EndGame endGame, MissionsPanelElements missionsElements, CommonElements commonElements, FastFont titleFont, FastTexture titleFontTexture, FastFont font, FastTexture fontTexture, FastTexture extraTexture, int layer) : base(endGame, commonElements.m_texPanelBackground, commonElements.m_texTitleBackground, missionsElements.m_texMissionsPanelPics, titleFont, titleFontTexture, font, fontTexture, extraTexture, (SH.RH)EW.A(11325), layer + EW.A(11329))
 		{
 			this.abr = endGame.Game;
 			// LastGame selects which of two values is stored in each of the two inherited state

@@ -21,7 +21,7 @@ using UnityEngine;
 						
 						protected bool shown;
 						
-						public EndGameWaveProgress(EndGame endGame, Vector2 position, FastTexture texture, FV font, FastTexture fontTexture, int depth)
+						public EndGameWaveProgress(EndGame endGame, Vector2 position, FastTexture texture, FastFont font, FastTexture fontTexture, int depth)
 						{
 							this.endGame = endGame;
 							this.banner = endGame.Game.World.get_A().A();

@@ -144,7 +144,7 @@ namespace A {
         /// </summary>
         protected void F() {
             state = (GH.FH)EW.A(29953);
-            AH.asd = (EMarketplaceItem)EW.A(29957);
+            ItemManager.asd = (EMarketplaceItem)EW.A(29957);
             if (battle.col()) {
                 state = (GH.FH)EW.A(29961);
                 this.G();

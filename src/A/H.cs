@@ -97,7 +97,7 @@ namespace A
 			this.orbitSpeed *= this.orbitDirection;
 		}
 
-		public void A(Vector3 a, EJ b, OJ g, AH r, float w)
+		public void A(Vector3 a, EJ b, OJ g, ItemManager r, float w)
 		{
 			this.startPosition = a;
 			this.previousPosition = a;

@@ -8,7 +8,7 @@ namespace A
 	{
 		protected TB icon;
 
-		protected VB label;
+		protected TextLabel label;
 
 		private bool active;
 
@@ -64,7 +64,7 @@ namespace A
 			}
 		}
 
-		public IconCounter(AC context, FastTexture iconTexture, FV font, FastTexture fontTexture, int count, Color color, float scale, int layer)
+		public IconCounter(AC context, FastTexture iconTexture, FastFont font, FastTexture fontTexture, int count, Color color, float scale, int layer)
 		{
 			this.active = true;
 			this.icon = context.A.A();

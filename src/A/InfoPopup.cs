@@ -20,7 +20,7 @@ namespace A
 
 		protected bool isShown;
 
-		public InfoPopup(Stage stage, FastTexture backgroundTexture, UnityEngine.AudioClip sound, FV font, FastTexture fontTexture, int layer)
+		public InfoPopup(Stage stage, FastTexture backgroundTexture, UnityEngine.AudioClip sound, FastFont font, FastTexture fontTexture, int layer)
 		{
 			this.showTimer = new US();
 			this.stage = stage;
@@ -96,10 +96,10 @@ namespace A
 			// The text is measured at a fixed scale so the current animation scale does not affect
 			// the width. The saved scale is restored afterwards.
 			this.text.set_B(EW.cgr(11553));
-			VB[] labels = this.text.get_A();
+			TextLabel[] labels = this.text.get_A();
 			for (int i = EW.A(11557); i < labels.Length; i += EW.A(11561))
 			{
-				VB label = labels[i];
+				TextLabel label = labels[i];
 				maxWidth = UnityEngine.Mathf.Max(maxWidth, label.Width * label.get_D());
 			}
 			this.text.set_B(savedScale);

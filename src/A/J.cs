@@ -182,7 +182,7 @@ namespace A
 			// returned to warriors.
 			H h = this.engagedWarriors[owner];
 			this.engagedWarriors.Remove(owner);
-			ESide side = AH.ckc(h.get_A().Warrior);
+			ESide side = ItemManager.ckc(h.get_A().Warrior);
 			h.get_A().Health = h.get_A().MaxHealth;
 			bool flag = this.battle.coq(side);
 			this.battle.God.A(h.get_A().Owner, h.get_A(), flag);
@@ -205,7 +205,7 @@ namespace A
 			{
 				return;
 			}
-			ESide side = AH.cjz(levelObj);
+			ESide side = ItemManager.cjz(levelObj);
 			// Only the first object of this type sets the level.
 			int level = ((MJ)this.battle.Game.World.get_A().A(levelObj).First.Value.get_B()).get_E();
 			// Each level above the base multiplies size by TN.B, so two levels above gives TN.B
@@ -216,7 +216,7 @@ namespace A
 			foreach (H h in this.warriors)
 			{
 				EWarrior warrior = h.get_A().Warrior;
-				ESide side2 = AH.ckc(warrior);
+				ESide side2 = ItemManager.ckc(warrior);
 				if (side2 == side)
 				{
 					h.C(value);
@@ -237,7 +237,7 @@ namespace A
 			}
 			H h = new H();
 			Vector3 value = new Vector3(position.x, position.y, position.z);
-			ESide side = AH.ckc(unit.Warrior);
+			ESide side = ItemManager.ckc(unit.Warrior);
 			float scale;
 			if (!this.sideScales.TryGetValue(side, out scale))
 			{
@@ -297,7 +297,7 @@ namespace A
 				// Swaps y and z, the same mapping M.Position uses.
 				array[num].position = new Vector3(h2.Position.x, h2.Position.z, h2.Position.y);
 				array[num].lifetime = EW.cgr(876);
-				ESide side2 = AH.ckc(h2.get_A().Warrior);
+				ESide side2 = ItemManager.ckc(h2.get_A().Warrior);
 				// One side gets start and every other side gets color.
 				array[num].color = ((int)side2 != EW.A(880)) ? color : start;
 				array[num].size = h2.Intensity;

@@ -146,9 +146,9 @@ namespace A
             GameObject prefab = this.GetPrefab(type);
             ((Z)warrior).A = (GameObject)Object.Instantiate(prefab);
             warrior.Warrior = type;
-            ((Z)warrior).B = AH.ckc(type);
+            ((Z)warrior).B = ItemManager.ckc(type);
             warrior.Target = (IJ)new JJ(warrior);
-            ((M)warrior).Scale = AH.L(type);
+            ((M)warrior).Scale = ItemManager.L(type);
             warrior.Color = Color.white;
             warrior.B = new OJ(this.battle.Game, this.battle, warrior, this.god);
             warrior.Enabled = EW.A(3641) != 0;

@@ -7,9 +7,9 @@ namespace A
 	/// The soul of a level object (W.B): its state, the warriors waiting in it (get_C those that do
 	/// not count for the end of the battle, get_D those that do), its enchantment, its build
 	/// progress (get_F) and its HUD. While its side is spawning it hands the spawner (SG.E) one
-	/// waiting warrior per spawn period (its type's SpeedRegen, AH.B); a level object with a range
-	/// (AH.G, the range Battle shows for a selected tower) hits the nearest enemy warrior in range
-	/// once a period with its type's Energy (AH.A).
+	/// waiting warrior per spawn period (its type's SpeedRegen, ItemManager.B); a level object with a
+	/// range (ItemManager.G, the range Battle shows for a selected tower) hits the nearest enemy
+	/// warrior in range once a period with its type's Energy (ItemManager.A).
 	/// </summary>
 	public sealed class LJ : MJ
 	{
@@ -226,8 +226,8 @@ namespace A
 		}
 
 		/// <summary>
-		/// Puts an enchantment on it for the enchantment's time (AH.A) and shows its icon; a repair
-		/// brings its health back to full.
+		/// Puts an enchantment on it for the enchantment's time (ItemManager.A) and shows its icon; a
+		/// repair brings its health back to full.
 		/// </summary>
 		public void E(EEnchantment a)
 		{
@@ -321,7 +321,7 @@ namespace A
 				return;
 			}
 			KC warriors = this.Battle.Game.World.A.Warriors;
-			Z nearest = warriors == null ? null : warriors.FindClosest((Vector2)((M)this.building).Position, AH.A(side));
+			Z nearest = warriors == null ? null : warriors.FindClosest((Vector2)((M)this.building).Position, ItemManager.A(side));
 			if (nearest == null || (((M)nearest).Position - ((M)this.building).Position).magnitude > range + nearest.Radius)
 			{
 				this.target = null;

@@ -39,7 +39,7 @@ namespace A {
         protected float slideInTime;
         protected float slideOutTime;
         protected Vector2 anchor;
-        public ME(Battle battle, CommonElements common, SharedPanelsElements sharedPanels, FV font, FastTexture
+        public ME(Battle battle, CommonElements common, SharedPanelsElements sharedPanels, FastFont font, FastTexture
          fontTexture, bool isHighlighted, int depth) {
             goldPulseTimer = new US();
             diamondPulseTimer = new US();
@@ -339,8 +339,8 @@ namespace A {
             protected int toValue;
             protected US countTimer;
             protected Vector2 position;
-            protected VB text;
-            public LE(AC world, FV font, FastTexture fontTexture, int depth, Vector2 labelPosition, int value, Color color, string
+            protected TextLabel text;
+            public LE(AC world, FastFont font, FastTexture fontTexture, int depth, Vector2 labelPosition, int value, Color color, string
              labelSuffix) {
                 text = world.A.A();
                 text.set_B(font);
@@ -361,7 +361,7 @@ namespace A {
                 get { return position; }
                 set { position = value; }
             }
-            public VB Text {
+            public TextLabel Text {
                 get { return text; }
                 set { text = value; }
             }

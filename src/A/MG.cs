@@ -141,7 +141,7 @@ namespace A
                 case 2:
                     {
                         EWarrior warrior = Marketplace.cku(selection.get_A());
-                        this.radius = AH.K(warrior);
+                        this.radius = ItemManager.K(warrior);
                     }
                     break;
 
@@ -385,7 +385,7 @@ namespace A
                             EWarrior warrior = Marketplace.cku(selection.get_A());
                             if ((int)warrior != EW.A(20545) && (int)warrior != EW.A(20549))
                             {
-                                ESide warriorSide = AH.ckc(warrior);
+                                ESide warriorSide = ItemManager.ckc(warrior);
                                 // The home slot looked up depends on the warrior's side.
                                 ELevelObj home = (ELevelObj)((int)warriorSide != EW.A(20553) ? EW.A(20561) : EW.A(20557));
                                 W homeSlot = this.battle.Game.World.get_A().chj(home);
@@ -401,7 +401,7 @@ namespace A
                     case 0:
                         {
                             ELevelObj approach = Marketplace.ckv(selection.get_A());
-                            ESide approachSide = AH.cjz(approach);
+                            ESide approachSide = ItemManager.cjz(approach);
                             W nearest = null;
 
                             LinkedList<W> slots = this.battle.Game.World.get_A().A(approachSide);

@@ -59,7 +59,7 @@ namespace A
 		/// Refreshes the offers after the given seconds of play: the ones that ran out go. Nothing
 		/// in the code gives the discounts, durations or choice of new offers, so none is added.
 		/// </summary>
-		public void A(AH itemManager, ESide side, float seconds)
+		public void A(ItemManager itemManager, ESide side, float seconds)
 		{
 			this.A();
 		}

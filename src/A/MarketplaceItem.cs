@@ -45,7 +45,7 @@ namespace A
         /// <summary>
         /// A reference to the Item manager singleton
         /// </summary>
-        protected AH itemManager;
+        protected ItemManager itemManager;
 
         /// <summary>
         /// The category of item
@@ -120,7 +120,7 @@ namespace A
         /// <summary>
         /// Label that shows the price of the item
         /// </summary>
-        protected VB priceLabel;
+        protected TextLabel priceLabel;
 
         /// <summary>
         /// Position of the item along the marketplace strip
@@ -288,7 +288,7 @@ namespace A
             set { unlockedFrame = value; }
         }
 
-        public VB PriceLabel
+        public TextLabel PriceLabel
         {
             get { return priceLabel; }
             set { priceLabel = value; }
@@ -1232,7 +1232,7 @@ namespace A
                 // tag is priceGroup itself, so its value is squared in the same way.
                 tag.set_D(tag.get_D() * priceGroup.get_D());
                 priceLabel.set_D(tween.cng(EW.cgr(33913), TS.SS.QS.HR.I));
-                VB label = priceLabel;
+                TextLabel label = priceLabel;
                 // label is priceLabel itself, so its value is squared in the same way.
                 label.set_D(label.get_D() * priceLabel.get_D());
                 // Only unlocked items animate the tag and label values. Locked ones keep the

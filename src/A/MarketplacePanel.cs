@@ -12,7 +12,7 @@ namespace A
 		protected AC world;
 		protected FF itemButtons;
 		protected FF payButtons;
-		protected FV font;
+		protected FastFont font;
 		protected FastTexture fontTexture;
 		protected FastTexture[] powerupPics;
 		protected FastTexture[] powerupPanelPics;
@@ -22,18 +22,18 @@ namespace A
 		protected global::A.TB thirdPaySprite;
 		protected global::A.TB secondCurrencyIcon;
 		protected global::A.TB thirdCurrencyIcon;
-		protected global::A.VB firstPayLabel;
-		protected global::A.VB secondPayLabel;
-		protected global::A.VB thirdPayLabel;
-		protected global::A.VB secondPriceText;
-		protected global::A.VB thirdPriceText;
+		protected global::A.TextLabel firstPayLabel;
+		protected global::A.TextLabel secondPayLabel;
+		protected global::A.TextLabel thirdPayLabel;
+		protected global::A.TextLabel secondPriceText;
+		protected global::A.TextLabel thirdPriceText;
 		protected global::A.WD firstPayButton;
 		protected global::A.WD secondPayButton;
 		protected global::A.WD thirdPayButton;
 		protected global::A.SD firstResourceBar;
 		protected global::A.SD secondResourceBar;
 		protected global::A.SD thirdResourceBar;
-		protected global::A.VB resourceCaption;
+		protected global::A.TextLabel resourceCaption;
 		protected List<global::A.MarketplaceSlot> slots;
 		/// <summary>
 		/// The spells the slots show, in slot order: the shared panels select and charge these,
@@ -42,7 +42,7 @@ namespace A
 		protected List<DI> spells;
 		protected CommonElements common;
 		protected bool isRestricted;
-		public MarketplacePanel(Stage stage, CommonElements commonElements, SharedPanelsElements shared, global::A.FV titleFont, FastTexture titleFontTexture, global::A.FV textFont, FastTexture textFontTexture, int depth) : base(stage, commonElements.m_texPanelBackground, global::A.EW.cgr(36197) * Stage.FixNoStretch, global::A.EW.cgr(36201) * Stage.FixNoStretch, commonElements.m_texTitleBackground, titleFont, titleFontTexture, stage.Game.SharedState.Texts.A(DW.A(23820)), commonElements.m_texBtnX, depth)
+		public MarketplacePanel(Stage stage, CommonElements commonElements, SharedPanelsElements shared, global::A.FastFont titleFont, FastTexture titleFontTexture, global::A.FastFont textFont, FastTexture textFontTexture, int depth) : base(stage, commonElements.m_texPanelBackground, global::A.EW.cgr(36197) * Stage.FixNoStretch, global::A.EW.cgr(36201) * Stage.FixNoStretch, commonElements.m_texTitleBackground, titleFont, titleFontTexture, stage.Game.SharedState.Texts.A(DW.A(23820)), commonElements.m_texBtnX, depth)
 		{
 			this.game = stage.Game;
 			this.world = this.game.World;
@@ -287,7 +287,7 @@ namespace A
 			bool visible = base.B;
 			this.payButtons.set_B(visible);
 		}
-		public FV Font
+		public FastFont Font
 		{
 			get
 			{

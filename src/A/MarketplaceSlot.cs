@@ -20,9 +20,9 @@ namespace A
 		protected A.TB clockHand;
 		protected A.TB clockLeft;
 		protected A.TB clockRight;
-		protected A.VB amountText;
-		protected A.VB countText;
-		protected A.VB label;
+		protected A.TextLabel amountText;
+		protected A.TextLabel countText;
+		protected A.TextLabel label;
 		protected ESide side;
 		protected UnityEngine.Vector2 buttonOffset;
 		protected A.JH layout;

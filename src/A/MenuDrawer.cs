@@ -52,7 +52,7 @@ namespace A
 		protected US objectiveTimer;
 		protected bool objectiveVisible;
 		protected TB objectivePanel;
-		protected VB objectiveText;
+		protected TextLabel objectiveText;
 		protected int displayedObjectiveValue;
 		protected BattleScreenshot screenshotCapture;
 		protected bool showWarriorBar;
@@ -245,7 +245,7 @@ namespace A
 			set { this.objectivePanel = value; }
 		}
 
-		public VB ObjectiveText
+		public TextLabel ObjectiveText
 		{
 			get { return this.objectiveText; }
 			set { this.objectiveText = value; }
@@ -324,7 +324,7 @@ namespace A
 		{
 			this.game.SharedState.PlayerDiamonds.D(TS.SS.VP.YL.A);
 			Game.AndroidWrappers.B(TS.SS.VP.YL.A, EW.A(6769) != 0);
-			AH.asd = this.offerItem;
+			ItemManager.asd = this.offerItem;
 			this.marketplace.C();
 			this.battle.com(this.offerItem);
 			this.OnOfferClosed(this, null);

@@ -259,7 +259,7 @@ namespace A
 
         private Vector3 endPos;
 
-        private VB text;
+        private TextLabel text;
 
         private TB icon;
 

@@ -19,7 +19,7 @@ namespace A
         public bool Option6 { get { return option6; } set { option6 = value; } }
         public bool Option7 { get { return option7; } set { option7 = value; } }
         public string Message { get { return message; } set { message = value; } }
-        public FV Font { get { return font; } set { font = value; } }
+        public FastFont Font { get { return font; } set { font = value; } }
         public Vector2 NarratorPositionOverride { get { return narratorPositionOverride; } set { narratorPositionOverride = value; } }
         public ESide Side { get { return side; } set { side = value; } }
         public bool IsShowing { get { return isShowing; } set { isShowing = value; } }
@@ -46,7 +46,7 @@ namespace A
         protected FF battleSystem;
         protected string message;
         protected int lineCount;
-        protected FV font;
+        protected FastFont font;
         protected FastTexture fontTexture;
         protected TB portrait;
         protected TB textBox;

@@ -10,7 +10,7 @@ namespace A {
         protected bool isTransient;
         protected TB background;
         protected TB titleBar;
-        protected VB titleText;
+        protected TextLabel titleText;
         protected FF controls;
         protected WD cornerButton;
         protected Vector2 cornerButtonOffset;
@@ -24,7 +24,7 @@ namespace A {
         protected float showSpeed;
         protected float hideSpeed;
 
-        public Panel(Stage stage, FastTexture backgroundTexture, float width, float height, FastTexture titleBarTexture, FV titleFont, FastTexture titleFontTexture, string title, FastTexture cornerButtonTexture, int layer) {
+        public Panel(Stage stage, FastTexture backgroundTexture, float width, float height, FastTexture titleBarTexture, FastFont titleFont, FastTexture titleFontTexture, string title, FastTexture cornerButtonTexture, int layer) {
             // Both parts are multiples of the corner button's size, because UpdateLayout
             // multiplies them by the button sprite's B and C.
             this.cornerButtonOffset = new Vector2((float) EW.cgr(13457), (float) EW.cgr(13461));

@@ -9,9 +9,9 @@ namespace A
 	public sealed class QE : WE
 	{
 		protected TB priceIcon;
-		protected VB priceLabel;
+		protected TextLabel priceLabel;
 		
-		public QE(Stage stage, CommonElements common, FV buttonFont, FastTexture buttonFontTexture, FV textFont, FastTexture textFontTexture, FastTexture priceIconTexture, string title, string priceText, string buttonText, int depth) : base(stage, common.m_texPanelBackground, EW.cgr(12973) * Stage.FixX, EW.cgr(12977) * Stage.FixY, common.m_texTitleBackground, common.m_texBtnPay, common.m_texBtnX, buttonFont, buttonFontTexture, textFont, textFontTexture, depth, title, string.Empty, buttonText)
+		public QE(Stage stage, CommonElements common, FastFont buttonFont, FastTexture buttonFontTexture, FastFont textFont, FastTexture textFontTexture, FastTexture priceIconTexture, string title, string priceText, string buttonText, int depth) : base(stage, common.m_texPanelBackground, EW.cgr(12973) * Stage.FixX, EW.cgr(12977) * Stage.FixY, common.m_texTitleBackground, common.m_texBtnPay, common.m_texBtnX, buttonFont, buttonFontTexture, textFont, textFontTexture, depth, title, string.Empty, buttonText)
 		{
 			this.priceIcon = stage.Game.World.get_A().A();
 			this.priceIcon.set_B(priceIconTexture);

@@ -10,7 +10,7 @@ namespace A
 	{
 		protected ShopHint hint;
 
-		public R(AC owner, Stage stage, FastTexture background, AudioClip sound, FV font, FastTexture fontTexture, int layer)
+		public R(AC owner, Stage stage, FastTexture background, AudioClip sound, FastFont font, FastTexture fontTexture, int layer)
 		{
 			this.hint = new ShopHint(owner, stage, background, sound, font, fontTexture, layer);
 		}

@@ -16,19 +16,19 @@ namespace A
 		protected FF buttons;
 		protected CommonElements commonElements;
 		protected JH layout;
-		protected FV fontSheet;
+		protected FastFont fontSheet;
 		protected FastTexture fontTexture;
 		protected WD button;
 		protected TB currencyIcon;
 		protected TB icon;
-		protected VB priceText;
-		protected VB subtitleText;
+		protected TextLabel priceText;
+		protected TextLabel subtitleText;
 		protected T descriptionText;
-		protected VB headerText;
-		protected VB buttonText;
+		protected TextLabel headerText;
+		protected TextLabel buttonText;
 		protected float descriptionHeight;
 
-		public RI(Stage stage, CommonElements elements, FastTexture iconTexture, D item, FV titleSheet, FastTexture titleTexture, FV textSheet, FastTexture textTexture, int depth)
+		public RI(Stage stage, CommonElements elements, FastTexture iconTexture, D item, FastFont titleSheet, FastTexture titleTexture, FastFont textSheet, FastTexture textTexture, int depth)
 		: base(stage, elements.m_texPanelBackground, EW.cgr(37377) * Stage.FixNoStretch, EW.cgr(37381) * Stage.FixNoStretch, elements.m_texTitleBackground, titleSheet, titleTexture, item.H, elements.m_texBtnX, depth)
 		{
 			game = stage.Game;
@@ -158,7 +158,7 @@ namespace A
 		/// <summary>
 		/// 	Gets the font sheet used by the panel texts.
 		/// </summary>
-		public FV FontSheet
+		public FastFont FontSheet
 		{
 			get
 			{

@@ -31,7 +31,7 @@ namespace A {
 			entry.weight = 0f;
 			// Each registration overwrites side, so the last enchantment registered decides whose
 			// buildings are searched for every entry.
-			side = AH.ckf(enchantment);
+			side = ItemManager.ckf(enchantment);
 			enchantments.Add(entry);
 		}
 		/// <summary>
@@ -189,7 +189,7 @@ namespace A {
 		/// mu.coq rather than opponentFlag.
 		/// </summary>
 		protected List<QC> FindEnchantmentTargets(EEnchantment enchantment, ref float total) {
-			ESide opponent = AH.A(side);
+			ESide opponent = ItemManager.A(side);
 			bool opponentFlag = mu.Game.World.get_A().chl(opponent);
 			List<QC> targets = new List<QC>();
 			EEnchantment kind = enchantment;

@@ -9,11 +9,11 @@ namespace A
 	public sealed class SD
 	{
 		private TB icon;
-		private VB label;
+		private TextLabel label;
 		private float iconAlpha;
 		private float labelAlpha;
 
-		public SD(AC world, FastTexture iconTexture, FV font, FastTexture fontTexture, Color color, int amount, int depth)
+		public SD(AC world, FastTexture iconTexture, FastFont font, FastTexture fontTexture, Color color, int amount, int depth)
 		{
 			this.icon = world.get_A().A();
 			this.icon.set_B(iconTexture);
@@ -30,7 +30,7 @@ namespace A
 			this.labelAlpha = this.label.get_F();
 		}
 
-		public VB get_A()
+		public TextLabel get_A()
 		{
 			return this.label;
 		}

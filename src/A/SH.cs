@@ -30,7 +30,7 @@ namespace A
 		
 		protected List<TB> missionBackgrounds;
 		
-		protected List<VB> missionLabels;
+		protected List<TextLabel> missionLabels;
 		
 		protected int highlightedIndex = EW.A(34217);
 		
@@ -42,14 +42,14 @@ namespace A
 		/// The icon and the label take y plus an offset and the background takes y itself, so y
 		/// moves the whole row together.
 		/// </summary>
-		public SH(AC a, Game b, FastTexture[] g, FV r, FastTexture w, SH.RH x, int y)
+		public SH(AC a, Game b, FastTexture[] g, FastFont r, FastTexture w, SH.RH x, int y)
 		{
 			this.game = b;
 			this.textures = g;
 			this.layout = x;
 			this.missionIcons = new List<TB>();
 			this.missionBackgrounds = new List<TB>();
-			this.missionLabels = new List<VB>();
+			this.missionLabels = new List<TextLabel>();
 			LH missions = this.A();
 			// Indexes the mission list directly, so the list must hold at least DS.bqo entries or
 			// this throws ArgumentOutOfRangeException.
@@ -80,7 +80,7 @@ namespace A
 				background.set_C(y);
 				background.set_D(EW.cgr(34241));
 				this.missionBackgrounds.Add(background);
-				VB label = a.get_A().A();
+				TextLabel label = a.get_A().A();
 				label.set_B(w);
 				label.set_B(r);
 				label.set_C(y + EW.A(34245));
@@ -176,7 +176,7 @@ namespace A
 				// It multiplies the label's current scale.
 				if ((int) this.game.SharedState.Side == EW.A(34097) && (int) TS.XJ.A() == EW.A(34101))
 				{
-					VB label = this.missionLabels[i];
+					TextLabel label = this.missionLabels[i];
 					label.set_B(((L) label).get_B() * EW.cgr(34105));
 				}
 			}

@@ -1,7 +1,7 @@
 namespace A
 {
 	/// <summary>
-	/// An entry of the item manager (AH): a marketplace entry under the names AH and the shop
+	/// An entry of the ItemManager: a marketplace entry under the names ItemManager and the shop
 	/// use. C is the item and whether it is enabled (the obfuscated build gave both one name), so
 	/// it is a Value, which converts to either; setting it from a bool enables or disables the
 	/// item. A and B save and restore what a kind of entry adds.
@@ -34,7 +34,7 @@ namespace A
 			/// </summary>
 			public static implicit operator BH(SerialItemManagerEntry.Value a)
 			{
-				DJ upgradable = a.entry as DJ;
+				ShopItem upgradable = a.entry as ShopItem;
 				return upgradable != null ? upgradable.C : null;
 			}
 
@@ -44,7 +44,7 @@ namespace A
 			}
 
 			/// <summary>
-			/// The item's name, as AH writes it into the save.
+			/// The item's name, as ItemManager writes it into the save.
 			/// </summary>
 			public override string ToString()
 			{

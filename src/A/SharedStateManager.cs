@@ -324,13 +324,13 @@ namespace A
 				}
 			}
 		}
-		protected void Serialize(ref AH value, string key, SharedStateManager.SerializeMode mode)
+		protected void Serialize(ref ItemManager value, string key, SharedStateManager.SerializeMode mode)
 		{
-			// Load always swaps in a new AH; save turns a null into an empty one so encoding never
+			// Load always swaps in a new ItemManager; save turns a null into an empty one so encoding never
 			// sees null.
 			if (value == null || mode == SharedStateManager.SerializeMode.Load)
 			{
-				value = new AH(this.texts);
+				value = new ItemManager(this.texts);
 			}
 			if (mode == SharedStateManager.SerializeMode.Save)
 			{
@@ -427,7 +427,7 @@ namespace A
 					}
 				}
 			}
-			// Texts must exist before the mission lists and AH are serialized, because both are
+			// Texts must exist before the mission lists and ItemManager are serialized, because both are
 			// built from this.texts.
 			SharedState state = this.game.SharedState;
 			if (state.Texts == null)

@@ -14,8 +14,8 @@ namespace A
 		{
 			foreach (SerialItemManagerEntry item in state.ItemManager.Items)
 			{
-				DJ dJ = item as DJ;
-				if (dJ != null && DJCalls.C(dJ) != 0)
+				ShopItem dJ = item as ShopItem;
+				if (dJ != null && ShopItemCalls.C(dJ) != 0)
 				{
 					return true;
 				}
@@ -23,7 +23,7 @@ namespace A
 			return false;
 		}
 
-		public static OF Create(Stage stage, SharedState state, FastTexture background, FV font, FastTexture fontTexture, int layer)
+		public static OF Create(Stage stage, SharedState state, FastTexture background, FastFont font, FastTexture fontTexture, int layer)
 		{
 			OF hint = null;
 			string text = null;

@@ -22,7 +22,7 @@ namespace A
 
 		protected bool visible;
 
-		public ShopHint(AC owner, Stage stage, FastTexture background, AudioClip sound, FV font, FastTexture frame, int layer)
+		public ShopHint(AC owner, Stage stage, FastTexture background, AudioClip sound, FastFont font, FastTexture frame, int layer)
 		{
 			this.popup = new InfoPopup(stage, background, sound, font, frame, layer);
 			this.owner = owner;

@@ -13,7 +13,7 @@ namespace A
         protected AC world;
         protected FF buttonGroup;
         protected LoginPanelElements elements;
-        protected FV font;
+        protected FastFont font;
         protected FastTexture fontTexture;
         protected WD facebookButton;
         protected WD twitterButton;
@@ -21,11 +21,11 @@ namespace A
         protected TB diamondIcon;
         protected TB shieldIcon;
         protected TB smileIcon;
-        protected VB picLabel;
-        protected VB diamondLabel;
-        protected VB shieldLabel;
-        protected VB smileLabel;
-        protected VB footerLabel;
+        protected TextLabel picLabel;
+        protected TextLabel diamondLabel;
+        protected TextLabel shieldLabel;
+        protected TextLabel smileLabel;
+        protected TextLabel footerLabel;
         protected SD facebookReward1;
         protected SD facebookReward2;
         protected SD twitterReward1;
@@ -42,7 +42,7 @@ namespace A
         /// Every icon and label is drawn at a depth offset from the given depth. Each label is
         /// sized by its own get_D() value, and the layout code relies on that.
         /// </summary>
-        public SocialLoginPanel(Stage stage, CommonElements common, LoginPanelElements panelElements, FV titleFont, FastTexture titleFontTexture, FV labelFont, FastTexture labelFontTexture, int depth) :
+        public SocialLoginPanel(Stage stage, CommonElements common, LoginPanelElements panelElements, FastFont titleFont, FastTexture titleFontTexture, FastFont labelFont, FastTexture labelFontTexture, int depth) :
             base(stage, common.m_texPanelBackground, EW.cgr(30177) *
             Stage.FixNoStretch, EW.cgr(30181) *
             Stage.FixNoStretch, common.m_texTitleBackground, titleFont, titleFontTexture, stage.Game.SharedState.Texts.A(DW.A(15219)),
@@ -220,7 +220,7 @@ namespace A
             timerRunning = true;
         }
 
-        public FV Font
+        public FastFont Font
         {
             get { return font; }
         }

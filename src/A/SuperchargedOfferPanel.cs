@@ -5,9 +5,9 @@ public class SuperchargedOfferPanel : global::A.AF
 {
     /* fields */
     public FastTexture CoinImage;
-    protected global::A.FV m_Coins;
+    protected global::A.FastFont m_Coins;
     public FastTexture m_texRestore;
-    protected global::A.FV m_CoinsGraf;
+    protected global::A.FastFont m_CoinsGraf;
     protected Stage MyStage;
     protected FastTexture[] m_texCurrency;
     protected FastTexture[] m_texShopTextures;
@@ -21,14 +21,14 @@ public class SuperchargedOfferPanel : global::A.AF
     protected global::A.TB m_txtTopTitle;
     protected global::A.TB[] m_sprIndicators;
     protected global::A.TB[,] m_txtUpgradeIndicators;
-    protected global::A.VB[] m_rowIndicators;
+    protected global::A.TextLabel[] m_rowIndicators;
     protected global::A.T m_Title;
     protected global::A.AC m_World;
-    protected global::A.AH m_ItemManager;
+    protected global::A.ItemManager m_ItemManager;
     protected global::A.BH m_ItemInfo;
     protected float m_Ratio;
     protected bool m_fShow;
-    protected global::A.DJ m_DefenceState;
+    protected global::A.ShopItem m_DefenceState;
     /// <summary>
     /// Starts at -1 so that the first OnShow loads the definition whenever the state's index is not
     /// -1.
@@ -51,7 +51,7 @@ public class SuperchargedOfferPanel : global::A.AF
         set 
         {
             m_ItemId = value;
-            m_DefenceState = (MyStage.Game.SharedState.ItemManager.A(m_ItemId) as global::A.DJ);
+            m_DefenceState = (MyStage.Game.SharedState.ItemManager.A(m_ItemId) as global::A.ShopItem);
             OnShow();
         }
     }
@@ -87,16 +87,16 @@ public class SuperchargedOfferPanel : global::A.AF
         get {return m_DefenceIndex;}
         set {m_DefenceIndex = value;}
     }
-    public global::A.DJ Defence
+    public global::A.ShopItem Defence
     {
         get {return m_DefenceState;}
         set {m_DefenceState = value;}
     }
-    public global::A.FV CoinValue
+    public global::A.FastFont CoinValue
     {
         get {return m_Coins;}
     }
-    public global::A.FV CoinMaskG
+    public global::A.FastFont CoinMaskG
     {
         get {return m_CoinsGraf;}
     }
@@ -107,7 +107,7 @@ public class SuperchargedOfferPanel : global::A.AF
     }
 
     /* constructors */
-    public SuperchargedOfferPanel(Stage stage, CommonElements common, SharedPanelsElements shared, global::A.FV coins, FastTexture coinImage, global::A.FV coinsGraf, FastTexture restore, int depth, ShopElements shopElements, AudioClip sound, EMarketplaceItem ItemID) : 
+    public SuperchargedOfferPanel(Stage stage, CommonElements common, SharedPanelsElements shared, global::A.FastFont coins, FastTexture coinImage, global::A.FastFont coinsGraf, FastTexture restore, int depth, ShopElements shopElements, AudioClip sound, EMarketplaceItem ItemID) : 
         base(stage, common.m_texPanelBackground, global::A.EW.cgr(15761) * Stage.FixNoStretch, global::A.EW.cgr(15765) * Stage.FixNoStretch, common.m_texTitleBackground, coins, coinImage, global::A.DW.A(12258), common.m_texBtnX, depth)
     {
         MyStage = stage;
@@ -150,7 +150,7 @@ public class SuperchargedOfferPanel : global::A.AF
         global::A.AC world = stage.Game.World;
         m_txtUpgradeIndicators = new global::A.TB[global::A.EW.A(15361), global::A.EW.A(15365)]; 
         m_sprIndicators = new global::A.TB[global::A.EW.A(15369)];
-		m_rowIndicators = new global::A.VB[global::A.EW.A(15373)];
+		m_rowIndicators = new global::A.TextLabel[global::A.EW.A(15373)];
 		// Initialize texts
         for(int i = global::A.EW.A(15377); i < global::A.EW.A(15421); i += global::A.EW.A(15417))
         {
@@ -288,7 +288,7 @@ public class SuperchargedOfferPanel : global::A.AF
             // Bars with j below count get one texture and the rest get another. A count of 0 gives
             // every bar the second texture, and a count past the last bar gives them all the
             // first.
-            int count = global::A.DJCalls.C(m_DefenceState, i).get_A();
+            int count = global::A.ShopItemCalls.C(m_DefenceState, i).get_A();
             m_rowIndicators[i].set_B(m_ItemInfo.ash[i]);
             m_sprIndicators[i].set_B(m_texSmallUpgradeIcons[(int)m_ItemInfo.ask[i]]);
 			m_sprIndicators[i].D();
@@ -332,7 +332,7 @@ public class SuperchargedOfferPanel : global::A.AF
         if(index != m_DefenceIndex)
         {
             // get definition
-            global::A.DJ defence = (m_ItemManager.A(m_DefenceState.Item) as global::A.DJ);
+            global::A.ShopItem defence = (m_ItemManager.A(m_DefenceState.Item) as global::A.ShopItem);
             m_ItemInfo = defence.C;
             // Record the index before the ItemId assignment below. That setter calls OnShow again,
             // and the nested call skips this branch only when the stored index already matches the
@@ -365,7 +365,7 @@ public class SuperchargedOfferPanel : global::A.AF
         }
         m_Title.E(alpha);
         acf.set_F(alpha);
-        foreach(global::A.VB v in m_rowIndicators)
+        foreach(global::A.TextLabel v in m_rowIndicators)
         {
             v.set_F(alpha);
         }
@@ -408,7 +408,7 @@ public sealed class OF
     }
 
     /* constructors */
-    public OF(Stage stage, FastTexture background, FV font, FastTexture fontTexture, string text, int depth)
+    public OF(Stage stage, FastTexture background, FastFont font, FastTexture fontTexture, string text, int depth)
     {
         m_rotTime = new US();
         m_FadeTime = new US();
@@ -547,16 +547,16 @@ public sealed class OF
 public sealed class PF : CE
 {
     protected TB m_PackBackground;
-    protected VB m_Title;
-    protected VB m_TitleDummy;
-    protected VB m_Description;
-    protected VB m_DescriptionDummy;
+    protected TextLabel m_Title;
+    protected TextLabel m_TitleDummy;
+    protected TextLabel m_Description;
+    protected TextLabel m_DescriptionDummy;
     protected TB m_ImageCoins;
-    protected VB m_CountCoins;
+    protected TextLabel m_CountCoins;
     protected TB m_ImageGold;
-    protected VB m_ValueGold;
+    protected TextLabel m_ValueGold;
 
-    public PF(Stage stage, FastTexture background, FastTexture packBackground, CommonElements common, FV font, FastTexture fontTexture, FV titleFont, FastTexture titleFontTexture, int depth) 
+    public PF(Stage stage, FastTexture background, FastTexture packBackground, CommonElements common, FastFont font, FastTexture fontTexture, FastFont titleFont, FastTexture titleFontTexture, int depth) 
         : base(stage, background, background.Width * Stage.FixNoStretch, background.Height * Stage.FixNoStretch, null, common.m_texBtnPay, common.m_texBtnX, font, fontTexture, titleFont, titleFontTexture, depth, string.Empty, string.Empty, string.Empty, string.Empty)
     {
         m_PackBackground = stage.Game.World.get_A().A();
@@ -732,10 +732,10 @@ public sealed class QF : WE
 	protected FastTexture[] ItemImages;
     protected TB        m_itemImage;
     protected TB        m_itemTitle;
-    protected VB        ability;
+    protected TextLabel        ability;
 
     /* constructors */
-    public QF(Stage stage, CommonElements common, SharedPanelsElements shared, FV font, FastTexture fontTexture, FV titleFont, FastTexture titleFontTexture,
+    public QF(Stage stage, CommonElements common, SharedPanelsElements shared, FastFont font, FastTexture fontTexture, FastFont titleFont, FastTexture titleFontTexture,
         FastTexture titleImage, int depth) : base(stage, common.m_texPanelBackground, EW.cgr(16117) * Stage.FixNoStretch, EW.cgr(16121) * Stage.FixNoStretch, common.m_texTitleBackground,
         common.m_texBtnPay, common.m_texBtnX, font, fontTexture, titleFont, titleFontTexture, depth, string.Empty, string.Empty, string.Empty)
     {

@@ -20,7 +20,7 @@ namespace A
 			C
 		}
 
-		public T(AC context, FV font, FastTexture texture, ESide side, float fontScale)
+		public T(AC context, FastFont font, FastTexture texture, ESide side, float fontScale)
 			: base(context, font, texture, side, fontScale)
 		{
 		}
@@ -35,7 +35,7 @@ namespace A
 			this.SetText(position, size, text);
 		}
 
-		public int A(string text, FV font, float maxWidth)
+		public int A(string text, FastFont font, float maxWidth)
 		{
 			return this.CountLines(text, font, maxWidth);
 		}
@@ -65,7 +65,7 @@ namespace A
 			this.SetOpacity(opacity);
 		}
 
-		public VB[] get_A()
+		public TextLabel[] get_A()
 		{
 			return this.Lines;
 		}

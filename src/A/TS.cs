@@ -666,9 +666,9 @@ namespace A
 				return (seconds / EW.A(45845)) + ":" + ((seconds % EW.A(45849)).ToString("00"));
 			}
 			
-			public static VB A(AC context, XS strings, FV font, FastTexture texture, ESide side, float value, int order)
+			public static TextLabel A(AC context, XS strings, FastFont font, FastTexture texture, ESide side, float value, int order)
 			{
-				VB node = context.A.A();
+				TextLabel node = context.A.A();
 				node.set_B(font);
 				node.set_B(texture);
 				node.set_B(strings.A("less"));

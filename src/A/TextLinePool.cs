@@ -1,5 +1,5 @@
 namespace A {
-    public sealed partial class TextLinePool : ObjectPool<VB> {
+    public sealed partial class TextLinePool : ObjectPool<TextLabel> {
         protected AC context;
         public TextLinePool(AC context, int capacity) : base(capacity) {
             this.context = context;
@@ -7,17 +7,17 @@ namespace A {
         /// <summary>
         /// Each line is bound to context at creation. C runs on every release.
         /// </summary>
-        public override VB Create() {
-            VB item = new VB();
+        public override TextLabel Create() {
+            TextLabel item = new TextLabel();
             ((K)item).B = context;
             return item;
         }
         /// <summary>
-        /// A taken VB is handed out as it was released.
+        /// A taken TextLabel is handed out as it was released.
         /// </summary>
-        public override void OnTake(VB item) {
+        public override void OnTake(TextLabel item) {
         }
-        public override void OnRelease(VB item) {
+        public override void OnRelease(TextLabel item) {
             ((L)item).C();
         }
     }

@@ -8,7 +8,7 @@ namespace A
 
         // Properties
         public string Text { get { return text; } set { if (text != value) { text = value; } } }
-        public FV Font { get { return font; } set { font = value; } }
+        public FastFont Font { get { return font; } set { font = value; } }
         public FastTexture FontTexture
         {
             get
@@ -29,7 +29,7 @@ namespace A
         }
 
         // Fields
-        private FV font;
+        private FastFont font;
         private FastTexture fontTexture;
         private string text = string.Empty;
 

@@ -11,7 +11,7 @@ namespace A
 	{
 		protected AC context;
 
-		protected FV font;
+		protected FastFont font;
 
 		protected FastTexture fontTexture;
 
@@ -45,7 +45,7 @@ namespace A
 
 		protected float startDelay;
 
-		public TypewriterText(AC context, FV font, FastTexture fontTexture, float lineHeight, Color color, float scale, int layer)
+		public TypewriterText(AC context, FastFont font, FastTexture fontTexture, float lineHeight, Color color, float scale, int layer)
 		{
 			this.text = string.Empty;
 			this.oldLetters = new List<BouncingLetter>(256);

@@ -85,8 +85,8 @@ namespace A
 			{
 			case EMission.DestroyAllBuildings:
 			{
-				// Asks the world about the opposing side from AH.A, not the player's side.
-				ESide enemySide = AH.A(this.battle.Game.SharedState.Side);
+				// Asks the world about the opposing side from ItemManager.A, not the player's side.
+				ESide enemySide = ItemManager.A(this.battle.Game.SharedState.Side);
 				UH.TH result;
 				if (this.battle.Game.World.get_A().B(enemySide))
 				{

@@ -8,7 +8,7 @@ namespace A {
         /// <summary>
         /// The window icon.
         /// </summary>
-        protected VB WindowIcon;
+        protected TextLabel WindowIcon;
 		
         /// <summary>
         /// The window icon texture.
@@ -18,7 +18,7 @@ namespace A {
         /// <summary>
         /// The count.
         /// </summary>
-        protected VB Count;
+        protected TextLabel Count;
 		
         /// <summary>
         /// The is fogbox count visible.
@@ -44,7 +44,7 @@ namespace A {
         /// <param name="cageColor">Cage color.</param>
         /// <param name="cageId">Cage id.</param>
         /// <param name="zIndex">Z index.</param>
-        public UnlockWindow(AC window, FastTexture smallCageMask, FV cageOutline, FastTexture cageMask, Color cageColor, int cageId, int zIndex) {
+        public UnlockWindow(AC window, FastTexture smallCageMask, FastFont cageOutline, FastTexture cageMask, Color cageColor, int cageId, int zIndex) {
             // The icon and the count element are built the same way: outline font, mask, content,
             // then G(), layer and scale. Only the content differs: a resource path here, the cage
             // number below.

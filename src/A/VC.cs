@@ -37,7 +37,7 @@ namespace A {
 					break;
 			}
 			EWarrior warrior = Marketplace.cku(mp);
-			ESide side = AH.ckc(warrior);
+			ESide side = ItemManager.ckc(warrior);
 			// The source building follows the side of the item's warrior, not this component's
 			// side.
 			ELevelObj source = (side == ESide.Order

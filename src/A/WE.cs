@@ -10,17 +10,17 @@ namespace A
 	{
 		protected AC world;
 		protected Game game;
-		protected FV buttonFont;
+		protected FastFont buttonFont;
 		protected FastTexture buttonFontTexture;
 		protected TB extraImage;
 		protected TB buttonImage;
 		protected WD buttonWidget;
-		protected VB buttonLabel;
+		protected TextLabel buttonLabel;
 		protected T textBox;
 		protected int depth;
 		protected JH aligner;
 		
-		public WE(Stage stage, FastTexture panelTexture, float width, float height, FastTexture titleTexture, FastTexture buttonTexture, FastTexture closeTexture, FV buttonFont, FastTexture buttonFontTexture, FV textFont, FastTexture textFontTexture, int depth, string title, string text, string buttonText) : base(stage, panelTexture, width, height, titleTexture, buttonFont, buttonFontTexture, title, closeTexture, depth)
+		public WE(Stage stage, FastTexture panelTexture, float width, float height, FastTexture titleTexture, FastTexture buttonTexture, FastTexture closeTexture, FastFont buttonFont, FastTexture buttonFontTexture, FastFont textFont, FastTexture textFontTexture, int depth, string title, string text, string buttonText) : base(stage, panelTexture, width, height, titleTexture, buttonFont, buttonFontTexture, title, closeTexture, depth)
 		{
 			this.world = stage.Game.World;
 			this.game = stage.Game;
@@ -74,7 +74,7 @@ namespace A
 			}
 		}
 		
-		public VB ButtonLabel
+		public TextLabel ButtonLabel
 		{
 			get
 			{

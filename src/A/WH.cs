@@ -445,7 +445,7 @@ namespace A
 		/// Upgrade story. w picks which localized text is used. g is the stat level that WH.A
 		/// evaluates, and r and the score from x.C() are sent as they are.
 		/// </summary>
-		public static void A(EMarketplaceItem a, EStatType b, int g, int r, bool w, DJ x, SharedState y)
+		public static void A(EMarketplaceItem a, EStatType b, int g, int r, bool w, ShopItem x, SharedState y)
 		{
 			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			string outcomeText;

@@ -4,11 +4,11 @@ namespace A {
     /// in SetText must break at the same words, or the array ends up the wrong size.
     /// </summary>
     public class WrappedText {
-        protected VB[] lines;
+        protected TextLabel[] lines;
         protected int currentLine;
         protected int lineCount;
         protected AC context;
-        protected FV font;
+        protected FastFont font;
         protected FastTexture texture;
         protected float fontScale = EW.cgr(2064);
         private float scale = EW.cgr(2068);
@@ -22,7 +22,7 @@ namespace A {
         protected UnityEngine.Vector2 size;
         protected UnityEngine.Vector2 position;
         protected float lineSpacing = EW.cgr(2080);
-        public WrappedText(AC context, FV font, FastTexture texture, ESide side, float fontScale) {
+        public WrappedText(AC context, FastFont font, FastTexture texture, ESide side, float fontScale) {
             this.context = context;
             this.font = font;
             this.texture = texture;
@@ -30,7 +30,7 @@ namespace A {
             this.fontScale = fontScale;
             this.scale = EW.cgr(2084);
         }
-        public VB[] Lines {
+        public TextLabel[] Lines {
             get { return lines; }
         }
         public int LineCount {
@@ -88,7 +88,7 @@ namespace A {
             // size is assigned above first because this count wraps at size.x.
             lineCount = CountLines(text, font, size.x);
             currentLine = EW.A(1892);
-            lines = new VB[lineCount];
+            lines = new TextLabel[lineCount];
             int i;
             for (i = EW.A(1896); i < lineCount; i += EW.A(1900)) {
                 lines[i] = context.get_A().A();
@@ -130,7 +130,7 @@ namespace A {
                         // A word wider than the remaining width is dropped, including one wider
                         // than size.x on an empty line.
                         if (lineWidth + wordWidth <= size.x) {
-                            VB line = lines[currentLine];
+                            TextLabel line = lines[currentLine];
                             line.set_B(string.Concat(line.get_B(), words[w]));
                             lineWidth += wordWidth;
                         }
@@ -185,7 +185,7 @@ namespace A {
         protected void UpdateLayout() {
             float totalScale = scale * fontScale;
             for (int i = EW.A(1980); i < lines.Length; i += EW.A(2004)) {
-                VB line = lines[i];
+                TextLabel line = lines[i];
                 float offsetX = EW.cgr(1984);
                 switch (alignment) {
                 case WrappedText.TextAlign.Center:
@@ -219,7 +219,7 @@ namespace A {
         public float GetMaxWidth() {
             float maxWidth = EW.cgr(2024);
             for (int i = EW.A(2028); i < lines.Length; i += EW.A(2032)) {
-                VB line = lines[i];
+                TextLabel line = lines[i];
                 maxWidth = line.Width > maxWidth ? line.Width : maxWidth;
             }
             return maxWidth;
@@ -228,7 +228,7 @@ namespace A {
         /// This is an instance method because it reads fontScale, so a count taken before a
         /// FontScale change can differ from SetText's.
         /// </summary>
-        public int CountLines(string text, FV textFont, float maxWidth) {
+        public int CountLines(string text, FastFont textFont, float maxWidth) {
             string[] words = System.Text.RegularExpressions.Regex.Split(text, DW.A(8540));
             float lineWidth = EW.cgr(2036);
             int count = EW.A(2040);

@@ -21,7 +21,7 @@ namespace A
 		/// </summary>
 		protected FastTexture[] iconTextures;
 		
-		public XE(Stage stage, FastTexture panelTexture, FastTexture titleTexture, FastTexture[] textures, FV titleFont, FastTexture titleFontTexture, FV selectorFont, FastTexture selectorFontTexture, FastTexture closeTexture, SH.RH selectorMode, int depth) : base(stage, panelTexture, EW.cgr(13397) * Stage.FixNoStretch, EW.cgr(13401) * Stage.FixNoStretch, titleTexture, titleFont, titleFontTexture, DW.A(11305), closeTexture, depth)
+		public XE(Stage stage, FastTexture panelTexture, FastTexture titleTexture, FastTexture[] textures, FastFont titleFont, FastTexture titleFontTexture, FastFont selectorFont, FastTexture selectorFontTexture, FastTexture closeTexture, SH.RH selectorMode, int depth) : base(stage, panelTexture, EW.cgr(13397) * Stage.FixNoStretch, EW.cgr(13401) * Stage.FixNoStretch, titleTexture, titleFont, titleFontTexture, DW.A(11305), closeTexture, depth)
 		{
 			this.game = stage.Game;
 			this.iconTextures = textures;

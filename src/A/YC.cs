@@ -37,7 +37,7 @@ namespace A
         protected bool B(W target, EEnchantment enchantment)
         {
             ESide side;
-            side = AH.ckf(enchantment);
+            side = ItemManager.ckf(enchantment);
             float radius;
             radius = mu.ItemManager.B(enchantment);
             float radiusSquared;

@@ -1,7 +1,7 @@
 namespace A
 {
 	/// <summary>
-	/// The tag a level object gets by its kind (AH.cka).
+	/// The tag a level object gets by its kind (ItemManager.cka).
 	/// </summary>
 	public enum YT
 	{

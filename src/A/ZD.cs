@@ -11,7 +11,7 @@ namespace A
 	{
 		protected TB background;
 		protected TB currencyIcon;
-		protected VB priceLabel;
+		protected TextLabel priceLabel;
 		protected WD button;
 		protected FastTexture buttonTexture;
 		protected FastTexture currencyTexture;
@@ -24,7 +24,7 @@ namespace A
 		protected bool visible = true;
 		protected int price;
 
-		public ZD(AC world, FF controls, FastTexture buttonTexture, FastTexture currencyTexture, FV font, FastTexture fontTexture, Color color, float scale, int depth)
+		public ZD(AC world, FF controls, FastTexture buttonTexture, FastTexture currencyTexture, FastFont font, FastTexture fontTexture, Color color, float scale, int depth)
 		{
 			this.buttonTexture = buttonTexture;
 			this.currencyTexture = currencyTexture;

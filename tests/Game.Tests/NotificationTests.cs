@@ -70,7 +70,7 @@ public class NotificationTests : EngineTest
 		}
 		items[0] = new Cooldown(items[0].Item, true, 120.4, 300);
 		items[1] = new Cooldown(items[1].Item, true, 60, 100);
-		game.SharedState.ItemManager = new A.AH { Items = items };
+		game.SharedState.ItemManager = new A.ItemManager { Items = items };
 
 		Assert.Equal(string.Empty, Log(() => PlayerLoop.Focus(false)));
 		PlayerLoop.Focus(true);

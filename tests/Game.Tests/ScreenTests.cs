@@ -66,7 +66,7 @@ public class ScreenTests : EngineTest
 	[Fact]
 	public void AFontKeepsItsAtlasPlacesAndTheGlyphsOfALargerFontLoadedBefore()
 	{
-		A.FV font = new A.FV();
+		A.FastFont font = new A.FastFont();
 		font.A(new TextAsset(System.Text.Encoding.UTF8.GetBytes("chars id 120 xadvance 9\n")));
 		font.A(new TextAsset(System.Text.Encoding.UTF8.GetBytes("common base 26 scaleW 256 scaleH 256\nchars id 65 x 10 y 4 xadvance 7\n")));
 		font.A(out float width, out float height, "Ax");

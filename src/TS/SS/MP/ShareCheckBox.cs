@@ -31,7 +31,7 @@ namespace TS.SS.MP
 		protected WD m_wText;
 		protected bool m_bIsChecked = EW.A(15289) != 0;
 
-		public ShareCheckBox(Game game, AC atlasCollection, AF purchasePanel, FastTexture[] buttonTextures, FastTexture blank, FV words, FastTexture yellow, ShareTarget target, Vector2 relativePosition, bool isChecked, int layer)
+		public ShareCheckBox(Game game, AC atlasCollection, AF purchasePanel, FastTexture[] buttonTextures, FastTexture blank, FastFont words, FastTexture yellow, ShareTarget target, Vector2 relativePosition, bool isChecked, int layer)
 		{
 			this.m_gApp = game;
 			m_bIsFacebookBox = (int) target == EW.A(15293);

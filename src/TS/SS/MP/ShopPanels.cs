@@ -18,9 +18,9 @@ namespace TS.SS.MP
         protected Game m_gApp;
         protected AC m_wWorld;
         protected BF m_ndrRoot;
-        protected FV m_texBlurry;
+        protected FastFont m_texBlurry;
         protected FastTexture m_texBlank;
-        protected FV m_tilWords;
+        protected FastFont m_tilWords;
         protected FastTexture m_texYellow;
         protected AudioClip m_sndRadio;
 
@@ -59,7 +59,7 @@ namespace TS.SS.MP
         /// <summary>
         /// Only stores references; no screen exists until Initialize.
         /// </summary>
-        public ShopPanels(Stage stage, BF root, FV blurry, FastTexture blank, FV words, FastTexture yellow, AudioClip radioSound, int offerReduce)
+        public ShopPanels(Stage stage, BF root, FastFont blurry, FastTexture blank, FastFont words, FastTexture yellow, AudioClip radioSound, int offerReduce)
         {
             m_stgStage = stage;
             m_gApp = stage.Game;

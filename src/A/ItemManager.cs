@@ -10,7 +10,7 @@ namespace A
     /// Balance lookups from configuration, plus the list of marketplace upgrades that modify them.
     /// Saving and restoring that list goes through cjx and A(string).
     /// </summary>
-    public sealed class AH
+    public sealed class ItemManager
     {
         /// <summary>
         /// Side compared with each item's side to choose the level difference in A(value, item,
@@ -40,15 +40,15 @@ namespace A
         /// <summary>
         /// No upgrades listed: the balance lookups alone (LevelObjData keeps one).
         /// </summary>
-        public AH()
+        public ItemManager()
         {
         }
 
-        public AH(XS xs)
+        public ItemManager(XS xs)
         {
             // Visits i = 10151, 10155 and 10159, so at most three items are built. Kinds A and C
-            // get an upgradable DJ bound to xs, kinds B and D get an SI, and any other kind adds
-            // nothing.
+            // get an upgradable ShopItem bound to xs, kinds B and D get an SI, and any other kind
+            // adds nothing.
             for(int i = 10151; i < 10163; i += 4)
             {
                 EMarketplaceItem type = (EMarketplaceItem)i;
@@ -57,7 +57,7 @@ namespace A
                 {
                     case EMarketplaceItemType.A:
                     case EMarketplaceItemType.C:
-                        items.Add(new DJ(xs, type));
+                        items.Add(new ShopItem(xs, type));
                         break;
                     case EMarketplaceItemType.B:
                     case EMarketplaceItemType.D:
@@ -111,17 +111,17 @@ namespace A
 
         /// <summary>
         /// Applies the purchased upgrade for item to one stat of a base value. Items that are not
-        /// DJ, are missing from the list, or have no entry for stat return value unchanged.
+        /// ShopItem, are missing from the list, or have no entry for stat return value unchanged.
         /// </summary>
         public float A(float value, EMarketplaceItem item, EStatType stat)
         {
             float multiplier = 1f;
             float addend = 0f;
             ESide side = Marketplace.A(item);
-            DJ upgradable = A(item) as DJ;
+            ShopItem upgradable = A(item) as ShopItem;
             if(upgradable != null)
             {
-                DJ.CJ statInfo = upgradable.C(stat);
+                ShopItem.CJ statInfo = upgradable.C(stat);
                 int level = upgradable.C.A(stat);
                 if(statInfo != null)
                 {

@@ -4,9 +4,9 @@ namespace A
 {
 	/// <summary>
 	/// An upgradable item: its definition (C, a BH) and the level bought of each of its stats,
-	/// in the definition's stat order. The calls named C beside the property are in DJCalls.
+	/// in the definition's stat order. The calls named C beside the property are in ShopItemCalls.
 	/// </summary>
-	public class DJ : SerialItemManagerEntry
+	public class ShopItem : SerialItemManagerEntry
 	{
 		/// <summary>
 		/// One stat's state: A is the level bought.
@@ -30,14 +30,14 @@ namespace A
 
 		protected BH definition;
 
-		protected List<DJ.CJ> stats = new List<DJ.CJ>();
+		protected List<ShopItem.CJ> stats = new List<ShopItem.CJ>();
 
-		public DJ(XS texts, EMarketplaceItem item) : base(item)
+		public ShopItem(XS texts, EMarketplaceItem item) : base(item)
 		{
 			this.definition = new BH(texts, item);
 			foreach (EStatType stat in this.definition.ask)
 			{
-				this.stats.Add(new DJ.CJ(stat));
+				this.stats.Add(new ShopItem.CJ(stat));
 			}
 		}
 
@@ -46,7 +46,7 @@ namespace A
 			get { return this.definition; }
 		}
 
-		public List<DJ.CJ> Stats
+		public List<ShopItem.CJ> Stats
 		{
 			get { return this.stats; }
 		}
@@ -81,14 +81,14 @@ namespace A
 		}
 	}
 
-	public static class DJCalls
+	public static class ShopItemCalls
 	{
 		/// <summary>
 		/// A stat's state, null when the item has no such stat.
 		/// </summary>
-		public static DJ.CJ C(this DJ a, EStatType stat)
+		public static ShopItem.CJ C(this ShopItem a, EStatType stat)
 		{
-			foreach (DJ.CJ cj in a.Stats)
+			foreach (ShopItem.CJ cj in a.Stats)
 			{
 				if (cj.Stat == stat)
 				{
@@ -101,7 +101,7 @@ namespace A
 		/// <summary>
 		/// The state of the stat at an index of the definition's stat order.
 		/// </summary>
-		public static DJ.CJ C(this DJ a, int index)
+		public static ShopItem.CJ C(this ShopItem a, int index)
 		{
 			return a.Stats[index];
 		}
@@ -109,10 +109,10 @@ namespace A
 		/// <summary>
 		/// The levels bought over all stats.
 		/// </summary>
-		public static int C(this DJ a)
+		public static int C(this ShopItem a)
 		{
 			int total = 0;
-			foreach (DJ.CJ cj in a.Stats)
+			foreach (ShopItem.CJ cj in a.Stats)
 			{
 				total += cj.A;
 			}

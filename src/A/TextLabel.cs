@@ -5,11 +5,11 @@ namespace A
 	/// font, font texture and text). G sizes it to its text at the no-stretch scale, I at the
 	/// screen's two scale factors.
 	/// </summary>
-	public sealed class VB : TextNode
+	public sealed class TextLabel : TextNode
 	{
 		private TextAlign alignment;
 
-		public void set_B(FV value)
+		public void set_B(FastFont value)
 		{
 			this.Font = value;
 		}

@@ -6,7 +6,7 @@ namespace A
     /// Reads bitmap font metrics from lines whose first token names the record (info, common,
     /// chars). The rest alternate key and value, separated by spaces or semicolons.
     /// </summary>
-    public sealed class FV
+    public sealed class FastFont
     {
         public struct DV
         {
