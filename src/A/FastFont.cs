@@ -63,7 +63,6 @@ namespace A
             DV info = new DV();
             char[] separators = new char[2] { ' ', ';' };
             float offsetX = 0f; float offsetY = 0f;
-            float scaleW = 0f; float scaleH = 0f;
 
             // Offsets apply only when both textures sit in the same atlas texture. They are in
             // pixels: a uv xMin difference of 0.25 on a 1024-wide texture gives offsetX 256.
@@ -136,16 +135,8 @@ namespace A
                         {
                             info.C = int.Parse(tokens[i + 1]);
                         }
-                        // scaleW and scaleH are read as texture dimensions; the offsets computed
-                        // above stay in use for every later chars line.
-                        if (tokens[i] == "scaleW")
-                        {
-                            scaleW = float.Parse(tokens[i + 1]);
-                        }
-                        if (tokens[i] == "scaleH")
-                        {
-                            scaleH = float.Parse(tokens[i + 1]);
-                        }
+                        // scaleW and scaleH, the texture dimensions, are not used: the offsets
+                        // computed above stay in use for every later chars line.
                     }
                 }
                 else
