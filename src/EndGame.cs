@@ -1038,8 +1038,9 @@ public partial class EndGame : Stage
 
 	public void S(object a, EventArgs b)
 	{
-		// The path is chosen by comparing the stored button with the results panel's D.
-		if ((object)m_loginPanel.ActiveButton == (object)((A.XE)m_panelResults).SecondaryIcon)
+		// The path is chosen by comparing the stored button with the results panel's button wired
+		// to OnContinue; for type B, the only type with a login panel, that is PrimaryIcon.
+		if ((object)m_loginPanel.ActiveButton == (object)((A.XE)m_panelResults).PrimaryIcon)
 		{
 			m_transition.D();
 			m_sharedPanels.SelectSpells.D();

@@ -1022,11 +1022,11 @@ namespace A {
                         if (tapDistance < TS.SS.QS.OQ.A * (float)Stage.FixNoStretch && !this.battle.E() && this.marketplace.anf) {
                             this.marketplace.B(this.pointer.A, this.pointer.B);
                             MarketplaceItem tappedItem = this.marketplace.ckp();
-                            if (!tappedItem.IsUnlocked) {
+                            if (tappedItem != null && !tappedItem.IsUnlocked) {
                                 if (!this.marketplace.ang || this.marketplace.ang && (int)tappedItem.A == EW.A(17201)) {
                                     this.battle.BattleGUI.A(tappedItem);
                                 }
-                            } else {
+                            } else if (tappedItem != null) {
                                 float tipOffset = ((int)this.battle.Game.SharedState.Side != EW.A(17205) ? EW.A(17213) : EW.A(17209)) * Stage.FixY;
                                 // The tip position is computed only while hintPosition is zero, so
                                 // repeated taps reuse it until a release in the default branch or

@@ -53,9 +53,9 @@ namespace A
 		protected FastTexture GetTexture(EDayTime	dayTime)
 		{
 			ESide		side =	battle.Game.SharedState.Side;
-			int		index = ((int)side != EW.A(6673)) ?
+			int		index = (((int)side != EW.A(6673)) ?
                 EW.A(6681) :
-                EW.A(6677);
+                EW.A(6677)) + (int)dayTime;
 			FastTexture		texture =	battle.m_texAllGUIPics[index];
 			return	texture;
 		}

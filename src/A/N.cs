@@ -100,10 +100,9 @@ namespace A
             this.startPos = position;
             this.endPos = position + new Vector3(EW.cgr(1220), EW.cgr(1224), TS.SS.QS.OS.B);
             string text = amount.ToString();
-            // Zero is shown with no prefix. Any other amount gets a side-dependent prefix in front
-            // of the ToString digits, so a negative amount keeps its own minus sign after the
-            // prefix.
-            if (amount != 0)
+            // Only a positive amount gets a side-dependent prefix in front of the ToString digits.
+            // Zero has no prefix, and a negative amount shows only its own minus sign.
+            if (amount > 0)
             {
                 if ((int)this.battle.Game.SharedState.Side == EW.A(1228))
                 {

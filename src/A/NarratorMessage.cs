@@ -113,8 +113,6 @@ namespace A
             skipPrompt = atlasRenderer.A.A();
             skipPrompt.Font = font;
             skipPrompt.FontTexture = fontTexture;
-            // Text must be assigned after FontTexture, because setting a different FontTexture
-            // overwrites Text with the texture's id.
             skipPrompt.Text = this.battle.Game.SharedState.Texts.A(8715);
             // The skip prompt draws five above depth, over the text box (depth + 3), the text
             // (depth + 2) and the portrait (depth).

@@ -444,7 +444,7 @@ namespace A
 			this.Serialize(ref state.LastDifficulty, "137", state.LastDifficulty, mode);
 			this.Serialize(ref state.PlayerGold, "138", state.PlayerGold.cpm(), mode);
 			this.Serialize(ref state.PlayerStars, "139", state.PlayerStars.cpm(), mode);
-			this.Serialize(ref state.PlayerDiamonds, "170", state.PlayerDiamonds.cpm(), mode);
+			this.Serialize(ref state.PlayerDiamonds, "140", state.PlayerDiamonds.cpm(), mode);
 			this.Serialize(ref state.OrderMissionLists, "51", ESide.Order, mode);
 			this.Serialize(ref state.ChaosMissionLists, "52", ESide.Chaos, mode);
 			this.Serialize(ref state.CompletedTutorial, "151", state.CompletedTutorial, mode);

@@ -558,8 +558,8 @@ namespace A
 		}// IsZoomBoosted
 
 		/// <summary>
-		/// Stays 1 between F and G. Beyond G it is 1 at G and falls to 0 at H; below F it is 0 at F
-		/// and reaches 1 at E. InverseLerp clamps, so the value is within 0..1 before the 3× boost.
+		/// Stays 1 between F and G. Beyond G it is 1 at G and falls to 0 at H; below F it is 1 at F
+		/// and falls to 0 at E. InverseLerp clamps, so the value is within 0..1 before the 3× boost.
 		/// </summary>
 		protected void UpdateZoomFactor()
 		{
@@ -571,7 +571,7 @@ namespace A
 			}
 			else if ((double)num < TS.SS.VP.XO.F)
 			{
-				zoomFactor = Mathf.InverseLerp((float)TS.SS.VP.XO.F, (float)TS.SS.VP.XO.E, num);
+				zoomFactor = Mathf.InverseLerp((float)TS.SS.VP.XO.E, (float)TS.SS.VP.XO.F, num);
 			}
 			if (zoomBoosted)
 			{
@@ -656,7 +656,7 @@ namespace A
 		/// </summary>
 		public void Rotate(float angle, Vector3 pivot)
 		{
-			Quaternion rotation = Quaternion.AngleAxis(angle, new Vector3(0f, 1f, 0f));
+			Quaternion rotation = Quaternion.AngleAxis(angle, new Vector3(0f, 0f, 1f));
             UnityEngine.Matrix4x4 matrix4x = Matrix4x4.TRS(Vector3.zero, rotation, Vector3.one);
             Vector3 vector = Target - pivot;
 			Vector3 vector2 = B - pivot;
@@ -696,7 +696,7 @@ namespace A
 			Quaternion rotation = Quaternion.LookRotation(target - B, up);
 			UnityEngine.Matrix4x4 matrix4x = Matrix4x4.TRS(B, rotation, Vector3.one);
 			UnityEngine.Matrix4x4 projectionMatrix = Camera.main.projectionMatrix;
-			UnityEngine.Matrix4x4 currentCameraMatrix4x = matrix4x * projectionMatrix;
+			UnityEngine.Matrix4x4 currentCameraMatrix4x = projectionMatrix * matrix4x.inverse;
 			return currentCameraMatrix4x;
 		}// GetViewProjectionMatrix
 
@@ -736,7 +736,7 @@ namespace A
 		public Vector3? ScreenToPlane(Vector2 screenPoint, float planeHeight)
 		{
 			Camera component = db.GetComponent<Camera>();
-			Vector3 vector = component.ScreenToWorldPoint(new Vector3(screenPoint.x, (float)Stage.ScreenHeight - screenPoint.y, 0f));
+			Vector3 vector = component.ScreenToWorldPoint(new Vector3(screenPoint.x, (float)Stage.ScreenHeight - screenPoint.y, component.nearClipPlane));
 			TS.XJ.A(ref vector);
 			Vector3 vector2 = vector - B;
 			// A ray that does not point downward never reaches a plane below the camera.

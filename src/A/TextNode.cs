@@ -19,14 +19,20 @@ namespace A
             set
             {
                 // The object cast forces a reference comparison, so only a different instance
-                // triggers the update. The update overwrites Text, so set Text afterwards.
+                // triggers the update. The update leaves Text as it is.
                 if ((object)fontTexture != (object)value)
                 {
                     fontTexture = value;
-                    Text = fontTexture == null ? "@NIL" : fontTexture.MainTextureUniqueID.ToString();
+                    TextureName = fontTexture == null ? EW.A(2825) : fontTexture.MainTextureUniqueID;
                 }
             }
         }
+
+        /// <summary>
+        /// The font texture's MainTextureUniqueID, kept for batching as TextureSprite keeps its
+        /// texture's; a fixed value without texture.
+        /// </summary>
+        public int TextureName;
 
         // Fields
         private FastFont font;

@@ -378,8 +378,17 @@ namespace GameWorld
 						second = closest;
 						closest = item;
 					}
+					else if (global::A.TS.WJ.A(item.Position, second.Position, point))
+					{
+						second = item;
+					}
 				}
-				return (point + closest.Position + second.Position) / ConstantTable.Float(3497);
+				// Objects skipped at the point can leave fewer than two, and then the point is
+				// returned unchanged.
+				if (second != null)
+				{
+					return (point + closest.Position + second.Position) / ConstantTable.Float(3497);
+				}
 			}
 			return point;
 		}

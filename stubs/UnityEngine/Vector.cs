@@ -259,6 +259,39 @@ namespace UnityEngine
 			m10 * v.x + m11 * v.y + m12 * v.z,
 			m20 * v.x + m21 * v.y + m22 * v.z);
 
+		/// <summary>By Gauss-Jordan elimination with partial pivoting; a singular matrix gives zero.</summary>
+		public Matrix4x4 inverse
+		{
+			get
+			{
+				Matrix4x4 a = this;
+				Matrix4x4 r = new Matrix4x4 { m00 = 1f, m11 = 1f, m22 = 1f, m33 = 1f };
+				for (int c = 0; c < 4; c++)
+				{
+					int p = c;
+					for (int i = c + 1; i < 4; i++)
+					{
+						if (Math.Abs(a[i, c]) > Math.Abs(a[p, c])) p = i;
+					}
+					if (a[p, c] == 0f) return new Matrix4x4();
+					for (int j = 0; j < 4; j++)
+					{
+						float t = a[c, j]; a[c, j] = a[p, j]; a[p, j] = t;
+						t = r[c, j]; r[c, j] = r[p, j]; r[p, j] = t;
+					}
+					float d = a[c, c];
+					for (int j = 0; j < 4; j++) { a[c, j] /= d; r[c, j] /= d; }
+					for (int i = 0; i < 4; i++)
+					{
+						if (i == c) continue;
+						float f = a[i, c];
+						for (int j = 0; j < 4; j++) { a[i, j] -= f * a[c, j]; r[i, j] -= f * r[c, j]; }
+					}
+				}
+				return r;
+			}
+		}
+
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
 			Matrix4x4 r = new Matrix4x4();

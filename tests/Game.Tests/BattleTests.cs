@@ -22,6 +22,31 @@ public class BattleTests : EngineTest
 		Assert.False(battle.TargetingManager.B(Warrior(ESide.Neutral)));
 	}
 
+	[Fact]
+	public void TheCameraOrbitsAboutTheUprightAxisAndFindsTheGroundAndTheTargetAhead()
+	{
+		Stage.ScreenWidth = Screen.width;
+		Stage.ScreenHeight = Screen.height;
+		A.PB camera = Make<A.PB>();
+		camera.Root = new GameObject { tag = "MainCamera" };
+		camera.Root.AddComponent<Camera>();
+		camera.Up = new Vector3(0f, 0f, 1f);
+		((A.M)camera).B = new Vector3(0f, -10f, 10f);
+		camera.Target = Vector3.zero;
+
+		Vector3? ground = camera.C(new Vector2(Stage.ScreenWidth / 2f, Stage.ScreenHeight / 2f));
+		Assert.True(ground.HasValue);
+		Assert.True(ground.Value.magnitude < 0.1f);
+
+		Vector3 centre = camera.GetViewProjectionMatrix(0f).MultiplyPoint(camera.Target);
+		Assert.Equal(0f, centre.x, 3);
+		Assert.Equal(0f, centre.y, 3);
+
+		camera.C(90f, Vector3.zero);
+		Assert.Equal(10f, ((A.M)camera).B.z, 3);
+		Assert.Equal(10f, ((A.M)camera).B.x, 3);
+	}
+
 	private static A.YB Warrior(ESide side)
 	{
 		A.YB warrior = Make<A.YB>();

@@ -74,6 +74,40 @@ public class ScreenTests : EngineTest
 		Assert.Equal(10f, font.Chars[65].A);
 	}
 
+	[Fact]
+	public void ALabelKeepsItsTextWhenItsFontTextureChanges()
+	{
+		A.TextLabel label = Make<A.TextLabel>();
+		label.Text = "+12";
+		label.FontTexture = Make<FastTexture>();
+		Assert.Equal("+12", label.Text);
+	}
+
+	[Fact]
+	public void AfterTheLoginPanelOnlyTheResultsFinishButtonLeavesTheStage()
+	{
+		Results end = Make<Results>();
+		Assert.False(end.LeavesAfterLogin(continuePressed: true));
+		Assert.True(end.LeavesAfterLogin(continuePressed: false));
+	}
+
+	private sealed class Results : EndGame
+	{
+		/// <summary>The defeat's results panel wires PrimaryIcon to continue, SecondaryIcon to finish.</summary>
+		public bool LeavesAfterLogin(bool continuePressed)
+		{
+			m_nextStage = NV.A;
+			m_panelResults = Make<A.EndGameRewardsPanel>();
+			typeof(A.XE).GetField("primaryIcon", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(m_panelResults, Make<A.WD>());
+			typeof(A.XE).GetField("secondaryIcon", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(m_panelResults, Make<A.WD>());
+			m_loginPanel = Make<A.SocialLoginPanel>();
+			m_loginPanel.ActiveButton = continuePressed ? ((A.XE)m_panelResults).PrimaryIcon : ((A.XE)m_panelResults).SecondaryIcon;
+			// Either path soon needs what the screen's setup makes.
+			Record.Exception(() => S(this, EventArgs.Empty));
+			return m_nextStage != NV.A;
+		}
+	}
+
 	private sealed class Splash : OSLogo
 	{
 		public void FadeFinished() => OnFadeFinished(this, EventArgs.Empty);
